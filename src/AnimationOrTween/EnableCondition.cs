@@ -1,0 +1,11 @@
+namespace AnimationOrTween
+{
+	/// <summary>
+	/// DoNothing is zero and the default.
+	/// </summary>
+	public enum EnableCondition
+	{
+		DoNothing,
+		EnableThenPlay
+	}
+}

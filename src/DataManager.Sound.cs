@@ -1,0 +1,7 @@
+using UnityEngine;
+using Debug = UnityEngine.Debug;
+
+public partial class DataManager : UnitySingleton<DataManager>, IManager
+{
+
+}

@@ -1,0 +1,16 @@
+/// <summary>
+/// Members take implicit values from 0 upward, so reordering changes every stored number.
+/// </summary>
+public enum EUIEvent
+{
+    OnClick,
+    OnMouseOver,
+    OnMouseOut,
+    OnPress,
+    OnRelease,
+    OnDoubleClick,
+    OnPopChange,
+    OnPopSelect,
+    OnDrag,
+    OnDragUnPress
+}

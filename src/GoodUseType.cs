@@ -1,0 +1,9 @@
+/// <summary>
+/// Drop is zero, so an unset value defaults to Drop.
+/// </summary>
+public enum GoodUseType
+{
+    Drop,
+    Use,
+    EquipMent
+}

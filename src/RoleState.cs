@@ -1,0 +1,14 @@
+/// <summary>
+/// States start at 1; State_Mount is 8.
+/// </summary>
+public enum RoleState
+{
+    STATE_PEACE = 1,
+    STATE_FIGHT,
+    STATE_GUAGE,
+    STATE_HIDE,
+    STATE_SITDOWN,
+    STATE_OUTBREAKEP,
+    STATE_SITBENCH,
+    State_Mount
+}

@@ -1,0 +1,18 @@
+/// <summary>
+/// SHOWPROPCHANGE is pinned at 1000; 4 and 5 are unused.
+/// </summary>
+public enum TIPS_TYPE
+{
+    ENOTICE_SYSBASE,
+    ENOTICE_SYSTEM,
+    ENOTICE_TVCAST,
+    ENOTICE_BOARDCAST,
+    ENOTICE_TALKBOX = 6,
+    ENOTICE_BOTTOM,
+    ENOTICE_SYSSUCESS,
+    ENOTICE_REFTIME,
+    ENOTICE_GROUP,
+    PUSH,
+    ENOTICE_TEAM,
+    ENOTICE_SHOWPROPCHANGE = 1000
+}

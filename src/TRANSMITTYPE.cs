@@ -1,0 +1,9 @@
+/// <summary>
+/// WORLD is zero, the default.
+/// </summary>
+public enum TRANSMITTYPE
+{
+    WORLD,
+    ZONE,
+    BLOOD
+}

@@ -1,0 +1,15 @@
+/// <summary>
+/// Num is 8 and counts the real states.
+/// </summary>
+public enum UpdateState
+{
+    None,
+    WaitCheck,
+    UpProgram,
+    UpAsset,
+    DownProgram,
+    DownAsset,
+    UpOverProgram,
+    UpOverAsset,
+    Num
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Pairs a ground height with a walkable flag.
+/// </summary>
+public struct WalkInfo
+{
+    public float posY;
+    public bool walkable;
+}
