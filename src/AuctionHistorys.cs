@@ -1,7 +1,5 @@
-using com.game.module.core;
 using com.game.proto;
 using UnityEngine;
-using com.u3d.bases.display.character;
 
 /// <summary>
 /// 拍卖行竞拍记录

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using com.game.Utilities;
 using UnityEngine;
 using System.Threading;
 

@@ -1,7 +1,5 @@
 using com.game;
-using com.game.Public.Red;
 using UnityEngine;
-using Module.Log;
 
 /// <summary>
 /// Effect list window. Each label is refreshed once a second through InvokeRepeating while the

@@ -3,7 +3,6 @@ using System.Xml;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using SPacket;
 
 // 我要变强配置表。
 [System.Xml.Serialization.XmlRootAttribute("q_strengthen", IsNullable=false)]

@@ -2,20 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-using com.game.module.core;
-using com.game.module.fight;
-using com.game.module.test;
-using com.game.module.map;
-using com.game.module.effect;
-using com.game.Public.Message;
-using com.game.manager;
 using com.game;
-using com.game.vo;
-using com.game.sound;
-using com.game.module.ControllerMsg;
-using com.game.utils;
-using com.talbera.mog.video;
-using com.talbera.mog.bag;
 
 using Proto = com.game.proto;
 /// <summary>

@@ -1,28 +1,11 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using LuaInterface;
 
-using com.game.module.test;
-using com.game.module.core;
-using com.game.module.fight;
-using com.game.module.effect;
-using com.game.module.map;
-using com.game.manager;
-using com.game.module.ControllerMsg;
-using com.talbera.mog.video;
-using com.game.data;
-using com.game.module.UI;
-using com.game.utils;
-using com.game.Public.Message;
 using com.game;
-using com.game.vo;
-using com.talbera.mog.bag;
 
-using net.svc.game.proto;
 using Proto = com.game.proto;
 
-using WebSocketSharp;
 
 /// <summary>
 ///vip礼包

@@ -1,10 +1,8 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using com.game.module;
 using com.game;
 using com.game.proto;
-using com.game.Ron;
 using System;
 using System.Xml.Serialization;
 using System.IO;

@@ -1,5 +1,4 @@
 using com.game.proto;
-using com.summer;
 using UnityEngine;
 using System.Collections.Generic;
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System;
 using com.game.proto;
-using Property = CSProtoBufComplier.Property;
 using System.Threading;
 using UnityEngine;
 

@@ -2,9 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Security.Authentication;
-using com.game.consts;
 using com.game.proto;
-using META.MiniJSON;
 using Debug = UnityEngine.Debug;
 using Object = UnityEngine.Object;
 

@@ -1,22 +1,8 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Google.ProtocolBuffers;
 using com.game.proto;
 using com.game;
-using com.game.module.test;
-using com.game.Public.Confirm;
-using com.game.manager;
-using com.game.sound;
-using com.game.utils;
-using com.game.module.effect;
-using system.data;
-using com.u3d.bases.debug;
-using com.net;
-using com.game.vo;
-using com.game.data;
-using com.game.module.core;
-using com.game.module.Growup;
 
 
 public class GrowUpItem

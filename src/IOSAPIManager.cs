@@ -1,8 +1,6 @@
 using UnityEngine;
 
 using com.game.proto;
-using META.MiniJSON;
-using com.game.manager;
 
 /// <summary>
 /// iOS SDK entry. Only the base URL is defined here.

@@ -1,6 +1,3 @@
-using play.utils;
-using com.game.vo;
-using UILib;
 using UnityEngine;
 
 public class Item_campFightMan : MonoBehaviour {

@@ -1,10 +1,5 @@
 using UnityEngine;
 using com.game;
-using com.game.Public.Message;
-using com.game.module.core;
-using com.game.module;
-using com.game.manager;
-using com.game.DataManager.Lang;
 using com.game.proto;
 
 public class KingBroadMember : UIController

@@ -1,19 +1,6 @@
 using UnityEngine;
 using System;
 using com.game;
-using com.game.module.test;
-using com.game.manager;
-using com.game.Public.Message;
-using com.game.vo;
-using com.game.utils;
-using com.game.sound;
-using com.game.module.Arena;
-using com.game.Public.Confirm; 
-using proto;
-using com.game.data;
-using com.game.module.Quest;
-using com.evbebex;
-using com.game.module.Friend;
 using com.game.proto;
 /// <summary>
 /// Row of the mail list; MailID ties the row to its mail, while the widgets are assigned elsewhere.

@@ -1,5 +1,4 @@
 using com.game;
-using com.game.module.fight;
 using com.game.proto;
 using Newtonsoft.Json;
 using System;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using com.game.module.monster;
 using com.game.proto;
 
 public class MonsterManager : UnitySingleton<MonsterManager>, IManager

@@ -1,12 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using com.game;
-using com.game.Public.Message;
-using Module.Log;
-using Module.Pool;
 using System.Text;
-using com.game.module.Test;
-using com.game.Public.Confirm;
 using System;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using com.game.data;
 using System.Collections.Generic;
 using com.game.proto;
 

@@ -2,20 +2,9 @@ using UnityEngine;
 
 using System;
 using com.game;
-using com.game.protocol;
 using com.game.proto;
-using Shared;
-using Game.UI;
-using Mod.Database;
-using Mod;
-using Mod.ParseImage;
 using System.Collections.Generic;
-using Mod.Effect;
-using Mod.Cache;
 using System.Linq;
-using Mod.Effect.Operations;
-using LuaInterface;
-using Mod.Loader;
 using UnityEngine.SceneManagement;
 
 

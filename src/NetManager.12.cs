@@ -2,12 +2,8 @@ using UnityEngine;
 using System.Text;
 using System.Collections;
 using System.Collections.Generic;
-using Ghost.Utils;
-using Ghost;
 using System.Net.Sockets;
-using com.game.protocol;
 using com.game.proto;
-using com.game.data;
 public partial class NetManager : UnitySingleton<NetManager>, IManager
 {
     //取消寄卖
@@ -680,12 +676,6 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
     #region delegate
 
     public delegate void OnMessageEventHandler(CmdInfo e);
-
-    public delegate void DataDelegate();
-
-    public delegate void QuestDataDelegate(Quest que);
-
-    public delegate void DragDelegate(bool isleft);
 
     #endregion
 

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
-using GOEnumDef;
 
 public partial class NetManager : UnitySingleton<NetManager>, IManager
 {

@@ -2,30 +2,9 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using com.game.proto;
-using com.game.module.fight;
-using com.game.utils;
-using com.game.module.test;
-using Game.UI;
-using com.game.module.effect;
 using com.game;
-using com.u3d.bases.display;
-using Ntreev.Library.Psd;
 using UnityEngine.SceneManagement;
-using com.u3d.bases.display.character;
-using com.game.vo;
-using com.game.sound;
-using com.game.module.gang;
-using com.game.manager;
-using com.game.utils.gps;
-using Helper = com.u3d.bases.debug.Helper;
-using com.net;
-using com.game.module.core;
-using com.u3d.bases.loader;
 using System.Linq;
-using Hugula.Utils;
-using LitJson;
-using Google.Protobuf.Collections;
-using StringUtils = com.u3d.bases.common.StringUtils;
 public partial class NetManager : UnitySingleton<NetManager>, IManager
 {
     private void OnUnlockBoxSucess(CmdInfo cmd)

@@ -7,21 +7,9 @@ using System.Text;
 using UnityEngine;
 using ProtoBuf;
 using com.game;
-using com.game.Manager;
-using com.game.Public.Message;
-using Com.Game.Module;
-using Com.Game.Utils;
-using Com.Game.Data;
-using Com.Game.Define;
-using Com.Game.EventType;
 
-using GameSystem;
-using Module.Log;
 using System.Runtime.InteropServices;
-using LZ4;
-using com.game.module.test;
 
-using velvorio;
 
 public partial class NetManager : UnitySingleton<NetManager>,IManager
 {

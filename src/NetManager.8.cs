@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using System;
 using UnityEngine;
-using com.game.protocol;
 using com.game.proto;
-using Assets.Scripts.Common;
 using ThreadState = System.Threading.ThreadState;
-using DG.Tweening;
 
 public partial class NetManager : UnitySingleton<NetManager>, IManager
 {

@@ -2,20 +2,11 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using com.game;
-using com.game.Public.Message;
-using com.game.module;
-using com.game.module.grammar;
 using com.game.proto;
-using com.game.module.core;
 #if UNITY_ANDROID && !UNITY_EDITOR
-using com.nucleus.ad.mobile_internal;
 #endif
 using Newtonsoft.Json;
 using UnityEngine;
-using com.game.data;
-using com.weltadex.data;
-using EventHelper;
-using huoying.nucleus.x5webview;
 
 public partial class NetManager : UnitySingleton<NetManager>, IManager
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using com.game.module.test;
 using com.game.proto;
 
 /// <summary>

@@ -3,7 +3,6 @@ using System;
 using ProtoBuf;
 using com.game;
 using com.game.proto;
-using com.game.proto.vo;
 
 /// <summary>
 /// m_nFinalValue is the target count and m_nCurrentValue the server-reported progress; a final

@@ -1,15 +1,8 @@
 using UnityEngine;
-using com.game.data;
 using System.Collections.Generic;
 using System;
 using com.game.proto;
 using com.game;
-using com.game.protocol;
-using com.game.module.Manager;
-using com.game.module.Data;
-using com.game.module.Role;
-using com.net.local;
-using com.game.module.ZoneMap;
 
 /// <summary>
 /// 任务信息

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using com.game;
-using com.game.proto.vo;
 using com.game.proto;
 using UnityEngine;
 

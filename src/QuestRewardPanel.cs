@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.game.data;
 using com.game;
 using com.game.proto;
 

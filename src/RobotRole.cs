@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using com.game.vo;
 using com.game.proto;
-using com.game.data;
-using com.game.module.test;
 
 public class RobotRole : MonoBehaviour
 {

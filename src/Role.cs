@@ -1,19 +1,9 @@
 using System.Collections;
 using System.Collections.Generic;
-using com.game.module.map;
-using com.game.Public.Confirm;
-using com.game.Public.Message;
-using com.game.vo;
 using System;
 using com.game;
 using UnityEngine;
-using com.game.utils;
 using System.Collections.Generic;
-using com.game.protocol;
-using com.game.sound;
-using com.game.module.effect;
-using com.game.module.buff;
-using com.game.module.core;
 
 public class Role : ShapObject
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GCGame.Table;
 public class StrengthenFullItem : MonoBehaviour {
     private UILabel title;
     private UILabel desc;

@@ -1,7 +1,5 @@
-using com.game.module.QuestData;
 using System.Collections;
 
-using com.game.protocol;
 
 public class TaskManager : UnitySingleton<TaskManager>, IManager
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Games.GlobeDefine;
 
 /// <summary>
 /// Lists the player's trade quests, taken ones first and then available ones near the player's

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Games.GlobeDefine;
 
 /// <summary>
 /// Capture state for one altar, keyed by the altar monster id in DataManager.TradeWarAreaList.

@@ -1,9 +1,6 @@
 using UnityEngine;
 using Newtonsoft.Json;
-using com.game.data;
-using com.game.protocol;
 using com.game.proto;
-using com.game.utils;
 
 /// <summary>
 /// Result board for a guild battle or camp brawl: up to ten ranked rows per side, team kill totals,

@@ -1,9 +1,6 @@
 using UnityEngine;
 using Newtonsoft.Json;
-using com.game.data;
-using com.game.protocol;
 using com.game.proto;
-using com.game.utils;
 
 /// <summary>
 /// One row in the list of guilds to battle. Clicking it requests that guild's member list from the

@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.game.proto;
-using B2MOE;
 
 public class Transmit : MonoBehaviour {
 

@@ -1,22 +1,7 @@
 using System.Collections.Generic;
-using com.game.Public.Message;
-using com.game.module.Arena;
-using com.game.module.massive.message;
-using com.game.module.GarvobexLogin.message;
-using com.game.module.zbian.message;
-using com.game.module.huantask;
-using com.game.module.effect;
-using com.game.module.core;
-using com.game.Public.Message;
 using com.game.proto;
 using UnityEngine;
 using com.game;
-using com.game.utils;
-using Module.Log;
-using com.u3d.bases.display.character;
-using com.u3d.bases.ai.ani;
-using com.game.manager;
-using com.game.Public.Confirm;
 
 /// <summary>
 /// Activity window with three tabs: the activity list with its detail panel, the daily panel and

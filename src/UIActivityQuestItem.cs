@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
-using Module;
 using System.Collections.Generic;
-using Cfg.Task;
 
 using com.game.proto;
 using com.game;

@@ -1,8 +1,4 @@
 using UnityEngine;
-using Games.GlobeDefine;
-using com.game.module.Rank;
-using com.game.manager;
-using com.game.Public.Message;
 using com.game.proto;
 
 public class UIAeffect : UIWindow

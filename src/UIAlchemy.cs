@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using com.game.Public.Message;
 
 /// <summary>
 /// Daily alchemy window: shows the gem cost of the next attempt, gold gained, remaining attempts,

@@ -1,4 +1,3 @@
-using com.game.module.core;
 using com.game.proto;
 using System;
 using System.Collections.Generic;

@@ -1,10 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using com.game.vo;
-using com.game.protocol;
 using com.game.proto;
-using com.game.module.core;
 
 /// <summary>
 /// Blocked-players window. It reuses a fixed pool of MaxItemNum rows, and paging is done by

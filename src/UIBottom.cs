@@ -1,6 +1,4 @@
 using UnityEngine;
-using com.game.Public.Message;
-using com.game.Public.Confirm;
 using com.game;
 using com.game.proto;
 

@@ -3,20 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 
 using com.game;
-using Module.Log;
-using com.game.module.test;
-using com.game.module.core;
 
 using System;
-using com.game.Public.Confirm2;
-using com.game.data;
-using com.game.utils;
-using com.game.EventType;
-using commonTools;
-using Module;
-using Module.Pool;
-using DataTable;
-using com.game.manager;
 
 public class UICharacter : UIWindow 
 {

@@ -1,13 +1,8 @@
 using System;
-using com.game.Public.Message;
 using System.Collections.Generic;
 using UnityEngine;
-using com.game.Public.Confirm;
 using com.game;
-using Module.Log;
-using com.game.manager;
 using proto = com.game.proto;
-using Module.LuaEngine;
 
 /// <summary>
 /// Window listing the recharge and spending promotions; the left grid holds one toggle per visible

@@ -3,33 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using com.game;
-using Module.Log;
-using Module.LitJson;
-using com.game.module.Core;
-using com.game.module.test;
-using com.game.Public.Message;
-using com.u3d.bases.debug;
-using com.game.module.core;
 using System.Text;
-using com.game.manager;
-using com.game.sound;
-using com.game.Public.Confirm;
-using Net;
-using com.u3d.bases.display;
-using com.u3d.bases.display.character;
-using com.game.data;
-using com.u3d.bases.utils.singleton;
-using com.game.utils;
-using com.game.cache;
-using com.u3d.bases.consts;
-using com.game.utils.mgr;
-using com.game.module.controller;
-using database;
-using com.f9.utils;
 using com.game.proto;
-using com.net;
-using com.u3d.bases.localization;
-using com.game.module.GuildArena;
 
 
 public class UIChat : UIWindow

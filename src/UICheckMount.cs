@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.game.Public.Message;
 
 /// <summary>
 /// Shows and hides just by turning its own object on and off.

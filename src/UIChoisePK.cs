@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.game;
-using com.game.Public.Message;
 using com.game.proto;
 
 /// <summary>

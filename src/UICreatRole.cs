@@ -2,10 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using com.game.Public.Message;
-using com.game.module.Test;
 using com.game.proto;
-using Module.Log;
 
 /// <summary>
 /// Character creation screen. The server-side occlimits string decides which of the five class

@@ -1,5 +1,3 @@
-using com.game.Public.Message;
-using com.game.Public.Confirm;
 using com.game;
 using System;
 using UnityEngine;

@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using com.game;
-using com.game.module.test;
-using com.game.Public.Message;
-using com.game.sound;
-using com.game.utils;
 
 /// <summary>
 /// 找队伍界面

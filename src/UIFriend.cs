@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using com.game.Public.Message;
-using com.game.module.core;
-using com.game.module.Map;
 using com.game;
 using com.game.proto;
 

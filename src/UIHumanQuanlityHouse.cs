@@ -2,12 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using com.game.data;
 using com.game.proto;
-using protocol.message;
-using com.game.protocol;
-using com.game.Public.Message;
-using com.game.Public.Confirm;
 using System;
 
 /// <summary>

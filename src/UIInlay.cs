@@ -1,18 +1,9 @@
 using UnityEngine;
-using com.game.Public.Message;
-using Games.GlobleData;
-using com.game.Public.MessagePair;
 using System.Collections;
-using Games.Item;
 using com.game;
-using com.game.module.Test;
 using System;
-using com.game.module.core;
 using System.Collections.Generic;
-using com.game.data;
 using com.game.proto;
-using Games.Mission;
-using Games;
 
 public class UIInlay : UIWindow
 {

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using com.game.protocol;
 using com.game.proto;
 
 /// <summary>

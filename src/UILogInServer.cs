@@ -1,9 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Pelnoza_DataManager;
-using com.game.protocol;
-using com.game.module.User.message;
-using Pelnoza_XMLData;
 using System;
 using System.Collections.Generic;
 using com.game.proto;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
 using com.game;
-using com.game.protocol;
-using com.game.sound;
 using com.game.proto;
 
 public class UILogin : UIWindow

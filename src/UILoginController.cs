@@ -1,12 +1,6 @@
 using UnityEngine;
-using Pelnoza_DataManager;
-using Pelnoza_XMLData;
-using com.game.protocol;
 using com.game.proto;
-using Helper;
 using Pelnoza_ActiveLogic;
-using Pelnoza_PropType;
-using Network;
 //用于控制所有登录注册的相关物体的开关
 public class UILoginController : UIWindow
 {

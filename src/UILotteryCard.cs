@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Text;
 using System;
-using com.game.manager;
 using com.game.proto;
-using com.game.DataManager.Lang;
 
 public class UILotteryCard : UIWindow
 {

@@ -1,44 +1,10 @@
 using System.Collections.Generic;
-using behaviac;
-using com.game.module.Test;
 using System;
-using com.game.Public.Message;
-using com.game.Manager;
 using com.game;
-using Com.Game.Module;
-using com.game.module.core;
-using com.game.utils;
 using System.Collections;
 using System.Text;
-using Com.Game.Data;
-using com.game.data;
-using com.game.sound;
-using com.game.vo;
-using Com.Game;
-using com.pj.test;
-using principle;
 using UnityEngine;
-using com.game.manager;
-using com.game.module.Bag;
-using com.game.module.Equip;
-using com.game.module.Effect;
-using com.ootii.Timing;
-using com.ootii.Messages;
 using Newtonsoft.Json;
-using com.game.module.Map;
-using com.game.module.role;
-using com.pickup.behaviac;
-using com.game.Public.Confirm;
-using com.game.module.TaskSystem;
-using com.game.module.Chat;
-using com.game.module.Ui;
-using com.pj.action;
-using com.game.module.Guild;
-using com.game.module.GM;
-using com.game.unity;
-using Game.Game.module.Ui.UI_SLG;
-using com.game.Public.StageGuide;
-using com.game.cmd;
 
 public class UILuckyDraw : UIWindow
 {

@@ -2,9 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using com.game;
 using com.game.proto;
-using com.game.Public.Message;
-using Module.Log;
-using com.game.module.Test;
 
 /// <summary>
 /// 邮箱功能

@@ -5,7 +5,6 @@ using System.Linq;
 
 using UnityEngine;
 using proto = com.game.proto;
-using Game;
 
 public partial class UIMainController : UIController
 {

@@ -1,16 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using com.game.module.map;
-using Games.GlobeDefine;
-using com.game.module.test;
-using com.game.module.core;
-using Games.Arithmetic2D;
-using com.game.protocol;
 using com.game.proto;
-using com.game.utils;
-using com.u3d.bases.loader;
-using com.game.module.fight.arpg;
-using com.u3d.bases.display;
 
 
 public partial class UIMainController : UIController

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using com.game.proto;
 using UnityEngine;
-using LuaInterface;
 
 public partial class UIMainController : UIController
 {

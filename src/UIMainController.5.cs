@@ -1,16 +1,10 @@
 using com.game;
-using com.game.Public.Message;
-using com.game.vo;
 using Newtonsoft.Json;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UniRx;
-using Module.Log;
-using Module;
 using System.Timers;
-using Module.ZhTimer;
 
 public partial class UIMainController : UIController
 {

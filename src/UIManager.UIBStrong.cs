@@ -1,8 +1,6 @@
 using UnityEngine;
-using com.game.utils;
 using System.Collections.Generic;
 using System;
-using com.game.module.core;
 using com.game.proto;
 
 /// <summary>

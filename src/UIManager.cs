@@ -1,22 +1,8 @@
-using Att;
 using com.game;
-using com.game.manager;
-using com.game.module.test;
-using com.game.module.core;
-using com.game.Public.Message;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using com.game.vo;
-using com.game.module.fight;
-using com.game.module.map;
-using com.game.module.fight.vo;
 using com.game.proto;
-using com.game.data;
-using com.game.Public.Confirm;
-using protocol = com.game.protocol;
-using com.game.utils;
-using com.game.module.task.vo;
 
 public class UIManager : UnitySingleton<UIManager>, IManager
 {

@@ -1,11 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using com.game;
-using com.game.Public.Message;
-using com.game.module;
-using com.game.Public.Confirm;
 using com.game.proto;
-using Module.Log;
 
 public class UIMap : UIWindow
 {

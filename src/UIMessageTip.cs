@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using com.game.proto;
-using Engine;
-using Engine.Utility;
 using UnityEngine;
 
 /// <summary>

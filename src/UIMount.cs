@@ -2,24 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using proto;
-using com.game.protocal;
-using com.game.module.test;
-using com.game.manager;
-using com.game.module.core;
-using com.game.module;
-using com.game.Public.Message;
 using com.game;
-using MuGame;
-using com.game.utils;
-using com.proto;
-using com.game.module.test.resManager;
-using com.game.consts;
-using com.game.sound;
-using com.game.data;
-using com.game.vo;
-using com.game.view;
-using com.game.manager.id;
 
 /// <summary>
 /// Star-up mode. Its int value is sent as the mode argument of ReqMountQHMessage, so the member

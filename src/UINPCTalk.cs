@@ -1,14 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Games.GlobeDefine;
-using Games.LogicObj;
-using com.game.module.Quest;
-using com.game.module.Map;
-using com.game.manager;
-using com.game.utils;
-using com.game.Public.Message;
-using com.game.data;
 
 
 /// <summary>

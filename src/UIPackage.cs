@@ -1,14 +1,9 @@
 using UnityEngine;
-using com.game.utils;
 using System.Collections;
-using Module.Log;
 using System.Collections.Generic;
 using com.game.proto;
-using com.game.vo;
 using System;
 using com.game;
-using com.game.manager;
-using com.game.sound;
 
 public class UIPackage : UIWindow
 {

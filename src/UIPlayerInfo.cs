@@ -1,8 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using com.game.module.Red;
-using com.game.Public.Red;
-using com.game.vo;
 using UnityEngine;
 
 

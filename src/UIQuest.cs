@@ -1,17 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using com.game.Public.Message;
-using com.game.module.map;
-using com.u3d.bases.ai;
 using com.game;
-using com.game.manager;
-using com.game.data;
-using com.game.Public.Confirm;
-using com.game.utils;
-using com.game.sound;
-using com.game.module.core.npc;
-using com.game.vo;
 
 /// <summary>
 /// Quest window with two modes: current quests (nowShowCur true) and quests the player can take.

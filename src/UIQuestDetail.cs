@@ -1,12 +1,4 @@
-using com.game.data;
-using com.game.manager;
-using com.game.module.core.npc;
 using com.game.proto;
-using com.game.Public.Confirm;
-using com.game.Public.Message;
-using com.game.sound;
-using com.game.utils;
-using com.game.vo;
 using UnityEngine;
 
 /// <summary>

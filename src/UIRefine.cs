@@ -2,9 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using com.game;
-using com.game.Public.Message;
 using com.game.proto;
-using com.game.data;
 /// <summary>
 /// Refine screen for one item's bonus stats. Works with the UI_Forging parent, which calls
 /// InitData, ShowNewProp, RetShow and UpStrat when server replies arrive. showgoods stays null

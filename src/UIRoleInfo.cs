@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using com.game.Public.Message;
 using com.game;
 
 /// <summary>

@@ -1,8 +1,5 @@
 using UnityEngine;
 using com.game;
-using com.game.Public.Message;
-using com.game.sound;
-using com.game.module.core;
 
 public class UIRoll : UIWindow {
     //最多显示的数量

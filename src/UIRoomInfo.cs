@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using com.game.Public.Message;
 
 /// <summary>
 /// 房间信息

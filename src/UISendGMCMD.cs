@@ -1,5 +1,4 @@
 using com.game;
-using Engine.Utility;
 using UnityEngine;
 
 /// <summary>

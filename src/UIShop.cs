@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using proto = com.game.proto;
-using table;
 
 public class Shop_Item : UIWindow
 {

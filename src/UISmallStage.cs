@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Velvirex;
 using System.Runtime;
 using UnityEngine;
 

@@ -1,22 +1,5 @@
 using UnityEngine;
-using com;
 using com.game;
-using com.game.data;
-using com.u3d.bases.debug;
-using com.game.module.test;
-using com.game.Public.Message;
-using com.game.module.Bag;
-using com.game.vo;
-using com.game.manager;
-using Module.Log;
-using com.game.Public.Confirm;
-using com.game.module.core;
-using com.game.module.fight.vo;
-using com.game.module.effect;
-using com.game.module.Map;
-using com.google.protobuf;
-using com.priravio.Event;
-using Com.Game.Module.Creators;
 using com.game.proto;
 /// <summary>
 /// Screen that holds two items, left and right, for gem transfer. Show and Hide clear the ids,

@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.game.Public.Message;
 using System.Collections.Generic;
 
 public class UISystemSetting : UIWindow

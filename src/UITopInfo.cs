@@ -2,17 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using com.game;
-using com.game.module.Player;
-using com.game.Public.Message;
-using com.game.module.Monster;
-using Module.Log;
-using Proto;
 using com.game.proto;
-using Games.Global;
-using com.game.Public.Confirm;
-using com.game.Public;
-using com.game.utils;
-using com.game.module.Faction;
 /// <summary>
 /// Top-of-screen overlay: selected target's head panel (portrait, level, HP, effect icons), the
 /// player action menu, the arena timer and countdown, and the sliding function bar. IsShow gates HP

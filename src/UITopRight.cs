@@ -2,10 +2,7 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using com.game.Public.Confirm;
-using com.game.vo;
 using com.game.proto;
-using com.game.module.map;
 using com.game;
 
 

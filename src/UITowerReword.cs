@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using UnityEngine;
-using com.game.Public.Message;
 
 
 public class UITowerReword : UIWindow

@@ -1,20 +1,6 @@
 using UnityEngine;
 using com.game;
-using com.game.Public.Confirm;
-using com.game.Public.Message;
-using com.game.module.Guild;
-using com.game.manager;
-using com.game.utils;
 using com.game.proto;
-using com.game.module.core;
-using Module.Log;
-using Module;
-using com.game.vo;
-using Module.ConfigExcel;
-using com.item;
-using com.game.sound;
-using com.u3d.bases.display.character;
-using com.game.module.Reward;
 
 /// <summary>
 /// Guild window that owns three child panels: the guild list, the guild manager and the war-entry

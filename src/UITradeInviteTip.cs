@@ -1,8 +1,5 @@
-using Module.Log;
-using com.game.Public.Confirm;
 using System;
 using UnityEngine;
-using com.game.module.Guild;
 using com.game.proto;
 
 /// <summary>

@@ -1,11 +1,6 @@
-using Module.Log;
-using com.game.Public.Confirm;
 using System.Collections.Generic;
 using UnityEngine;
-using Module;
-using Module.ConfigExcel;
 using com.game.proto;
-using Skill;
 
 /*
  * 入会战界面

@@ -1,10 +1,5 @@
-using Module.Log;
-using com.game.Public.Confirm;
 using UnityEngine;
 using com.game.proto;
-using com.game.module.Guild;
-using Module;
-using Module.ConfigExcel;
 
 /// <summary>
 /// Holds a type and a visibility flag. Nothing in these files reads it.

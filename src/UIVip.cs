@@ -1,16 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using com.game;
-using com.game.manager;
-using com.game.Public.Message;
-using com.game.module.Core;
-using Module.Log;
-using com.game.data;
-using com.game.sound;
-using com.game.utils;
-using com.game.Public.Confirm;
-using com.melrilix.manager;
-using com.game.vo;
 /// <summary>
 /// Level list window: one VipLevelItem per VIP config row, a recharge progress bar toward the next
 /// level, and a claim button per level.

@@ -1,15 +1,5 @@
 using UnityEngine;
 using com.game;
-using com.game.manager;
-using com.game.Public.Message;
-using com.game.module.Core;
-using Module.Log;
-using com.game.data;
-using com.game.sound;
-using com.game.utils;
-using com.game.Public.Confirm;
-using com.melrilix.manager;
-using com.game.vo;
 /// <summary>
 /// Container window switching between the VIP tab (type 1) and the recharge tab (type 2). curtype 0
 /// means no tab is open.

@@ -1,18 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using com.game;
-using com.game.manager;
-using com.game.Public.Message;
-using com.game.module.Core;
-using Module.Log;
-using com.game.data;
-using com.game.sound;
-using com.game.utils;
-using com.game.Public.Confirm;
-using com.melrilix.manager;
-using com.game.vo;
 using com.game.proto;
-using com.game.Public.Helper;
 /// <summary>
 /// Bounty board: left side posts a paid bounty on a named player. Right side pages through open
 /// bounties six at a time and shows pickers for enemies and bounty amounts.

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using com.game.proto;
-using com.game.Public.Message;
 using UnityEngine;
 
 /// <summary>

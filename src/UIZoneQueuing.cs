@@ -1,6 +1,3 @@
-using com.game.Public.Confirm;
-using com.game.sound;
-using com.game.vo;
 using UnityEngine;
 
 

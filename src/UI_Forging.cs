@@ -1,12 +1,6 @@
 using UnityEngine;
-using com.game.Public.Message;
 using com.game;
-using com.game.manager;
-using com.game.module.test;
-using com.game.Public.Confirm;
 using com.game.proto;
-using Module.Log;
-using Module;
 
 /// <summary>
 /// 强化界面一级菜单

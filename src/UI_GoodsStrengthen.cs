@@ -1,16 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using com.game.Public.Message;
-using com.game.module.TipLabel;
-using com.game.module.Player;
-using com.game.Public.Confirm;
-using com.game.manager;
-using com.game.module.Backpack;
-using com.game.module.Common;
-using com.net;
-using com.game.data;
-using com.game.module.Core;
 using proto = com.game.proto;
 
 /// <summary>

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using Loader;
 using UnityEngine;
-using com.game.protocol;
 using com.game.proto;
 
 /// <summary>

@@ -1,7 +1,5 @@
 using UnityEngine;
-using com.game.Public.Confirm;
 using System;
-using Loader;
 namespace com.game
 {
     /// <summary>

@@ -31,7 +31,7 @@ namespace com.game.proto
             get => 
                 this._msgID;
             set => 
-                (this._msgID = value);
+                this._msgID = value;
         }
 
         [DefaultValue(0L), ProtoMember(2, IsRequired=false, Name="sendFrom", DataFormat=DataFormat.TwosComplement)]
@@ -40,7 +40,7 @@ namespace com.game.proto
             get => 
                 this._sendFrom;
             set => 
-                (this._sendFrom = value);
+                this._sendFrom = value;
         }
 
         [DefaultValue(0L), ProtoMember(3, IsRequired=false, Name="sendTo", DataFormat=DataFormat.TwosComplement)]
@@ -49,7 +49,7 @@ namespace com.game.proto
             get => 
                 this._sendTo;
             set => 
-                (this._sendTo = value);
+                this._sendTo = value;
         }
 
         /// <summary>
@@ -61,7 +61,7 @@ namespace com.game.proto
             get => 
                 this._modelId;
             set => 
-                (this._modelId = value);
+                this._modelId = value;
         }
     }
 }

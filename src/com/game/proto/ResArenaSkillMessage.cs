@@ -37,7 +37,7 @@ namespace com.game.proto
             get => 
                 this._msgID;
             set => 
-                (this._msgID = value);
+                this._msgID = value;
         }
 
         [ProtoMember(2, IsRequired=false, Name="sendFrom", DataFormat=DataFormat.TwosComplement), DefaultValue(0L)]
@@ -46,7 +46,7 @@ namespace com.game.proto
             get => 
                 this._sendFrom;
             set => 
-                (this._sendFrom = value);
+                this._sendFrom = value;
         }
 
         [ProtoMember(3, IsRequired=false, Name="sendTo", DataFormat=DataFormat.TwosComplement), DefaultValue(0L)]
@@ -55,7 +55,7 @@ namespace com.game.proto
             get => 
                 this._sendTo;
             set => 
-                (this._sendTo = value);
+                this._sendTo = value;
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace com.game.proto
             get => 
                 this._playerId;
             set => 
-                (this._playerId = value);
+                this._playerId = value;
         }
 
         /// <summary>

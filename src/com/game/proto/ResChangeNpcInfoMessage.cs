@@ -33,7 +33,7 @@ namespace com.game.proto
             get => 
                 this._msgID;
             set => 
-                (this._msgID = value);
+                this._msgID = value;
         }
 
         [DefaultValue(0L), ProtoMember(2, IsRequired=false, Name="sendFrom", DataFormat=DataFormat.TwosComplement)]
@@ -42,7 +42,7 @@ namespace com.game.proto
             get => 
                 this._sendFrom;
             set => 
-                (this._sendFrom = value);
+                this._sendFrom = value;
         }
 
         [DefaultValue(0L), ProtoMember(3, IsRequired=false, Name="sendTo", DataFormat=DataFormat.TwosComplement)]
@@ -51,7 +51,7 @@ namespace com.game.proto
             get => 
                 this._sendTo;
             set => 
-                (this._sendTo = value);
+                this._sendTo = value;
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace com.game.proto
             get => 
                 this._npcInfo;
             set => 
-                (this._npcInfo = value);
+                this._npcInfo = value;
         }
     }
 }

@@ -36,7 +36,7 @@ namespace com.game.proto
             get => 
                 this._msgID;
             set => 
-                (this._msgID = value);
+                this._msgID = value;
         }
 
         [ProtoMember(2, IsRequired=false, Name="sendFrom", DataFormat=DataFormat.TwosComplement), DefaultValue(0L)]
@@ -45,7 +45,7 @@ namespace com.game.proto
             get => 
                 this._sendFrom;
             set => 
-                (this._sendFrom = value);
+                this._sendFrom = value;
         }
 
         [DefaultValue(0L), ProtoMember(3, IsRequired=false, Name="sendTo", DataFormat=DataFormat.TwosComplement)]
@@ -54,7 +54,7 @@ namespace com.game.proto
             get => 
                 this._sendTo;
             set => 
-                (this._sendTo = value);
+                this._sendTo = value;
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace com.game.proto
             get => 
                 this._playerid;
             set => 
-                (this._playerid = value);
+                this._playerid = value;
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace com.game.proto
             get => 
                 this._modelId;
             set => 
-                (this._modelId = value);
+                this._modelId = value;
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace com.game.proto
             get => 
                 this._bGiyer;
             set => 
-                (this._bGiyer = value);
+                this._bGiyer = value;
         }
     }
 }

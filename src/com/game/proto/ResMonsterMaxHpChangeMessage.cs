@@ -33,7 +33,7 @@ namespace com.game.proto
             get => 
                 this._msgID;
             set => 
-                (this._msgID = value);
+                this._msgID = value;
         }
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace com.game.proto
             get => 
                 this._sendFrom;
             set => 
-                (this._sendFrom = value);
+                this._sendFrom = value;
         }
 
         [ProtoMember(3, IsRequired=false, Name="sendTo", DataFormat=DataFormat.TwosComplement), DefaultValue(0L)]
@@ -55,7 +55,7 @@ namespace com.game.proto
             get => 
                 this._sendTo;
             set => 
-                (this._sendTo = value);
+                this._sendTo = value;
         }
 
         [ProtoMember(4, IsRequired=true, Name="monsterId", DataFormat=DataFormat.TwosComplement)]
@@ -64,7 +64,7 @@ namespace com.game.proto
             get => 
                 this._monsterId;
             set => 
-                (this._monsterId = value);
+                this._monsterId = value;
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace com.game.proto
             get => 
                 this._currentHp;
             set => 
-                (this._currentHp = value);
+                this._currentHp = value;
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace com.game.proto
             get => 
                 this._maxHp;
             set => 
-                (this._maxHp = value);
+                this._maxHp = value;
         }
     }
 }

@@ -42,7 +42,7 @@ namespace com.game.proto
             get => 
                 this._msgID;
             set => 
-                (this._msgID = value);
+                this._msgID = value;
         }
 
         [DefaultValue(0L), ProtoMember(2, IsRequired=false, Name="sendFrom", DataFormat=DataFormat.TwosComplement)]
@@ -51,7 +51,7 @@ namespace com.game.proto
             get => 
                 this._sendFrom;
             set => 
-                (this._sendFrom = value);
+                this._sendFrom = value;
         }
 
         [ProtoMember(3, IsRequired=false, Name="sendTo", DataFormat=DataFormat.TwosComplement), DefaultValue(0L)]
@@ -60,7 +60,7 @@ namespace com.game.proto
             get => 
                 this._sendTo;
             set => 
-                (this._sendTo = value);
+                this._sendTo = value;
         }
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace com.game.proto
             get => 
                 this._monsterId;
             set => 
-                (this._monsterId = value);
+                this._monsterId = value;
         }
 
         [ProtoMember(5, IsRequired=true, Name="currentMp", DataFormat=DataFormat.TwosComplement)]
@@ -82,7 +82,7 @@ namespace com.game.proto
             get => 
                 this._currentMp;
             set => 
-                (this._currentMp = value);
+                this._currentMp = value;
         }
     }
 }

@@ -35,7 +35,7 @@ namespace com.game.proto
             get => 
                 this._msgID;
             set => 
-                (this._msgID = value);
+                this._msgID = value;
         }
 
         [DefaultValue(0L), ProtoMember(2, IsRequired=false, Name="sendFrom", DataFormat=DataFormat.TwosComplement)]
@@ -44,7 +44,7 @@ namespace com.game.proto
             get => 
                 this._sendFrom;
             set => 
-                (this._sendFrom = value);
+                this._sendFrom = value;
         }
 
         [ProtoMember(3, IsRequired=false, Name="sendTo", DataFormat=DataFormat.TwosComplement), DefaultValue(0L)]
@@ -53,7 +53,7 @@ namespace com.game.proto
             get => 
                 this._sendTo;
             set => 
-                (this._sendTo = value);
+                this._sendTo = value;
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace com.game.proto
             get => 
                 this._monsterId;
             set => 
-                (this._monsterId = value);
+                this._monsterId = value;
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace com.game.proto
             get => 
                 this._state;
             set => 
-                (this._state = value);
+                this._state = value;
         }
     }
 }

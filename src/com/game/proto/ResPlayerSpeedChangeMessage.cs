@@ -35,7 +35,7 @@ namespace com.game.proto
             get => 
                 this._msgID;
             set => 
-                (this._msgID = value);
+                this._msgID = value;
         }
 
         [DefaultValue(0L), ProtoMember(2, IsRequired=false, Name="sendFrom", DataFormat=DataFormat.TwosComplement)]
@@ -44,7 +44,7 @@ namespace com.game.proto
             get => 
                 this._sendFrom;
             set => 
-                (this._sendFrom = value);
+                this._sendFrom = value;
         }
 
         [ProtoMember(3, IsRequired=false, Name="sendTo", DataFormat=DataFormat.TwosComplement), DefaultValue(0L)]
@@ -53,7 +53,7 @@ namespace com.game.proto
             get => 
                 this._sendTo;
             set => 
-                (this._sendTo = value);
+                this._sendTo = value;
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace com.game.proto
             get => 
                 this._playerId;
             set => 
-                (this._playerId = value);
+                this._playerId = value;
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace com.game.proto
             get => 
                 this._speed;
             set => 
-                (this._speed = value);
+                this._speed = value;
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using ProtoBuf;
-using com.game.module.Map;
 namespace com.game.proto
 {
     /// <summary>
