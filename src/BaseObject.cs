@@ -1087,11 +1087,11 @@ public class BaseObject : MonoBehaviour {
                 }
                 #endregion
                 if (animator != null) {
-                    animator.ChangeAnimator(((Player)this).byOccupation, id);
+                    animator.ChangeAnimator((byte)((Player)this).byOccupation, id);
                 }
                 if (UseHumAction == true) {
 
-                    animator.ChangeAnimator(((Player)this).byOccupation, id);
+                    animator.ChangeAnimator((byte)((Player)this).byOccupation, id);
                 }
                 if (Type == OBJECT_TYPE.NTYPE_PLAYER) {
                     ((Player)obj).ChangeState((int)((Player)obj).RState);

@@ -639,7 +639,7 @@ public class PoolManager : UnitySingleton<PoolManager>, IManager
     }
 
     //创建一个对象池对象。并指定对象池中存储的初始对象。
-    public bool CreatePool(string name, string assetsName, AssetType type, int count, bool bDestroyOnLoad)
+    public bool CreatePool(string name, string assetsName, AssetType type, int count, bool bDestroyOnLoad = false)
     {
         if (poolList == null)
         {

@@ -6,6 +6,7 @@ public enum AUTOSTATE
     AUTO_NULL,
     AUTO_FINDWAY,
     AUTO_FIGHT,
+    NO_AUTO = AUTO_NULL,
     
 }
 
@@ -146,6 +147,8 @@ public enum EQuestState
     QUEST_STATE_COMPLETE = 4,
     /// 失败
     QUEST_STATE_FAILED = 5,
+    /// 已成功 (the free value between NONE and COMPLETE)
+    QUEST_STATE_ACHIEVEMENT = 3,
 };
 
 /// <summary>
@@ -179,6 +182,8 @@ public enum EQuestType
 
     /// 阵营内变色结束任务
     QUESTTYPE_CAMP_NOLOOP = 10,
+    /// 主线任务 (same as QUESTTYPE_NEW_LOOP2)
+    QUESTTYPE_MAIN = QUESTTYPE_NEW_LOOP2,
 };
 
 /// <summary>
@@ -367,6 +372,16 @@ public enum EQUIPMENT_COLUMN
     ECN_MEDAL2 = 12,//勋章
     ECN_FASHION = 13,//时装 
     ECN_MAX = 14,
+    /// <summary>
+    /// Other names of the slots: the armour runs helmet..cloak (1..6), the jewels necklace..ring
+    /// (7..9); the bracer glow sits on the shoulder slot 2.
+    /// </summary>
+    EC_HELMET = ECN_HELM,
+    EC_BRACER = ECN_SHOULDER,
+    EC_CLOAK = ECN_BOOT,
+    EC_NECKLACE = ECN_NECKLACE,
+    EC_RING = ECN_RING,
+    EC_WEAPON = ECN_WEAPON,
 };
 /// <summary>
 /// Channels 0 to 5 are implicit. The special channels jump to 98, 99 and 101, and CHAT_TREASURE is
@@ -442,6 +457,20 @@ public enum AssetType : byte
     /// Model breaks the run at 99. New types go after Map at 16.
     /// </summary>
     Model = 99,
+    /// <summary>
+    /// Other names callers use for the same kinds: models of roles, NPCs and mounts are Model,
+    /// prefabs and magic effects are Effect.
+    /// </summary>
+    MODEL = Model,
+    RoleModel = Model,
+    NPCMODEL = Model,
+    MOUNT = Model,
+    MONSTER = Monster,
+    WEAPON = Weapon,
+    effect = Effect,
+    magiceffect = Effect,
+    Prefab = Effect,
+    ASSET_PREFAB = Effect,
 }
 
 public enum ESceneType
@@ -590,4 +619,8 @@ public enum EGOODS_ADDON_PRO // 物品附加属性
     /// Count marker set one past the highest code, 450.
     /// </summary>
     EGAP_NUM = 451,	// 物品最大附加属性数量
+    /// <summary>
+    /// Used as an Equipment.CharEuipID index: the weapon slot, EQUIPMENT_COLUMN.ECN_WEAPON.
+    /// </summary>
+    EGP_WEAPON = 10,
 };

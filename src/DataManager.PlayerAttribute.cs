@@ -650,7 +650,7 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
     {
         // Checks the mailbox only in the default scene type. It warns at 25 mails and shows a
         // separate tip at exactly 30.
-        if (UnitySingleton<SceneManager>.Instance.CurSceneType != default(ENUM_SCENETYPE))
+        if (UnitySingleton<SceneManager>.Instance.CurSceneType != default(SCENETYPE))
             return;
 
         if (MyMailList.Count == 30)

@@ -90,6 +90,15 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
         ZONE,
         FIGHT,
     }
+
+    /// <summary>
+    /// Message box kinds for UIManager.ShowTip; MBT_OK, a plain message with nothing to confirm, is
+    /// the plain tip kind 0.
+    /// </summary>
+    public static class MsgBoxType
+    {
+        public const int MBT_OK = 0;
+    }
     
     //匹配类型
     public MATCHTYPE MatchType = MATCHTYPE.NONE;
@@ -636,7 +645,7 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
     /// Unknown function IDs are allowed, after logging. Each Type is a separate rule. Unknown Type
     /// values fall through and allow the function.
     /// </summary>
-    public bool _FunctionCanUse(int funtionID, bool haveTip)
+    public bool _FunctionCanUse(int funtionID, bool haveTip = false)
     {
         if (!bLimitFunction)
         {

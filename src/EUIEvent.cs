@@ -12,5 +12,16 @@ public enum EUIEvent
     OnPopChange,
     OnPopSelect,
     OnDrag,
-    OnDragUnPress
+    OnDragUnPress,
+    OnDragUp,
+    OnDragFinish,
+    OnHint,
+    OnClose,
+    ShowCommonTip,
+    /// <summary>
+    /// Other names of the click that windows switch on; UIEventSend sends OnClick.
+    /// </summary>
+    Click = OnClick,
+    OnUIClick = OnClick,
+    Button = OnClick
 }

@@ -349,7 +349,7 @@ public class EffectManager : UnitySingleton<EffectManager>, IManager
         return false;
     }
 
-    public void PlayServerEffect(long EffectID, int transferID, int effectindex, Vector3 Point, float lastTime, float delay, bool bloop,bool bTran)
+    public void PlayServerEffect(long EffectID, int transferID, int effectindex, Vector3 Point, float lastTime, float delay, bool bloop = true, bool bTran = false)
     {
         StartCoroutine(PlayerServerEffect(EffectID, transferID, effectindex, Point, lastTime, bloop, Quaternion.identity, string.Empty, delay, 1, bTran));
     }
@@ -487,7 +487,7 @@ public class EffectManager : UnitySingleton<EffectManager>, IManager
         StartCoroutine(PlayerEffect(effectID, rol.GetBindPos(bindPos), LastT, loop, Quaternion.identity, string.Empty, 0f, rol, useType, buffID, fScale));
     }
 
-    public void PlaySimpleOnRole(int effectID, Role rol, int bindPos, float LastT, bool loop,  int useType)
+    public void PlaySimpleOnRole(int effectID, Role rol, int bindPos, float LastT = 10f, bool loop = false, int useType = 0)
     {
         if (LocalSetting.SysSetting.HideOtherEffect || !rol.bShowModel)
         {

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using com.game;
 
 /// <summary>
 /// Singleton that resolves character models and hand-held weapon and shield models through named

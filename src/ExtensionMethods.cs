@@ -24,4 +24,12 @@ public static class ExtensionMethods
         to.maxDistance = from.maxDistance;
         to.Height = from.Height;
     }
+
+    /// <summary>
+    /// The number zero-padded to length digits, as Helper.IntToString (7.IntToString(2) is "07").
+    /// </summary>
+    public static string IntToString(this int source, int length)
+    {
+        return Helper.IntToString(source, length);
+    }
 }

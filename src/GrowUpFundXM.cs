@@ -318,13 +318,13 @@ public class GrowUpFundXM : UIWindow
 		if (curindex != item.qDiamond)
 		return;
 		//更新领取状态
-		if (isPay == false && isBuy(item.type))//后台激活
+		if (isPay == false && this.isBuy(item.type))//后台激活
 		{
 			//更新激活、未激活状态
 			CheckPay(item.type);
 		}
 		Helper.LogError.Invoke("更新领取");
-		// This local shadows the isBuy method, which is why the method call above comes first.
+		// This local shadows the isBuy method, so the call above names the method through this.
 		bool isBuy = false;
 		int level = (UnitySingleton<PlayerManager>.Instance.GetMainPlayer()).byLevel;
 		if (item.isGetReward == 1)

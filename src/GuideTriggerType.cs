@@ -12,5 +12,6 @@ public enum GuideTriggerType
     FinishTask,
     FinishTaskReally,
     Level,
-    TaskEndPoint
+    TaskEndPoint,
+    GUIDETYPE_TOLEVEL = Level
 }

@@ -8,10 +8,28 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml.Serialization;
 using UnityEngine;
+using com.game;
 
 public class Helper : MySingleton<Helper>
 {
     private const double DOUBLE_DELTA = 1e-06;
+
+    /// <summary>
+    /// Money kinds of a wanted reward (WantedMoneyItem shows 2 as diamonds, anything else as gold).
+    /// </summary>
+    public enum MoneyType
+    {
+        GameMoney = 1,
+        Dimond = 2
+    }
+
+    /// <summary>
+    /// Flags of SetLastTimeShow: TYPE_TIME_DATE (2) drops the hours while they are zero.
+    /// </summary>
+    public enum TIME_FORMAT
+    {
+        TYPE_TIME_DATE = 2
+    }
 
     public delegate void LogContextDelegate(object message, UnityEngine.Object context);
 
@@ -3333,7 +3351,7 @@ public class Helper : MySingleton<Helper>
         return ":" + info.min.ToString() + "-" + info.max.ToString();
     }
 
-    public string ShowAttributeString(float min, float max, bool isPercent)
+    public string ShowAttributeString(float min, float max, bool isPercent = false)
     {
         string text = string.Empty;
         string text2 = max.ToString();

@@ -11,7 +11,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
     {
         // The state changes before the config lookup, so an id found in neither table still leaves
         // the player in the mount state without a model.
-        rideplayer.ChangeState(RoleState.State_Mount);//当前状态改为骑乘状态
+        rideplayer.ChangeState((int)RoleState.State_Mount);//当前状态改为骑乘状态
 
         string modelid = string.Empty;
         int mounttype = 0; // 骑宠类型
@@ -91,7 +91,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
                     // 0.8 is the head UI height used when the player is not mounted.
                     rideplayer.SetHeadUI(0.8f);
                 }
-                rideplayer.ChangeState(RoleState.State_Idle);
+                rideplayer.ChangeState((int)RoleState.State_Idle);
 
                 UnitySingleton<UIManager>.Instance.ToDownHorseL();
             }
@@ -390,12 +390,12 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
     //=========================================================================================================
     private void InsideDelegate()
     {
-        CheckDeleaget(ref lt);
-        CheckDeleagetA(ref lq);
-        CheckDeleaget(ref lu);
-        CheckQuestDeleaget(ref lw);
-        CheckQuestDeleaget(ref lx);
-        CheckQuestDeleaget(ref ly);
+        CheckDeleaget(ref MymoneyUpData);
+        CheckDeleagetA(ref OurmoneyUpData);
+        CheckDeleaget(ref EssenceUpData);
+        CheckQuestDeleaget(ref AddTradeQuest);
+        CheckQuestDeleaget(ref GiveupTradeQuest);
+        CheckQuestDeleaget(ref SucessTradeQuest);
     }
 
     public delegate void DragDelegate(bool isleft);
@@ -501,7 +501,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
     }
     public void changedrag(bool isleft)
     {
-        lz(isleft);
+        DragUpData(isleft);
     }
 
     void OnResNeedRenameMessage(CmdInfo cmd)
@@ -550,7 +550,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         string str = UnitySingleton<DataManager>.Instance.GetString(720259);
 
         str = string.Format(str, resultinfo.playerName, (UnitySingleton<DataManager>.Instance.GetString((int)mb.nDisName)));
-        UnitySingleton<UIManager>.Instance.ShowTip(TIPS_TYPE.TIP_BOTTOM_MIDDLE, str);
+        UnitySingleton<UIManager>.Instance.ShowTip((int)TIPS_TYPE.TIP_BOTTOM_MIDDLE, str);
     }
 
     void OnResOutSideBossRefushMessage(CmdInfo cmd)
@@ -564,7 +564,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         MonsterBase mb = UnitySingleton<DataManager>.Instance.GetMonster(resultinfo.RefushBossID);
         string str = UnitySingleton<DataManager>.Instance.GetString(720260);
         str = string.Format(str, UnitySingleton<DataManager>.Instance.GetString((int)mb.nDisName));
-        UnitySingleton<UIManager>.Instance.ShowTip(TIPS_TYPE.TIP_BOTTOM_MIDDLE, str);
+        UnitySingleton<UIManager>.Instance.ShowTip((int)TIPS_TYPE.TIP_BOTTOM_MIDDLE, str);
     }
 
     ///////////////////队友位置信息///////////////////////////

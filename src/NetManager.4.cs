@@ -347,8 +347,8 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         UnitySingleton<UIManager>.Instance.UpShowData();
         UnitySingleton<UIManager>.Instance.OnChangedMoney();
         UnitySingleton<UIManager>.Instance.UpdateGoldAndGem();
-        lt();
-        lq();
+        MymoneyUpData();
+        OurmoneyUpData();
     }
     public void OnChangeEssence(CmdInfo cmd)
     {
@@ -372,7 +372,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             }
         }
         UnitySingleton<UIManager>.Instance.UpShowData();
-        lu();
+        EssenceUpData();
         UnitySingleton<SoundManager>.Instance.PlaySoundForce("zhuangbei_fenjie");
     }
     public void OnChangeLifeExp(CmdInfo cmd)

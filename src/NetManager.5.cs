@@ -514,7 +514,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
 		UnitySingleton<NetManager>.Instance.GetGameNet().Send(ProtobufSerializer.Instance.ProtobufSerToBytes<ReqBackpackOutStoreMessage>(reqBackpackOutStoreMessage, (int)reqBackpackOutStoreMessage.msgID));
 	}
 
-	public void backPacklist(PLAYER_EXTEND_ID type, long id)
+	public void backPacklist(PLAYER_EXTEND_ID type, long id = 0L)
 	{
 		ReqClearUpBackpackMessage reqClearUpBackpackMessage = new ReqClearUpBackpackMessage();
 		reqClearUpBackpackMessage.bagType = (int)type;

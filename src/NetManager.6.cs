@@ -185,13 +185,13 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             UnitySingleton<UIManager>.Instance.ActivityQuestGiveUp(msg.q_chapter, msg.q_taskid);//其实就是移除掉数据
 
         }
-        // Type 3 quests are passed to ly as a new Quest holding only chapter and id.
+        // Type 3 quests are passed to SucessTradeQuest as a new Quest holding only chapter and id.
         if (msg.type == 3)
         {
             Quest quest = new Quest(msg.q_chapter);
             quest.GroupID = msg.q_chapter;
             quest.m_nQuestID = msg.q_taskid;
-            ly(quest);
+            SucessTradeQuest(quest);
         }
     }
     public void TaskGiveUp(CmdInfo cmd)
@@ -221,7 +221,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             Quest quest1 = new Quest(msg.q_chapter);
             quest1.GroupID = msg.q_chapter;
             quest1.m_nQuestID = msg.q_taskid;
-            lx(quest);
+            GiveupTradeQuest(quest);
         }
         else
         {
@@ -267,7 +267,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         {
             Quest quest = UnitySingleton<QuestManager>.Instance.GetQuestByID(msg.taskInfo.taskModel.q_taskid, msg.taskInfo.taskModel.q_chapter);
             if (quest != null)
-                lw(quest);
+                AddTradeQuest(quest);
         }
     }
     public void OnNpcTaskList(CmdInfo cmd)
@@ -620,7 +620,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         int state = msg.state;
         // The tip id is derived from the reply state: state 1 shows text 720124, state 0 shows
         // 720123.
-        UnitySingleton<UIManager>.Instance.CreateTip(true, (uint)(720123 + state));
+        UnitySingleton<UIManager>.Instance.CreateTip(true, (int)(720123 + state));
         if (state == 1)
         {
             // Walks forward and removes by index, so if two entries share this CharID the one

@@ -37,7 +37,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
 
                 st_TradeMember.Occupation = (byte)mes.memberList[i].job;//job
                 st_TradeMember.byJob = (byte)mes.memberList[i].guildJob;//guildjob 
-                st_TradeMember.byOnline = (byte)mes.memberList[i].online;
+                st_TradeMember.byOnline = mes.memberList[i].online;
                 st_TradeMember.LaseOutTime = mes.memberList[i].lastLogoutTime;
                 // 通知玩家， 
                 if (UnitySingleton<PlayerManager>.Instance.GetPlayer(mes.memberList[i].playerId) != null)
@@ -363,7 +363,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
     void ShowMoneyTree(CmdInfo cmd)
     {
         ResGuildMoneyTreeMessage mes = ProtobufSerializer.Instance.protobufDeserToObject<ResGuildMoneyTreeMessage>(cmd.body);
-        UnitySingleton<DataManager>.Instance.MyTradeInfo.tradeMoneyTree = mes.MoneyTree as MoneyTreeData;
+        UnitySingleton<DataManager>.Instance.MyTradeInfo.tradeMoneyTree = mes.MoneyTree;
         Helper.LogError("浇水次数：" + UnitySingleton<DataManager>.Instance.MyTradeInfo.tradeMoneyTree.WaterNum);
         UnitySingleton<UIManager>.Instance.ShowMoneyTree(mes);
     }
@@ -382,7 +382,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             // No break is used, so every building with this type is replaced by the received one.
             if (UnitySingleton<DataManager>.Instance.MyTradeInfo.tradeBuilding[i].BuildingType == mes.Building.BuildingType)
             {
-                UnitySingleton<DataManager>.Instance.MyTradeInfo.tradeBuilding[i] = mes.Building as GuildBuildData;
+                UnitySingleton<DataManager>.Instance.MyTradeInfo.tradeBuilding[i] = mes.Building;
             }
         }
         UnitySingleton<UIManager>.Instance.ShowBuilding(mes.Building.BuildingType);

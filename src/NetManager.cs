@@ -475,7 +475,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
                         if (!DataManager.Instance.IsMyFoe(playerItem.ID) && (int) SceneManager.Instance.CurSceneType == 0) {
                             UnitySingleton<NetManager>.Instance.AddRelation(playerItem.DisName, E_NRELATION_TYPE.NRELATION_ENEMY);
                         }
-                        UIManager.Instance.ShowDeathTip(1, 25, playerItem.DisName, true, true, param.diamondNum, param.roseNum);
+                        UIManager.Instance.ShowDeathTip(1, 25, playerItem.DisName, true, true, param.diamondNum, param.roseNum, cmd);
                     }
 
                 }
@@ -485,7 +485,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
                       UIManager.Instance.ShowOrHideTeamZoneDeatPanel(true);
                   }
                   else
-                  UIManager.Instance.ShowDeathTip(2, 25, string.Empty, true, true, param.diamondNum, param.roseNum);
+                  UIManager.Instance.ShowDeathTip(2, 25, string.Empty, true, true, param.diamondNum, param.roseNum, cmd);
 
                 }
 

@@ -3316,6 +3316,29 @@ public partial class Player : Role
         FindRole(oldName, out pos);
     }
 
+    /// <summary>
+    /// Walks to the role of this original name, as the quest form does with no quest; pos gets
+    /// its place, or zero when the name has none.
+    /// </summary>
+    public void FindRole(string oldName, out Vector3 pos)//通过名字寻路
+    {
+        pos = Vector3.zero;
+        tragetquest.TragetName = oldName;
+        PosItem positem = UnitySingleton<DataManager>.Instance.GetMonsterPosInfo(oldName);
+        if (positem != null)
+        {
+            tragetquest.TragetMapID = positem.mapid;
+            tragetquest.TragetPos = new Vector3(positem.posx, 1, positem.posz);
+            tragetquest.TragetNum = 0;
+            tragetquest.LastTragetName = oldName;
+            tragetquest.CurQuestGroupID = 0;
+            tragetquest.CurQuestID = 0;
+            pos = tragetquest.TragetPos;
+
+            _FindRole();
+        }
+    }
+
     public void FindMap(uint mapid)
     {
         tragetquest.TragetMapID = mapid;

@@ -103,19 +103,36 @@ public class ProtobufSerializer {
 	}
 
 	
-	 public byte[] ProtobufSerToBytes<T>( object o,  int cmdID ) {
+	 /// <summary>
+	 /// Callers name the message type, or leave it out, and pass the id as an int or as the message's
+	 /// Protos_* enum (msg.msgID); all four forms build the same frame. T is not used: the payload is
+	 /// written by the runtime type of o.
+	 /// </summary>
+	 public byte[] ProtobufSerToBytes<T>( object o,  int msgID ) {
+		return ProtobufSerToBytes( o, msgID );
+	 }
+
+	 public byte[] ProtobufSerToBytes<T>( object o, System.Enum msgID ) {
+		return ProtobufSerToBytes( o, Convert.ToInt32( msgID ) );
+	 }
+
+	 public byte[] ProtobufSerToBytes( object o, System.Enum msgID ) {
+		return ProtobufSerToBytes( o, Convert.ToInt32( msgID ) );
+	 }
+
+	 public byte[] ProtobufSerToBytes( object o,  int msgID ) {
 		
 		// The repeat check only logs and never blocks the send. It is skipped while ServerTime is
 		// 0, and the gap is measured in ServerTime units.
 		if(UnitySingleton<GameApp>.Instance.ServerTime != 0)
 		{
-			if(MesgID == cmdID){
+			if(MesgID == msgID){
 				long times = UnitySingleton<GameApp>.Instance.ServerTime - MesgSendTime;
 				if(times <= 10){
-					Helper.LogError.Invoke("超级大BUG消息发送重复 注意检查 ==================== " + cmdID);
+					Helper.LogError.Invoke("超级大BUG消息发送重复 注意检查 ==================== " + msgID);
 				}
 			}
-			MesgID = cmdID;
+			MesgID = msgID;
 			MesgSendTime = UnitySingleton<GameApp>.Instance.ServerTime;
 		}
 		
@@ -135,7 +152,7 @@ public class ProtobufSerializer {
 			// is 14.
 			tmpBytes = new byte[lenpacket + 8];
 			byte[] lenByte = BitConverter.GetBytes( lenpacket + 4 );
-			byte[] idByte = BitConverter.GetBytes( cmdID );
+			byte[] idByte = BitConverter.GetBytes( msgID );
 			
 			
 			// BitConverter uses host byte order, so on a little-endian host this reversal makes

@@ -538,19 +538,3 @@ public class FightBaseProperty
     }
 }
 
-public class SkillInfo
-{
-    public int SkillID;
-    public int SkillLv;
-
-    public int SkillCoolDownTime;
-    public ulong SkillLastTime;
-
-    public SkillInfo()
-    {
-        SkillID = 0;
-        SkillLv = 0;
-        SkillCoolDownTime = 0;
-        SkillLastTime = 0;
-    }
-}

@@ -1272,7 +1272,7 @@ public class Role : ShapObject
                             skilltime = 0.5f;
                         }
 
-                        StartCoroutine(EffectManager.Instance.PlayerEffect(113 + skillindex, transform.position, 2, false, User.transform.localRotation, string.Empty, skilltime, 1.0f, -1));
+                        StartCoroutine(EffectManager.Instance.PlayerEffect(113 + skillindex, transform.position, 2, false, User.transform.localRotation, string.Empty, skilltime, 1.0f));
                     }
                 }
             }
@@ -1422,7 +1422,7 @@ public class Role : ShapObject
     /// flag set in bDodge. A plain hit (0) shows only the damage number. A combined flag value
     /// skips that branch and shows each flagged entry.
     /// </summary>
-    public IEnumerator OnHurt(int bDodge, int hurtValue, int UcHarmabsorb, int mitigation, float delay)
+    public IEnumerator OnHurt(int bDodge, int hurtValue, int UcHarmabsorb, int mitigation, float delay = 0f)
     {
         if (delay >= 0.01f)
         {

@@ -10,5 +10,12 @@ public enum RoleState
     STATE_SITDOWN,
     STATE_OUTBREAKEP,
     STATE_SITBENCH,
-    State_Mount
+    State_Mount,
+    STATE_DEATH,
+    /// <summary>
+    /// Other names: combat is the fight state, standing and idle the peace state.
+    /// </summary>
+    STATE_COMBAT = STATE_FIGHT,
+    State_Stand = STATE_PEACE,
+    State_Idle = STATE_PEACE
 }

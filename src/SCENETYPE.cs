@@ -29,5 +29,13 @@ public enum SCENETYPE
     /// CAMPBATTLE is 32 and WORLDTREE 31, so member order does not match value order.
     /// </summary>
     ROOM_USAGE_CAMPBATTLE = 32,
-    ROOM_USAGE_WORLDTREE = 31
+    ROOM_USAGE_WORLDTREE = 31,
+    /// <summary>
+    /// The open world (no room) is type 0 under both names; hunting and the foreign map take free
+    /// values of the unused 16..21.
+    /// </summary>
+    ROOM_USAGE_NORMAL = EMPTY,
+    ROOM_USAGE_INVALID = EMPTY,
+    ROOM_USAGE_HUNTING = 16,
+    MAP_WAIGUO = 17
 }

@@ -15,4 +15,5 @@ public enum ServerMonsterType
     MONSTER_TYPE_COMMON = 1,
     MONSTER_TOWER_PK_GROUP_A = 11,
     MONSTER_TOWER_PK_GROUP_B = 12,
+    MONSTER_TYPE_DEAD = 13,
 }

@@ -64,6 +64,7 @@ public class SkillModel
     private string hit_sound;
     private string hit_sound1;
     private float hit_scale;
+    private int hit_isFollow;
     private int leveldesc;
     private int levelDescTrue;
     private int rangeMin;
@@ -808,6 +809,22 @@ public class SkillModel
         set
         {
             hit_scale = value;
+        }
+    }
+    /// <summary>
+    /// Effect owner type handed to EffectManager.PlayerEffect as useType on a hit (1 and 4 attach
+    /// the effect to the struck role, see EffectManager).
+    /// </summary>
+    [XmlAttribute("Hit_IsFollow")]
+    public int Hit_IsFollow
+    {
+        get
+        {
+            return hit_isFollow;
+        }
+        set
+        {
+            hit_isFollow = value;
         }
     }
     [XmlAttribute("LevelDesc__")]

@@ -99,7 +99,7 @@ public class SoundManager : UnitySingleton<SoundManager>, IManager
         return true;
     }
 
-    public bool PlaySound(string soundName, bool bLoop)
+    public bool PlaySound(string soundName, bool bLoop = false)
     {
         return PlaySound(soundName, bLoop, false);
     }
@@ -204,7 +204,7 @@ public class SoundManager : UnitySingleton<SoundManager>, IManager
     /// <summary>
     /// On this path a name of "0" means no sound.
     /// </summary>
-    public bool PlaySoundForce(string soundName, bool bLoop)
+    public bool PlaySoundForce(string soundName, bool bLoop = false)
     {
         if (soundName == "0")
             return false;

@@ -115,7 +115,7 @@ public class UIChoisePK : UIWindow
 
     private void ChangePK(PkStateType type)
     {
-        com.game.Player mainplayer = UnitySingleton<PlayerManager>.Instance.GetMainPlayer();
+        Player mainplayer = UnitySingleton<PlayerManager>.Instance.GetMainPlayer();
         // A request is sent only when the mode differs from the current one; the window closes
         // either way.
         if (mainplayer.bAttackModel != (byte)type)

@@ -80,7 +80,7 @@ public class UIKingBroad : UIWindow
         onposlist.Clear();
         if (curtradeid != 0)
         {
-            com.game.Public.Message.Player mplayer = UnitySingleton<PlayerManager>.Instance.GetMainPlayer();
+            Player mplayer = UnitySingleton<PlayerManager>.Instance.GetMainPlayer();
             if (mplayer.myTrade.tradeID == curtradeid && mplayer.myTrade.szFamilyJob == 1)
             {
                 isMainFamilyer = true;
@@ -172,7 +172,7 @@ public class UIKingBroad : UIWindow
 
     public void showmember(long tradeid, int index)
     {
-        com.game.Public.Message.Player mplayer = UnitySingleton<PlayerManager>.Instance.GetMainPlayer();
+        Player mplayer = UnitySingleton<PlayerManager>.Instance.GetMainPlayer();
         if (mplayer.myTrade.tradeID == tradeid)
         {
             if (mplayer.myTrade.szFamilyJob == 1)

@@ -3,6 +3,7 @@ using System.Collections;
 using System;
 using System.Collections.Generic;
 using com.game.proto;
+using Pelnoza_ActiveLogic;
 
 //这一面写的是服务器列表相关的界面
 public class UILoginServer : UIWindow
@@ -442,13 +443,13 @@ public class UILoginServer : UIWindow
                         else
                         {
                             UnitySingleton<UIManager>.Instance.ShowServerWait(true);
-                            UnitySingleton<NetManager>.Instance.OnGameServerInfo(Helper.Helper.WWWToIP(UnitySingleton<GameApp>.Instance.ChoseServerInfo.ip.ToString()),
+                            UnitySingleton<NetManager>.Instance.OnGameServerInfo(Helper.WWWToIP(UnitySingleton<GameApp>.Instance.ChoseServerInfo.ip.ToString()),
                                                                                  UnitySingleton<GameApp>.Instance.ChoseServerInfo.port, 
                                                                                  UnitySingleton<GameApp>.Instance.CurUserToken,
                                                                                  UnitySingleton<GameApp>.Instance.CurUserID,
                                                                                  UnitySingleton<GameApp>.Instance.CurUserName);
                             //将服务器信息
-                            LocalSetting.AddLastServerInfo(UnitySingleton<GameApp>.Instance.CurUserID, MySingleton<Helper.Helper>.Instance.ChangeServerToXml(UnitySingleton< GameApp>.Instance.ChoseServerInfo));
+                            LocalSetting.AddLastServerInfo(UnitySingleton<GameApp>.Instance.CurUserID, MySingleton<Helper>.Instance.ChangeServerToXml(UnitySingleton< GameApp>.Instance.ChoseServerInfo));
                             UnitySingleton<NetManager>.Instance.ZoneID = UnitySingleton<AllSDKManager>.Instance.GetPlatFormID();
                             UnitySingleton<NetManager>.Instance.ServerUseID = UnitySingleton<GameApp>.Instance.ChoseServerInfo.zoneid;
                        
@@ -494,7 +495,7 @@ public class UILoginServer : UIWindow
         {
             strurl = UnitySingleton<GameApp>.Instance.Gameconfigure.RUrl.Url + "q_chargemoney.xml";
         }
-        WWW _www = new WWW(Helper.Helper.GetNoCacheURL(strurl));
+        WWW _www = new WWW(Helper.GetNoCacheURL(strurl));
                             
       ChargemoneyManager getuselight = new ChargemoneyManager();
         yield return _www;

@@ -93,7 +93,7 @@ public class UIAutoFight : UIWindow
     void InitData()
     {
         bfirst = true;
-        PlayerBase player = UnitySingleton<PlayerManager>.Instance.GetMainPlayer();
+        Player player = UnitySingleton<PlayerManager>.Instance.GetMainPlayer();
         //HpCheck
         if (player.HotKey[6] == 1)
             HpCheck.value = true;

@@ -6,6 +6,14 @@ using com.game.proto;
 
 public class UIManager : UnitySingleton<UIManager>, IManager
 {
+    /// <summary>
+    /// ShowTip type values (TIPS_TYPE as int): Notice is the plain floating tip.
+    /// </summary>
+    public static class TipType { public const int Notice = (int)TIPS_TYPE.ENOTICE_SYSBASE; }
+    /// <summary>
+    /// ShowTradeInType pages: UITRADEINFOR is the guild's own info page.
+    /// </summary>
+    public static class TradeShowType { public const int UITRADEINFOR = 0; }
     
     /// <summary>
     /// 界面是否点中界面阻止层
@@ -469,7 +477,7 @@ public class UIManager : UnitySingleton<UIManager>, IManager
                     weapon = equip.CharEuipID[(int)EQUIPSEAT.ES_WEAPON];
                 }
                 ChildObj.GetComponent<AnimatorController>().Init(ChildObj);
-                ChildObj.GetComponent<AnimatorController>().ChangeAnimator(pd.Occupation, weapon);
+                ChildObj.GetComponent<AnimatorController>().ChangeAnimator((byte)pd.Occupation, weapon);
                 ModelPos npos = Obj.transform.GetComponent<ModelPos>();
             }
         }
@@ -631,7 +639,7 @@ public class UIManager : UnitySingleton<UIManager>, IManager
     /// action and then loops action 1001. Each wait below lets the intro finish before the loop
     /// begins.
     /// </summary>
-    public IEnumerator ShowCharacter(Equipment equip, PlayerDisplay pd, Vector3 pos, bool bCreate)
+    public IEnumerator ShowCharacter(Equipment equip, PlayerDisplay pd, Vector3 pos, bool bCreate = true)
     {
         if (ObjShow != null)
         {
@@ -685,7 +693,7 @@ public class UIManager : UnitySingleton<UIManager>, IManager
         }
         AnimatorController an = playerObj.GetComponent<AnimatorController>();
         an.Init(playerObj);
-        an.ChangeAnimatorToShow(pd.Occupation, weapon);
+        an.ChangeAnimatorToShow((byte)pd.Occupation, weapon);
         if (bCreate)
         {
             if (pd.Occupation == 1)
@@ -991,7 +999,7 @@ public class UIManager : UnitySingleton<UIManager>, IManager
     /// <summary>
     /// 增加登录界面键盘输入
     /// </summary>
-    public void AddLoginKey(bool bLogin)
+    public void AddLoginKey(bool bLogin = false)
     {
         if (IsLoginScene)
         {
@@ -2947,7 +2955,7 @@ public class UIManager : UnitySingleton<UIManager>, IManager
         CloneCheckTips.transform.localPosition = new Vector3(0, 0, 50);
     }
 
-    public void ShowServerWait(bool bShow)
+    public void ShowServerWait(bool bShow = false)
     {
         _ShowServerWait(bShow, 0);
     }
@@ -6264,7 +6272,7 @@ public class UIManager : UnitySingleton<UIManager>, IManager
                 int modelID = 2006;
                 if (PlayerManager.Instance.GetMainPlayer().bAttackModel == (byte)PKSTATE.ATTACK_TEAM)
                 {
-                    if (DataManager.Instance.TeamHaveMember(((com.game.module.core.Player)SelectObject).ID))
+                    if (DataManager.Instance.TeamHaveMember(((Player)SelectObject).ID))
                     {
                         modelID = 2006;
                     }

@@ -292,10 +292,10 @@ public class UIMount : UIWindow {
     /// </summary>
     System.Collections.IEnumerator LoadEffect()
     {
-        yield return StartCoroutine(UnitySingleton<AssetManager>.Instance.Down("newui_xiangqian", MuGame.AssetType.Effect));
+        yield return StartCoroutine(UnitySingleton<AssetManager>.Instance.Down("newui_xiangqian", AssetType.Effect));
         if (effectobj == null)
         {
-			effectobj = (GameObject)Instantiate(UnitySingleton<AssetManager>.Instance.GetResource("newui_xiangqian", MuGame.AssetType.Effect));
+			effectobj = (GameObject)Instantiate(UnitySingleton<AssetManager>.Instance.GetResource("newui_xiangqian", AssetType.Effect));
 			// An instance named "New Game Object" is treated as a failed load and discarded, so
 			// effectobj stays null and later calls skip the effect.
 			if (!effectobj.name.StartsWith("New Game Object"))
@@ -310,7 +310,7 @@ public class UIMount : UIWindow {
 			}
         }
 		
-        UnitySingleton<AssetManager>.Instance.Unload("newui_xiangqian", (MuGame.AssetType)EffectUnloadFlags);
+        UnitySingleton<AssetManager>.Instance.Unload("newui_xiangqian", (AssetType)EffectUnloadFlags);
     }
 
     /// <summary>

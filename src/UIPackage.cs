@@ -1662,7 +1662,7 @@ public class UIPackage : UIWindow
         {
             CheckEffect.SetActive(false);
         }
-        UnitySingleton<AssetManager>.Instance.Unload("Newui_beibao");
+        UnitySingleton<AssetManager>.Instance.Unload("Newui_beibao", AssetType.Effect);
     }
 
     public void CloseCheckEffect()

@@ -108,7 +108,7 @@ public class UIQuestTrack : UIWindow
             int num2 = 0;
             if (int.TryParse(@string, out num2))
             {
-                GoodsData goods = UnitySingleton<GoodsManager>.Instance.GetGoods(num2, false);
+                GoodsData goods = UnitySingleton<GoodsManager>.Instance.GetGoods(num2);
                 if (goods != null)
                 {
                     return goods;
@@ -353,7 +353,7 @@ public class UIQuestTrack : UIWindow
                         // quests.
                         if (goodsData == null && questByID.m_ntaskType == ETaskType.Quest_UseGood)
                         {
-                            goodsData = UnitySingleton<GoodsManager>.Instance.GetGoods(current.index, false);
+                            goodsData = UnitySingleton<GoodsManager>.Instance.GetGoods(current.index);
                         }
                     }
                 }
@@ -457,7 +457,7 @@ public class UIQuestTrack : UIWindow
                     }
                     if (goodsData == null && quest.m_ntaskType == ETaskType.Quest_UseGood)
                     {
-                        goodsData = UnitySingleton<GoodsManager>.Instance.GetGoods(current.index, false);
+                        goodsData = UnitySingleton<GoodsManager>.Instance.GetGoods(current.index);
                     }
                     text = text + MySingleton<Helper>.Instance.GetQuestStateStr(EQuestState.QUEST_STATE_DOING) + "\n";
                 }
@@ -482,7 +482,7 @@ public class UIQuestTrack : UIWindow
                     }
                     if (goodsData == null && quest.m_ntaskType == ETaskType.Quest_UseGood)
                     {
-                        goodsData = UnitySingleton<GoodsManager>.Instance.GetGoods(current.index, false);
+                        goodsData = UnitySingleton<GoodsManager>.Instance.GetGoods(current.index);
                     }
                     text = text + MySingleton<Helper>.Instance.GetQuestStateStr(EQuestState.QUEST_STATE_CANDILIVER) + "\n";
                 }

@@ -48,7 +48,7 @@ public class RoundTeamItem : UIController
     {
         switch (envent)
         {
-            case EUIEvent.onClick:
+            case EUIEvent.OnClick:
                 _OnClick(name);
                 break;
         }
@@ -124,7 +124,7 @@ public class UIRoundTeam : UIWindow
     {
         switch (envent)
         {
-            case EUIEvent.onClick:
+            case EUIEvent.OnClick:
                 _OnClick(name);
                 break;
         }

@@ -90,7 +90,7 @@ public class UISmallStage : UIWindow
     {
         switch (envent)
         {
-            case EUIEvent.onClick:
+            case EUIEvent.OnClick:
                 _OnClick(name);
                 break;
         }

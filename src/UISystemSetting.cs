@@ -116,7 +116,7 @@ public class UISystemSetting : UIWindow
     {
         switch (envent)
         {
-            case EUIEvent.onClick:
+            case EUIEvent.OnClick:
                 _OnClick(name);
                 break;
         }

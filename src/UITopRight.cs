@@ -401,7 +401,7 @@ public class UITopRight : UIWindow
     {
         switch (envent)
         {
-            case EUIEvent.onClick:
+            case EUIEvent.OnClick:
                 _Onclick(name);
                 break;
             default:

@@ -62,7 +62,7 @@ public class UITowerReword : UIWindow
     {
         switch (envent)
         {
-            case EUIEvent.onClick:
+            case EUIEvent.OnClick:
                 _OnClick(name);
                 break;
         }

@@ -8,6 +8,15 @@ using System.Collections;
 public class UIWindow : UIController, IUIWindow
 {
     public bool showWindow = false;
+    public UIWindow()
+    {
+    }
+    /// <summary>
+    /// For windows that name themselves (UITopRight); the base keeps no state for the id or flag.
+    /// </summary>
+    public UIWindow(UIWindowID windowID, bool bFixed)
+    {
+    }
     UIScale scale = null;
     Vector3 orgscale;
     bool bHideAll = false;

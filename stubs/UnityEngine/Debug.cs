@@ -7,6 +7,10 @@ namespace UnityEngine
     {
         public static void Log(object message) { Console.WriteLine(message); }
 
+        public static void LogWarning(object message) { Console.WriteLine("[warning] " + message); }
+
         public static void LogError(object message) { Console.Error.WriteLine(message); }
+
+        public static void LogException(Exception exception) { Console.Error.WriteLine(exception); }
     }
 }

@@ -750,7 +750,31 @@ namespace com.game.proto
     LuckyStarShop = 12,
           
     [global::ProtoBuf.ProtoEnum(Name=@"MagicStoneShop", Value=13)]
-    MagicStoneShop = 13
+    MagicStoneShop = 13,
+          
+    [global::ProtoBuf.ProtoEnum(Name=@"Retail", Value=8)]
+    Retail = 8,
+          
+    [global::ProtoBuf.ProtoEnum(Name=@"SecretMall", Value=10)]
+    SecretMall = 10,
+          
+    [global::ProtoBuf.ProtoEnum(Name=@"Jungle", Value=14)]
+    Jungle = 14,
+          
+    [global::ProtoBuf.ProtoEnum(Name=@"RelayNPC", Value=15)]
+    RelayNPC = 15,
+    /// <summary>
+    /// Other names the shop windows use: Regular is the plain Shop, Guild and Trade the guild
+    /// shop, Arena the exploit shop (the contest window asks for it), Mystery the random shop,
+    /// GambleShop the lucky-star shop, Demons the magic-stone shop.
+    /// </summary>
+    Regular = Shop,
+    Guild = GuildShop,
+    Trade = GuildShop,
+    Arena = ExploitShop,
+    Mystery = RandomShop,
+    GambleShop = LuckyStarShop,
+    Demons = MagicStoneShop
   }
   /// <summary>
   /// The lowercase name taskType is the contract name that gets serialized, so it must stay as

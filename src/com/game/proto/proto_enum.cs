@@ -45,8 +45,7 @@ namespace com.game.proto
     }
 
     /// <summary>
-    /// Value 10 is not defined here; an incoming 10 has no named member and must be handled as an
-    /// unknown number.
+    /// Value 10, the gap between TowerIntegral and HonorValue, is Copper.
     /// </summary>
     [ProtoContract(Name = "MoneyType")]
     public enum MoneyType
@@ -69,6 +68,8 @@ namespace com.game.proto
         Goods = 8,
         [ProtoEnum(Name = "TowerIntegral", Value = 9)]
         TowerIntegral = 9,
+        [ProtoEnum(Name = "Copper", Value = 10)]
+        Copper = 10,
         [ProtoEnum(Name = "HonorValue", Value = 11)]
         HonorValue = 11,
         [ProtoEnum(Name = "LuckyStar", Value = 12)]

@@ -1,0 +1,7 @@
+/// <summary>
+/// Tip kind for UIManager.ShowTip used by the PK choice window: the system notice (1).
+/// </summary>
+public static class LocalTextType
+{
+    public const int Value_1 = 1;
+}

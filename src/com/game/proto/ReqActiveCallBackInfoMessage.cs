@@ -1,0 +1,62 @@
+using ProtoBuf;
+using System;
+using System.ComponentModel;
+
+namespace com.game.proto
+{
+    /// <summary>
+    /// Client request "active call back info", id 128164 (Protos_Zone.ReqActiveCallBackInfo).
+    /// </summary>
+    [Serializable, ProtoContract(Name="ReqActiveCallBackInfoMessage")]
+    public class ReqActiveCallBackInfoMessage : IExtensible
+    {
+        private Protos_Zone _msgID = Protos_Zone.ReqActiveCallBackInfo;
+        private long _sendFrom;
+        private long _sendTo;
+        private IExtension extensionObject;
+
+        [ProtoMember(1, IsRequired=false, Name="msgID", DataFormat=DataFormat.TwosComplement), DefaultValue(Protos_Zone.ReqActiveCallBackInfo)]
+        public Protos_Zone msgID
+        {
+            get
+            {
+                return this._msgID;
+            }
+            set
+            {
+                this._msgID = value;
+            }
+        }
+
+        [DefaultValue(0L), ProtoMember(2, IsRequired=false, Name="sendFrom", DataFormat=DataFormat.TwosComplement)]
+        public long sendFrom
+        {
+            get
+            {
+                return this._sendFrom;
+            }
+            set
+            {
+                this._sendFrom = value;
+            }
+        }
+
+        [DefaultValue(0L), ProtoMember(3, IsRequired=false, Name="sendTo", DataFormat=DataFormat.TwosComplement)]
+        public long sendTo
+        {
+            get
+            {
+                return this._sendTo;
+            }
+            set
+            {
+                this._sendTo = value;
+            }
+        }
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,77 @@
+using ProtoBuf;
+using System;
+using System.ComponentModel;
+
+namespace com.game.proto
+{
+    /// <summary>
+    /// Client request "online welfare", id 777202 (Protos_Welfare.ReqOnlineWelfare).
+    /// Payload from tag 4: typeID.
+    /// </summary>
+    [Serializable, ProtoContract(Name="ReqOnlineWelfareMessage")]
+    public class ReqOnlineWelfareMessage : IExtensible
+    {
+        private Protos_Welfare _msgID = Protos_Welfare.ReqOnlineWelfare;
+        private long _sendFrom;
+        private long _sendTo;
+        private int _typeID;
+        private IExtension extensionObject;
+
+        [ProtoMember(1, IsRequired=false, Name="msgID", DataFormat=DataFormat.TwosComplement), DefaultValue(Protos_Welfare.ReqOnlineWelfare)]
+        public Protos_Welfare msgID
+        {
+            get
+            {
+                return this._msgID;
+            }
+            set
+            {
+                this._msgID = value;
+            }
+        }
+
+        [DefaultValue(0L), ProtoMember(2, IsRequired=false, Name="sendFrom", DataFormat=DataFormat.TwosComplement)]
+        public long sendFrom
+        {
+            get
+            {
+                return this._sendFrom;
+            }
+            set
+            {
+                this._sendFrom = value;
+            }
+        }
+
+        [DefaultValue(0L), ProtoMember(3, IsRequired=false, Name="sendTo", DataFormat=DataFormat.TwosComplement)]
+        public long sendTo
+        {
+            get
+            {
+                return this._sendTo;
+            }
+            set
+            {
+                this._sendTo = value;
+            }
+        }
+
+        [DefaultValue(0), ProtoMember(4, IsRequired=false, Name="typeID", DataFormat=DataFormat.TwosComplement)]
+        public int typeID
+        {
+            get
+            {
+                return this._typeID;
+            }
+            set
+            {
+                this._typeID = value;
+            }
+        }
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,76 @@
+using ProtoBuf;
+using System;
+using System.ComponentModel;
+
+namespace com.game.proto
+{
+    /// <summary>
+    /// Mount push: a collection set was completed.
+    /// </summary>
+    [Serializable, ProtoContract(Name="ResCollectHorseSucessMessage")]
+    public class ResCollectHorseSucessMessage : IExtensible
+    {
+        private IExtension extensionObject;
+        private Protos_Equipment _msgID = Protos_Equipment.ResCollectHorseSucess;
+        private long _sendFrom;
+        private long _sendTo;
+        private int _collectID;
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+        }
+
+        [ProtoMember(1, IsRequired=false, Name="msgID", DataFormat=DataFormat.TwosComplement), DefaultValue(Protos_Equipment.ResCollectHorseSucess)]
+        public Protos_Equipment msgID
+        {
+            get
+            {
+                return this._msgID;
+            }
+            set
+            {
+                this._msgID = value;
+            }
+        }
+
+        [ProtoMember(2, IsRequired=false, Name="sendFrom", DataFormat=DataFormat.TwosComplement), DefaultValue(0L)]
+        public long sendFrom
+        {
+            get
+            {
+                return this._sendFrom;
+            }
+            set
+            {
+                this._sendFrom = value;
+            }
+        }
+
+        [ProtoMember(3, IsRequired=false, Name="sendTo", DataFormat=DataFormat.TwosComplement), DefaultValue(0L)]
+        public long sendTo
+        {
+            get
+            {
+                return this._sendTo;
+            }
+            set
+            {
+                this._sendTo = value;
+            }
+        }
+
+        [ProtoMember(4, IsRequired=false, Name="collectID", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
+        public int collectID
+        {
+            get
+            {
+                return this._collectID;
+            }
+            set
+            {
+                this._collectID = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,104 @@
+using ProtoBuf;
+using System;
+using System.ComponentModel;
+
+namespace com.game.proto
+{
+    /// <summary>
+    /// Equipment response with the item put in the refine window.
+    /// </summary>
+    [Serializable, ProtoContract(Name="ResObjInRefineMessage")]
+    public class ResObjInRefineMessage : IExtensible
+    {
+        private IExtension extensionObject;
+        private Protos_Equipment _msgID = Protos_Equipment.ResObjInRefine;
+        private long _sendFrom;
+        private long _sendTo;
+        private long _ID;
+        private int _type;
+        private UpAddonItem _curAddonItem;
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+        }
+
+        [ProtoMember(1, IsRequired=false, Name="msgID", DataFormat=DataFormat.TwosComplement), DefaultValue(Protos_Equipment.ResObjInRefine)]
+        public Protos_Equipment msgID
+        {
+            get
+            {
+                return this._msgID;
+            }
+            set
+            {
+                this._msgID = value;
+            }
+        }
+
+        [ProtoMember(2, IsRequired=false, Name="sendFrom", DataFormat=DataFormat.TwosComplement), DefaultValue(0L)]
+        public long sendFrom
+        {
+            get
+            {
+                return this._sendFrom;
+            }
+            set
+            {
+                this._sendFrom = value;
+            }
+        }
+
+        [ProtoMember(3, IsRequired=false, Name="sendTo", DataFormat=DataFormat.TwosComplement), DefaultValue(0L)]
+        public long sendTo
+        {
+            get
+            {
+                return this._sendTo;
+            }
+            set
+            {
+                this._sendTo = value;
+            }
+        }
+
+        [ProtoMember(4, IsRequired=false, Name="ID", DataFormat=DataFormat.TwosComplement), DefaultValue(0L)]
+        public long ID
+        {
+            get
+            {
+                return this._ID;
+            }
+            set
+            {
+                this._ID = value;
+            }
+        }
+
+        [ProtoMember(5, IsRequired=false, Name="type", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
+        public int type
+        {
+            get
+            {
+                return this._type;
+            }
+            set
+            {
+                this._type = value;
+            }
+        }
+
+        [ProtoMember(6, IsRequired=false, Name="curAddonItem", DataFormat=DataFormat.Default), DefaultValue(null)]
+        public UpAddonItem curAddonItem
+        {
+            get
+            {
+                return this._curAddonItem;
+            }
+            set
+            {
+                this._curAddonItem = value;
+            }
+        }
+    }
+}

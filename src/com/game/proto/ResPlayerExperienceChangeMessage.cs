@@ -1,0 +1,76 @@
+using ProtoBuf;
+using System;
+using System.ComponentModel;
+
+namespace com.game.proto
+{
+    /// <summary>
+    /// Push with the player's experience points.
+    /// </summary>
+    [Serializable, ProtoContract(Name="ResPlayerExperienceChangeMessage")]
+    public class ResPlayerExperienceChangeMessage : IExtensible
+    {
+        private IExtension extensionObject;
+        private Protos_Data _msgID = Protos_Data.ResPlayerExperienceChange;
+        private long _sendFrom;
+        private long _sendTo;
+        private int _currentExperience;
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+        }
+
+        [ProtoMember(1, IsRequired=false, Name="msgID", DataFormat=DataFormat.TwosComplement), DefaultValue(Protos_Data.ResPlayerExperienceChange)]
+        public Protos_Data msgID
+        {
+            get
+            {
+                return this._msgID;
+            }
+            set
+            {
+                this._msgID = value;
+            }
+        }
+
+        [ProtoMember(2, IsRequired=false, Name="sendFrom", DataFormat=DataFormat.TwosComplement), DefaultValue(0L)]
+        public long sendFrom
+        {
+            get
+            {
+                return this._sendFrom;
+            }
+            set
+            {
+                this._sendFrom = value;
+            }
+        }
+
+        [ProtoMember(3, IsRequired=false, Name="sendTo", DataFormat=DataFormat.TwosComplement), DefaultValue(0L)]
+        public long sendTo
+        {
+            get
+            {
+                return this._sendTo;
+            }
+            set
+            {
+                this._sendTo = value;
+            }
+        }
+
+        [ProtoMember(4, IsRequired=false, Name="currentExperience", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
+        public int currentExperience
+        {
+            get
+            {
+                return this._currentExperience;
+            }
+            set
+            {
+                this._currentExperience = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,76 @@
+using ProtoBuf;
+using System;
+using System.ComponentModel;
+
+namespace com.game.proto
+{
+    /// <summary>
+    /// VIP push after a recharge with the amount recharged.
+    /// </summary>
+    [Serializable, ProtoContract(Name="ResRechargeEndMessage")]
+    public class ResRechargeEndMessage : IExtensible
+    {
+        private IExtension extensionObject;
+        private Protos_VIP _msgID = Protos_VIP.ResRechargeEnd;
+        private long _sendFrom;
+        private long _sendTo;
+        private int _rechargeRecord;
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+        }
+
+        [ProtoMember(1, IsRequired=false, Name="msgID", DataFormat=DataFormat.TwosComplement), DefaultValue(Protos_VIP.ResRechargeEnd)]
+        public Protos_VIP msgID
+        {
+            get
+            {
+                return this._msgID;
+            }
+            set
+            {
+                this._msgID = value;
+            }
+        }
+
+        [ProtoMember(2, IsRequired=false, Name="sendFrom", DataFormat=DataFormat.TwosComplement), DefaultValue(0L)]
+        public long sendFrom
+        {
+            get
+            {
+                return this._sendFrom;
+            }
+            set
+            {
+                this._sendFrom = value;
+            }
+        }
+
+        [ProtoMember(3, IsRequired=false, Name="sendTo", DataFormat=DataFormat.TwosComplement), DefaultValue(0L)]
+        public long sendTo
+        {
+            get
+            {
+                return this._sendTo;
+            }
+            set
+            {
+                this._sendTo = value;
+            }
+        }
+
+        [ProtoMember(4, IsRequired=false, Name="rechargeRecord", DataFormat=DataFormat.TwosComplement), DefaultValue(0)]
+        public int rechargeRecord
+        {
+            get
+            {
+                return this._rechargeRecord;
+            }
+            set
+            {
+                this._rechargeRecord = value;
+            }
+        }
+    }
+}

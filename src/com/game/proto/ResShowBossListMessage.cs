@@ -1,0 +1,73 @@
+using ProtoBuf;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+
+namespace com.game.proto
+{
+    /// <summary>
+    /// Zone response with the state of the world bosses.
+    /// </summary>
+    [Serializable, ProtoContract(Name="ResShowBossListMessage")]
+    public class ResShowBossListMessage : IExtensible
+    {
+        private IExtension extensionObject;
+        private Protos_Zone _msgID = Protos_Zone.ResShowBossList;
+        private long _sendFrom;
+        private long _sendTo;
+        private readonly List<BossInfo> _BossInfo = new List<BossInfo>();
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+        }
+
+        [ProtoMember(1, IsRequired=false, Name="msgID", DataFormat=DataFormat.TwosComplement), DefaultValue(Protos_Zone.ResShowBossList)]
+        public Protos_Zone msgID
+        {
+            get
+            {
+                return this._msgID;
+            }
+            set
+            {
+                this._msgID = value;
+            }
+        }
+
+        [ProtoMember(2, IsRequired=false, Name="sendFrom", DataFormat=DataFormat.TwosComplement), DefaultValue(0L)]
+        public long sendFrom
+        {
+            get
+            {
+                return this._sendFrom;
+            }
+            set
+            {
+                this._sendFrom = value;
+            }
+        }
+
+        [ProtoMember(3, IsRequired=false, Name="sendTo", DataFormat=DataFormat.TwosComplement), DefaultValue(0L)]
+        public long sendTo
+        {
+            get
+            {
+                return this._sendTo;
+            }
+            set
+            {
+                this._sendTo = value;
+            }
+        }
+
+        [ProtoMember(4, Name="BossInfo", DataFormat=DataFormat.Default)]
+        public List<BossInfo> BossInfo
+        {
+            get
+            {
+                return this._BossInfo;
+            }
+        }
+    }
+}

@@ -1,0 +1,48 @@
+// Stand-in for NGUI's EventDelegate (no NGUI here): a callback in a widget's notification list
+// (onChange, onSubmit, onFinished).
+using System.Collections.Generic;
+
+public class EventDelegate
+{
+    public delegate void Callback();
+
+    readonly Callback mCallback;
+    public bool oneShot;
+
+    public EventDelegate(Callback call) { mCallback = call; }
+
+    public void Execute() { if (mCallback != null) mCallback(); }
+
+    /// <summary>Runs every delegate in LIST; one-shot ones are removed after running.</summary>
+    public static void Execute(List<EventDelegate> list)
+    {
+        if (list == null) return;
+        foreach (EventDelegate del in list.ToArray())
+        {
+            if (del == null) continue;
+            if (del.oneShot) list.Remove(del);
+            del.Execute();
+        }
+    }
+
+    public static EventDelegate Add(List<EventDelegate> list, Callback callback) { return Add(list, callback, false); }
+
+    public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
+    {
+        foreach (EventDelegate del in list) if (del != null && del.mCallback == callback) return del;
+        var d = new EventDelegate(callback) { oneShot = oneShot };
+        list.Add(d);
+        return d;
+    }
+
+    public static void Set(List<EventDelegate> list, Callback callback)
+    {
+        list.Clear();
+        list.Add(new EventDelegate(callback));
+    }
+
+    public static bool Remove(List<EventDelegate> list, Callback callback)
+    {
+        return list.RemoveAll(d => d != null && d.mCallback == callback) > 0;
+    }
+}

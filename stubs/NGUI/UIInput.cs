@@ -1,0 +1,36 @@
+// Stand-in for NGUI's UIInput (no NGUI here): an edit field holding its text; typing comes from
+// UIInputDriver.Type. Its label (the child UILabel unless set) shows the value.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UIInput : MonoBehaviour
+{
+    public UILabel label;
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+    public List<EventDelegate> onSubmit = new List<EventDelegate>();
+    string mValue = "";
+
+    public string value
+    {
+        get { return mValue; }
+        set
+        {
+            value = value ?? "";
+            if (mValue == value) return;
+            mValue = value;
+            FindLabel();
+            if (label != null) label.text = mValue;
+            EventDelegate.Execute(onChange);
+        }
+    }
+
+    /// <summary>What pressing Enter in the field does: runs onSubmit.</summary>
+    public void Submit() { EventDelegate.Execute(onSubmit); }
+
+    void Awake() { FindLabel(); }
+
+    void FindLabel()
+    {
+        if (label == null) label = GetComponentInChildren<UILabel>();
+    }
+}

@@ -1,0 +1,68 @@
+// Stand-in for the Unity engine: the Android bridge, the movie player and IMGUI, none of which
+// exist here. Each Android call is printed and returns the type's default; a movie "plays" at once.
+using System;
+
+namespace UnityEngine
+{
+    public class AndroidJavaObject : IDisposable
+    {
+        protected readonly string m_className;
+
+        public AndroidJavaObject(string className, params object[] args)
+        {
+            m_className = className;
+            Console.WriteLine("[android] new " + className + "(" + string.Join(", ", args ?? new object[0]) + ")");
+        }
+
+        public void Call(string methodName, params object[] args) { Print("Call", methodName, args); }
+
+        public T Call<T>(string methodName, params object[] args) { Print("Call", methodName, args); return default(T); }
+
+        public void CallStatic(string methodName, params object[] args) { Print("CallStatic", methodName, args); }
+
+        public T CallStatic<T>(string methodName, params object[] args) { Print("CallStatic", methodName, args); return default(T); }
+
+        public T Get<T>(string fieldName) { Print("Get", fieldName, null); return default(T); }
+
+        public T GetStatic<T>(string fieldName) { Print("GetStatic", fieldName, null); return default(T); }
+
+        private void Print(string kind, string name, object[] args)
+        {
+            Console.WriteLine("[android] " + m_className + "." + kind + " " + name + "(" + string.Join(", ", args ?? new object[0]) + ")");
+        }
+
+        public void Dispose() { }
+    }
+
+    public class AndroidJavaClass : AndroidJavaObject
+    {
+        public AndroidJavaClass(string className) : base(className) { }
+    }
+
+    public static class Handheld
+    {
+        public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode)
+        {
+            Console.WriteLine("[engine] Handheld.PlayFullScreenMovie " + path);
+            return true;
+        }
+    }
+
+    public class GUIStyleState
+    {
+        public Color textColor { get; set; }
+    }
+
+    public class GUIStyle
+    {
+        public int fontSize { get; set; }
+        public GUIStyleState normal { get; set; } = new GUIStyleState();
+    }
+
+    public static class GUI
+    {
+        public static void Label(Rect position, string text) { }
+        public static void Label(Rect position, string text, GUIStyle style) { }
+        public static bool Button(Rect position, string text) { return false; }
+    }
+}
