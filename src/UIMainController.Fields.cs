@@ -747,10 +747,13 @@ public partial class UIMainController : UIController
     }
 
     /// <summary>
-    /// The join button of the trade war shows while the war runs, outside the war scene.
+    /// The join button of the trade war shows while the war runs, outside the war scene. Nothing
+    /// runs before InitCompnent has found the button.
     /// </summary>
     public void ShowWarStart()
     {
+        if (!bInit)
+            return;
         Btn_JoinTradeWar.gameObject.SetActive(UnitySingleton<DataManager>.Instance.TradeWarSign
             && UnitySingleton<SceneManager>.Instance.CurSceneType != SCENETYPE.ROOM_USAGE_TRADEWAR);
     }
@@ -760,6 +763,8 @@ public partial class UIMainController : UIController
     /// </summary>
     public void ShowJoinCityWarButton()
     {
+        if (!bInit)
+            return;
         Btn_JoinCityWar.gameObject.SetActive(UnitySingleton<DataManager>.Instance.CityWarSign
             && UnitySingleton<SceneManager>.Instance.CurSceneType != SCENETYPE.ROOM_USAGE_CityWAR);
     }

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: the Android bridge, the movie player and IMGUI, none of which
-// exist here. Each Android call is printed and returns the type's default; a movie "plays" at once.
+// exist here. Each Android call is printed and returns the type's default (a Java object comes back as
+// a stand-in object whose calls are printed too); a movie "plays" at once.
 using System;
 
 namespace UnityEngine
@@ -16,15 +17,21 @@ namespace UnityEngine
 
         public void Call(string methodName, params object[] args) { Print("Call", methodName, args); }
 
-        public T Call<T>(string methodName, params object[] args) { Print("Call", methodName, args); return default(T); }
+        public T Call<T>(string methodName, params object[] args) { Print("Call", methodName, args); return Result<T>(methodName); }
 
         public void CallStatic(string methodName, params object[] args) { Print("CallStatic", methodName, args); }
 
-        public T CallStatic<T>(string methodName, params object[] args) { Print("CallStatic", methodName, args); return default(T); }
+        public T CallStatic<T>(string methodName, params object[] args) { Print("CallStatic", methodName, args); return Result<T>(methodName); }
 
-        public T Get<T>(string fieldName) { Print("Get", fieldName, null); return default(T); }
+        public T Get<T>(string fieldName) { Print("Get", fieldName, null); return Result<T>(fieldName); }
 
-        public T GetStatic<T>(string fieldName) { Print("GetStatic", fieldName, null); return default(T); }
+        public T GetStatic<T>(string fieldName) { Print("GetStatic", fieldName, null); return Result<T>(fieldName); }
+
+        private T Result<T>(string name)
+        {
+            if (typeof(T) == typeof(AndroidJavaObject)) return (T)(object)new AndroidJavaObject(m_className + "." + name);
+            return default(T);
+        }
 
         private void Print(string kind, string name, object[] args)
         {

@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using ServerStandIn;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// One run of the client from its first scene, as the host starts it, with the server stand-in
+    /// in this process (or none). The engine is static, so runs go one after another.
+    /// </summary>
+    public sealed class ClientRun : IDisposable
+    {
+        public const string Panel = "UIRoot/Camera/Anchor/Panel/LoginPanel";
+
+        public readonly GameServerStandIn Server;
+
+        public ClientRun(bool withServer = true)
+        {
+            if (withServer)
+            {
+                Server = new GameServerStandIn();
+                Server.Start();
+            }
+            EngineDriver.Reset();
+            EngineDriver.PersistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+            EngineDriver.FrameSleepMs = 1;
+            EngineDriver.LoadScene("GameStartScene");
+        }
+
+        public string Screen() { return UIInputDriver.Screen(); }
+
+        public void Click(string path)
+        {
+            UIInputDriver.Click(path);
+            EngineDriver.RunFrames(2);
+        }
+
+        public void Type(string path, string text)
+        {
+            UIInputDriver.Type(path, text);
+            EngineDriver.RunFrames(1);
+        }
+
+        public void Wait(float seconds) { EngineDriver.RunSeconds(seconds); }
+
+        /// <summary>Runs until the screen shows TEXT; fails with the screen when it doesn't.</summary>
+        public string WaitFor(string text, float maxSeconds = 60f)
+        {
+            if (!EngineDriver.RunUntil(() => Screen().Contains(text), maxSeconds))
+                throw new Xunit.Sdk.XunitException("the screen never showed '" + text + "':\n" + Screen());
+            return Screen();
+        }
+
+        /// <summary>From the start to the server list, logged in as NAME.</summary>
+        public void LogIn(string name, string password)
+        {
+            WaitFor("btn_Account_Reg");
+            Type(Panel + "/Login/Left/Input_ID", name);
+            Type(Panel + "/Login/Left/Input_Key", password);
+            Click(Panel + "/Login/Left/btn_GameLogin");
+        }
+
+        public void Dispose()
+        {
+            EngineDriver.Reset();
+            if (Server != null) Server.Dispose();
+        }
+    }
+}
