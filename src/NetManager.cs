@@ -759,7 +759,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
                     OnResNeedRenameMessage(cmd);
                 }
                 break;
-            case 107:
+            case 117:
                 {
                     OnResRenameMessage(cmd);
                 }

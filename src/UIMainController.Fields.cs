@@ -1031,6 +1031,8 @@ public partial class UIMainController : UIController
     /// </summary>
     public void Switch3DCam(bool cc)
     {
+        if (!bInit)
+            return;
         Switch3dCam.gameObject.SetActive(cc);
     }
     #endregion

@@ -54,6 +54,12 @@ namespace Game.Tests
             return Screen();
         }
 
+        /// <summary>Closes the message box, as the user does, so the next tip can show.</summary>
+        public void CloseTip()
+        {
+            Click("UIRoot/Camera/MessageTip(Clone)/btn_Close");
+        }
+
         /// <summary>From the start to the server list, logged in as NAME.</summary>
         public void LogIn(string name, string password)
         {

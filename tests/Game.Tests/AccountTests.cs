@@ -1,0 +1,118 @@
+using System.Linq;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>J02 log in, J03 register, J05 choose a server, J07 create a role.</summary>
+    public class AccountTests
+    {
+        const string Panel = ClientRun.Panel;
+
+        [Fact]
+        public void LoginWithANewAccountShowsTheServerList()
+        {
+            using (var run = new ClientRun())
+            {
+                run.LogIn("alice", "secret");
+                string screen = run.WaitFor("Gread_Maxserver");
+                Assert.Contains("127.0.0.1", screen);
+                Assert.Equal("secret", run.Server.State.FindAccount("alice").Password);
+            }
+        }
+
+        [Fact]
+        public void LoginWithAWrongPasswordShowsTheTip()
+        {
+            using (var run = new ClientRun())
+            {
+                run.Server.State.AddAccount("alice", "secret");
+                run.LogIn("alice", "guess");
+                run.WaitFor("wrong password");
+                Assert.DoesNotContain("Gread_Maxserver", run.Screen());
+            }
+        }
+
+        [Fact]
+        public void AnAccountToActivateTakesAValidCdKeyOnce()
+        {
+            using (var run = new ClientRun())
+            {
+                run.Server.State.AddAccount("bob", "pw");
+                run.Server.State.NeedActivation.Add("bob");
+                run.Server.State.ValidCdKeys.Add("KEY-1");
+                run.LogIn("bob", "pw");
+                run.WaitFor("UserCDK");
+                run.Type(Panel + "/Login/UserCDK/Input", "NOT-A-KEY");
+                run.Click(Panel + "/Login/UserCDK/btn_cdkOk");
+                run.WaitFor("This activation code is not valid.");
+                run.CloseTip();
+                run.Click(Panel + "/Login/Left/btn_GameLogin");
+                run.WaitFor("UserCDK");
+                run.Type(Panel + "/Login/UserCDK/Input", "KEY-1");
+                run.Click(Panel + "/Login/UserCDK/btn_cdkOk");
+                run.WaitFor("The account is activated.");
+                Assert.DoesNotContain("bob", run.Server.State.NeedActivation);
+                run.CloseTip();
+                run.Click(Panel + "/Login/Left/btn_GameLogin");
+                run.WaitFor("Gread_Maxserver");
+            }
+        }
+
+        [Fact]
+        public void RegisterButtonSaysNoRegistrationIsNeeded()
+        {
+            using (var run = new ClientRun())
+            {
+                run.WaitFor("btn_Account_Reg");
+                run.Click(Panel + "/Login/Left/btn_Account_Reg");
+                run.WaitFor("无需注册");
+                run.LogIn("carol", "pw");
+                run.WaitFor("Gread_Maxserver");
+                Assert.NotNull(run.Server.State.FindAccount("carol"));
+            }
+        }
+
+        [Fact]
+        public void EnteringTheServerWithNoRoleOpensRoleCreation()
+        {
+            using (var run = new ClientRun())
+            {
+                run.LogIn("dave", "pw");
+                run.WaitFor("Gread_Maxserver");
+                run.Click(Panel + "/ServerUI/Btn_EnterServer");
+                string screen = run.WaitFor("CreatRoleUI");
+                Assert.Contains("Input_Name", screen);
+                Assert.Contains("dave", run.Server.Sessions.Select(s => s.Account.Name));
+            }
+        }
+
+        [Fact]
+        public void ABadOrTakenNameIsRefusedAndAFreeNameMakesTheRole()
+        {
+            using (var run = new ClientRun())
+            {
+                var taken = run.Server.State.AddAccount("erin", "pw");
+                run.Server.State.AddRole(taken, "Taken", 1, 1, 5004);
+                run.LogIn("frank", "pw");
+                run.WaitFor("Gread_Maxserver");
+                run.Click(Panel + "/ServerUI/Btn_EnterServer");
+                run.WaitFor("Input_Name");
+                string input = Panel + "/CreatRoleUI/Bottom/Input_Name";
+                string create = Panel + "/CreatRoleUI/Bottom/Btn_CreatRole";
+                string bad = run.Server.State.BadWords.First();
+                run.Type(input, "Zz" + bad);
+                run.Click(create);
+                run.WaitFor("not allowed");
+                run.CloseTip();
+                run.Type(input, "Taken");
+                run.Click(create);
+                run.WaitFor("already taken");
+                run.CloseTip();
+                run.Type(input, "Freya");
+                run.Click(create);
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.State.FindRole("Freya") != null, 30f));
+                Assert.Equal("frank", run.Server.State.Accounts.Single(a => a.Roles.Any(r => r.Name == "Freya")).Name);
+            }
+        }
+    }
+}
