@@ -16,6 +16,7 @@ public class MapBlock
     public string BolckInfo { get { return bolckInfo; } set { bolckInfo = value; } }
     private string bolckInfo;
     //地图数据转换数据
+    [XmlIgnore]
     public char[,] BlockInfos;
     public char[,] SetBolckInfo()
     {

@@ -282,6 +282,7 @@ public partial class UIMainController : UIController
     /// </summary>
     public void InitMainScene()
     {
+        uiBottom.init();
         InitScnenUI();
         if (ChooseEffectObj == null)
         {

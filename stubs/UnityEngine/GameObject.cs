@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: GameObject. Holds its components, active flag, tag and layer;
 // static Find/FindWithTag look among live (scene) objects; activation runs the life cycle.
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -95,6 +96,19 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
+        /// <summary>
+        /// The engine makes a component without arguments; a script that only declares a constructor
+        /// with parameters gets that constructor with default arguments.
+        /// </summary>
+        static Component NewComponent(Type type)
+        {
+            if (type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+                return (Component)Activator.CreateInstance(type, true);
+            ConstructorInfo ctor = type.GetConstructors(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).OrderBy(k => k.GetParameters().Length).First();
+            object[] args = ctor.GetParameters().Select(p => p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null).ToArray();
+            return (Component)ctor.Invoke(args);
+        }
+
         public Component AddComponent(Type componentType)
         {
             if (componentType == typeof(Transform)) return m_transform;
@@ -103,7 +117,7 @@ namespace UnityEngine
                 foreach (Type rt in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
                     if (rt != null && GetComponent(rt) is null) AddComponent(rt);
             }
-            Component c = (Component)Activator.CreateInstance(componentType, true);
+            Component c = NewComponent(componentType);
             c.m_gameObject = this;
             m_components.Add(c);
             if (c is Behaviour b) Engine.RegisterBehaviour(b);
