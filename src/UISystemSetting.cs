@@ -55,6 +55,8 @@ public class UISystemSetting : UIWindow
         SafeBtnList = transform.FindChild("BtnSafe").gameObject;
         SafeBtn.SetActive(false);
         SafeBtnList.SetActive(false);
+        uiChangePW = UnitySingleton<UIManager>.Instance.CreateChangePass();
+        uiBindMobile = UnitySingleton<UIManager>.Instance.CreateTiedPhone(0);
        
     }
     public override void Show()

@@ -1,0 +1,30 @@
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>J04: recover the password; the work goes to the platform SDK.</summary>
+    public class AccountSecurityTests
+    {
+        const string Find = "UIRoot/Camera/UI_TiedPhone_FindKey(Clone)";
+
+        [Fact]
+        public void RecoverPasswordChecksThePhoneThenWaitsForTheSdk()
+        {
+            using (var run = new ClientRun())
+            {
+                run.WaitFor("btn_Account_Reg");
+                run.Click(ClientRun.Panel + "/Login/Left/btn_Fogot");
+                run.WaitFor("UI_TiedPhone_FindKey");
+                run.Type(Find + "/InputPhone", "12ab");
+                run.Type(Find + "/InputPhoneKey", "1234");
+                run.Type(Find + "/InputPassword", "newpass1");
+                run.Click(Find + "/btn/btn_ok");
+                run.WaitFor("The phone number may only hold digits.");
+                run.CloseTip();
+                run.Type(Find + "/InputPhone", "5550100");
+                run.Click(Find + "/btn/btn_ok");
+                run.WaitFor("WaitForServer");
+            }
+        }
+    }
+}
