@@ -283,6 +283,7 @@ public partial class UIMainController : UIController
     public void InitMainScene()
     {
         uiBottom.init();
+        uiTopLeft.Show();
         InitScnenUI();
         if (ChooseEffectObj == null)
         {

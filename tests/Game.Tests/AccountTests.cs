@@ -21,6 +21,28 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheLastAccountIsRememberedForTheNextStart()
+        {
+            string saved = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-" + System.Guid.NewGuid().ToString("N"));
+            var server = new ServerStandIn.GameServerStandIn();
+            using (var run = new ClientRun(withServer: false, persistentDataPath: saved))
+            {
+                server.Start();
+                run.LogIn("gina", "pw9");
+                run.WaitFor("Gread_Maxserver");
+                run.Click(Panel + "/ServerUI/Btn_EnterServer");
+                run.WaitFor("Input_Name");
+            }
+            using (var run = new ClientRun(withServer: false, persistentDataPath: saved))
+            {
+                string screen = run.WaitFor("VLabel");
+                Assert.Contains("Input_ID  input \"gina\"", screen);
+                Assert.Contains("Input_Key  input \"pw9\"", screen);
+            }
+            server.Dispose();
+        }
+
+        [Fact]
         public void LoginWithAWrongPasswordShowsTheTip()
         {
             using (var run = new ClientRun())
@@ -99,6 +121,10 @@ namespace Game.Tests
                 run.WaitFor("Input_Name");
                 string input = Panel + "/CreatRoleUI/Bottom/Input_Name";
                 string create = Panel + "/CreatRoleUI/Bottom/Btn_CreatRole";
+                run.Type(input, "Q");
+                run.Click(create);
+                run.WaitFor("at least 2 characters");
+                run.CloseTip();
                 string bad = run.Server.State.BadWords.First();
                 run.Type(input, "Zz" + bad);
                 run.Click(create);

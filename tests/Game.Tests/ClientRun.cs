@@ -17,7 +17,7 @@ namespace Game.Tests
 
         public readonly GameServerStandIn Server;
 
-        public ClientRun(bool withServer = true)
+        public ClientRun(bool withServer = true, string persistentDataPath = null)
         {
             if (withServer)
             {
@@ -25,7 +25,7 @@ namespace Game.Tests
                 Server.Start();
             }
             EngineDriver.Reset();
-            EngineDriver.PersistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+            EngineDriver.PersistentDataPath = persistentDataPath ?? Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
             EngineDriver.FrameSleepMs = 1;
             EngineDriver.LoadScene("GameStartScene");
         }
