@@ -343,6 +343,9 @@ namespace ServerStandIn
             ability.ability.FightValue = role.Power;
             Send(s, ability);
             Send(s, new ResRoleBasepropertyMessage { playerAttribute = Attribute(role), hotkeyStr = HotKeys(role) });
+            // The equipment builds the main player's model, which must exist before the map shows
+            // the player (Player.CreateModel keeps a main model made after Show hidden).
+            Send(s, new ResRoleEquipentListMessage { playerid = role.Id });
             Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = LINE, x = role.X, z = role.Z });
         }
 
@@ -354,7 +357,6 @@ namespace ServerStandIn
             }
             Role role = s.Role;
             s.InMap = true;
-            Send(s, new ResRoleEquipentListMessage { playerid = role.Id });
             SendEmpty(s, (int)Protos_Data.ResEnterMap);
             ResRoundObjectsMessage round = new ResRoundObjectsMessage();
             foreach (Session other in Sessions)

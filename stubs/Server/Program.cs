@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: runs them until Ctrl+C or the end of standard input.
+// Stand-in for the game's servers: runs them until Ctrl+C (or the process is stopped).
 using System;
 using System.Threading;
 
@@ -13,13 +13,7 @@ namespace ServerStandIn
                 server.Start();
                 ManualResetEvent stop = new ManualResetEvent(false);
                 Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stop.Set(); };
-                new Thread(() =>
-                {
-                    while (Console.In.ReadLine() != null)
-                    {
-                    }
-                    stop.Set();
-                }) { IsBackground = true }.Start();
+                AppDomain.CurrentDomain.ProcessExit += (sender, e) => stop.Set();
                 stop.WaitOne();
             }
         }
