@@ -110,7 +110,8 @@ public partial class UIMainController : UIController
     UILabel brragelabel;
     bool bshowpackagetips;
     GameObject btnAutoFinght;
-    GameObject btnEndStartMovie;
+    // Set in the view (the skip button of the boss movie, Btn_SkipBossMovie); no code looks it up.
+    public GameObject btnEndStartMovie;
     GameObject btn_MediataionPush;
     BuffListUI buffListUI;
     ComboShow comboShow;
@@ -284,6 +285,7 @@ public partial class UIMainController : UIController
     {
         uiBottom.init();
         uiTopLeft.Show();
+        uiTopRight.Show();
         InitScnenUI();
         if (ChooseEffectObj == null)
         {

@@ -70,7 +70,7 @@ namespace ServerStandIn
     /// Frames both ways: [u32 BE length = 4 + payload][i32 BE msgID][protobuf payload]
     /// (ProtobufSerializer in Quest.2.cs, BaseNet.ReadData).
     /// </summary>
-    public class GameTcp
+    public partial class GameTcp
     {
         /// <summary>Map line the roles are on.</summary>
         public const int LINE = 1;
@@ -242,7 +242,11 @@ namespace ServerStandIn
                         s.InMap = false;
                         break;
                     default:
-                        Console.WriteLine("[tcp] ignored " + msg.GetType().Name);
+                        if (!HandleWorld(s, msg) && !HandleCharacter(s, msg) && !HandleItems(s, msg) && !HandleTrade(s, msg)
+                            && !HandleActivities(s, msg) && !HandleGuild(s, msg) && !HandleRewards(s, msg))
+                        {
+                            Console.WriteLine("[tcp] ignored " + msg.GetType().Name);
+                        }
                         break;
                 }
             }
@@ -382,6 +386,12 @@ namespace ServerStandIn
                 result = 1;
             }
             Send(s, new ResRenameMessage { result = result });
+            if (result == 1)
+            {
+                // ResRename only carries the result (the client just logs it); the role list that
+                // follows shows the new name and closes the rename box (UIEnterGame.Show).
+                Send(s, RoleList(s.Account, s.Account.Roles, false));
+            }
         }
 
         private void DeletePlayer(Session s, long playerid)

@@ -69,6 +69,20 @@ namespace Game.Tests
             Click(Panel + "/Login/Left/btn_GameLogin");
         }
 
+        /// <summary>
+        /// From the start into the game with a new role of a new account NAME: log in, enter the
+        /// server, create the role the screen offers (which enters the game) and wait for the main HUD.
+        /// </summary>
+        public void EnterGame(string name)
+        {
+            LogIn(name, "pw");
+            WaitFor("Gread_Maxserver");
+            Click(Panel + "/ServerUI/Btn_EnterServer");
+            WaitFor("Input_Name");
+            Click(Panel + "/CreatRoleUI/Bottom/Btn_CreatRole");
+            WaitFor("Label_Lv");
+        }
+
         public void Dispose()
         {
             EngineDriver.Reset();

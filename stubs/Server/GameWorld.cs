@@ -1,0 +1,14 @@
+// Stand-in for the game's servers: the game server's replies about the world: HUD, moving, fighting, death, PK mode, maps, lines, NPCs.
+using com.game.proto;
+
+namespace ServerStandIn
+{
+    public partial class GameTcp
+    {
+        /// <summary>Answers MSG when it is one of this part's requests; false leaves it to the others.</summary>
+        private bool HandleWorld(Session s, object msg)
+        {
+            return false;
+        }
+    }
+}
