@@ -31,6 +31,7 @@ public class BossMoive : MonoBehaviour
         {
             cc.bBossMovie = info.CameraBMove;
         }
+        UnitySingleton<UIManager>.Instance.CreatSkipBtn();
         UnitySingleton<UIManager>.Instance.ShowEndMovieButton(true);
 
         if (player != null && info.BirthEffect > 0)

@@ -262,6 +262,12 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
                 UnitySingleton<UIManager>.Instance.UpdateUITeam();
                 break;
         }
+        // The HUD's social button asked for the lists (bOpenSocial); the window opens once they are here.
+        if (UnitySingleton<UIManager>.Instance.bOpenSocial)
+        {
+            UnitySingleton<UIManager>.Instance.bOpenSocial = false;
+            UnitySingleton<UIManager>.Instance.OpenMenUI(MainMenuType.UISOCIAL);
+        }
     }
 
     /// <summary>

@@ -31,11 +31,12 @@ public enum SCENETYPE
     ROOM_USAGE_CAMPBATTLE = 32,
     ROOM_USAGE_WORLDTREE = 31,
     /// <summary>
-    /// The open world (no room) is type 0 under both names; hunting and the foreign map take free
-    /// values of the unused 16..21.
+    /// The open world (no room) is type 0 under all three names: the code treats it as normal (quest
+    /// track), invalid (no room: the full map opens) and hunting (the field: map banner, PK button,
+    /// activity buttons). The foreign map takes a free value of the unused 16..21.
     /// </summary>
     ROOM_USAGE_NORMAL = EMPTY,
     ROOM_USAGE_INVALID = EMPTY,
-    ROOM_USAGE_HUNTING = 16,
+    ROOM_USAGE_HUNTING = EMPTY,
     MAP_WAIGUO = 17
 }

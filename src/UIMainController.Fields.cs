@@ -110,8 +110,7 @@ public partial class UIMainController : UIController
     UILabel brragelabel;
     bool bshowpackagetips;
     GameObject btnAutoFinght;
-    // Set in the view (the skip button of the boss movie, Btn_SkipBossMovie); no code looks it up.
-    public GameObject btnEndStartMovie;
+    GameObject btnEndStartMovie;
     GameObject btn_MediataionPush;
     BuffListUI buffListUI;
     ComboShow comboShow;
@@ -285,6 +284,7 @@ public partial class UIMainController : UIController
     {
         uiBottom.init();
         uiTopLeft.Show();
+        uiTopRight.Init();
         uiTopRight.Show();
         InitScnenUI();
         if (ChooseEffectObj == null)

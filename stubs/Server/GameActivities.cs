@@ -1,14 +1,348 @@
 // Stand-in for the game's servers: the game server's replies about quests and activities: calendar, liveness, daily quests, dungeons, meditation, alchemy, bosses, mining, tower, arena, roll, battlefield, bounty, worship.
+using System;
+using System.Collections.Generic;
 using com.game.proto;
 
 namespace ServerStandIn
 {
+    /// <summary>One quest a role holds: accepted (in progress or ready to deliver).</summary>
+    public class RoleQuest
+    {
+        public int Chapter;
+        public int TaskId;
+        /// <summary>EQuestState: 0 doing, 1 ready to deliver.</summary>
+        public int State;
+        /// <summary>Progress per condition model (monster or goods id).</summary>
+        public readonly Dictionary<int, int> Progress = new Dictionary<int, int>();
+    }
+
+    /// <summary>A role's quests and activity state.</summary>
+    public class RoleActivities
+    {
+        /// <summary>False until the role first enters a map and gets its starting quests.</summary>
+        public bool QuestsGiven;
+        public readonly List<RoleQuest> Quests = new List<RoleQuest>();
+        /// <summary>Quests delivered (chapter * 1000 + task id).</summary>
+        public readonly HashSet<int> Done = new HashSet<int>();
+        /// <summary>Times joined today per activity (q_activity q_id).</summary>
+        public readonly Dictionary<int, int> Joined = new Dictionary<int, int>();
+    }
+
     public partial class GameTcp
     {
+        /// <summary>A quest the server offers: its definition as TaskModel carries it.</summary>
+        private class QuestDef
+        {
+            public int Chapter, TaskId, Type, Name, Desc, Target;
+            /// <summary>Kill condition: monster id and count; 0 for none.</summary>
+            public int Monster, Count;
+            /// <summary>Rewards: exp (34052) and gold (34050).</summary>
+            public int Exp, Gold;
+            /// <summary>Whether a new role starts with it accepted.</summary>
+            public bool Start;
+        }
+
+        // EQuestType: 1 common (branch), 2 activity, 6 main.
+        private const int QUEST_MAIN = 6, QUEST_BRANCH = 1, QUEST_ACTIVITY = 2;
+        private const int WOLF = 30001;
+        /// <summary>Text of a kill target: "Slay {name}" (language id, activities.xml).</summary>
+        private const int TEXT_SLAY = 996004;
+
+        private static readonly QuestDef[] Quests =
+        {
+            new QuestDef { Chapter = 1, TaskId = 101, Type = QUEST_MAIN, Name = 996001, Desc = 996002, Target = 996003, Monster = WOLF, Count = 3, Exp = 200, Gold = 100, Start = true },
+            new QuestDef { Chapter = 2, TaskId = 201, Type = QUEST_BRANCH, Name = 996005, Desc = 996006, Target = 996003, Monster = WOLF, Count = 1, Exp = 50, Gold = 30, Start = true },
+            new QuestDef { Chapter = 3, TaskId = 301, Type = QUEST_BRANCH, Name = 996007, Desc = 996008, Target = 996003, Monster = WOLF, Count = 5, Exp = 120, Gold = 60 },
+        };
+
+        private static QuestDef QuestOf(int chapter, int taskId)
+        {
+            return Array.Find(Quests, q => q.Chapter == chapter && q.TaskId == taskId);
+        }
+
         /// <summary>Answers MSG when it is one of this part's requests; false leaves it to the others.</summary>
         private bool HandleActivities(Session s, object msg)
         {
+            if (s.Role == null)
+            {
+                return false;
+            }
+            switch (msg)
+            {
+                case ReqTaskAcceptMessage m:
+                    AcceptQuest(s, m.q_chapter, m.q_taskid);
+                    return true;
+                case ReqTaskGiveUpMessage m:
+                    GiveUpQuest(s, m.q_chapter, m.q_taskid, m.q_tasktype);
+                    return true;
+                case ReqTaskFinshMessage m:
+                    DeliverQuest(s, m.taskId, m.type);
+                    return true;
+                case ReqActivityInfoMessage _:
+                    Send(s, ActivityCounts(s.Role, false));
+                    return true;
+                case ReqZoneActivitiesMessage m:
+                    JoinActivity(s, m.activeModelID);
+                    return true;
+                case ReqBountyMessage m:
+                    Send(s, BountyPage(s.Role, m.currentPage));
+                    return true;
+                case ReqPubBountyMessage m:
+                    PostBounty(s, m);
+                    return true;
+                case ReqGuildTasksMessage _:
+                    // The quest log asks for guild quests each time it opens; this server has none.
+                    Send(s, new ResTaskListMessage());
+                    return true;
+            }
             return false;
+        }
+
+        /// <summary>Activities of the calendar (q_activity q_id) and how often a day each can be joined.</summary>
+        private static readonly Dictionary<int, int> ActivityMax = new Dictionary<int, int> { { 1, 10 }, { 2, 1 + 3 }, { 3, 2 } };
+        /// <summary>Alchemy (activity 2): free attempts a day, then gems per paid attempt (q_getdiamond), and gold per attempt by level (q_getmoney).</summary>
+        private const int ALCHEMY = 2, ALCHEMY_FREE = 1;
+        private static readonly int[] AlchemyGems = { 10, 20, 40 };
+        private static int AlchemyGold(int level) { return 5000 + 1000 * (Math.Min(level, 3) - 1); }
+
+        /// <summary>
+        /// Today's join counts, of every activity or only of ONLY; FROMSERVER false opens the calendar
+        /// on the client, true (a push after a join) only updates it.
+        /// </summary>
+        private static ResActivitiesCountsMessage ActivityCounts(Role role, bool fromServer, int only = 0)
+        {
+            ResActivitiesCountsMessage res = new ResActivitiesCountsMessage { isServerSend = fromServer };
+            foreach (KeyValuePair<int, int> kv in ActivityMax)
+            {
+                if (only != 0 && kv.Key != only)
+                {
+                    continue;
+                }
+                int joined;
+                role.Activities.Joined.TryGetValue(kv.Key, out joined);
+                res.num.Add(new ActivitiesCount { activeModelID = kv.Key, activeCount = joined, activeMaxCount = kv.Value });
+            }
+            return res;
+        }
+
+        /// <summary>Joins an activity while it has joins left today; the counts go back as a push.</summary>
+        private void JoinActivity(Session s, int id)
+        {
+            int max, joined;
+            if (!ActivityMax.TryGetValue(id, out max))
+            {
+                Console.WriteLine("[tcp] no activity " + id);
+                return;
+            }
+            s.Role.Activities.Joined.TryGetValue(id, out joined);
+            if (joined >= max)
+            {
+                return;
+            }
+            Role role = s.Role;
+            if (id == ALCHEMY)
+            {
+                // Gems buy gold: free at first, then at the price of the paid attempt.
+                int paid = joined + 1 - ALCHEMY_FREE;
+                int gems = paid <= 0 ? 0 : AlchemyGems[Math.Min(paid, AlchemyGems.Length) - 1];
+                if (role.Gold < gems)
+                {
+                    return;
+                }
+                role.Gold -= gems;
+                role.Money += AlchemyGold(role.Level);
+                if (gems > 0)
+                {
+                    Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 1, bind = 0, currentMoney = role.Gold });
+                }
+                Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 0, bind = 0, currentMoney = role.Money });
+            }
+            role.Activities.Joined[id] = joined + 1;
+            Send(s, ActivityCounts(role, true, id));
+        }
+
+        /// <summary>Bounties a page of the wanted list shows (UIWanted has six slots).</summary>
+        private const int BOUNTY_PAGE = 6;
+        /// <summary>Bounties a role may post a day (q_bounty q_frequency).</summary>
+        private const int BOUNTY_POSTS = 3;
+
+        /// <summary>Page PAGE (from 1; 0 asks for the first) of the wanted list; finCount is how many bounties the role has posted.</summary>
+        private ResBountyMessage BountyPage(Role role, int page)
+        {
+            ResBountyMessage res = new ResBountyMessage();
+            int total = Math.Max(1, (state.Bounties.Count + BOUNTY_PAGE - 1) / BOUNTY_PAGE);
+            page = Math.Max(1, Math.Min(page, total));
+            res.currentPage = page;
+            res.totalPage = total;
+            res.finCount = state.Bounties.FindAll(b => b.pubPlayerId == role.Id).Count;
+            for (int i = (page - 1) * BOUNTY_PAGE; i < state.Bounties.Count && i < page * BOUNTY_PAGE; i++)
+            {
+                res.bountyInfos.Add(state.Bounties[i]);
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// Posts a bounty on a role by name, paid in gold (type 1) or gems (type 2): res 0 and the
+        /// first page, or an error code (1 no such role, 2 not enough money, 3 no posts left, 4 oneself).
+        /// </summary>
+        private void PostBounty(Session s, ReqPubBountyMessage m)
+        {
+            Role role = s.Role;
+            Role target = state.FindRole(m.targetPlayerName ?? "");
+            int res = 0;
+            if (target == null)
+            {
+                res = 1;
+            }
+            else if (target == role)
+            {
+                res = 4;
+            }
+            else if (m.awardCount <= 0 || (m.awardType == 2 ? role.Gold : role.Money) < m.awardCount)
+            {
+                res = 2;
+            }
+            else if (state.Bounties.FindAll(b => b.pubPlayerId == role.Id).Count >= BOUNTY_POSTS)
+            {
+                res = 3;
+            }
+            if (res != 0)
+            {
+                Send(s, new ResPubBountyMessage { res = res });
+                return;
+            }
+            if (m.awardType == 2)
+            {
+                role.Gold -= m.awardCount;
+            }
+            else
+            {
+                role.Money -= m.awardCount;
+            }
+            state.Bounties.Insert(0, new BountyInfo
+            {
+                awardCount = m.awardCount, awardType = m.awardType, pubTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+                pubPlayerId = role.Id, pubPlayerName = role.Name, targetPlayerId = target.Id, targetPlayerName = target.Name,
+                targetPlayerJob = target.Job, targetPlayerLevel = target.Level, targetPlayerMapModelId = target.MapModelId,
+                finPlayerName = "",
+            });
+            ResBountyMessage page = BountyPage(role, 0);
+            ResPubBountyMessage ok = new ResPubBountyMessage { res = 0, currentPage = page.currentPage, totalPage = page.totalPage, finCount = page.finCount };
+            ok.bountyInfos.AddRange(page.bountyInfos);
+            Send(s, ok);
+        }
+
+        /// <summary>On entering the map: the role's quests, accepted and takeable.</summary>
+        private void ActivitiesOnEnterMap(Session s)
+        {
+            RoleActivities a = s.Role.Activities;
+            if (!a.QuestsGiven)
+            {
+                a.QuestsGiven = true;
+                foreach (QuestDef q in Quests)
+                {
+                    if (q.Start)
+                    {
+                        a.Quests.Add(new RoleQuest { Chapter = q.Chapter, TaskId = q.TaskId });
+                    }
+                }
+            }
+            ResTaskListMessage list = new ResTaskListMessage();
+            foreach (RoleQuest rq in a.Quests)
+            {
+                QuestDef q = QuestOf(rq.Chapter, rq.TaskId);
+                (q.Type == QUEST_MAIN ? list.mainTasks : list.branchTasks).Add(TaskOf(q, rq));
+            }
+            foreach (QuestDef q in Takeable(s.Role))
+            {
+                (q.Type == QUEST_MAIN ? list.mainTasksCanRecv : list.branchTasksCanRecv).Add(TaskOf(q, null));
+            }
+            Send(s, list);
+        }
+
+        /// <summary>Main and branch quests the role neither holds nor has delivered.</summary>
+        private static List<QuestDef> Takeable(Role role)
+        {
+            List<QuestDef> list = new List<QuestDef>();
+            foreach (QuestDef q in Quests)
+            {
+                if ((q.Type == QUEST_MAIN || q.Type == QUEST_BRANCH) && !role.Activities.Done.Contains(q.Chapter * 1000 + q.TaskId)
+                    && role.Activities.Quests.Find(r => r.Chapter == q.Chapter && r.TaskId == q.TaskId) == null)
+                {
+                    list.Add(q);
+                }
+            }
+            return list;
+        }
+
+        /// <summary>The quest as the client reads it; RQ null = not accepted (state none).</summary>
+        private static TaskInfo TaskOf(QuestDef q, RoleQuest rq)
+        {
+            TaskModel model = new TaskModel
+            {
+                q_chapter = q.Chapter, q_taskid = q.TaskId, q_name = q.Name, q_task_type = q.Type,
+                q_task_desc = q.Desc, q_task_desc2 = q.Target,
+                // Every class (0) gets the same rewards: exp 34052, gold 34050.
+                q_rewards_goods = "0,34052=" + q.Exp + ",34050=" + q.Gold,
+            };
+            if (q.Monster != 0)
+            {
+                // monster_count_x_text: the target text id is the fourth field (Helper.GetQuestTragetInfo).
+                model.q_end_need_killmonster = q.Monster + "_" + q.Count + "_0_" + TEXT_SLAY;
+            }
+            TaskAttribute attribute = new TaskAttribute { q_chapter = q.Chapter, q_taskid = q.TaskId, isFinshAction = rq == null ? 2 : rq.State };
+            if (rq != null && q.Monster != 0)
+            {
+                int done;
+                rq.Progress.TryGetValue(q.Monster, out done);
+                attribute.permise.Add(new TaskCondition { model = q.Monster, num = done, finished = done >= q.Count });
+            }
+            return new TaskInfo { taskModel = model, taskAttribute = attribute };
+        }
+
+        private void AcceptQuest(Session s, int chapter, int taskId)
+        {
+            RoleActivities a = s.Role.Activities;
+            QuestDef q = QuestOf(chapter, taskId);
+            if (q == null || a.Quests.Exists(r => r.Chapter == chapter && r.TaskId == taskId) || a.Done.Contains(chapter * 1000 + taskId))
+            {
+                Console.WriteLine("[tcp] quest " + chapter + "/" + taskId + " cannot be accepted");
+                return;
+            }
+            RoleQuest rq = new RoleQuest { Chapter = chapter, TaskId = taskId };
+            a.Quests.Add(rq);
+            Send(s, new ResTaskAcceptMessage { taskInfo = TaskOf(q, rq) });
+        }
+
+        private void GiveUpQuest(Session s, int chapter, int taskId, int type)
+        {
+            QuestDef q = QuestOf(chapter, taskId);
+            // Main quests cannot be given up (the log hides the button for them).
+            int removed = q == null || q.Type == QUEST_MAIN ? 0
+                : s.Role.Activities.Quests.RemoveAll(r => r.Chapter == chapter && r.TaskId == taskId);
+            if (removed > 0)
+            {
+                Send(s, new ResTaskGiveUpMessage { q_chapter = chapter, q_taskid = taskId, q_tasktype = q.Type });
+            }
+        }
+
+        /// <summary>Delivers a quest that is ready: its rewards go to the role.</summary>
+        private void DeliverQuest(Session s, int taskId, int type)
+        {
+            RoleActivities a = s.Role.Activities;
+            RoleQuest rq = a.Quests.Find(r => r.TaskId == taskId && r.State == 1);
+            if (rq == null)
+            {
+                Console.WriteLine("[tcp] quest " + taskId + " is not ready to deliver");
+                return;
+            }
+            QuestDef q = QuestOf(rq.Chapter, rq.TaskId);
+            a.Quests.Remove(rq);
+            a.Done.Add(rq.Chapter * 1000 + rq.TaskId);
+            s.Role.Exp += q.Exp;
+            s.Role.Money += q.Gold;
+            Send(s, new ResTaskFinshMessage { q_chapter = rq.Chapter, q_taskid = rq.TaskId, type = q.Type });
         }
     }
 }

@@ -22,6 +22,12 @@ namespace ServerStandIn
 
         public int HttpPort { get; private set; }
 
+        /// <summary>The game server, for world events that no request starts (GameTcp.HitRole).</summary>
+        public GameTcp Tcp
+        {
+            get { return tcp; }
+        }
+
         /// <summary>The game server's port, as the server list gives it (the actual port when 0 was asked for).</summary>
         public int TcpPort
         {

@@ -44,8 +44,26 @@ namespace ServerStandIn
         public int BindGold;
         /// <summary>The server asks the client to rename this role (ResNeedRename) at each token login.</summary>
         public bool NeedRename;
+        /// <summary>PK (attack) mode, a PkStateType value (GameWorld.cs).</summary>
+        public int PkState;
+        /// <summary>Line (channel) of its map the role is on, 1..GameTcp.LINES (GameWorld.cs).</summary>
+        public int Line = GameTcp.LINE;
         /// <summary>Hot-key slot to value, sent as ResRoleBaseproperty.hotkeyStr.</summary>
         public readonly SortedDictionary<int, int> HotKeys = new SortedDictionary<int, int>();
+        /// <summary>Items in the bag (gridId = slot), in the warehouse, and worn (equipAttribute.equipPos), as the messages carry them.</summary>
+        public readonly List<com.game.proto.ItemAttribute> Bag = new List<com.game.proto.ItemAttribute>();
+        public readonly List<com.game.proto.ItemAttribute> Store = new List<com.game.proto.ItemAttribute>();
+        public readonly List<com.game.proto.ItemAttribute> Equips = new List<com.game.proto.ItemAttribute>();
+        /// <summary>Learned skill id to its level (ResLearnedSkill).</summary>
+        public readonly SortedDictionary<int, int> Skills = new SortedDictionary<int, int>();
+        /// <summary>Titles, achievements and the other item/growth state (GameItems.cs).</summary>
+        public readonly RoleItems Items = new RoleItems();
+        /// <summary>Mail, relations, team, shop and auction state (GameTrade.cs).</summary>
+        public readonly RoleTrade Trade = new RoleTrade();
+        /// <summary>Welfare, gift-code, VIP and recharge state (GameRewards.cs).</summary>
+        public readonly RoleRewards Rewards = new RoleRewards();
+        /// <summary>Quests and activity state (GameActivities.cs).</summary>
+        public readonly RoleActivities Activities = new RoleActivities();
     }
 
     /// <summary>
@@ -63,6 +81,11 @@ namespace ServerStandIn
         public const int START_SPEED = 6000;
         /// <summary>The role-select screen has three slots.</summary>
         public const int MAX_ROLES = 3;
+        /// <summary>Goods (q_goods q_id) each new role starts with in its bag.</summary>
+        public const int START_SWORD = 10001;
+        public const int START_POTION = 20001;
+        /// <summary>Quick HP potions (q_UseType 3, the quick-potion button's kind) each new role starts with.</summary>
+        public const int START_QUICK_POTION = 20101;
 
         public readonly List<Account> Accounts = new List<Account>();
         /// <summary>Names of accounts whose login answers 1001 (activation by CD key) until a valid key is used.</summary>
@@ -72,9 +95,14 @@ namespace ServerStandIn
         public readonly HashSet<string> UsedCdKeys = new HashSet<string>();
         /// <summary>Words a role name may not contain (the client's badwords list).</summary>
         public readonly List<string> BadWords = new List<string>();
+        /// <summary>Guilds, their members and applicants (GameGuild.cs).</summary>
+        public readonly GuildBook Guilds = new GuildBook();
+        /// <summary>The wanted list: bounties posted on roles, newest first (GameActivities.cs).</summary>
+        public readonly List<com.game.proto.BountyInfo> Bounties = new List<com.game.proto.BountyInfo>();
 
         private long nextUserID = 10001;
         private long nextRoleID = 100001;
+        private long nextItemID = 500001;
 
         public Account FindAccount(string name)
         {
@@ -113,8 +141,21 @@ namespace ServerStandIn
                     MapId = MAP_ID, MapModelId = MAP_ID, X = START_X, Z = START_Z,
                     Hp = START_HP, MaxHp = START_HP, Mp = START_MP, MaxMp = START_MP, Speed = START_SPEED,
                 };
+                // Starting items: a sword (goods 10001) and five HP potions (goods 20001).
+                role.Bag.Add(NewItem(START_SWORD, 1, 0));
+                role.Bag.Add(NewItem(START_POTION, 5, 1));
+                role.Bag.Add(NewItem(START_QUICK_POTION, 3, 2));
                 account.Roles.Add(role);
                 return role;
+            }
+        }
+
+        /// <summary>A new item of goods MODELID (a q_goods q_id) with COUNT pieces in bag slot GRIDID; each item gets its own id.</summary>
+        public com.game.proto.ItemAttribute NewItem(int modelId, int count, int gridId)
+        {
+            lock (this)
+            {
+                return new com.game.proto.ItemAttribute { id = nextItemID++, type = 500, modelId = modelId, count = count, gridId = gridId };
             }
         }
 

@@ -72,7 +72,7 @@ namespace ServerStandIn
     /// </summary>
     public partial class GameTcp
     {
-        /// <summary>Map line the roles are on.</summary>
+        /// <summary>Map line a new role is on.</summary>
         public const int LINE = 1;
         /// <summary>Slots of a bag.</summary>
         public const int BAG_SIZE = 48;
@@ -349,8 +349,10 @@ namespace ServerStandIn
             Send(s, new ResRoleBasepropertyMessage { playerAttribute = Attribute(role), hotkeyStr = HotKeys(role) });
             // The equipment builds the main player's model, which must exist before the map shows
             // the player (Player.CreateModel keeps a main model made after Show hidden).
-            Send(s, new ResRoleEquipentListMessage { playerid = role.Id });
-            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = LINE, x = role.X, z = role.Z });
+            ResRoleEquipentListMessage equips = new ResRoleEquipentListMessage { playerid = role.Id };
+            equips.equips.AddRange(role.Equips);
+            Send(s, equips);
+            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
         }
 
         private void EnterMap(Session s)
@@ -365,14 +367,23 @@ namespace ServerStandIn
             ResRoundObjectsMessage round = new ResRoundObjectsMessage();
             foreach (Session other in Sessions)
             {
-                if (other != s && other.InMap && other.Role != null && other.Role.MapId == role.MapId)
+                if (other != s && other.InMap && other.Role != null && other.Role.MapId == role.MapId && other.Role.Line == role.Line)
                 {
                     round.players.Add(Attribute(other.Role));
                 }
             }
             Send(s, round);
-            Send(s, new ResLearnedSkillMessage());
+            ResLearnedSkillMessage skills = new ResLearnedSkillMessage();
+            foreach (KeyValuePair<int, int> kv in role.Skills)
+            {
+                skills.skillList.Add(new SkillInfo { skillID = kv.Key, skillLv = kv.Value });
+            }
+            Send(s, skills);
             Send(s, Backpack(role, 0));
+            ItemsOnEnterMap(s);
+            TradeOnEnterMap(s);
+            RewardsOnEnterMap(s);
+            ActivitiesOnEnterMap(s);
         }
 
         private void Rename(Session s, ReqRenameMessage m)
@@ -425,7 +436,7 @@ namespace ServerStandIn
                 icon = r.Icon, stature = r.Stature, country = r.Country, level = r.Level, exp = r.Exp,
                 mapID = r.MapModelId, x = r.X, z = r.Z, dir_z = 1f, speed = r.Speed,
                 hp = r.Hp, maxHp = r.MaxHp, mp = r.Mp, maxMp = r.MaxMp, power = r.Power,
-                money = r.Money, gold = r.Gold, bindgold = r.BindGold,
+                money = r.Money, gold = r.Gold, bindgold = r.BindGold, pkState = r.PkState,
             };
         }
 
@@ -442,7 +453,9 @@ namespace ServerStandIn
 
         private static ResBackpackListMessage Backpack(Role r, int bagType)
         {
-            return new ResBackpackListMessage { playerid = r.Id, bagType = bagType, MaxStorageNumber = BAG_SIZE };
+            ResBackpackListMessage res = new ResBackpackListMessage { playerid = r.Id, bagType = bagType, MaxStorageNumber = BAG_SIZE };
+            res.GoodList.AddRange(bagType == 0 ? r.Bag : bagType == 1 || bagType == 3 ? r.Store : new List<ItemAttribute>());
+            return res;
         }
 
         private void Send(Session s, object msg)

@@ -1,14 +1,874 @@
 // Stand-in for the game's servers: the game server's replies about shops, mall, auction, chat, mail, friends, team, other players, rankings.
+using System;
+using System.Collections.Generic;
 using com.game.proto;
 
 namespace ServerStandIn
 {
+    /// <summary>A role's mail box, relations, team, and what it put up for auction (GameTrade.cs).</summary>
+    public class RoleTrade
+    {
+        /// <summary>The server treats the role as in the game although no client plays it (another player).</summary>
+        public bool Online;
+        public readonly List<MailItem> Mails = new List<MailItem>();
+        /// <summary>Ids of the roles on each relation list (E_NRELATION_TYPE friend, black, enemy).</summary>
+        public readonly Dictionary<int, List<long>> Relations = new Dictionary<int, List<long>>();
+        public Team Team;
+        /// <summary>A role the server plays (Online without a client) takes team invitations and requests.</summary>
+        public bool AcceptsTeam = true;
+        /// <summary>Ids of the roles that asked this role about a team (invited it, or asked to join its team), not yet answered.</summary>
+        public readonly List<long> TeamAsks = new List<long>();
+    }
+
+    /// <summary>A team: its leader first among the members.</summary>
+    public class Team
+    {
+        public long Id;
+        public long Leader;
+        public readonly List<long> Members = new List<long>();
+    }
+
     public partial class GameTcp
     {
         /// <summary>Answers MSG when it is one of this part's requests; false leaves it to the others.</summary>
         private bool HandleTrade(Session s, object msg)
         {
+            if (s.Role == null)
+            {
+                return false;
+            }
+            switch (msg)
+            {
+                case ReqChatMessage m:
+                    Chat(s, m);
+                    return true;
+                case ReqReadMailMessage m:
+                    ReadMail(s, m.mailID);
+                    return true;
+                case ReqMailGoodsMessage m:
+                    ClaimMail(s, m.mailID);
+                    return true;
+                case ReqSendMailMessage m:
+                    SendMail(s, m);
+                    return true;
+                case ReqDeleteMailMessage m:
+                    DeleteMail(s, m);
+                    return true;
+                case ReqRelationListMessage m:
+                    RelationLists(s, m.relationType);
+                    return true;
+                case ReqAddRelationMessage m:
+                    AddRelation(s, m.relationType, m.playerName);
+                    return true;
+                case ReqDelRelationMessage m:
+                    DelRelation(s, m.relationType, m.playerID);
+                    return true;
+                case ReqShopDataMessage m:
+                    ShopData(s, (int)m.shopType);
+                    return true;
+                case ReqShopBuyMessage m:
+                    ShopBuy(s, m);
+                    return true;
+                case ReqShopSaleMessage m:
+                    ShopSell(s, m);
+                    return true;
+                case ReqSelectPlayerAttributeMessage m:
+                    ViewPlayer(s, m);
+                    return true;
+                case ReqRankInfoMessage m:
+                    Send(s, Ranking(m.RankType));
+                    return true;
+                case ReqAddTeamRelationMessage m:
+                    AskTeam(s, m.playerID);
+                    return true;
+                case ReqInTeamAffirmMessage m:
+                    AnswerTeam(s.Role, m.playerID, m.affirm == 1);
+                    return true;
+                case ReqQuitTeamRelationMessage _:
+                    LeaveTeam(s.Role, s.Role.Id, false);
+                    return true;
+                case ReqQuitPlayerTeamMessage m:
+                    if (s.Role.Trade.Team != null && s.Role.Trade.Team.Leader == s.Role.Id && m.playerID != s.Role.Id)
+                    {
+                        LeaveTeam(s.Role, m.playerID, true);
+                    }
+                    return true;
+                case ReqTeamLeaderSwitchMessage m:
+                    {
+                        Team team = s.Role.Trade.Team;
+                        if (team != null && team.Leader == s.Role.Id && team.Members.Contains(m.playerID))
+                        {
+                            team.Leader = m.playerID;
+                            SendTeam(team);
+                        }
+                    }
+                    return true;
+            }
             return false;
+        }
+
+        /// <summary>The session of the role with this id that is in the game, or null.</summary>
+        private Session OnlineSession(long roleId)
+        {
+            foreach (Session other in Sessions)
+            {
+                if (other.Role != null && other.Role.Id == roleId)
+                {
+                    return other;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>What the client is told on entering a map: its mail box, relations and team.</summary>
+        private void TradeOnEnterMap(Session s)
+        {
+            ResMailListMessage list = new ResMailListMessage();
+            list.mailList.AddRange(s.Role.Trade.Mails);
+            Send(s, list);
+            if (s.Role.Trade.Team != null)
+            {
+                Send(s, TeamList(s.Role));
+            }
+        }
+
+        #region Mail
+        public const int MAIL_PLAYER = 1, MAIL_SYSTEM = 2;
+        public const int MAIL_UNREAD = 1, MAIL_READ = 2;
+        /// <summary>Mail is kept this long (seconds) before the server drops it.</summary>
+        public const long MAIL_KEEP = 7 * 86400;
+        private static long nextMailId = 1;
+
+        /// <summary>
+        /// Puts a mail into TO's box and tells its client when it is in the game. Used for player
+        /// mail and for system mail (rewards, auction proceeds) with goods attached.
+        /// </summary>
+        public void DeliverMail(Role to, int mailType, string from, string title, string text, List<MailGoods> goods)
+        {
+            MailItem mail = new MailItem
+            {
+                mailID = nextMailId++, mailType = mailType, mailState = MAIL_UNREAD, sendName = from,
+                titleStr = title, mailStr = text,
+                delTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + MAIL_KEEP,
+            };
+            if (goods != null && goods.Count > 0)
+            {
+                mail.goodsList.AddRange(goods);
+                mail.accessory = true;
+            }
+            to.Trade.Mails.Add(mail);
+            Session session = OnlineSession(to.Id);
+            if (session != null && session.InMap)
+            {
+                Send(session, new ResAddMailMessage { addMial = mail });
+            }
+        }
+
+        private void ReadMail(Session s, long mailID)
+        {
+            MailItem mail = s.Role.Trade.Mails.Find(x => x.mailID == mailID);
+            if (mail == null)
+            {
+                return;
+            }
+            mail.mailState = MAIL_READ;
+            Send(s, new ResUpdateMailMessage { mailID = mail.mailID, readFlag = true, accessory = mail.accessory });
+        }
+
+        /// <summary>The attached goods go into the bag (when it has room for all of them) and leave the mail.</summary>
+        private void ClaimMail(Session s, long mailID)
+        {
+            MailItem mail = s.Role.Trade.Mails.Find(x => x.mailID == mailID);
+            if (mail == null || !mail.accessory)
+            {
+                return;
+            }
+            if (!GiveGoods(s, mail.goodsList))
+            {
+                return;
+            }
+            mail.accessory = false;
+            mail.goodsList.Clear();
+            Send(s, new ResRemoveMaillGoodsMessage { mailID = mail.mailID });
+            Send(s, new ResUpdateMailMessage { mailID = mail.mailID, readFlag = mail.mailState == MAIL_READ, accessory = false });
+        }
+
+        /// <summary>A player's letter to the role named targetName (any role of the server, the writer included).</summary>
+        private void SendMail(Session s, ReqSendMailMessage m)
+        {
+            Role target = state.FindRole(m.targetName ?? "");
+            bool ok = target != null && !string.IsNullOrEmpty(m.mailTitle) && !IsOn(target, E_NRELATION_TYPE.NRELATION_BLACK, s.Role.Id);
+            if (ok)
+            {
+                DeliverMail(target, MAIL_PLAYER, s.Role.Name, m.mailTitle, m.mainInfo, null);
+            }
+            Send(s, new ResRecordSendMailMessage { sendResult = ok });
+        }
+
+        /// <summary>delType 1 all of mailType, 2 the read ones of mailType, 3 the one named.</summary>
+        private void DeleteMail(Session s, ReqDeleteMailMessage m)
+        {
+            List<MailItem> mails = s.Role.Trade.Mails;
+            switch (m.delType)
+            {
+                case 1:
+                    mails.RemoveAll(x => x.mailType == m.mailType);
+                    Send(s, new ResRecoedDeleteMailMessage { delType = 1, mailType = m.mailType });
+                    break;
+                case 2:
+                    mails.RemoveAll(x => x.mailType == m.mailType && x.mailState == MAIL_READ);
+                    Send(s, new ResRecoedDeleteMailMessage { delType = 2, mailType = m.mailType });
+                    break;
+                case 3:
+                    foreach (long id in m.mailID)
+                    {
+                        if (mails.RemoveAll(x => x.mailID == id) > 0)
+                        {
+                            Send(s, new ResRecoedDeleteMailMessage { delType = 3, mailType = m.mailType, mailID = id });
+                        }
+                    }
+                    break;
+            }
+        }
+        #endregion
+
+        #region Relations
+        private static readonly int[] RelationTypes =
+        {
+            (int)E_NRELATION_TYPE.NRELATION_FRIEND, (int)E_NRELATION_TYPE.NRELATION_BLACK, (int)E_NRELATION_TYPE.NRELATION_ENEMY,
+        };
+
+        /// <summary>The role is in the game: a client plays it, or the server treats it as online.</summary>
+        private bool InGame(Role role)
+        {
+            return role.Trade.Online || OnlineSession(role.Id) != null;
+        }
+
+        /// <summary>A role as relation lists and teams show it (bLine 0 when offline).</summary>
+        private RelationBaseData RelationData(Role r)
+        {
+            return new RelationBaseData
+            {
+                playerID = r.Id, playerName = r.Name, level = r.Level, occupation = r.Job, camp = r.Country,
+                mapID = (int)r.MapId, bLine = InGame(r) ? LINE : 0, headid = r.Icon,
+                hp = r.Hp, maxHp = r.MaxHp, mp = r.Mp, maxMp = r.MaxMp, x = r.X, y = r.Z,
+            };
+        }
+
+        private Role RoleById(long id)
+        {
+            foreach (Account account in state.Accounts)
+            {
+                Role role = account.Roles.Find(r => r.Id == id);
+                if (role != null)
+                {
+                    return role;
+                }
+            }
+            return null;
+        }
+
+        private static List<long> RelationList(Role role, int type)
+        {
+            List<long> list;
+            if (!role.Trade.Relations.TryGetValue(type, out list))
+            {
+                list = new List<long>();
+                role.Trade.Relations.Add(type, list);
+            }
+            return list;
+        }
+
+        /// <summary>One list, or (type 0) each of friends, blacklist, enemies and the team.</summary>
+        private void RelationLists(Session s, int type)
+        {
+            foreach (int t in RelationTypes)
+            {
+                if (type == 0 || type == t)
+                {
+                    ResRelationListMessage res = new ResRelationListMessage { relationType = t };
+                    foreach (long id in RelationList(s.Role, t))
+                    {
+                        Role other = RoleById(id);
+                        if (other != null)
+                        {
+                            res.relationDataList.Add(RelationData(other));
+                        }
+                    }
+                    Send(s, res);
+                }
+            }
+            if (type == 0 || type == (int)E_NRELATION_TYPE.NERLATION_TEAM)
+            {
+                Send(s, TeamList(s.Role));
+            }
+        }
+
+        /// <summary>
+        /// Adds the role named NAME to a list. A role is on at most one of friends, blacklist and
+        /// enemies: it leaves the one it was on (the client is told). Unknown names, oneself and
+        /// full lists (50) get a tip.
+        /// </summary>
+        private void AddRelation(Session s, int type, string name)
+        {
+            Role other = state.FindRole(name ?? "");
+            string refused = other == null ? "There is no player named " + name + "."
+                : other == s.Role ? "You cannot add yourself."
+                : Array.IndexOf(RelationTypes, type) < 0 ? "That list cannot be changed."
+                : RelationList(s.Role, type).Count >= 50 ? "That list is full."
+                : RelationList(s.Role, type).Contains(other.Id) ? name + " is already on that list."
+                : null;
+            if (refused != null)
+            {
+                Send(s, new ResChatMessage { chatType = 5, content = refused });
+                return;
+            }
+            foreach (int t in RelationTypes)
+            {
+                if (t != type && RelationList(s.Role, t).Remove(other.Id))
+                {
+                    Send(s, new ResDelRelationMessage { relationType = t, playerID = other.Id });
+                }
+            }
+            RelationList(s.Role, type).Add(other.Id);
+            Send(s, new ResAddRelationMessage { relationType = type, basedata = RelationData(other) });
+        }
+
+        private void DelRelation(Session s, int type, long playerID)
+        {
+            if (Array.IndexOf(RelationTypes, type) >= 0 && RelationList(s.Role, type).Remove(playerID))
+            {
+                Send(s, new ResDelRelationMessage { relationType = type, playerID = playerID });
+            }
+        }
+        #endregion
+
+        #region Team
+        public const int TEAM_MAX = 5;
+        private static long nextTeamId = 1;
+
+        /// <summary>Sends a line to the role's client, when it has one.</summary>
+        private void Tell(Role role, string text)
+        {
+            Session session = OnlineSession(role.Id);
+            if (session != null)
+            {
+                Send(session, new ResChatMessage { chatType = 5, content = text });
+            }
+        }
+
+        /// <summary>
+        /// The role invites TARGETID to its team, or (without a team, to a player in a team) asks to
+        /// join that team. The one asked (the invited, or the other team's leader) answers; a role
+        /// the server plays answers at once.
+        /// </summary>
+        private void AskTeam(Session s, long targetId)
+        {
+            Role me = s.Role;
+            Role target = RoleById(targetId);
+            if (target == null || target == me || !InGame(target))
+            {
+                Tell(me, "That player is not online.");
+                return;
+            }
+            Team mine = me.Trade.Team, theirs = target.Trade.Team;
+            Role asked;
+            if (mine != null && theirs != null)
+            {
+                Tell(me, target.Name + " is already in a team.");
+                return;
+            }
+            if (mine != null && mine.Leader != me.Id)
+            {
+                Tell(me, "Only the team leader can invite.");
+                return;
+            }
+            asked = theirs != null ? RoleById(theirs.Leader) : target;
+            Team joined = mine ?? theirs;
+            if (joined != null && joined.Members.Count >= TEAM_MAX)
+            {
+                Tell(me, "The team is full.");
+                return;
+            }
+            if (!asked.Trade.TeamAsks.Contains(me.Id))
+            {
+                asked.Trade.TeamAsks.Add(me.Id);
+            }
+            Session askedSession = OnlineSession(asked.Id);
+            if (askedSession != null)
+            {
+                Send(askedSession, new ResAddTeamRelationMessage { playerID = me.Id, playerName = me.Name });
+            }
+            else
+            {
+                AnswerTeam(asked, me.Id, asked.Trade.AcceptsTeam);
+            }
+        }
+
+        /// <summary>ROLE answers ASKERID: yes puts the one without a team into the other's team (a new one when neither has).</summary>
+        private void AnswerTeam(Role role, long askerId, bool yes)
+        {
+            Role asker = RoleById(askerId);
+            if (asker == null || !role.Trade.TeamAsks.Remove(askerId))
+            {
+                return;
+            }
+            if (!yes)
+            {
+                Tell(asker, role.Name + " said no.");
+                return;
+            }
+            Team team = asker.Trade.Team ?? role.Trade.Team;
+            Role joiner = asker.Trade.Team != null ? role : asker;
+            if (team == null)
+            {
+                // An invitation answered: the inviter leads the new team.
+                team = new Team { Id = nextTeamId++, Leader = asker.Id };
+                team.Members.Add(asker.Id);
+                asker.Trade.Team = team;
+                joiner = role;
+            }
+            if (joiner.Trade.Team != null || team.Members.Count >= TEAM_MAX)
+            {
+                Tell(asker, "The team could not be joined.");
+                return;
+            }
+            team.Members.Add(joiner.Id);
+            joiner.Trade.Team = team;
+            SendTeam(team);
+        }
+
+        /// <summary>Each member's client gets the whole team.</summary>
+        private void SendTeam(Team team)
+        {
+            foreach (long id in team.Members)
+            {
+                Session session = OnlineSession(id);
+                Role member = RoleById(id);
+                if (session != null && member != null)
+                {
+                    Send(session, TeamList(member));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Member LEFTID leaves ROLE's team (KICKED: put out by the leader). A team of one is
+        /// dissolved; a leader who leaves hands over to the next member.
+        /// </summary>
+        private void LeaveTeam(Role role, long leftId, bool kicked)
+        {
+            Team team = role.Trade.Team;
+            Role left = RoleById(leftId);
+            if (team == null || left == null || !team.Members.Contains(leftId))
+            {
+                return;
+            }
+            List<long> told = new List<long>(team.Members);
+            team.Members.Remove(leftId);
+            left.Trade.Team = null;
+            if (team.Members.Count <= 1)
+            {
+                foreach (long id in told)
+                {
+                    Role member = RoleById(id);
+                    if (member != null)
+                    {
+                        member.Trade.Team = null;
+                    }
+                    Session session = OnlineSession(id);
+                    if (session != null)
+                    {
+                        SendEmpty(session, (int)Protos_Chat.ResRemoveTeam);
+                    }
+                }
+                return;
+            }
+            if (team.Leader == leftId)
+            {
+                team.Leader = team.Members[0];
+            }
+            foreach (long id in told)
+            {
+                Session session = OnlineSession(id);
+                if (session == null)
+                {
+                    continue;
+                }
+                if (kicked)
+                {
+                    Send(session, new ResQuitPlayerTeamMessage { playerID = leftId, playerName = left.Name });
+                }
+                else
+                {
+                    Send(session, new ResQuitTeamRelationMessage { playerID = leftId });
+                }
+            }
+            SendTeam(team);
+        }
+        #endregion
+
+        #region Shops and mall
+        /// <summary>One offer of a shop: goods for a price in one currency; Stock -1 is unlimited.</summary>
+        private sealed class Offer
+        {
+            public int ShopId;
+            public int Goods;
+            public MoneyType Cost;
+            public int Price;
+            public int Stock = -1;
+            /// <summary>The mall's tab (UIMall goodtype: 2 the everyday tab, 6 the bound-gem tab).</summary>
+            public int Tab;
+        }
+
+        /// <summary>
+        /// What each shop sells (goods of the client's q_goods table): the NPC and quick shops for
+        /// coins, the mall (type 2) for the role's own gems or bound gems.
+        /// </summary>
+        private static readonly Dictionary<int, Offer[]> Shops = new Dictionary<int, Offer[]>
+        {
+            { (int)ShopType.NpcShop, new[] { new Offer { ShopId = 1, Goods = 20001, Cost = MoneyType.Gold, Price = 10 }, new Offer { ShopId = 2, Goods = 20101, Cost = MoneyType.Gold, Price = 25 } } },
+            { (int)ShopType.Shop, new[] { new Offer { ShopId = 1, Goods = 20101, Cost = MoneyType.Diamonds, Price = 5, Tab = 2 }, new Offer { ShopId = 2, Goods = 20001, Cost = MoneyType.BindDiamonds, Price = 2, Tab = 6 } } },
+        };
+
+        /// <summary>A shop sells at this part of its price when goods are sold to it.</summary>
+        public const int SELL_DIVISOR = 2;
+
+        private static ShopGoodsData GoodsData(Offer o)
+        {
+            ShopGoodsData data = new ShopGoodsData { shopID = o.ShopId, shopIndex = o.Goods, costNumber = o.Stock, type = o.Tab };
+            data.payment.Add(new ShopPayment { cost = o.Cost, costValue = o.Price, oldCostValue = o.Price });
+            return data;
+        }
+
+        private void ShopData(Session s, int type)
+        {
+            Offer[] offers;
+            if (!Shops.TryGetValue(type == (int)ShopType.MyShop ? (int)ShopType.NpcShop : type, out offers))
+            {
+                return;
+            }
+            // The bag's quick shop (MyShop) is the NPC shop reached from anywhere.
+            ResShopDataMessage res = new ResShopDataMessage { shopType = type == (int)ShopType.MyShop ? (int)ShopType.NpcShop : type };
+            foreach (Offer o in offers)
+            {
+                res.goodsList.Add(GoodsData(o));
+            }
+            Send(s, res);
+        }
+
+        /// <summary>The role's amount of a currency (coins, gems, bound gems), or -1 for one it cannot pay with here.</summary>
+        private static int Wallet(Role role, MoneyType cost)
+        {
+            switch (cost)
+            {
+                case MoneyType.Gold: return role.Money;
+                case MoneyType.Diamonds: return role.Gold;
+                case MoneyType.BindDiamonds: return role.BindGold;
+                default: return -1;
+            }
+        }
+
+        /// <summary>Adds DELTA (negative: pays) to a currency and tells the client the new amount.</summary>
+        private void Pay(Session s, MoneyType cost, int delta)
+        {
+            Role role = s.Role;
+            switch (cost)
+            {
+                case MoneyType.Gold:
+                    role.Money += delta;
+                    Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 0, bind = 0, currentMoney = role.Money });
+                    break;
+                case MoneyType.Diamonds:
+                    role.Gold += delta;
+                    Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 1, bind = 0, currentMoney = role.Gold });
+                    break;
+                case MoneyType.BindDiamonds:
+                    role.BindGold += delta;
+                    Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 1, bind = 1, currentMoney = role.BindGold });
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Buys shopCount of an offer with the currency it is priced in, from what the role holds
+        /// (nothing is ever granted without payment); a tip says why a purchase fails.
+        /// </summary>
+        private void ShopBuy(Session s, ReqShopBuyMessage m)
+        {
+            Offer[] offers;
+            int type = m.shopType == (int)ShopType.Retail ? (int)ShopType.Shop : m.shopType;
+            Offer offer = Shops.TryGetValue(type, out offers) ? Array.Find(offers, o => o.ShopId == m.shopID) : null;
+            if (offer == null || m.shopCount < 1 || m.shopCount > 99 || offer.Stock == 0)
+            {
+                Tell(s.Role, "That is not for sale.");
+                return;
+            }
+            long total = (long)offer.Price * m.shopCount;
+            if (Wallet(s.Role, offer.Cost) < total)
+            {
+                Tell(s.Role, "You cannot afford that.");
+                return;
+            }
+            if (!GiveGoods(s, new List<MailGoods> { new MailGoods { goodsmodelid = offer.Goods, goodsnum = m.shopCount } }))
+            {
+                Tell(s.Role, "Your bag is full.");
+                return;
+            }
+            Pay(s, offer.Cost, (int)-total);
+            Send(s, new ResShopresMessage { buyOrSale = 1 });
+        }
+
+        /// <summary>
+        /// Sells bag items (shopID is the item's id here) to the shop for coins: half the coin price
+        /// the NPC shop asks for the goods, 1 for goods it does not sell.
+        /// </summary>
+        private void ShopSell(Session s, ReqShopSaleMessage m)
+        {
+            Role role = s.Role;
+            int earned = 0;
+            foreach (SaleGoods sale in m.goodsList)
+            {
+                ItemAttribute item = role.Bag.Find(i => i.id == sale.shopID);
+                if (item == null)
+                {
+                    continue;
+                }
+                int count = sale.shopCount > 0 && sale.shopCount < item.count ? sale.shopCount : item.count;
+                Offer offer = Array.Find(Shops[(int)ShopType.NpcShop], o => o.Goods == item.modelId && o.Cost == MoneyType.Gold);
+                earned += count * Math.Max(1, offer != null ? offer.Price / SELL_DIVISOR : 1);
+                if (count == item.count)
+                {
+                    role.Bag.Remove(item);
+                    Send(s, new ResRemoveBackpackMessage { bagType = 0, GoodID = item.id });
+                }
+                else
+                {
+                    item.count -= count;
+                    Send(s, new ResAmountChangedMessage { bagType = 0, countChange = new AmountChanged { GoodID = item.id, Amount = item.count } });
+                }
+            }
+            if (earned > 0)
+            {
+                Pay(s, MoneyType.Gold, earned);
+                Send(s, new ResShopresMessage { buyOrSale = 2 });
+            }
+        }
+        #endregion
+
+        #region Other players
+        /// <summary>Another role's attributes and equipment, by id or (id 0) by name; an unknown role gets a tip.</summary>
+        private void ViewPlayer(Session s, ReqSelectPlayerAttributeMessage m)
+        {
+            Role r = m.playerID != 0 ? RoleById(m.playerID) : state.FindRole(m.playerName ?? "");
+            if (r == null)
+            {
+                Tell(s.Role, "There is no such player.");
+                return;
+            }
+            ResSelectPlayerAttributeMessage res = new ResSelectPlayerAttributeMessage
+            {
+                SelectType = m.type, hp = r.Hp, mp = r.Mp, level = r.Level, exp = r.Exp, job = r.Job, sex = r.Sex,
+                country = r.Country, mapID = r.MapId, playerID = r.Id, playerName = r.Name, fighting = r.Power,
+                playerModeID = r.CharacterModelId,
+                playerAttribute = new PlayerAbilityAttribute { HpMax = (int)r.MaxHp, MpMax = (int)r.MaxMp, speed = r.Speed, FightValue = r.Power },
+                equipDataList = new ResRoleEquipentListMessage { playerid = r.Id },
+            };
+            res.equipDataList.equips.AddRange(r.Equips);
+            Send(s, res);
+        }
+        #endregion
+
+        #region Rankings
+        /// <summary>A ranking lists at most this many roles.</summary>
+        public const int RANK_SIZE = 100;
+
+        /// <summary>
+        /// The ranking of TYPE (RANKTYPE) over every role of the server, best first: level (then
+        /// power), wealth (money) or power. Guild, arena and tower rankings are empty here.
+        /// </summary>
+        private ResRankInfoMessage Ranking(int type)
+        {
+            ResRankInfoMessage res = new ResRankInfoMessage { RankType = type };
+            List<Role> roles = new List<Role>();
+            foreach (Account account in state.Accounts)
+            {
+                roles.AddRange(account.Roles);
+            }
+            Comparison<Role> order;
+            switch ((RANKTYPE)type)
+            {
+                case RANKTYPE.RANK_LEVEL:
+                    order = (a, b) => a.Level != b.Level ? b.Level.CompareTo(a.Level) : b.Power.CompareTo(a.Power);
+                    break;
+                case RANKTYPE.RANK_MONEY:
+                    order = (a, b) => b.Money.CompareTo(a.Money);
+                    break;
+                case RANKTYPE.RANK_FIGHTPOWER:
+                    order = (a, b) => b.Power.CompareTo(a.Power);
+                    break;
+                default:
+                    return res;
+            }
+            // Ties keep the order of creation.
+            List<Role> sorted = new List<Role>(roles);
+            sorted.Sort((a, b) => { int c = order(a, b); return c != 0 ? c : roles.IndexOf(a).CompareTo(roles.IndexOf(b)); });
+            for (int i = 0; i < sorted.Count && i < RANK_SIZE; i++)
+            {
+                Role r = sorted[i];
+                switch ((RANKTYPE)type)
+                {
+                    case RANKTYPE.RANK_LEVEL:
+                        res.q_LevelRank.Add(new LevelRank { Rank = i + 1, PlayerID = r.Id, PlayerName = r.Name, PlayceOcc = r.Job, PlayerLevel = r.Level, FightingPower = r.Power });
+                        break;
+                    case RANKTYPE.RANK_MONEY:
+                        res.q_MoneyRank.Add(new MoneyRank { Rank = i + 1, PlayerID = r.Id, PlayerName = r.Name, PlayceOcc = r.Job, PlayerLevel = r.Level, FightingPower = r.Power, PlayerMoney = r.Money });
+                        break;
+                    case RANKTYPE.RANK_FIGHTPOWER:
+                        res.q_powerRank.Add(new PowerRank { Rank = i + 1, PlayerID = r.Id, PlayerName = r.Name, PlayceOcc = r.Job, PlayerLevel = r.Level, FightingPower = r.Power, PlayerMoney = r.Money });
+                        break;
+                }
+            }
+            return res;
+        }
+        #endregion
+
+        #region Chat
+        // Chat channels as the client numbers them (ECHATTYPE).
+        private const int CHAT_WORLD = 0, CHAT_CAMP = 1, CHAT_GUILD = 2, CHAT_TEAM = 3, CHAT_PRIVATE = 4;
+
+        /// <summary>
+        /// A chat line goes to the channel's listeners, the sender included: world to everyone in
+        /// the game, camp to the same country, team to the team, private to the named role (when it
+        /// is online; otherwise the sender gets a system line saying so).
+        /// </summary>
+        private void Chat(Session s, ReqChatMessage m)
+        {
+            Role from = s.Role;
+            if (string.IsNullOrEmpty(m.content))
+            {
+                return;
+            }
+            ResChatMessage line = new ResChatMessage
+            {
+                chatType = m.chatType, sendPlayerID = from.Id, sendPlayerName = from.Name, content = m.content,
+                camp = from.Country, goodsID = m.goodsid, goodsModelID = m.goodsModelid,
+            };
+            List<Session> to = new List<Session>();
+            switch (m.chatType)
+            {
+                case CHAT_WORLD:
+                case CHAT_CAMP:
+                case CHAT_GUILD:
+                    foreach (Session other in Sessions)
+                    {
+                        if (other.Role != null && (m.chatType == CHAT_WORLD || other == s
+                            || (m.chatType == CHAT_CAMP && other.Role.Country == from.Country)))
+                        {
+                            to.Add(other);
+                        }
+                    }
+                    break;
+                case CHAT_TEAM:
+                    foreach (long id in TeamOf(from))
+                    {
+                        Session other = OnlineSession(id);
+                        if (other != null)
+                        {
+                            to.Add(other);
+                        }
+                    }
+                    break;
+                case CHAT_PRIVATE:
+                    {
+                        Role target = state.FindRole(m.sendToPlayerName ?? "");
+                        Session other = target != null ? OnlineSession(target.Id) : null;
+                        if (other == null)
+                        {
+                            Send(s, new ResChatMessage { chatType = 5, content = (m.sendToPlayerName ?? "") + " is not online." });
+                            return;
+                        }
+                        line.toPlayerID = target.Id;
+                        line.toPlayerName = target.Name;
+                        to.Add(s);
+                        if (other != s)
+                        {
+                            to.Add(other);
+                        }
+                    }
+                    break;
+                default:
+                    return;
+            }
+            foreach (Session other in to)
+            {
+                Send(other, line);
+            }
+        }
+        #endregion
+
+        /// <summary>ROLE has the role ID on its relation list of TYPE.</summary>
+        private static bool IsOn(Role role, E_NRELATION_TYPE type, long id)
+        {
+            List<long> list;
+            return role.Trade.Relations.TryGetValue((int)type, out list) && list.Contains(id);
+        }
+
+        /// <summary>
+        /// Puts goods (one new stack each) into free slots of the role's bag and tells its client;
+        /// false, giving nothing, when the bag lacks room for all of them.
+        /// </summary>
+        private bool GiveGoods(Session s, List<MailGoods> goods)
+        {
+            Role role = s.Role;
+            List<int> free = new List<int>();
+            for (int grid = 0; grid < BAG_SIZE && free.Count < goods.Count; grid++)
+            {
+                if (!role.Bag.Exists(i => i.gridId == grid))
+                {
+                    free.Add(grid);
+                }
+            }
+            if (free.Count < goods.Count)
+            {
+                return false;
+            }
+            ResAddBackpackMessage add = new ResAddBackpackMessage { playerid = role.Id, bagType = 0 };
+            for (int i = 0; i < goods.Count; i++)
+            {
+                ItemAttribute item = state.NewItem(goods[i].goodsmodelid, goods[i].goodsnum, free[i]);
+                role.Bag.Add(item);
+                add.GoodList.Add(item);
+            }
+            Send(s, add);
+            return true;
+        }
+
+        /// <summary>Ids of the roles in FROM's team, FROM included; just FROM without a team.</summary>
+        private List<long> TeamOf(Role from)
+        {
+            return from.Trade.Team != null ? new List<long>(from.Trade.Team.Members) : new List<long> { from.Id };
+        }
+
+        /// <summary>The role's team as the team list (empty, team 0, without a team).</summary>
+        private ResRelationListMessage TeamList(Role role)
+        {
+            Team team = role.Trade.Team;
+            ResRelationListMessage res = new ResRelationListMessage { relationType = (int)E_NRELATION_TYPE.NERLATION_TEAM };
+            if (team != null)
+            {
+                res.teamID = team.Id;
+                res.teamLeader = team.Leader;
+                foreach (long id in team.Members)
+                {
+                    Role member = RoleById(id);
+                    if (member != null)
+                    {
+                        res.relationDataList.Add(RelationData(member));
+                    }
+                }
+            }
+            return res;
         }
     }
 }

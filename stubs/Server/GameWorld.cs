@@ -1,14 +1,223 @@
 // Stand-in for the game's servers: the game server's replies about the world: HUD, moving, fighting, death, PK mode, maps, lines, NPCs.
+using System;
+using System.Collections.Generic;
 using com.game.proto;
 
 namespace ServerStandIn
 {
     public partial class GameTcp
     {
+        /// <summary>Gems (not bound, PlayerAttribute.gold) a revive on the spot costs.</summary>
+        public const int REVIVE_GEMS = 2;
+
+        /// <summary>Lines (channels) each map has.</summary>
+        public const int LINES = 3;
+
+        /// <summary>A potion the server knows: health it gives back and its cooldown in seconds (the client's q_cdshijian).</summary>
+        private sealed class PotionRule
+        {
+            public int Heal;
+            public int CdSeconds;
+        }
+
+        /// <summary>Goods (q_goods q_id) that heal when used, by id.</summary>
+        private static readonly Dictionary<int, PotionRule> Potions = new Dictionary<int, PotionRule>
+        {
+            { GameState.START_QUICK_POTION, new PotionRule { Heal = 50, CdSeconds = 5 } },
+        };
+
         /// <summary>Answers MSG when it is one of this part's requests; false leaves it to the others.</summary>
         private bool HandleWorld(Session s, object msg)
         {
+            if (s.Role == null)
+            {
+                return false;
+            }
+            switch (msg)
+            {
+                case ReqUseGoodBackpackMessage m:
+                    // Only the potion's effect is answered here; the stack itself is the bag's
+                    // business (GameCharacter), so the request goes on to it.
+                    UsePotion(s, s.Role, m);
+                    return false;
+                case ReqChangePKStateMessage m:
+                    ChangePkState(s, s.Role, m.pkState);
+                    return true;
+                case ReqReviveMessage m:
+                    Revive(s, s.Role, m.reviveType);
+                    return true;
+                case ReqBackCityMessage _:
+                    BackToTown(s, s.Role);
+                    return true;
+                case ReqMapLinesMessage _:
+                    MapLines(s, s.Role);
+                    return true;
+                case ReqChangeLineMessage m:
+                    ChangeLine(s, s.Role, m.changeToLine);
+                    return true;
+            }
             return false;
+        }
+
+        /// <summary>
+        /// A healing potion in the bag heals the role (ResPlayerHpChange with the new HP) and starts
+        /// its cooldown (ResPlayerUseGood, Result 50, UseTime = when the cooldown ends in server ms).
+        /// </summary>
+        private void UsePotion(Session s, Role role, ReqUseGoodBackpackMessage m)
+        {
+            PotionRule rule;
+            ItemAttribute item = role.Bag.Find(i => i.id == m.gID);
+            if ((GoodUseType)m.UseType != GoodUseType.Use || item == null || item.count <= 0 || !Potions.TryGetValue(item.modelId, out rule))
+            {
+                return;
+            }
+            role.Hp = Math.Min(role.MaxHp, role.Hp + (uint)rule.Heal);
+            Send(s, new ResPlayerHpChangeMessage { personId = role.Id, currentHp = (int)role.Hp });
+            Send(s, new ResPlayerUseGoodMessage
+            {
+                PlayerID = role.Id, ModelID = item.modelId, Result = 50,
+                UseTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + rule.CdSeconds * 1000L,
+            });
+        }
+
+        /// <summary>
+        /// A PK mode the player may choose (peace to all, PkStateType 0-5; the two war sides are
+        /// given by war maps only) becomes the role's; the role and everyone on its map learn it.
+        /// </summary>
+        private void ChangePkState(Session s, Role role, int pkState)
+        {
+            if (pkState < (int)PkStateType.PKMODEL_PEACEMODE || pkState > (int)PkStateType.PKMODEL_ALLTHEMODE || pkState == role.PkState)
+            {
+                return;
+            }
+            role.PkState = pkState;
+            ResChangePKStateMessage res = new ResChangePKStateMessage { personId = role.Id, pkState = pkState };
+            foreach (Session other in SameMap(s))
+            {
+                Send(other, res);
+            }
+        }
+
+        /// <summary>S and the other sessions whose roles are in S's map.</summary>
+        private List<Session> SameMap(Session s)
+        {
+            List<Session> list = new List<Session> { s };
+            foreach (Session other in Sessions)
+            {
+                if (other != s && other.InMap && other.Role != null && other.Role.MapId == s.Role.MapId && other.Role.Line == s.Role.Line)
+                {
+                    list.Add(other);
+                }
+            }
+            return list;
+        }
+
+        /// <summary>The lines of the role's map (LineInfo carries nothing: the client numbers them from 1).</summary>
+        private void MapLines(Session s, Role role)
+        {
+            ResMapLinesMessage res = new ResMapLinesMessage { mapModelId = role.MapModelId };
+            for (int i = 0; i < LINES; i++)
+            {
+                res.lines.Add(new LineInfo());
+            }
+            Send(s, res);
+        }
+
+        /// <summary>
+        /// Moves the role to LINE of the same map: the map instance stays, so the client keeps the
+        /// scene, clears what it showed and enters again (ResChangeMap with the new line). An unknown
+        /// line answers errno 1, the line the role is on errno 2 (tips 720044 + errno).
+        /// </summary>
+        private void ChangeLine(Session s, Role role, int line)
+        {
+            int errno = line < 1 || line > LINES ? 1 : line == role.Line ? 2 : 0;
+            if (errno != 0)
+            {
+                Send(s, new ResChangeLineErrorMessage { errno = errno });
+                return;
+            }
+            role.Line = line;
+            s.InMap = false;
+            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+        }
+
+        /// <summary>
+        /// A blow of DAMAGE to ROLE from a monster (killerType 2) or a player (1) KILLER: everyone on
+        /// its map sees the HP (ResPlayerHpChange); at 0 the role dies (ResPlayerDie, with what a revive
+        /// on the spot costs). Returns false when the role is not in a map or already dead.
+        /// </summary>
+        public bool HitRole(Role role, int damage, int killerType, long killer)
+        {
+            lock (state)
+            {
+                Session s = Sessions.Find(x => x.Role == role && x.InMap);
+                if (s == null || role.Hp == 0)
+                {
+                    return false;
+                }
+                role.Hp = (uint)Math.Max(0, (int)role.Hp - damage);
+                foreach (Session other in SameMap(s))
+                {
+                    Send(other, new ResPlayerHpChangeMessage { personId = role.Id, currentHp = (int)role.Hp });
+                    if (role.Hp == 0)
+                    {
+                        Send(other, new ResPlayerDieMessage { playerId = role.Id, killerType = killerType, killer = killer, diamondNum = REVIVE_GEMS });
+                    }
+                }
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// A dead role revives with full HP and MP: type 1 on the spot for REVIVE_GEMS gems (refused
+        /// without them), type 2 for free back at the town's start point (the same map instance, so
+        /// the client stays in its scene and moves the role there).
+        /// </summary>
+        private void Revive(Session s, Role role, int reviveType)
+        {
+            if (role.Hp > 0 || (reviveType != 1 && reviveType != 2))
+            {
+                return;
+            }
+            if (reviveType == 1)
+            {
+                if (role.Gold < REVIVE_GEMS)
+                {
+                    return;
+                }
+                role.Gold -= REVIVE_GEMS;
+                Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 1, bind = 0, currentMoney = role.Gold });
+            }
+            role.Hp = role.MaxHp;
+            role.Mp = role.MaxMp;
+            foreach (Session other in SameMap(s))
+            {
+                Send(other, new ResPlayerReliveMessage { playerId = role.Id, hp = (int)role.Hp, mp = (int)role.Mp });
+            }
+            if (reviveType == 2)
+            {
+                MoveToTown(s, role);
+            }
+        }
+
+        /// <summary>A living role asks to go back to town.</summary>
+        private void BackToTown(Session s, Role role)
+        {
+            if (role.Hp > 0)
+            {
+                MoveToTown(s, role);
+            }
+        }
+
+        /// <summary>Puts the role at the town's start point (map MAP_ID, on its line); the client loads it or, already there, moves the role.</summary>
+        private void MoveToTown(Session s, Role role)
+        {
+            role.MapId = GameState.MAP_ID;
+            role.MapModelId = GameState.MAP_ID;
+            role.X = GameState.START_X;
+            role.Z = GameState.START_Z;
+            s.InMap = false;
+            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
         }
     }
 }

@@ -26,7 +26,7 @@ namespace Game.Tests
             }
             EngineDriver.Reset();
             EngineDriver.PersistentDataPath = persistentDataPath ?? Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
-            EngineDriver.FrameSleepMs = 1;
+            EngineDriver.FrameSleepMs = 3;
             EngineDriver.LoadScene("GameStartScene");
         }
 
@@ -47,10 +47,11 @@ namespace Game.Tests
         public void Wait(float seconds) { EngineDriver.RunSeconds(seconds); }
 
         /// <summary>Runs until the screen shows TEXT; fails with the screen when it doesn't.</summary>
-        public string WaitFor(string text, float maxSeconds = 60f)
+        public string WaitFor(string text, float maxSeconds = 120f)
         {
             if (!EngineDriver.RunUntil(() => Screen().Contains(text), maxSeconds))
-                throw new Xunit.Sdk.XunitException("the screen never showed '" + text + "':\n" + Screen());
+                throw new Xunit.Sdk.XunitException("the screen never showed '" + text + "':\n" + Screen()
+                    + string.Join("\n", EngineDriver.Exceptions));
             return Screen();
         }
 

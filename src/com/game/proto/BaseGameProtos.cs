@@ -764,11 +764,11 @@ namespace com.game.proto
     [global::ProtoBuf.ProtoEnum(Name=@"RelayNPC", Value=15)]
     RelayNPC = 15,
     /// <summary>
-    /// Other names the shop windows use: Regular is the plain Shop, Guild and Trade the guild
+    /// Other names the shop windows use: Regular is the NPC shop (the buy dialog's plain shop), Guild and Trade the guild
     /// shop, Arena the exploit shop (the contest window asks for it), Mystery the random shop,
     /// GambleShop the lucky-star shop, Demons the magic-stone shop.
     /// </summary>
-    Regular = Shop,
+    Regular = NpcShop,
     Guild = GuildShop,
     Trade = GuildShop,
     Arena = ExploitShop,

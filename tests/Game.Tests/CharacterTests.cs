@@ -1,0 +1,202 @@
+using System.Linq;
+using ServerStandIn;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>The character jobs: own attributes and equipment, bag, warehouse, skills and the forge.</summary>
+    public class CharacterTests
+    {
+        private const string Hud = "MainUI/Camera/Anchor/Panel";
+        private const string Menu = Hud + "/Anchor(Center)/UIMainMenu";
+        private const string Character = Menu + "/UI_01Character";
+        private const string Grid = Menu + "/UI_Package/PackageBox/PackageGrid";
+        private const string Tips = Hud + "/Anchor(Center)/UI_GoodsTips";
+
+        private static ServerStandIn.Role RoleOf(ClientRun run, string account)
+        {
+            return run.Server.State.FindAccount(account).Roles[0];
+        }
+
+        /// <summary>The text of the first line of the screen dump that holds KEY.</summary>
+        private static string Line(ClientRun run, string key)
+        {
+            return run.Screen().Split('\n').FirstOrDefault(l => l.Contains(key)) ?? "";
+        }
+
+        /// <summary>
+        /// The screen dump of the object at PATH (names separated by '/', each found below the one
+        /// before): its line and the lines under it; empty when it is not on screen.
+        /// </summary>
+        private static string Block(ClientRun run, string path)
+        {
+            string[] lines = run.Screen().Split('\n');
+            int start = -1, end = lines.Length, indent = -1;
+            foreach (string name in path.Split('/'))
+            {
+                int found = -1;
+                for (int i = start + 1; i < end; i++)
+                {
+                    string line = lines[i].Trim();
+                    if (line == name || line.StartsWith(name + "  ")) { found = i; break; }
+                }
+                if (found < 0) return "";
+                start = found;
+                indent = lines[start].Length - lines[start].TrimStart().Length;
+                end = start + 1;
+                while (end < lines.Length && lines[end].Length - lines[end].TrimStart().Length > indent) end++;
+            }
+            return string.Join("\n", lines, start, end - start);
+        }
+
+        // J18: the role button opens the character window; its details tab shows the role's own data.
+        [Fact]
+        public void CharacterWindowShowsOwnAttributes()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr18");
+                var role = RoleOf(run, "chr18");
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
+                run.Click(Character + "/CheckBox_ChaType/Btn_DetailInfo");
+                run.WaitFor("Label_Name  label \"" + role.Name + "\"");
+                Assert.Contains("\"" + role.Hp + " / " + role.MaxHp + "\"", Line(run, "Label_Health"));
+                Assert.Contains("\"" + role.Level + "\"", Line(run, "Label_Lv  label"));
+            }
+        }
+
+        // J20: the bag shows the starting items; the sword's tip puts it on, into the weapon slot.
+        [Fact]
+        public void BagItemTipPutsSwordOn()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr20");
+                var role = RoleOf(run, "chr20");
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_Sword");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("Iron Sword");
+                run.WaitFor("\"Put on\"");
+                Assert.Contains("Put on", Block(run, "UI_GoodsTips/Btn_2"));
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Wait(1);
+                Assert.Contains("Icon_Sword", Block(run, "Box_Equip_Weapon"));
+                Assert.DoesNotContain("Icon_Sword", Block(run, "UI_Package/Box_PackageItem0"));
+                Assert.Contains(role.Equips, e => e.modelId == ServerStandIn.GameState.START_SWORD && e.equipAttribute.equipPos == 10);
+                Assert.DoesNotContain(role.Bag, i => i.modelId == ServerStandIn.GameState.START_SWORD);
+            }
+        }
+
+        // J20: a potion is used from its tip, a stack is split, and tidying merges it again.
+        [Fact]
+        public void BagUseSplitAndTidy()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr20b");
+                var role = RoleOf(run, "chr20b");
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_Potion");
+                run.Click(Grid + "/Box_PackageItem1");
+                run.WaitFor("\"Use\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Wait(1);
+                Assert.Contains("num  label \"4\"", Block(run, "UI_Package/Box_PackageItem1"));
+                Assert.Equal(4, role.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_POTION).count);
+
+                run.Click(Grid + "/Box_PackageItem1");
+                run.WaitFor("\"Use\"");
+                run.Click(Tips + "/UIGoodsInfo/Btn_CutOff");
+                run.Type(Tips + "/UsePanel/Input", "3");
+                run.Click(Tips + "/UsePanel/Btn_Ok");
+                run.Wait(1);
+                var potions = role.Bag.Where(i => i.modelId == ServerStandIn.GameState.START_POTION).OrderBy(i => i.gridId).ToList();
+                Assert.Equal(new[] { 1, 3 }, potions.Select(i => i.count));
+                Assert.Contains("num  label \"\"", Block(run, "UI_Package/Box_PackageItem1"));
+                Assert.Contains("num  label \"3\"", Block(run, "UI_Package/Box_PackageItem" + potions[1].gridId));
+
+                run.Wait(11);
+                run.Click(Menu + "/UI_Package/Equip_P/Btn_ClearUp");
+                run.Wait(1);
+                Assert.Contains("num  label \"4\"", Block(run, "UI_Package/Box_PackageItem1"));
+                Assert.DoesNotContain("Icon_Potion", Block(run, "UI_Package/Box_PackageItem" + potions[1].gridId));
+                Assert.Equal(4, role.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_POTION).count);
+            }
+        }
+            // J21: the bag's warehouse button opens the warehouse; an item goes in from its bag tip and comes out from its warehouse tip.
+        [Fact]
+        public void WarehouseStoresAndReturnsItem()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr21");
+                var role = RoleOf(run, "chr21");
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_Sword");
+                run.Click(Menu + "/UI_Package/Btn_FastStorage");
+                run.WaitFor("Label_Capacity  label \"0/48\"");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("\"Store\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("Label_Capacity  label \"1/48\"");
+                Assert.Contains("Icon_Sword", Block(run, "UI_Storage/Box_PackageItem0"));
+                Assert.DoesNotContain("Icon_Sword", Block(run, "UI_Package/Box_PackageItem0"));
+                Assert.Contains(role.Store, i => i.modelId == ServerStandIn.GameState.START_SWORD);
+
+                run.Click(Character + "/UI_Storage/Package_Box/Box_PackageItem0");
+                run.WaitFor("\"Take out\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("Label_Capacity  label \"0/48\"");
+                Assert.Contains("Icon_Sword", Block(run, "UI_Package/Box_PackageItem0"));
+                Assert.Empty(role.Store);
+                Assert.Contains(role.Bag, i => i.modelId == ServerStandIn.GameState.START_SWORD);
+            }
+        }
+            // J22: the skill button opens the skill window; Learn learns the class skill, Level up raises it until role level stops it.
+        [Fact]
+        public void SkillWindowLearnsAndRaisesSkill()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr22");
+                var role = RoleOf(run, "chr22");
+                int skill = role.Job * 1000 + 2;
+                const string Skill = Menu + "/UI_06Skill/UISkill";
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_SkillInfo");
+                run.WaitFor("\"Learn\"");
+                Assert.Contains("Learn at level 1", Block(run, "ItemSkill_00"));
+                run.Click(Skill + "/Skill_Detail/Btn_LevelUp");
+                run.WaitFor("Lab  label \"Level up\"");
+                Assert.Equal(1, role.Skills[skill]);
+                Assert.Contains("1/3", Block(run, "ItemSkill_00"));
+                run.Click(Skill + "/Skill_Detail/Btn_LevelUp");
+                run.WaitFor("label_lv  label \"2/3\"");
+                Assert.Contains("2/3", Block(run, "ItemSkill_00"));
+                // Level 3 needs role level 2: the server refuses and the skill stays at 2.
+                run.Click(Skill + "/Skill_Detail/Btn_LevelUp");
+                run.Wait(1);
+                Assert.Equal(2, role.Skills[skill]);
+                Assert.Contains("label_lv  label \"2/3\"", run.Screen());
+            }
+        }
+            // J19: the strengthen-level box of the character window lists the full-strengthen bonuses; none is reached with bare slots.
+        [Fact]
+        public void FullStrengthenBonusesShow()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr19");
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
+                run.Click(Character + "/UI_CharacterEquip/Box_Strenglv");
+                run.WaitFor("All gear strengthened+3");
+                string list = Block(run, "UI_FullStrengthenUP");
+                Assert.Contains("Health +5%", list);
+                Assert.Contains("All gear strengthened+9", list);
+                Assert.Contains("Defence +10%", list);
+                run.Click(Character + "/UI_FullStrengthenUP/StrengthenUP_close");
+                Assert.Equal("", Block(run, "UI_FullStrengthenUP"));
+            }
+        }
+    }
+}

@@ -1,0 +1,70 @@
+using System.Linq;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>J06: see the roles, rename, delete, enter the game.</summary>
+    public class RoleTests
+    {
+        const string Roles = ClientRun.Panel + "/EnterGameUI";
+
+        static ClientRun ToRoleList(string account, params string[] roles)
+        {
+            var run = new ClientRun();
+            var acc = run.Server.State.AddAccount(account, "pw");
+            foreach (string role in roles) run.Server.State.AddRole(acc, role, 1, 1, 5004);
+            run.LogIn(account, "pw");
+            run.WaitFor("Gread_Maxserver");
+            run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
+            run.WaitFor("EnterGameUI");
+            return run;
+        }
+
+        [Fact]
+        public void TheRoleListShowsTheRolesAndEntersTheGame()
+        {
+            using (var run = ToRoleList("hank", "Hanna", "Hugo"))
+            {
+                run.WaitFor("NameLabel  label \"Hanna\"");
+                run.WaitFor("NameLabel  label \"Hugo\"");
+                run.Click(Roles + "/Bottom/Btn_EnterGame");
+                run.WaitFor("Label_Name  label \"Hanna\"");
+                run.WaitFor("label_hp  label \"100/100\"");
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.Sessions.Single().InMap, 30f));
+            }
+        }
+
+        [Fact]
+        public void DeletingTheOnlyRoleLeadsToRoleCreation()
+        {
+            using (var run = ToRoleList("ivy", "Ivo"))
+            {
+                run.Click(Roles + "/BottomLeft/Btn_DeltRole");
+                run.Click("UIRoot/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("The role was deleted.");
+                Assert.Empty(run.Server.State.FindAccount("ivy").Roles);
+                run.CloseTip();
+                run.WaitFor("Input_Name");
+            }
+        }
+
+        [Fact]
+        public void ARoleTheServerFlagsIsRenamed()
+        {
+            var run = new ClientRun();
+            using (run)
+            {
+                var acc = run.Server.State.AddAccount("jill", "pw");
+                run.Server.State.AddRole(acc, "Old", 1, 1, 5004).NeedRename = true;
+                run.LogIn("jill", "pw");
+                run.WaitFor("Gread_Maxserver");
+                run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
+                run.WaitFor("ChaneRoleName");
+                run.Type(Roles + "/Center/ChaneRoleName/Input", "Jade");
+                run.Click(Roles + "/Center/ChaneRoleName/Btn_OK");
+                run.WaitFor("NameLabel  label \"Jade\"");
+                Assert.Equal("Jade", acc.Roles.Single().Name);
+            }
+        }
+    }
+}

@@ -1,0 +1,236 @@
+using System.Linq;
+using ServerStandIn;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>Chat, mail, friends, team, rankings, shops, mall and auction, played from the main HUD.</summary>
+    public class TradeTests
+    {
+        const string Hud = "MainUI/Camera/Anchor/Panel";
+        const string Center = Hud + "/Anchor(Center)";
+        const string Shop = Center + "/UIMainMenu/UIShop";
+        const string Social = Center + "/UIMainMenu/UI_04Social";
+        const string TipOk = "MainUI/Camera/MessageTip(Clone)/btn_OK";
+        const string Chat = Center + "/UI_ChatMenu";
+        const string Mail = Center + "/UIMail(Clone)";
+        const string TopRight = "MainUI/Camera/Anchor/Panel/Anchor(TopRight)/RightButtonGroup";
+
+        [Fact]
+        public void WorldChatLineComesBackFromTheServer()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chat1");
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Bottom)/BottomMain/Chat/Btn_Chat");
+                run.WaitFor("C01_All");
+                run.Type(Chat + "/Input", "hello world");
+                run.Click(Chat + "/Btn_SendMess");
+                string screen = run.WaitFor("hello world");
+                Assert.Contains("World", screen);
+            }
+        }
+        [Fact]
+        public void MailToOneselfArrivesIsReadAndDeleted()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("mail1");
+                ServerStandIn.Role role = run.Server.Accounts.Single(a => a.Name == "mail1").Roles[0];
+                run.Click(TopRight + "/MainBtn/Function/Btn_Email");
+                run.WaitFor("SystemCheck");
+                run.Click(Mail + "/WriteCheck");
+                run.Type(Mail + "/WriteEmail/NameInput", role.Name);
+                run.Type(Mail + "/WriteEmail/TitelInput", "Note");
+                run.Type(Mail + "/WriteEmail/DescInput", "Meet at the gate");
+                run.Click(Mail + "/WriteEmail/Btn_Send");
+                run.Click(Mail + "/PlayerCheck");
+                run.WaitFor("Note");
+                run.Click(Mail + "/ReadEmailInfo/EmailPanel/Grid/EmailItem00");
+                run.WaitFor("Meet at the gate");
+                lock (run.Server.State) Assert.Equal(GameTcp.MAIL_READ, role.Trade.Mails.Single().mailState);
+                run.Click(Mail + "/ReadEmailInfo/Btn_DeleteOne");
+                run.Wait(1);
+                lock (run.Server.State) Assert.Empty(role.Trade.Mails);
+                Assert.DoesNotContain("Meet at the gate", run.Screen());
+            }
+        }
+        /// <summary>Another player the server treats as in the game (no second client can run here).</summary>
+        static ServerStandIn.Role OtherPlayer(ClientRun run, string name)
+        {
+            lock (run.Server.State)
+            {
+                var role = run.Server.State.AddRole(run.Server.State.AddAccount("acc-" + name, "pw"), name, 1, 1, 1);
+                role.Trade.Online = true;
+                return role;
+            }
+        }
+
+        [Fact]
+        public void FriendIsAddedByNameAndRemoved()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("friend1");
+                ServerStandIn.Role me = run.Server.Accounts.Single(a => a.Name == "friend1").Roles[0];
+                ServerStandIn.Role bob = OtherPlayer(run, "Bobby");
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_SocalInfo");
+                run.WaitFor("0/50");
+                run.Type(Social + "/UIFrend/NameInput", "Bobby");
+                run.Click(Social + "/UIFrend/Btn_Add");
+                run.WaitFor("Add Bobby as a friend?");
+                run.Click(TipOk);
+                run.WaitFor("1/50");
+                Assert.Contains("Bobby", run.Screen());
+                Assert.Contains("LV.1", run.Screen());
+                lock (run.Server.State) Assert.Equal(new[] { bob.Id }, me.Trade.Relations[1]);
+                run.Click(Social + "/UIFrend/FrendPanel/Grid/Frend_Item00");
+                run.Click(Social + "/UIFrend/Btn_Delete");
+                run.WaitFor("Remove Bobby from your friends?");
+                run.Click(TipOk);
+                run.WaitFor("0/50");
+                lock (run.Server.State) Assert.Empty(me.Trade.Relations[1]);
+            }
+        }
+        [Fact]
+        public void FriendInvitedToTeamThenTeamLeft()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("team1");
+                ServerStandIn.Role me = run.Server.Accounts.Single(a => a.Name == "team1").Roles[0];
+                ServerStandIn.Role cara = OtherPlayer(run, "Cara");
+                lock (run.Server.State) me.Trade.Relations[1] = new System.Collections.Generic.List<long> { cara.Id };
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_SocalInfo");
+                run.WaitFor("1/50");
+                run.Click(Social + "/UIFrend/FrendPanel/Grid/Frend_Item00");
+                run.Click(Social + "/UIFrend/Btn_Group");
+                run.Wait(1);
+                lock (run.Server.State)
+                {
+                    Assert.Equal(me.Id, me.Trade.Team.Leader);
+                    Assert.Equal(new[] { me.Id, cara.Id }, me.Trade.Team.Members);
+                }
+                run.Click(Social + "/CheckBox_Social/Btn_Team");
+                string screen = run.WaitFor("Cara");
+                Assert.Contains(me.Name, screen.Substring(screen.IndexOf("UITeam")));
+                run.Click(Social + "/UITeam/Btn_OutTeam");
+                run.Wait(1);
+                lock (run.Server.State)
+                {
+                    Assert.Null(me.Trade.Team);
+                    Assert.Null(cara.Trade.Team);
+                }
+                Assert.DoesNotContain("Cara", run.Screen());
+            }
+        }
+        [Fact]
+        public void LevelRankingListsEveryRoleHighestFirst()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("rank1");
+                ServerStandIn.Role me = run.Server.Accounts.Single(a => a.Name == "rank1").Roles[0];
+                ServerStandIn.Role dora = OtherPlayer(run, "Dora");
+                lock (run.Server.State) dora.Level = 30;
+                run.Click(TopRight + "/MainBtn/Function/Btn_Rank");
+                string screen = run.WaitFor("Dora");
+                string list = screen.Substring(screen.IndexOf("UIRankList"));
+                Assert.True(list.IndexOf("Dora") < list.IndexOf(me.Name), list);
+                Assert.Contains("SelfRankLabel  label \"2\"", list);
+            }
+        }
+        [Fact]
+        public void PotionsBoughtInTheQuickShopWithCoinsOnly()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("shop1");
+                ServerStandIn.Role me = run.Server.Accounts.Single(a => a.Name == "shop1").Roles[0];
+                int potions;
+                lock (run.Server.State)
+                {
+                    me.Money = 25;
+                    potions = me.Bag.Where(i => i.modelId == 20001).Sum(i => i.count);
+                }
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
+                run.Click(Center + "/UIMainMenu/UI_Package/Btn_FastShop");
+                run.WaitFor("Healing Potion");
+                // Two potions at 10 coins each.
+                run.Click(Shop + "/ShopPanel/GoodsPanel/Grid/Shop_Item00/Btn_buy");
+                run.WaitFor("AllCostNum");
+                run.Click(Center + "/UIBuy/Btn_Add");
+                run.Click(Center + "/UIBuy/Btn_OK");
+                run.Wait(1);
+                lock (run.Server.State)
+                {
+                    Assert.Equal(5, me.Money);
+                    Assert.Equal(potions + 2, me.Bag.Where(i => i.modelId == 20001).Sum(i => i.count));
+                }
+                // 5 coins left: a third potion is refused, nothing is taken or given.
+                run.Click(Shop + "/ShopPanel/GoodsPanel/Grid/Shop_Item00/Btn_buy");
+                run.Click(Center + "/UIBuy/Btn_OK");
+                run.Wait(1);
+                lock (run.Server.State)
+                {
+                    Assert.Equal(5, me.Money);
+                    Assert.Equal(potions + 2, me.Bag.Where(i => i.modelId == 20001).Sum(i => i.count));
+                }
+            }
+        }
+        [Fact]
+        public void MallSellsForTheRolesOwnGemsOnly()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("mall1");
+                ServerStandIn.Role me = run.Server.Accounts.Single(a => a.Name == "mall1").Roles[0];
+                int draughts;
+                lock (run.Server.State)
+                {
+                    me.Gold = 12;
+                    draughts = me.Bag.Where(i => i.modelId == 20101).Sum(i => i.count);
+                }
+                run.Click(TopRight + "/Btn_001");
+                run.WaitFor("Quick Healing Draught");
+                run.Click(Center + "/UIMall/MallPanel/Grid/MallItem00/Btn_Buy");
+                run.WaitFor("AllCostNum");
+                run.Click(Center + "/UIBuy/Btn_Add");
+                run.Click(Center + "/UIBuy/Btn_OK");
+                run.Wait(1);
+                lock (run.Server.State)
+                {
+                    Assert.Equal(2, me.Gold);
+                    Assert.Equal(draughts + 2, me.Bag.Where(i => i.modelId == 20101).Sum(i => i.count));
+                }
+                // 2 gems left: the next draught (5) is refused, nothing is granted.
+                run.Click(Center + "/UIMall/MallPanel/Grid/MallItem00/Btn_Buy");
+                run.Click(Center + "/UIBuy/Btn_OK");
+                run.Wait(1);
+                lock (run.Server.State)
+                {
+                    Assert.Equal(2, me.Gold);
+                    Assert.Equal(draughts + 2, me.Bag.Where(i => i.modelId == 20101).Sum(i => i.count));
+                }
+            }
+        }
+        [Fact]
+        public void PlayerOfTheRankingIsViewed()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("view1");
+                ServerStandIn.Role eve = OtherPlayer(run, "Evelyn");
+                lock (run.Server.State) { eve.Level = 40; eve.Power = 1234; }
+                run.Click(TopRight + "/MainBtn/Function/Btn_Rank");
+                run.WaitFor("Evelyn");
+                run.Click(Center + "/UIRankList(Clone)/ListPanel/Grid/RankItem000/Btn_Find");
+                string screen = run.WaitFor("UICheckInfo");
+                string info = screen.Substring(screen.IndexOf("UICheckInfo"));
+                Assert.Contains("label_name  label \"Evelyn\"", info);
+                Assert.Contains("Label_Lv  label \"40\"", info);
+                Assert.Contains("AtackValueLable  label \"1234\"", info);
+            }
+        }
+    }
+}

@@ -1,0 +1,161 @@
+using System.Linq;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>J09 main HUD, J10-J17: moving, fighting, potions, auto-fight, death, PK mode, maps, lines, NPCs.</summary>
+    public class WorldTests
+    {
+        const string Hud = "MainUI/Camera/Anchor/Panel";
+
+        static ServerStandIn.Role RoleOf(ClientRun run, string account)
+        {
+            return run.Server.State.FindAccount(account).Roles[0];
+        }
+
+        /// <summary>Logs in as ACCOUNT with one role ROLE standing on map MAPID and enters the game with it.</summary>
+        static ClientRun EnterOnMap(string account, string role, int mapId)
+        {
+            var run = new ClientRun();
+            var acc = run.Server.State.AddAccount(account, "pw");
+            var r = run.Server.State.AddRole(acc, role, 1, 1, 5004);
+            r.MapId = mapId;
+            r.MapModelId = mapId;
+            run.LogIn(account, "pw");
+            run.WaitFor("Gread_Maxserver");
+            run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
+            run.WaitFor("EnterGameUI");
+            run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
+            run.WaitFor("Label_Lv");
+            return run;
+        }
+
+        [Fact]
+        public void EnteringTheGameShowsTheHudWithTheRole()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("acc1");
+                var role = RoleOf(run, "acc1");
+                string screen = run.WaitFor("Label_MapName  label \"Green Valley\"");
+                Assert.Contains("Label_Name  label \"" + role.Name + "\"", screen);
+                Assert.Contains("Label_Lv  label \"1\"", screen);
+                Assert.Contains("label_hp  label \"100/100\"", screen);
+                Assert.Contains("label_mp  label \"50/50\"", screen);
+            }
+        }
+
+        [Fact]
+        public void TheQuickPotionButtonPicksAPotionAndHeals()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("acc1");
+                var role = RoleOf(run, "acc1");
+                lock (run.Server.State) { role.Hp = 40; }
+                run.Click(Hud + "/Anchor(BottomRight)/PlaneToRight/Btn_Drug1");
+                run.WaitFor("DrugItem0");
+                run.Click(Hud + "/Anchor(Right)/UIDrugList/DrugGrid/DrugItem0");
+                Assert.DoesNotContain("DrugItem0", run.Screen());
+                run.Click(Hud + "/Anchor(BottomRight)/PlaneToRight/Btn_Drug1");
+                run.WaitFor("label_hp  label \"90/100\"");
+                run.WaitFor("Lable_Num  label \"2\"");
+                Assert.Equal(2, role.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_QUICK_POTION).count);
+                Assert.Equal(ServerStandIn.GameState.START_QUICK_POTION, role.HotKeys[18]);
+            }
+        }
+
+        [Fact]
+        public void AutoFightSettingsAreSavedAndNeedAWeapon()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("acc1");
+                var role = RoleOf(run, "acc1");
+                run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/MainBtn/Function/Btn_AutoFightSet");
+                string screen = run.WaitFor("Start auto-fight");
+                Assert.Contains("CheckGoods  toggle off", screen);
+                run.Click(Hud + "/Anchor(Center)/UIAutoFight/CheckGoods");
+                run.Click(Hud + "/Anchor(Center)/UIAutoFight/Btn_OK");
+                // Without a weapon in hand auto-fight stops at once and says why.
+                screen = run.WaitFor("Put on a weapon before fighting automatically.");
+                Assert.DoesNotContain("UIAutoFight", screen);
+                Assert.Contains("Btn_AutoFight\n              Label  label \"Auto\"", screen.Replace("\r", ""));
+                lock (run.Server.State)
+                {
+                    Assert.Equal(1, role.HotKeys[10]);
+                    Assert.Equal(75, role.HotKeys[7]);
+                }
+            }
+        }
+
+        [Fact]
+        public void ChoosingAPkModeShowsItOnTheHud()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("acc1");
+                var role = RoleOf(run, "acc1");
+                run.Click(Hud + "/Anchor(TopLeft)/Btn_ShowChoseModel");
+                run.Click(Hud + "/Anchor(Center)/UI_ChoisePKState(Clone)/Btn_Choise5");
+                string screen = run.WaitFor("Frame_ChoseModel  sprite \"PK_All\"");
+                Assert.Contains("Label  label \"All\"", screen);
+                Assert.Equal((int)PkStateType.PKMODEL_ALLTHEMODE, role.PkState);
+            }
+        }
+
+        [Fact]
+        public void TheMapNameOpensTheLinesAndMovesToAnother()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("acc1");
+                var role = RoleOf(run, "acc1");
+                run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/MiniFlag/MapName");
+                string screen = run.WaitFor("Line_3");
+                Assert.Contains("Label  label \"2\"", screen);
+                run.Click(Hud + "/Anchor(Right)/UI_ChangeLines/LineGrid/Line_2");
+                screen = run.WaitFor("You are now on line 2.");
+                Assert.DoesNotContain("UI_ChangeLines", screen);
+                Assert.Equal(2, role.Line);
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.Sessions.Single().InMap, 10f));
+            }
+        }
+
+        [Fact]
+        public void ARoleThatDiesRevivesBackInTown()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("acc1");
+                var role = RoleOf(run, "acc1");
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.Sessions.Single().InMap, 10f));
+                Assert.True(run.Server.Tcp.HitRole(role, 150, 2, 0));
+                string screen = run.WaitFor("You have fallen.");
+                Assert.Contains("Label_Gem  label \"" + ServerStandIn.GameTcp.REVIVE_GEMS + "\"", screen);
+                run.WaitFor("You return to town in");
+                run.Click(Hud + "/Anchor(Center)/UI_DeathTip/btn_BackRelive");
+                screen = run.WaitFor("label_hp  label \"100/100\"");
+                Assert.DoesNotContain("You have fallen.", screen);
+                Assert.Equal(100u, role.Hp);
+                Assert.Equal(ServerStandIn.GameState.START_X, role.X);
+            }
+        }
+
+        [Fact]
+        public void ReturnToTownAsksAndTakesTheRoleBack()
+        {
+            using (var run = EnterOnMap("acc2", "Wanda", 2))
+            {
+                var role = RoleOf(run, "acc2");
+                run.WaitFor("Label_MapName  label \"Ember Gorge\"");
+                run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/MainBtn/Function/Btn_ReturnCity");
+                run.WaitFor("Go back to town?");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("Label_MapName  label \"Green Valley\"");
+                Assert.Equal(ServerStandIn.GameState.MAP_ID, role.MapId);
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.Sessions.Single().InMap, 10f));
+            }
+        }
+    }
+}
