@@ -26,6 +26,7 @@ public static class Program
                 Console.WriteLine("! " + e.Message);
             }
         }
+        EngineDriver.Quit();
         return 0;
     }
 

@@ -286,6 +286,7 @@ public partial class UIMainController : UIController
         uiTopLeft.Show();
         uiTopRight.Init();
         uiTopRight.Show();
+        uiLeft.Show();
         InitScnenUI();
         if (ChooseEffectObj == null)
         {
@@ -651,9 +652,7 @@ public partial class UIMainController : UIController
     /// </summary>
     public void ShowPresPanel(List<com.game.proto.ReputationInfo> reputationList)
     {
-        PresgiteManager pres = Prestige.GetComponent<PresgiteManager>();
-        pres.Show();
-        pres.SetPreData(reputationList);
+        uicharacter.ShowPrePlanel(reputationList);
     }
 
     public void ClosePresitige()

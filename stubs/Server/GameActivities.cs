@@ -26,6 +26,19 @@ namespace ServerStandIn
         public readonly HashSet<int> Done = new HashSet<int>();
         /// <summary>Times joined today per activity (q_activity q_id).</summary>
         public readonly Dictionary<int, int> Joined = new Dictionary<int, int>();
+        /// <summary>Meditation: minutes banked (not yet claimed), and since when the role meditates (null when not).</summary>
+        public int MeditationMinutes;
+        public DateTime? MeditatingSince;
+        /// <summary>Liveness chests claimed today (q_livenessaward q_id).</summary>
+        public readonly HashSet<int> LivenessClaimed = new HashSet<int>();
+        /// <summary>Demon tower: floors cleared, and floors swept today.</summary>
+        public int TowerCleared, TowerSwept;
+        /// <summary>Arena: place in the ranking (0 = not yet ranked), best place, duels fought today.</summary>
+        public int ArenaRank, ArenaBest, ArenaFought;
+        /// <summary>Daily quests accepted today.</summary>
+        public int DailyAccepted;
+        /// <summary>Dungeons cleared (q_zone q_id) and the best stars earned in each.</summary>
+        public readonly Dictionary<int, int> ZoneStars = new Dictionary<int, int>();
     }
 
     public partial class GameTcp
@@ -40,11 +53,15 @@ namespace ServerStandIn
             public int Exp, Gold;
             /// <summary>Whether a new role starts with it accepted.</summary>
             public bool Start;
+            /// <summary>Model id of the NPC who gives it and takes it back; 0 for none.</summary>
+            public int Npc;
         }
 
         // EQuestType: 1 common (branch), 2 activity, 6 main.
         private const int QUEST_MAIN = 6, QUEST_BRANCH = 1, QUEST_ACTIVITY = 2;
         private const int WOLF = 30001;
+        /// <summary>The elder by map 1's start point (GameWorld's NPCs), who gives the side quest.</summary>
+        private const int ELDER = 40001;
         /// <summary>Text of a kill target: "Slay {name}" (language id, activities.xml).</summary>
         private const int TEXT_SLAY = 996004;
 
@@ -52,7 +69,10 @@ namespace ServerStandIn
         {
             new QuestDef { Chapter = 1, TaskId = 101, Type = QUEST_MAIN, Name = 996001, Desc = 996002, Target = 996003, Monster = WOLF, Count = 3, Exp = 200, Gold = 100, Start = true },
             new QuestDef { Chapter = 2, TaskId = 201, Type = QUEST_BRANCH, Name = 996005, Desc = 996006, Target = 996003, Monster = WOLF, Count = 1, Exp = 50, Gold = 30, Start = true },
-            new QuestDef { Chapter = 3, TaskId = 301, Type = QUEST_BRANCH, Name = 996007, Desc = 996008, Target = 996003, Monster = WOLF, Count = 5, Exp = 120, Gold = 60 },
+            new QuestDef { Chapter = 3, TaskId = 301, Type = QUEST_BRANCH, Name = 996007, Desc = 996008, Target = 996003, Monster = WOLF, Count = 5, Exp = 120, Gold = 60, Npc = ELDER },
+            // Daily (activity) quests, offered on the calendar's quest board.
+            new QuestDef { Chapter = 10, TaskId = 1001, Type = QUEST_ACTIVITY, Name = 996150, Desc = 996152, Target = 996003, Monster = WOLF, Count = 4, Exp = 300, Gold = 150 },
+            new QuestDef { Chapter = 10, TaskId = 1002, Type = QUEST_ACTIVITY, Name = 996151, Desc = 996153, Target = 996003, Monster = WOLF, Count = 8, Exp = 600, Gold = 300 },
         };
 
         private static QuestDef QuestOf(int chapter, int taskId)
@@ -89,6 +109,39 @@ namespace ServerStandIn
                     return true;
                 case ReqPubBountyMessage m:
                     PostBounty(s, m);
+                    return true;
+                case ReqMeditationTimersMessage _:
+                    Send(s, MeditationInfo(s.Role));
+                    return true;
+                case ReqStartMeditationMessage _:
+                    StartMeditation(s);
+                    return true;
+                case ReqStopMeditationMessage _:
+                    StopMeditation(s);
+                    return true;
+                case ReqGetMeditationRawardMessage m:
+                    ClaimMeditation(s, m.type);
+                    return true;
+                case ReqDynsMessage m:
+                    Send(s, Liveness(s.Role, m.dnyType));
+                    return true;
+                case ReqDynAwardMessage m:
+                    ClaimLiveness(s, m.dnyAwardId);
+                    return true;
+                case ReqSweepTowerInfoMessage _:
+                    Send(s, TowerInfo(s.Role));
+                    return true;
+                case ReqSweepZoneTowerMessage m:
+                    SweepTowerFloor(s, m.towerFloor);
+                    return true;
+                case ReqArenaInfoMessage _:
+                    Send(s, ArenaInfo(s.Role));
+                    return true;
+                case ReqDailyTasksMessage _:
+                    Send(s, DailyQuests(s.Role));
+                    return true;
+                case ReqZoneStarsMessage _:
+                    Send(s, ZoneStars(s.Role));
                     return true;
                 case ReqGuildTasksMessage _:
                     // The quest log asks for guild quests each time it opens; this server has none.
@@ -159,6 +212,271 @@ namespace ServerStandIn
             }
             role.Activities.Joined[id] = joined + 1;
             Send(s, ActivityCounts(role, true, id));
+        }
+
+        /// <summary>Liveness tasks (q_liveness): id, points, times needed, and how often the role did it today.</summary>
+        private static readonly (int Id, int Points, int Total, Func<RoleActivities, int> Done)[] LivenessTasks =
+        {
+            (1, 10, 1, a => a.Joined.TryGetValue(ALCHEMY, out int n) ? n : 0),
+            (2, 20, 2, a => a.Joined.TryGetValue(3, out int n) ? n : 0),
+            (3, 20, 1, a => a.Done.Count),
+        };
+        /// <summary>Liveness chests (q_livenessaward): id, points needed, gold and exp for every class.</summary>
+        private static readonly (int Id, int Cost, int Gold, int Exp)[] LivenessChests = { (1, 10, 2000, 500), (2, 50, 5000, 1500) };
+
+        /// <summary>Today's liveness: points of the tasks done, each task's count and which chests are claimed (isGet 2) or not (1).</summary>
+        private static int LivenessPoints(RoleActivities a)
+        {
+            int points = 0;
+            foreach (var t in LivenessTasks)
+            {
+                if (t.Done(a) >= t.Total)
+                {
+                    points += t.Points;
+                }
+            }
+            return points;
+        }
+
+        private static ResDynsMessage Liveness(Role role, int type)
+        {
+            RoleActivities a = role.Activities;
+            ResDynsMessage res = new ResDynsMessage { dnyType = type, dnyValue = LivenessPoints(a) };
+            foreach (var t in LivenessTasks)
+            {
+                res.dnys.Add(new DynInfo { id = t.Id, finishNum = Math.Min(t.Done(a), t.Total) });
+            }
+            foreach (var c in LivenessChests)
+            {
+                res.dynAward.Add(new DynAward { id = c.Id, isGet = a.LivenessClaimed.Contains(c.Id) ? 2 : 1 });
+            }
+            return res;
+        }
+
+        /// <summary>Opens a chest the role has the points for and has not claimed: its gold and exp go to the role.</summary>
+        private void ClaimLiveness(Session s, int id)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            int i = Array.FindIndex(LivenessChests, c => c.Id == id);
+            int points = LivenessPoints(a);
+            if (i < 0 || a.LivenessClaimed.Contains(id) || points < LivenessChests[i].Cost)
+            {
+                Console.WriteLine("[tcp] liveness chest " + id + " cannot be claimed");
+                return;
+            }
+            a.LivenessClaimed.Add(id);
+            role.Money += LivenessChests[i].Gold;
+            role.Exp += LivenessChests[i].Exp;
+            Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 0, bind = 0, currentMoney = role.Money });
+            Send(s, new ResDynAwardMessage { dnyAwardId = id, dnyValue = points });
+        }
+
+        /// <summary>Demon tower floors (q_zone_tower): floor N's sweep costs 100 x N gold and pays 200 x N gold.</summary>
+        private const int TOWER_FLOORS = 5;
+
+        /// <summary>The tower window's data: passNum is the floor to challenge next (cleared + 1), rankFirst the best any role has cleared.</summary>
+        private ResSweepTowerInfoMessage TowerInfo(Role role)
+        {
+            int best = 0;
+            lock (state)
+            {
+                foreach (Account account in state.Accounts)
+                {
+                    foreach (Role r in account.Roles)
+                    {
+                        best = Math.Max(best, r.Activities.TowerCleared);
+                    }
+                }
+            }
+            RoleActivities a = role.Activities;
+            return new ResSweepTowerInfoMessage { passNum = Math.Min(a.TowerCleared, TOWER_FLOORS) + 1, sweepedNum = a.TowerSwept, rankFirst = best };
+        }
+
+        /// <summary>Sweeps the next cleared floor not yet swept today, when the role can pay for it.</summary>
+        private void SweepTowerFloor(Session s, int floor)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            int cost = 100 * floor;
+            if (floor != a.TowerSwept + 1 || floor > a.TowerCleared || role.Money < cost)
+            {
+                Console.WriteLine("[tcp] tower floor " + floor + " cannot be swept");
+                return;
+            }
+            a.TowerSwept = floor;
+            role.Money += 200 * floor - cost;
+            Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 0, bind = 0, currentMoney = role.Money });
+            Send(s, new ResSweepZoneTowerMessage { towerFloor = floor });
+        }
+
+        /// <summary>Arena duels a day.</summary>
+        private const int ARENA_FIGHTS = 5;
+
+        /// <summary>
+        /// The arena window's data: a role first seen joins the ranking at its end; the opponents are
+        /// the (up to four) roles ranked just above it, or below it for the champion.
+        /// </summary>
+        private ResArenaInfoMessage ArenaInfo(Role role)
+        {
+            List<Role> ranked = new List<Role>();
+            lock (state)
+            {
+                foreach (Account account in state.Accounts)
+                {
+                    ranked.AddRange(account.Roles.FindAll(r => r.Activities.ArenaRank > 0));
+                }
+                RoleActivities a = role.Activities;
+                if (a.ArenaRank == 0)
+                {
+                    a.ArenaRank = ranked.Count + 1;
+                    a.ArenaBest = a.ArenaRank;
+                    ranked.Add(role);
+                }
+            }
+            ranked.Sort((x, y) => x.Activities.ArenaRank.CompareTo(y.Activities.ArenaRank));
+            int mine = ranked.IndexOf(role);
+            int from = Math.Max(0, Math.Min(mine - 4, ranked.Count - 5));
+            ResArenaInfoMessage res = new ResArenaInfoMessage
+            {
+                CurRank = role.Activities.ArenaRank, MaxRank = role.Activities.ArenaBest,
+                LastFightNum = role.Activities.ArenaFought, FightMaxNum = ARENA_FIGHTS,
+            };
+            for (int i = from; i < ranked.Count && res.PlayerList.Count < 4; i++)
+            {
+                Role r = ranked[i];
+                if (r != role)
+                {
+                    res.PlayerList.Add(new ArenaPlayerInfo
+                    {
+                        playerID = r.Id, PlayerName = r.Name, RankNum = r.Activities.ArenaRank, PlayerAttackValue = r.Power,
+                        PlayerOCc = r.Job, PlayerModelID = r.CharacterModelId,
+                    });
+                }
+            }
+            return res;
+        }
+
+        /// <summary>Daily quests a role may accept a day (q_activity 1 q_jionMax).</summary>
+        private const int DAILY_QUESTS = 10;
+
+        /// <summary>The daily quest board: the daily quests the role holds and those it may still take today.</summary>
+        private static ResTaskListMessage DailyQuests(Role role)
+        {
+            RoleActivities a = role.Activities;
+            ResTaskListMessage res = new ResTaskListMessage { daylyTaskacceptcount = a.DailyAccepted };
+            foreach (QuestDef q in Quests)
+            {
+                if (q.Type != QUEST_ACTIVITY)
+                {
+                    continue;
+                }
+                RoleQuest rq = a.Quests.Find(r => r.Chapter == q.Chapter && r.TaskId == q.TaskId);
+                if (rq != null)
+                {
+                    res.dailyTasks.Add(TaskOf(q, rq));
+                }
+                else if (!a.Done.Contains(q.Chapter * 1000 + q.TaskId))
+                {
+                    res.dailyTasksCanRecv.Add(TaskOf(q, null));
+                }
+            }
+            return res;
+        }
+
+        /// <summary>The dungeon list's stars: the best the role has earned in each dungeon it cleared.</summary>
+        private static ResZoneStarsMessage ZoneStars(Role role)
+        {
+            ResZoneStarsMessage res = new ResZoneStarsMessage();
+            foreach (KeyValuePair<int, int> kv in role.Activities.ZoneStars)
+            {
+                res.zoneStars.Add(new ZoneStarInfo { zoneMoldeID = kv.Key, zoneStar = kv.Value });
+            }
+            return res;
+        }
+
+        /// <summary>Meditation (q_meditation): 12 hours at most; per minute exp 100 x level and 2 experience points (34051);
+        /// x2 costs 100 gold a minute, x4 5 gems per started 10 minutes.</summary>
+        private const int MEDITATION_MAX_MINUTES = 720, MEDITATION_X2_GOLD = 100, MEDITATION_X4_GEMS = 5;
+        private const int RES_START_MEDITATION = 845101, RES_STOP_MEDITATION = 845102, RES_MEDITATION_REWARD = 845103;
+
+        /// <summary>Minutes banked plus those of the meditation going on.</summary>
+        private static int MeditationMinutes(RoleActivities a)
+        {
+            int minutes = a.MeditationMinutes;
+            if (a.MeditatingSince.HasValue)
+            {
+                minutes += (int)(DateTime.UtcNow - a.MeditatingSince.Value).TotalMinutes;
+            }
+            return Math.Min(minutes, MEDITATION_MAX_MINUTES);
+        }
+
+        /// <summary>The meditation window's data: the time meditated (minutes) and the rewards it has earned.</summary>
+        private static ResMeditationTimersMessage MeditationInfo(Role role)
+        {
+            int minutes = MeditationMinutes(role.Activities);
+            ResMeditationTimersMessage res = new ResMeditationTimersMessage { meditationType = 1, timers = minutes };
+            res.rewards.Add(new RewardGoods_M { goodsModelId = 34052, goodsNum = (long)minutes * 100 * role.Level });
+            res.rewards.Add(new RewardGoods_M { goodsModelId = 34051, goodsNum = minutes * 2 });
+            return res;
+        }
+
+        private void StartMeditation(Session s)
+        {
+            RoleActivities a = s.Role.Activities;
+            if (a.MeditatingSince.HasValue || MeditationMinutes(a) >= MEDITATION_MAX_MINUTES)
+            {
+                return;
+            }
+            a.MeditatingSince = DateTime.UtcNow;
+            SendEmpty(s, RES_START_MEDITATION);
+        }
+
+        private void StopMeditation(Session s)
+        {
+            RoleActivities a = s.Role.Activities;
+            if (!a.MeditatingSince.HasValue)
+            {
+                return;
+            }
+            a.MeditationMinutes = MeditationMinutes(a);
+            a.MeditatingSince = null;
+            SendEmpty(s, RES_STOP_MEDITATION);
+        }
+
+        /// <summary>Claims the banked time's rewards times TYPE (1, 2 for gold, 4 for gems); meditation stops.</summary>
+        private void ClaimMeditation(Session s, int type)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            int minutes = MeditationMinutes(a);
+            if (minutes <= 0 || (type != 1 && type != 2 && type != 4))
+            {
+                return;
+            }
+            int gold = type == 2 ? minutes * MEDITATION_X2_GOLD : 0;
+            int gems = type == 4 ? (minutes + 9) / 10 * MEDITATION_X4_GEMS : 0;
+            if (role.Money < gold || role.Gold < gems)
+            {
+                return;
+            }
+            role.Money -= gold;
+            role.Gold -= gems;
+            role.Exp += (long)minutes * 100 * role.Level * type;
+            a.MeditationMinutes = 0;
+            if (a.MeditatingSince.HasValue)
+            {
+                a.MeditatingSince = DateTime.UtcNow;
+            }
+            if (gold > 0)
+            {
+                Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 0, bind = 0, currentMoney = role.Money });
+            }
+            if (gems > 0)
+            {
+                Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 1, bind = 0, currentMoney = role.Gold });
+            }
+            SendEmpty(s, RES_MEDITATION_REWARD);
         }
 
         /// <summary>Bounties a page of the wanted list shows (UIWanted has six slots).</summary>
@@ -252,13 +570,32 @@ namespace ServerStandIn
             foreach (RoleQuest rq in a.Quests)
             {
                 QuestDef q = QuestOf(rq.Chapter, rq.TaskId);
-                (q.Type == QUEST_MAIN ? list.mainTasks : list.branchTasks).Add(TaskOf(q, rq));
-            }
-            foreach (QuestDef q in Takeable(s.Role))
-            {
-                (q.Type == QUEST_MAIN ? list.mainTasksCanRecv : list.branchTasksCanRecv).Add(TaskOf(q, null));
+                (q.Type == QUEST_MAIN ? list.mainTasks : q.Type == QUEST_ACTIVITY ? list.dailyTasks : list.branchTasks).Add(TaskOf(q, rq));
             }
             Send(s, list);
+            // The quests the role may take come after the held ones, as their own message: the
+            // client adds them to its offered list and then lays out the HUD's quest tracker.
+            ResTaskCanAcceptMessage canTake = new ResTaskCanAcceptMessage();
+            foreach (QuestDef q in Takeable(s.Role))
+            {
+                canTake.taskInfo.Add(TaskOf(q, null));
+            }
+            Send(s, canTake);
+            Send(s, FieldBosses());
+        }
+
+        /// <summary>Every field boss and when it comes back (0 or past: it is up).</summary>
+        private ResOutSideBossAllRefushMessage FieldBosses()
+        {
+            ResOutSideBossAllRefushMessage res = new ResOutSideBossAllRefushMessage();
+            lock (state)
+            {
+                foreach (KeyValuePair<int, long> kv in state.FieldBosses)
+                {
+                    res.bossInfo.Add(new com.game.proto.OutSideBossInfo { bossID = kv.Key, bossRelive = kv.Value });
+                }
+            }
+            return res;
         }
 
         /// <summary>Main and branch quests the role neither holds nor has delivered.</summary>
@@ -282,10 +619,16 @@ namespace ServerStandIn
             TaskModel model = new TaskModel
             {
                 q_chapter = q.Chapter, q_taskid = q.TaskId, q_name = q.Name, q_task_type = q.Type,
-                q_task_desc = q.Desc, q_task_desc2 = q.Target,
+                q_task_desc = q.Desc, q_task_desc2 = q.Target, q_beginnpc = q.Npc, q_endnpc = q.Npc,
                 // Every class (0) gets the same rewards: exp 34052, gold 34050.
                 q_rewards_goods = "0,34052=" + q.Exp + ",34050=" + q.Gold,
             };
+            if (q.Type == QUEST_ACTIVITY)
+            {
+                // The board shows stars for the quality and the rewards times the multiple.
+                model.q_quality = 3;
+                model.q_multiple = 1;
+            }
             if (q.Monster != 0)
             {
                 // monster_count_x_text: the target text id is the fourth field (Helper.GetQuestTragetInfo).
@@ -309,6 +652,14 @@ namespace ServerStandIn
             {
                 Console.WriteLine("[tcp] quest " + chapter + "/" + taskId + " cannot be accepted");
                 return;
+            }
+            if (q.Type == QUEST_ACTIVITY)
+            {
+                if (a.DailyAccepted >= DAILY_QUESTS)
+                {
+                    return;
+                }
+                a.DailyAccepted++;
             }
             RoleQuest rq = new RoleQuest { Chapter = chapter, TaskId = taskId };
             a.Quests.Add(rq);

@@ -14,6 +14,7 @@ namespace ServerStandIn
         {
             public int Max = 1;
             public int EquipType;
+            public int Quality;
         }
 
         private static Dictionary<int, Row> rows;
@@ -47,9 +48,10 @@ namespace ServerStandIn
                         {
                             continue;
                         }
-                        int max, equipType;
+                        int max, equipType, quality;
                         map[id] = new Row
                         {
+                            Quality = int.TryParse((string)e.Attribute("q_quality"), out quality) ? quality : 0,
                             Max = int.TryParse((string)e.Attribute("q_max"), out max) && max > 0 ? max : 1,
                             EquipType = int.TryParse((string)e.Attribute("q_Equiptype"), out equipType) ? equipType : 0,
                         };
@@ -166,6 +168,21 @@ namespace ServerStandIn
                     return true;
                 case ReqBackpackOutStoreMessage m:
                     MoveItem(s, role, role.Store, m.bagType, role.Bag, 0, BAG_SIZE, m.goodsId, m.num, m.npcId);
+                    return true;
+                case ReqStrengthenUpInfoMessage m:
+                    StrengthenInfo(s, role, m.ID);
+                    return true;
+                case ReqStrengthenUpMessage m:
+                    StrengthenUp(s, role, m);
+                    return true;
+                case ReqObjInRefineMessage m:
+                    RefineInfo(s, role, m.ID);
+                    return true;
+                case ReqObjRefineMessage m:
+                    RefineRoll(s, role, m);
+                    return true;
+                case ReqRefineMakeSureMessage m:
+                    RefineKeep(s, role, m.ID);
                     return true;
             }
             return false;
@@ -364,6 +381,237 @@ namespace ServerStandIn
             role.Money -= next.CostGold;
             role.Skills[skillId] = level + 1;
             Send(s, new ResLearnSkillMessage { skill = new SkillInfo { skillID = skillId, skillLv = level + 1 } });
+        }
+
+        /// <summary>The strengthen stone goods (goods_basic.xml) the higher strengthen levels use.</summary>
+        public const int STRENGTHEN_STONE = 30001;
+        /// <summary>The highest strengthen level.</summary>
+        public const int STRENGTHEN_MAX = 10;
+        /// <summary>Diamonds that stand in for one missing strengthen stone (request type 2).</summary>
+        public const int STRENGTHEN_STONE_GEMS = 10;
+        /// <summary>Addon (EGOODS_ADDON_PRO) and flag the strengthen level and its attack bonus travel under.</summary>
+        private const int ADDON_UPGRADE_LEVEL = 5, ADDON_ATTACK = 404, FLAG_STRENGTHEN = 11;
+        private static readonly Random strengthenDice = new Random();
+
+        /// <summary>
+        /// The strengthen table, by the level an item has now: the money the next level costs
+        /// (100 a level), its success odds in 1/10000 (sure up to level 3, then 10% less a level)
+        /// and the stones it uses (none up to level 3, then one more a level).
+        /// </summary>
+        public static void StrengthenCost(int level, out int price, out int odds, out int stones)
+        {
+            price = 100 * (level + 1);
+            odds = level < 3 ? 10000 : 10000 - 1000 * (level - 2);
+            stones = level < 3 ? 0 : level - 2;
+        }
+
+        /// <summary>The strengthen level of an item (addon 5 under flag 11); 0 when it was never strengthened.</summary>
+        public static int StrengthenLevel(ItemAttribute item)
+        {
+            ItemAddition a = item.addition.Find(x => x.type == ADDON_UPGRADE_LEVEL && x.flag == FLAG_STRENGTHEN);
+            return a != null ? a.minvalue : 0;
+        }
+
+        /// <summary>The strengthen addons of LEVEL: the level itself and 5 attack a level.</summary>
+        private static List<UpAddonItem> StrengthenAddons(int level, bool withLevel)
+        {
+            List<UpAddonItem> list = new List<UpAddonItem>();
+            if (withLevel)
+            {
+                list.Add(new UpAddonItem { type = ADDON_UPGRADE_LEVEL, flag = FLAG_STRENGTHEN, minvalue = level, maxvalue = level });
+            }
+            list.Add(new UpAddonItem { type = ADDON_ATTACK, flag = FLAG_STRENGTHEN, minvalue = 5 * level, maxvalue = 5 * level });
+            return list;
+        }
+
+        private static ItemAttribute FindOwnItem(Role role, long id)
+        {
+            return role.Bag.Find(i => i.id == id) ?? role.Equips.Find(i => i.id == id);
+        }
+
+        /// <summary>What strengthening a bag or worn equipment item to the next level takes, and what it gives (ResStrengthenUpInfo).</summary>
+        private void StrengthenInfo(Session s, Role role, long id)
+        {
+            ItemAttribute item = FindOwnItem(role, id);
+            if (item == null || GoodsTable.Get(item.modelId).EquipType <= 0)
+            {
+                return;
+            }
+            int level = StrengthenLevel(item);
+            int price, odds, stones;
+            StrengthenCost(level, out price, out odds, out stones);
+            EquipmentUpData next = new EquipmentUpData { type = EquipmentUpType.StrengthenUp };
+            next.updatalist.AddRange(StrengthenAddons(Math.Min(level + 1, STRENGTHEN_MAX), false));
+            Send(s, new ResStrengthenUpInfoMessage
+            {
+                goodid = item.id, price = price, BaseOdds = odds, materialsIndex = STRENGTHEN_STONE,
+                materialsNumber = stones, UnitGemNum = STRENGTHEN_STONE_GEMS, updata = next,
+            });
+        }
+
+        /// <summary>
+        /// Strengthens an item by a level when it is below the top level and the role can pay the
+        /// money and the stones (type 1), or the money and diamonds for the missing stones (type 2).
+        /// The payment is taken either way; the dice then decide: success raises the level and
+        /// answers the item's new strengthen addons, failure answers IsFalied. Nothing is answered
+        /// when the role cannot pay.
+        /// </summary>
+        private void StrengthenUp(Session s, Role role, ReqStrengthenUpMessage m)
+        {
+            ItemAttribute item = FindOwnItem(role, m.ID);
+            if (item == null || GoodsTable.Get(item.modelId).EquipType <= 0)
+            {
+                return;
+            }
+            int level = StrengthenLevel(item);
+            int price, odds, stones;
+            StrengthenCost(level, out price, out odds, out stones);
+            int owned = 0;
+            foreach (ItemAttribute i in role.Bag)
+            {
+                if (i.modelId == STRENGTHEN_STONE)
+                {
+                    owned += i.count;
+                }
+            }
+            int gems = m.type == 2 ? Math.Max(0, stones - owned) * STRENGTHEN_STONE_GEMS : 0;
+            if (level >= STRENGTHEN_MAX || role.Money < price || role.Gold < gems || (m.type != 2 && owned < stones))
+            {
+                return;
+            }
+            role.Money -= price;
+            Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 0, bind = 0, currentMoney = role.Money });
+            if (gems > 0)
+            {
+                role.Gold -= gems;
+                Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 1, bind = 0, currentMoney = role.Gold });
+            }
+            for (int left = Math.Min(stones, owned); left > 0;)
+            {
+                ItemAttribute stack = role.Bag.Find(i => i.modelId == STRENGTHEN_STONE);
+                int used = Math.Min(left, stack.count);
+                TakeFromStack(s, role, stack, used);
+                left -= used;
+            }
+            ResStrengthenUpMessage res = new ResStrengthenUpMessage { ID = item.id, Reslut = new EquipmentUpData() };
+            int dice;
+            lock (strengthenDice)
+            {
+                dice = strengthenDice.Next(10000);
+            }
+            if (dice < odds)
+            {
+                level++;
+                item.addition.RemoveAll(a => a.flag == FLAG_STRENGTHEN);
+                foreach (UpAddonItem a in StrengthenAddons(level, true))
+                {
+                    item.addition.Add(new ItemAddition { type = a.type, flag = a.flag, minvalue = a.minvalue, maxvalue = a.maxvalue });
+                }
+                res.Reslut.type = EquipmentUpType.StrengthenUp;
+                res.Reslut.updatalist.AddRange(StrengthenAddons(level, true));
+            }
+            else
+            {
+                res.Reslut.type = EquipmentUpType.IsFalied;
+            }
+            Send(s, res);
+        }
+
+        /// <summary>Refining: the flag of refine addons, the luck addon (EGAP_LUCKY_VAL) and its top, the money and diamond price of a roll.</summary>
+        private const int FLAG_REFINE = 2, ADDON_LUCK = 7, REFINE_LUCK_MAX = 100, REFINE_MONEY = 50, REFINE_GEMS = 5, REFINE_STAR_GEMS = 100;
+        /// <summary>The rolls waiting for the player to keep or drop them, by item id.</summary>
+        private readonly Dictionary<long, List<UpAddonItem>> refineRolls = new Dictionary<long, List<UpAddonItem>>();
+
+        /// <summary>An equipment item of quality 2 and up can be refined (the client's rule for the refine list).</summary>
+        private static ItemAttribute RefinableItem(Role role, long id)
+        {
+            ItemAttribute item = FindOwnItem(role, id);
+            return item != null && GoodsTable.Get(item.modelId).EquipType > 0 && GoodsTable.Get(item.modelId).Quality > 1 ? item : null;
+        }
+
+        /// <summary>The luck addon of an item: luck now / top, the prices of a roll and of a star, the stars.</summary>
+        private static UpAddonItem RefineLuck(ItemAttribute item)
+        {
+            ItemAddition a = item.addition.Find(x => x.type == ADDON_LUCK && x.flag == FLAG_REFINE);
+            return new UpAddonItem
+            {
+                type = ADDON_LUCK, flag = FLAG_REFINE, minvalue = a != null ? a.minvalue : 0, maxvalue = REFINE_LUCK_MAX,
+                value1 = REFINE_MONEY, value2 = REFINE_GEMS, value3 = REFINE_STAR_GEMS, randMaxVal = a != null ? a.randMaxVal : 0,
+            };
+        }
+
+        /// <summary>An item put into the refine window: its luck and prices (ResObjInRefine, type 1).</summary>
+        private void RefineInfo(Session s, Role role, long id)
+        {
+            ItemAttribute item = RefinableItem(role, id);
+            if (item != null)
+            {
+                Send(s, new ResObjInRefineMessage { ID = item.id, type = 1, curAddonItem = RefineLuck(item) });
+            }
+        }
+
+        /// <summary>
+        /// Rolls new refine addons for an item, paid with money (type 0) or diamonds (type 1): an
+        /// attack bonus from 1 to 10 times the quality. Each roll adds 10 luck, which raises the
+        /// lowest roll. The roll waits until it is kept (RefineKeep) or rolled again.
+        /// </summary>
+        private void RefineRoll(Session s, Role role, ReqObjRefineMessage m)
+        {
+            ItemAttribute item = RefinableItem(role, m.ID);
+            if (item == null || (m.type == 1 ? role.Gold < REFINE_GEMS : role.Money < REFINE_MONEY))
+            {
+                return;
+            }
+            if (m.type == 1)
+            {
+                role.Gold -= REFINE_GEMS;
+                Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 1, bind = 0, currentMoney = role.Gold });
+            }
+            else
+            {
+                role.Money -= REFINE_MONEY;
+                Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 0, bind = 0, currentMoney = role.Money });
+            }
+            ItemAddition luck = item.addition.Find(x => x.type == ADDON_LUCK && x.flag == FLAG_REFINE);
+            if (luck == null)
+            {
+                luck = new ItemAddition { type = ADDON_LUCK, flag = FLAG_REFINE, maxvalue = REFINE_LUCK_MAX };
+                item.addition.Add(luck);
+            }
+            luck.minvalue = Math.Min(REFINE_LUCK_MAX, luck.minvalue + 10);
+            int top = 10 * GoodsTable.Get(item.modelId).Quality;
+            int low = Math.Max(1, top * luck.minvalue / REFINE_LUCK_MAX);
+            int value;
+            lock (strengthenDice)
+            {
+                value = strengthenDice.Next(low, top + 1);
+            }
+            List<UpAddonItem> roll = new List<UpAddonItem> { new UpAddonItem { type = ADDON_ATTACK, flag = FLAG_REFINE, minvalue = value, maxvalue = value, value2 = top } };
+            refineRolls[item.id] = roll;
+            ResStrengthenUpMessage res = new ResStrengthenUpMessage { ID = item.id, Reslut = new EquipmentUpData { type = EquipmentUpType.RefineUp } };
+            res.Reslut.updatalist.AddRange(roll);
+            Send(s, res);
+        }
+
+        /// <summary>Keeps the waiting roll: it replaces the item's refine addons; the answer (RefineSucess) lists them all.</summary>
+        private void RefineKeep(Session s, Role role, long id)
+        {
+            ItemAttribute item = RefinableItem(role, id);
+            List<UpAddonItem> roll;
+            if (item == null || !refineRolls.TryGetValue(item.id, out roll))
+            {
+                return;
+            }
+            refineRolls.Remove(item.id);
+            item.addition.RemoveAll(a => a.flag == FLAG_REFINE && a.type != ADDON_LUCK);
+            foreach (UpAddonItem a in roll)
+            {
+                item.addition.Add(new ItemAddition { type = a.type, flag = a.flag, minvalue = a.minvalue, maxvalue = a.maxvalue, value2 = a.value2 });
+            }
+            ResStrengthenUpMessage res = new ResStrengthenUpMessage { ID = item.id, Reslut = new EquipmentUpData { type = EquipmentUpType.RefineSucess } };
+            res.Reslut.updatalist.Add(RefineLuck(item));
+            res.Reslut.updatalist.AddRange(roll);
+            Send(s, res);
         }
 
         private static int FreeSlot(List<ItemAttribute> bag, int size)

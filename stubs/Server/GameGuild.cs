@@ -48,6 +48,30 @@ namespace ServerStandIn
         }
     }
 
+    /// <summary>
+    /// A role's mount: its table id (the client's q_mount), its stars (0..MAX_STAR) and the progress
+    /// towards the next star, and whether the role rides it.
+    /// </summary>
+    public class Mount
+    {
+        public const int MAX_STAR = 5;
+        /// <summary>Progress one star-up try gives, and the progress a star needs for each mount (q_mount q_starnumber).</summary>
+        public const int STEP = 2;
+        public static readonly Dictionary<int, int> StarNeeds = new Dictionary<int, int> { { 1, 10 }, { 2, 20 } };
+        /// <summary>Gold (Role.Money) one star-up try costs.</summary>
+        public const int COST = 100;
+
+        public int Id = 1;
+        public int Star;
+        public int StarValue;
+        public bool Riding;
+
+        public com.game.proto.MountInfomation Info()
+        {
+            return new com.game.proto.MountInfomation { ID = Id, modelID = Id, Starlevel = Star, Starvalue = StarValue, hLevel = 1 };
+        }
+    }
+
     /// <summary>All guilds of the game server (GameState.Guilds); read and written under lock(GameState).</summary>
     public class GuildBook
     {
@@ -63,6 +87,20 @@ namespace ServerStandIn
 
         public readonly List<Guild> All = new List<Guild>();
         private long nextId = 1;
+
+        /// <summary>Every role's mount (the server keeps it here, by role id); a role gets the first mount on entering.</summary>
+        public readonly Dictionary<long, Mount> Mounts = new Dictionary<long, Mount>();
+
+        public Mount MountOf(long roleId)
+        {
+            Mount m;
+            if (!Mounts.TryGetValue(roleId, out m))
+            {
+                m = new Mount();
+                Mounts[roleId] = m;
+            }
+            return m;
+        }
 
         public Guild Find(long id)
         {
@@ -212,8 +250,78 @@ namespace ServerStandIn
                 case ReqGuildJobUpdateMessage m:
                     ChangeJob(s, mine, m.memberId, m.guildJob);
                     return true;
+                case ReqMountQHMessage m:
+                    MountStarUp(s, m);
+                    return true;
+                case ReqRideMountMessage m:
+                    RideMount(s, m.UsedType);
+                    return true;
             }
             return false;
+        }
+
+        /// <summary>On entering a map the client gets its mount (ResMountInfoMessage type 0: the full load).</summary>
+        private void GuildOnEnterMap(Session s)
+        {
+            Mount mount = state.Guilds.MountOf(s.Role.Id);
+            Send(s, new ResMountInfoMessage { type = 0, MountInfomation = mount.Info() });
+        }
+
+        /// <summary>
+        /// One star-up try of the mount (type1 1): costs Mount.COST gold and gives Mount.STEP progress;
+        /// full progress makes a star. At MAX_STAR or without the gold it fails (ResStarUpFailed).
+        /// </summary>
+        private void MountStarUp(Session s, ReqMountQHMessage m)
+        {
+            Role role = s.Role;
+            Mount mount = state.Guilds.MountOf(role.Id);
+            if (m.type1 != 1)
+            {
+                return;
+            }
+            if (mount.Star >= Mount.MAX_STAR || role.Money < Mount.COST)
+            {
+                Send(s, new ResStarUpFailedMessage { type = 1 });
+                return;
+            }
+            role.Money -= Mount.COST;
+            mount.StarValue += Mount.STEP;
+            int need = Mount.StarNeeds[mount.Id];
+            if (mount.StarValue >= need)
+            {
+                mount.Star++;
+                mount.StarValue = 0;
+            }
+            Send(s, new ResMountQHMessage { type1 = 1, type2 = m.type2, pos = m.pos, Starlevel = mount.Star, Starvalue = mount.StarValue });
+        }
+
+        /// <summary>Rides (usedType 2) or gets off (3) the mount; everyone on the map sees it.</summary>
+        private void RideMount(Session s, int usedType)
+        {
+            Role role = s.Role;
+            Mount mount = state.Guilds.MountOf(role.Id);
+            if (usedType == 2 && !mount.Riding)
+            {
+                mount.Riding = true;
+                foreach (Session other in Sessions)
+                {
+                    if (other.InMap && other.Role != null && other.Role.MapId == role.MapId)
+                    {
+                        Send(other, new ResRideMountMessage { playerid = role.Id, MountInfomation = mount.Info() });
+                    }
+                }
+            }
+            else if (usedType == 3 && mount.Riding)
+            {
+                mount.Riding = false;
+                foreach (Session other in Sessions)
+                {
+                    if (other.InMap && other.Role != null && other.Role.MapId == role.MapId)
+                    {
+                        Send(other, new ResRideMountStatusMessage { playerid = role.Id, UsedType = 3 });
+                    }
+                }
+            }
         }
 
         private void CreateGuild(Session s, string name)

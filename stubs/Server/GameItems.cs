@@ -12,6 +12,13 @@ namespace ServerStandIn
         public readonly SortedDictionary<int, TitleInfo> Titles = new SortedDictionary<int, TitleInfo>();
         /// <summary>Achievement progress by id (every achievement of the table, once the role entered the map).</summary>
         public readonly SortedDictionary<int, AchInfo> Achievements = new SortedDictionary<int, AchInfo>();
+        /// <summary>Prestige points by faction (q_reputation q_id); factions not listed stand at 0.</summary>
+        public readonly SortedDictionary<int, int> Reputation = new SortedDictionary<int, int>();
+        /// <summary>Peak level, its experience, the unspent peak points and the points put into each ability (pType).</summary>
+        public int PeakLevel;
+        public long PeakExp;
+        public int PeakPoints;
+        public readonly SortedDictionary<int, int> PeakAbilities = new SortedDictionary<int, int>();
     }
 
     public partial class GameTcp
@@ -62,6 +69,18 @@ namespace ServerStandIn
                     return true;
                 case ReqAchAwardMessage m:
                     AchAward(s, m.achType, m.achId);
+                    return true;
+                case ReqPeakLevelInfosMessage _:
+                    Send(s, PeakInfo(s.Role, 0, true));
+                    return true;
+                case ReqAddPropertyMessage m:
+                    AddPeakPoint(s, m.pType);
+                    return true;
+                case ReqPeakWashMessage _:
+                    WashPeakPoints(s);
+                    return true;
+                case ReqReputationInfoMessage _:
+                    Send(s, ReputationList(s.Role));
                     return true;
             }
             return false;
@@ -186,6 +205,84 @@ namespace ServerStandIn
             }
             title.show = show;
             Send(s, new ResShowOrHideTitleMessage { playerid = s.Role.Id, titleInfo = title });
+        }
+    
+        /// <summary>The factions of the client's q_reputation table (ids 1 and 2).</summary>
+        private static readonly int[] Factions = { 1, 2 };
+
+        /// <summary>Rank texts (string ids) and the points each starts at: Neutral, Friendly, Honoured.</summary>
+        private static readonly int[] RankText = { 991335, 991336, 991337 };
+        private static readonly int[] RankFrom = { 0, 100, 500 };
+
+        /// <summary>The role's standing with every faction and the rank it has reached there.</summary>
+        private static ResReputationInfoMessage ReputationList(Role role)
+        {
+            ResReputationInfoMessage res = new ResReputationInfoMessage();
+            foreach (int rid in Factions)
+            {
+                int points;
+                role.Items.Reputation.TryGetValue(rid, out points);
+                int rank = 0;
+                while (rank + 1 < RankFrom.Length && points >= RankFrom[rank + 1])
+                {
+                    rank++;
+                }
+                res.infos.Add(new ReputationInfo { rid = rid, goodsid = 0, goodsnum = points, indexid = RankText[rank] });
+            }
+            return res;
+        }
+    
+        /// <summary>
+        /// The role's peak level and points; USERTYPE tells the client what to redraw (0: data only,
+        /// 3: after a reset, 4: after adding points to the abilities sent). ALL sends every ability.
+        /// </summary>
+        private static ResPeakLevelInfosMessage PeakInfo(Role role, int userType, bool all)
+        {
+            ResPeakLevelInfosMessage res = new ResPeakLevelInfosMessage
+            {
+                userType = userType,
+                pLevel = role.Items.PeakLevel,
+                pCount = role.Items.PeakPoints,
+                pExp = role.Items.PeakExp,
+            };
+            if (all)
+            {
+                foreach (KeyValuePair<int, int> p in role.Items.PeakAbilities)
+                {
+                    res.propertyInfos.Add(new PropertyInfo { pType = p.Key, pBit = p.Value });
+                }
+            }
+            return res;
+        }
+
+        /// <summary>Puts one unspent peak point into ability PTYPE.</summary>
+        private void AddPeakPoint(Session s, int pType)
+        {
+            RoleItems items = s.Role.Items;
+            if (items.PeakPoints <= 0)
+            {
+                Console.WriteLine("[tcp] peak point added without points left");
+                return;
+            }
+            int bits;
+            items.PeakAbilities.TryGetValue(pType, out bits);
+            items.PeakAbilities[pType] = bits + 1;
+            items.PeakPoints--;
+            ResPeakLevelInfosMessage res = PeakInfo(s.Role, 4, false);
+            res.propertyInfos.Add(new PropertyInfo { pType = pType, pBit = bits + 1 });
+            Send(s, res);
+        }
+
+        /// <summary>Takes every point back out of the abilities, to be spent again.</summary>
+        private void WashPeakPoints(Session s)
+        {
+            RoleItems items = s.Role.Items;
+            foreach (int bits in items.PeakAbilities.Values)
+            {
+                items.PeakPoints += bits;
+            }
+            items.PeakAbilities.Clear();
+            Send(s, PeakInfo(s.Role, 3, false));
         }
     }
 }

@@ -99,6 +99,8 @@ namespace ServerStandIn
         public readonly GuildBook Guilds = new GuildBook();
         /// <summary>The wanted list: bounties posted on roles, newest first (GameActivities.cs).</summary>
         public readonly List<com.game.proto.BountyInfo> Bounties = new List<com.game.proto.BountyInfo>();
+        /// <summary>Field bosses (monster id) and when each comes back (ms since 1970; 0 = up) (GameActivities.cs).</summary>
+        public readonly Dictionary<int, long> FieldBosses = new Dictionary<int, long> { { 30101, 0 }, { 30102, 0 } };
 
         private long nextUserID = 10001;
         private long nextRoleID = 100001;

@@ -372,6 +372,7 @@ namespace ServerStandIn
                     round.players.Add(Attribute(other.Role));
                 }
             }
+            NpcsOnEnterMap(role, round);
             Send(s, round);
             ResLearnedSkillMessage skills = new ResLearnedSkillMessage();
             foreach (KeyValuePair<int, int> kv in role.Skills)
@@ -384,6 +385,7 @@ namespace ServerStandIn
             TradeOnEnterMap(s);
             RewardsOnEnterMap(s);
             ActivitiesOnEnterMap(s);
+            GuildOnEnterMap(s);
         }
 
         private void Rename(Session s, ReqRenameMessage m)

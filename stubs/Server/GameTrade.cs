@@ -42,6 +42,21 @@ namespace ServerStandIn
                 case ReqChatMessage m:
                     Chat(s, m);
                     return true;
+                case ReqAuctionsMessage m:
+                    AuctionList(s, m);
+                    return true;
+                case ReqMyAuctionsMessage _:
+                    MyAuctions(s);
+                    return true;
+                case ReqPubAuctionMessage m:
+                    PutUp(s, m.itemId, m.price);
+                    return true;
+                case ReqCancelAuctionMessage m:
+                    CancelAuction(s, m.auctionEntryId);
+                    return true;
+                case ReqBuyAuctionMessage m:
+                    BuyAuction(s, m.itemId, m.buyCount);
+                    return true;
                 case ReqReadMailMessage m:
                     ReadMail(s, m.mailID);
                     return true;
@@ -653,6 +668,224 @@ namespace ServerStandIn
                 Pay(s, MoneyType.Gold, earned);
                 Send(s, new ResShopresMessage { buyOrSale = 2 });
             }
+        }
+        #endregion
+
+        #region Auction house
+        /// <summary>Lots one role may have up for sale at once.</summary>
+        public const int AUCTION_MAX_LOTS = 8;
+
+        /// <summary>Coins a seller pays to put a lot up (the sell dialog's fixed fee).</summary>
+        public const int AUCTION_FEE = 10000;
+
+        /// <summary>Hours a lot stays up (AuctionEntry.expireTime, server ms).</summary>
+        public const int AUCTION_HOURS = 24;
+
+        /// <summary>The auction window's big categories (q_AuctionType q_bianhao) and the goods q_type each holds; 20 holds everything.</summary>
+        private static readonly Dictionary<int, int> AuctionCategories = new Dictionary<int, int> { { 1, 2 } };
+
+        /// <summary>An item up for sale: the whole stack taken from the seller's bag, its unit price in gems.</summary>
+        public sealed class AuctionLot
+        {
+            public long Id;
+            public long Owner;
+            public ItemAttribute Item;
+            public int Price;
+            public long Expire;
+        }
+
+        /// <summary>The lots up for sale, oldest first.</summary>
+        public readonly List<AuctionLot> Auctions = new List<AuctionLot>();
+        private long nextAuctionId = 1;
+
+        /// <summary>Goods q_type and shown name (q_displayname through the language files), by q_id, for categories and the search.</summary>
+        private static Dictionary<int, KeyValuePair<int, string>> auctionGoods;
+
+        private static KeyValuePair<int, string> AuctionGoods(int modelId)
+        {
+            if (auctionGoods == null)
+            {
+                Dictionary<int, KeyValuePair<int, string>> map = new Dictionary<int, KeyValuePair<int, string>>();
+                Dictionary<string, string> tips = new Dictionary<string, string>();
+                string android = GameState.FindUp(System.IO.Path.Combine("Assets", "StreamingAssets", "Android"));
+                if (android != null)
+                {
+                    foreach (string dir in System.IO.Directory.GetDirectories(android, "xml_language_*"))
+                    {
+                        foreach (string file in System.IO.Directory.GetFiles(dir, "*.xml"))
+                        {
+                            foreach (System.Xml.Linq.XElement e in System.Xml.Linq.XDocument.Load(file).Descendants("tip"))
+                            {
+                                tips[(string)e.Attribute("id") ?? ""] = (string)e.Attribute("str") ?? "";
+                            }
+                        }
+                    }
+                    foreach (string dir in System.IO.Directory.GetDirectories(android, "xml_goods_*"))
+                    {
+                        foreach (string file in System.IO.Directory.GetFiles(dir, "*.xml"))
+                        {
+                            foreach (System.Xml.Linq.XElement e in System.Xml.Linq.XDocument.Load(file).Descendants("q_goods"))
+                            {
+                                int id, type;
+                                string name;
+                                if (int.TryParse((string)e.Attribute("q_id"), out id))
+                                {
+                                    int.TryParse((string)e.Attribute("q_type"), out type);
+                                    tips.TryGetValue((string)e.Attribute("q_displayname") ?? "", out name);
+                                    map[id] = new KeyValuePair<int, string>(type, name ?? "");
+                                }
+                            }
+                        }
+                    }
+                }
+                auctionGoods = map;
+            }
+            KeyValuePair<int, string> row;
+            return auctionGoods.TryGetValue(modelId, out row) ? row : new KeyValuePair<int, string>(0, "");
+        }
+
+        private static AuctionEntry Entry(AuctionLot lot)
+        {
+            return new AuctionEntry { id = lot.Id, itemEntry = lot.Item, itemCount = lot.Item.count, itemPrice = lot.Price, expireTime = lot.Expire, owner = lot.Owner };
+        }
+
+        /// <summary>Puts SELLER's bag item ITEMID up for sale at PRICE gems each; the lot, or null (unknown item, bad price, too many lots).</summary>
+        public AuctionLot PutUpForSale(Role seller, long itemId, int price)
+        {
+            lock (state)
+            {
+                ItemAttribute item = seller.Bag.Find(i => i.id == itemId);
+                if (item == null || price < 1 || Auctions.FindAll(a => a.Owner == seller.Id).Count >= AUCTION_MAX_LOTS)
+                {
+                    return null;
+                }
+                seller.Bag.Remove(item);
+                AuctionLot lot = new AuctionLot
+                {
+                    Id = nextAuctionId++, Owner = seller.Id, Item = item, Price = price,
+                    Expire = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + AUCTION_HOURS * 3600000L,
+                };
+                Auctions.Add(lot);
+                return lot;
+            }
+        }
+
+        /// <summary>
+        /// A page of the lots of a category (itemType1; 20 all), or with a keyword those whose
+        /// goods name holds it, the role's own included; sorted by unit price (sortType 1-5,
+        /// orderby true cheapest first) or oldest first (0).
+        /// </summary>
+        private void AuctionList(Session s, ReqAuctionsMessage m)
+        {
+            int goodsType;
+            bool all = !AuctionCategories.TryGetValue(m.itemType1, out goodsType);
+            List<AuctionLot> lots = Auctions.FindAll(a =>
+                !string.IsNullOrEmpty(m.keyword)
+                    ? AuctionGoods(a.Item.modelId).Value.IndexOf(m.keyword, StringComparison.OrdinalIgnoreCase) >= 0
+                    : all || AuctionGoods(a.Item.modelId).Key == goodsType);
+            if (m.sortType != 0)
+            {
+                lots.Sort((a, b) => m.orderby ? a.Price.CompareTo(b.Price) : b.Price.CompareTo(a.Price));
+            }
+            int size = m.pageShow > 0 ? m.pageShow : 10;
+            int pages = Math.Max(1, (lots.Count + size - 1) / size);
+            int page = Math.Min(Math.Max(1, m.page), pages);
+            ResAuctionsMessage res = new ResAuctionsMessage { page = page, pageTotal = pages };
+            for (int i = (page - 1) * size; i < lots.Count && i < page * size; i++)
+            {
+                res.entrys.Add(Entry(lots[i]));
+            }
+            Send(s, res);
+        }
+
+        private void MyAuctions(Session s)
+        {
+            ResMyAuctionsMessage res = new ResMyAuctionsMessage();
+            foreach (AuctionLot lot in Auctions.FindAll(a => a.Owner == s.Role.Id))
+            {
+                res.entrys.Add(Entry(lot));
+            }
+            Send(s, res);
+        }
+
+        /// <summary>The role puts a bag item up for sale for AUCTION_FEE coins (the bag loses it); too many lots answer OnSellFull, too few coins NoGold.</summary>
+        private void PutUp(Session s, long itemId, int price)
+        {
+            if (s.Role.Bag.Find(i => i.id == itemId) == null || price < 1)
+            {
+                return;
+            }
+            if (Auctions.FindAll(a => a.Owner == s.Role.Id).Count >= AUCTION_MAX_LOTS)
+            {
+                Send(s, new ResPubAuctionMessage { result = (int)OnSellResult.OnSellFull });
+                return;
+            }
+            if (s.Role.Money < AUCTION_FEE)
+            {
+                Send(s, new ResPubAuctionMessage { result = (int)OnSellResult.NoGold });
+                return;
+            }
+            Pay(s, MoneyType.Gold, -AUCTION_FEE);
+            AuctionLot lot = PutUpForSale(s.Role, itemId, price);
+            Send(s, new ResRemoveBackpackMessage { bagType = 0, GoodID = itemId });
+            Send(s, new ResPubAuctionMessage { result = (int)OnSellResult.SellSuccess, AuctionEntry = Entry(lot) });
+        }
+
+        /// <summary>The seller takes an unsold lot back into a free bag slot.</summary>
+        private void CancelAuction(Session s, long lotId)
+        {
+            AuctionLot lot = Auctions.Find(a => a.Id == lotId && a.Owner == s.Role.Id);
+            if (lot == null || !GiveGoods(s, new List<MailGoods> { new MailGoods { goodsmodelid = lot.Item.modelId, goodsnum = lot.Item.count } }))
+            {
+                Send(s, new ResCancelAuctionMessage { result = 0, auctionEntryId = lotId });
+                return;
+            }
+            Auctions.Remove(lot);
+            Send(s, new ResCancelAuctionMessage { result = 1, auctionEntryId = lotId });
+        }
+
+        /// <summary>
+        /// Buys COUNT pieces of the lot holding item ITEMID (what the buy panel sends) for gems:
+        /// the buyer pays, gets the pieces in the bag, and the seller is paid; a lot sold out is
+        /// gone. Own lots, missing gems or a full bag refuse with a line in chat.
+        /// </summary>
+        private void BuyAuction(Session s, long itemId, int count)
+        {
+            Role role = s.Role;
+            AuctionLot lot = Auctions.Find(a => a.Item.id == itemId);
+            if (lot == null || count < 1 || count > lot.Item.count || lot.Owner == role.Id)
+            {
+                Tell(role, "That lot is no longer for sale.");
+                return;
+            }
+            long total = (long)lot.Price * count;
+            if (role.Gold < total)
+            {
+                Tell(role, "You do not have enough gems.");
+                return;
+            }
+            if (!GiveGoods(s, new List<MailGoods> { new MailGoods { goodsmodelid = lot.Item.modelId, goodsnum = count } }))
+            {
+                Tell(role, "Your bag is full.");
+                return;
+            }
+            Pay(s, MoneyType.Diamonds, (int)-total);
+            Role seller = RoleById(lot.Owner);
+            if (seller != null)
+            {
+                seller.Gold += (int)total;
+                Session sellerSession = OnlineSession(seller.Id);
+                if (sellerSession != null)
+                {
+                    Send(sellerSession, new ResPlayerMoneyChangeMessage { moneyORMasonry = 1, bind = 0, currentMoney = seller.Gold });
+                }
+            }
+            lot.Item.count -= count;
+            if (lot.Item.count == 0)
+            {
+                Auctions.Remove(lot);
+            }
+            Send(s, new ResBuyAuctionMessage { result = 1, auctionEntryId = lot.Id, auctionEntryCount = count });
         }
         #endregion
 

@@ -26,6 +26,118 @@ namespace ServerStandIn
             { GameState.START_QUICK_POTION, new PotionRule { Heal = 50, CdSeconds = 5 } },
         };
 
+        /// <summary>Coins (PlayerAttribute.money) a paid fly (costType 3) costs; flying to a listed NPC is free.</summary>
+        public const int FLY_COINS = 10;
+
+        /// <summary>The maps one can fly to (the client's mapconfig).</summary>
+        private static readonly int[] FlyMaps = { 1, 2 };
+
+        /// <summary>An NPC standing in a map: its entity id, its model (the client's monster table q_id), where, and what it offers.</summary>
+        public sealed class WorldNpc
+        {
+            public long Id;
+            public int ModelId;
+            public int MapId;
+            public float X;
+            public float Z;
+            /// <summary>Its services: NPCServiceType number and the string id of the link the talk window shows.</summary>
+            public int[][] Services;
+        }
+
+        /// <summary>The NPCs of the world (model 40001 is the elder by map 1's start point, who sells the village wares).</summary>
+        public static readonly List<WorldNpc> Npcs = new List<WorldNpc>
+        {
+            new WorldNpc { Id = 900001, ModelId = 40001, MapId = GameState.MAP_ID, X = 11f, Z = 11f, Services = new[] { new[] { 2, 993103 }, new[] { 1, 0 } } },
+        };
+
+        /// <summary>Puts the NPCs of the role's map into the objects around it sent on entering the map.</summary>
+        private static void NpcsOnEnterMap(Role role, ResRoundObjectsMessage round)
+        {
+            foreach (WorldNpc npc in Npcs)
+            {
+                if (npc.MapId == role.MapId)
+                {
+                    round.npcs.Add(new NpcAttribute { npcId = npc.Id, npcModelId = npc.ModelId, x = npc.X, z = npc.Z });
+                }
+            }
+        }
+
+        /// <summary>
+        /// A click on an NPC of the role's map within reach (6 units, as the talk window closes
+        /// beyond) with type 0 answers its services (ResNpcServices); a click on one of its
+        /// services does it: the shop (2) opens the NPC shop. Anything else is ignored.
+        /// </summary>
+        private void ClickNpc(Session s, Role role, ReqNpcClickMessage m)
+        {
+            WorldNpc npc = Npcs.Find(n => n.Id == m.npcID && n.MapId == role.MapId);
+            if (npc == null || Math.Abs(npc.X - role.X) > 6f || Math.Abs(npc.Z - role.Z) > 6f)
+            {
+                return;
+            }
+            if (m.typeID == 0)
+            {
+                ResNpcServicesMessage res = new ResNpcServicesMessage { npcId = npc.Id };
+                foreach (int[] service in npc.Services)
+                {
+                    res.services.Add(new NpcService { serviceId = service[0], serviceName = service[1].ToString() });
+                }
+                Send(s, res);
+            }
+            else if (m.typeID == (int)NPCServiceType.Shop && Array.Exists(npc.Services, x => x[0] == m.typeID))
+            {
+                ShopData(s, (int)ShopType.NpcShop);
+            }
+        }
+
+        /// <summary>
+        /// Flies the role: to an NPC (targetType 2, targetID its model) next to it for free, in its
+        /// map; or to a map (mapId, paid with FLY_COINS coins, costType 3) at its start point.
+        /// In the same map the client moves the role (ResChangePosition); another map is loaded.
+        /// </summary>
+        private void Fly(Session s, Role role, ReqUseFlyMessage m)
+        {
+            int mapId;
+            float x, z;
+            if (m.targetType == 2)
+            {
+                WorldNpc npc = Npcs.Find(n => n.ModelId == m.targetID);
+                if (npc == null)
+                {
+                    return;
+                }
+                mapId = npc.MapId;
+                x = npc.X - 1f;
+                z = npc.Z - 1f;
+            }
+            else if (m.targetType == 0 && m.costType == 3 && Array.IndexOf(FlyMaps, m.mapId) >= 0)
+            {
+                if (role.Money < FLY_COINS)
+                {
+                    return;
+                }
+                role.Money -= FLY_COINS;
+                Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 0, bind = 0, currentMoney = role.Money });
+                mapId = m.mapId;
+                x = GameState.START_X;
+                z = GameState.START_Z;
+            }
+            else
+            {
+                return;
+            }
+            role.X = x;
+            role.Z = z;
+            if (mapId == role.MapId)
+            {
+                Send(s, new ResChangePositionMessage { personId = role.Id, x = x, y = z });
+                return;
+            }
+            role.MapId = mapId;
+            role.MapModelId = mapId;
+            s.InMap = false;
+            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+        }
+
         /// <summary>Answers MSG when it is one of this part's requests; false leaves it to the others.</summary>
         private bool HandleWorld(Session s, object msg)
         {
@@ -54,6 +166,12 @@ namespace ServerStandIn
                     return true;
                 case ReqChangeLineMessage m:
                     ChangeLine(s, s.Role, m.changeToLine);
+                    return true;
+                case ReqNpcClickMessage m:
+                    ClickNpc(s, s.Role, m);
+                    return true;
+                case ReqUseFlyMessage m:
+                    Fly(s, s.Role, m);
                     return true;
             }
             return false;

@@ -118,6 +118,13 @@ namespace UnityEngine
         /// <summary>Loads a scene at once (Assets/Scenes/&lt;name&gt;.view), as Unity loads the first scene.</summary>
         public static void LoadScene(string name) { SceneLoader.Load(name, false); }
 
+        /// <summary>The application quits, as Unity quits it: every live object gets OnApplicationQuit.</summary>
+        public static void Quit()
+        {
+            foreach (GameObject go in GetAllObjects())
+                if (go != null) go.SendMessage("OnApplicationQuit", SendMessageOptions.DontRequireReceiver);
+        }
+
         /// <summary>Destroys every object (also DontDestroyOnLoad ones), stops coroutines and timers, resets time, input, random seed and caches.</summary>
         public static void Reset()
         {

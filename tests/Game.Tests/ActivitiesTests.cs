@@ -102,5 +102,243 @@ namespace Game.Tests
                 Assert.Contains("Posts left:  3 / 3", screen);
             }
         }
+
+        const string Meditation = HUD + "/Anchor(Center)/UI_Meditation";
+
+        // J54: the meditation button shows the time the server has banked and its rewards; meditating
+        // starts on the server, and claiming pays the exp and clears the time.
+        [Fact]
+        public void MeditationShowsBankedTimeStartsAndClaims()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("med54");
+                var role = run.Server.State.FindAccount("med54").Roles[0];
+                role.Activities.MeditationMinutes = 90;
+                run.Click(HUD + "/Anchor(Center)/UI_Menu/Btn_Meditation");
+                string screen = run.WaitFor("label_time  label \"1 h 30 min\"");
+                Assert.Contains("label_exp  label \"9000\"", screen);
+                Assert.Contains("label  label \"Meditate\"", screen);
+                run.Click(Meditation + "/btn/btn_Meditation");
+                run.WaitFor("label  label \"Stop Meditating\"");
+                Assert.True(role.Activities.MeditatingSince.HasValue);
+                run.Click(Meditation + "/btn/btn_X1Exp");
+                UnityEngine.EngineDriver.RunUntil(() => role.Exp >= 9000, 30f);
+                Assert.Equal(9000, role.Exp);
+                Assert.Equal(0, role.Activities.MeditationMinutes);
+            }
+        }
+
+        const string DayAction = HUD + "/Anchor(Center)/UI_Activity/UIDayAction";
+
+        // J49: the liveness tab shows today's tasks and points from what the role did on the server;
+        // a chest it has the points for is claimed and paid.
+        [Fact]
+        public void LivenessShowsTodaysPointsAndClaimsAChest()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("liv49");
+                var role = run.Server.State.FindAccount("liv49").Roles[0];
+                role.Activities.Joined[2] = 1;
+                role.Activities.Joined[3] = 1;
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
+                run.WaitFor("label_name  label \"Daily Quests\"");
+                run.Click(HUD + "/Anchor(Center)/UI_Activity/UIButtons/Btn_DayAction");
+                string screen = run.WaitFor("activelabel  label \"Liveness today: 10\"");
+                Assert.Contains("Clear the Wolf Den", screen);
+                Assert.Contains("progress  label \"1/2\"", screen);
+                Assert.Contains("label  label \"Needs 50\"", screen);
+                run.Click(DayAction + "/RewardPancel/UIGrid/ActionReward1/btn_choose");
+                run.WaitFor("label  label \"Claimed\"");
+                Assert.Contains(1, role.Activities.LivenessClaimed);
+                Assert.Equal(2000, role.Money);
+            }
+        }
+
+        // J56: the field boss activity lists the bosses with the state the server pushed: one up,
+        // one back in about an hour.
+        [Fact]
+        public void FieldBossListShowsWhichBossesAreUp()
+        {
+            using (var run = new ClientRun())
+            {
+                run.Server.State.FieldBosses[30102] = System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + 3600 * 1000;
+                run.EnterGame("bos56");
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
+                run.WaitFor("label_name  label \"Daily Quests\"");
+                run.Click(Calendar + "/Left/ActivePanel/Grid/ActiveItem_03");
+                run.WaitFor("Mighty bosses roam the wilds");
+                run.Click(Calendar + "/Right/btn_Join");
+                string screen = run.WaitFor("label_name  label \"Stone Golem\"");
+                Assert.Contains("label_name  label \"Wolf King\"", screen);
+                Assert.Contains("label_time  label \"Up now\"", screen);
+                Assert.Matches("label_time  label \"00:59:[0-9]{2}\"", screen);
+            }
+        }
+
+        // J58: the demon tower opens from the calendar with the floors the role has cleared and the
+        // best climb on the server; sweeping runs through the cleared floors, paid by the server.
+        [Fact]
+        public void DemonTowerShowsClearedFloorsAndSweepsThem()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("twr58");
+                var role = run.Server.State.FindAccount("twr58").Roles[0];
+                role.Activities.TowerCleared = 2;
+                role.Money = 1000;
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
+                run.WaitFor("label_name  label \"Daily Quests\"");
+                run.Click(Calendar + "/Left/ActivePanel/Grid/ActiveItem_04");
+                run.WaitFor("Climb the tower floor by floor");
+                run.Click(Calendar + "/Right/btn_Join");
+                string screen = run.WaitFor("MyNumLabel  label \"Floor 2\"");
+                Assert.Contains("SweepNum  label \"0/2\"", screen);
+                run.Click(HUD + "/Anchor(Center)/UIBrushTower(Clone)/Btn_Sweep");
+                run.WaitFor("SweepNum  label \"2/2\"");
+                Assert.Equal(2, role.Activities.TowerSwept);
+                Assert.Equal(1300, role.Money);
+            }
+        }
+
+        // J59: the arena opens from the calendar with the role's place in the server's ranking and
+        // the champions ranked above it.
+        [Fact]
+        public void ArenaShowsRankAndOpponents()
+        {
+            using (var run = new ClientRun())
+            {
+                var bob = run.Server.State.AddAccount("bob59", "pw");
+                var champion = run.Server.State.AddRole(bob, "Ironfist", 1, 0, 1);
+                champion.Activities.ArenaRank = 1;
+                champion.Power = 4321;
+                run.EnterGame("arn59");
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
+                run.WaitFor("label_name  label \"Daily Quests\"");
+                run.Click(Calendar + "/Left/ActivePanel/Grid/ActiveItem_05");
+                run.WaitFor("Duel the champions above you");
+                run.Click(Calendar + "/Right/btn_Join");
+                string screen = run.WaitFor("NameLaebl  label \"Ironfist\"");
+                Assert.Contains("RLabel  label \"Rank 1\"", screen);
+                Assert.Contains("4321", screen);
+                Assert.Contains("RLabel  label \"2\"", screen);
+                Assert.Contains("NumLabel  label \"Challenges left today: 5\"", screen);
+                Assert.Equal(2, run.Server.State.FindAccount("arn59").Roles[0].Activities.ArenaRank);
+            }
+        }
+
+        const string QuestBoard = Calendar + "/QuestRight";
+
+        // J50: the calendar's daily quests show the board the server offers: the daily quest the
+        // role already holds (to give up) and the one it may still take, with the day's quests left.
+        [Fact]
+        public void DailyQuestBoardListsHeldAndOfferedQuests()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("dly50");
+                var role = run.Server.State.FindAccount("dly50").Roles[0];
+                role.Activities.Quests.Add(new ServerStandIn.RoleQuest { Chapter = 10, TaskId = 1002 });
+                role.Activities.DailyAccepted = 1;
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
+                run.WaitFor("label_name  label \"Daily Quests\"");
+                run.Click(Calendar + "/Left/ActivePanel/Grid/ActiveItem_00");
+                string screen = run.WaitFor("tasknumber  label \"Quests left today: 9/10\"");
+                Assert.Contains("Wolf Cull", screen);
+                Assert.Contains("The Great Hunt", screen);
+                Assert.Contains("label  label \"Give Up\"", screen);
+                Assert.Contains("label  label \"Accept\"", screen);
+            }
+        }
+
+        // J53: the dungeon button lists the dungeons with the stars the server says the role has
+        // earned in the one selected.
+        [Fact]
+        public void DungeonListShowsZonesAndEarnedStars()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("zon53");
+                run.Server.State.FindAccount("zon53").Roles[0].Activities.ZoneStars[101] = 2;
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_007");
+                string screen = run.WaitFor("label_zoneName  label \"Forgotten Crypt\"");
+                Assert.Contains("name  label \"Wolf Den\"", screen);
+                Assert.Contains("label_usephysical  label \"5\"", screen);
+                Assert.Contains("star01", screen);
+                Assert.DoesNotContain("star02", screen.Substring(screen.IndexOf("zoneStars"), screen.IndexOf("zoneMap") - screen.IndexOf("zoneStars")));
+            }
+        }
+    
+        const string Tracker = HUD + "/Anchor(Left)/UITaskAndTeam/UIS/Panel/Grid";
+
+        // J50: a daily quest accepted on the board uses up one of the day's quests on the server,
+        // turns its button into "Give Up" and shows up in the HUD's quest tracker.
+        [Fact]
+        public void DailyQuestAcceptedOnTheBoardJoinsTheTracker()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("dly50b");
+                run.WaitFor("QuestTrackItem_02_1_101_6");
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
+                run.WaitFor("label_name  label \"Daily Quests\"");
+                run.Click(Calendar + "/Left/ActivePanel/Grid/ActiveItem_00");
+                run.WaitFor("tasknumber  label \"Quests left today: 10/10\"");
+                run.Click(QuestBoard + "/UIPancel/UIGrid/101001/btn_Join");
+                string screen = run.WaitFor("tasknumber  label \"Quests left today: 9/10\"");
+                Assert.Contains("label  label \"Give Up\"", screen);
+                var role = run.Server.State.FindAccount("dly50b").Roles[0];
+                Assert.Contains(role.Activities.Quests, q => q.TaskId == 1001);
+                Assert.Equal(1, role.Activities.DailyAccepted);
+                run.Click(HUD + "/Anchor(Center)/UI_Activity/btn_close");
+                screen = run.WaitFor("QuestTrackItem_01_10_1001_2");
+                Assert.Contains("Wolf Cull", screen);
+            }
+        }
+
+        // J52: a quest offered in the tracker is taken from the NPC who gives it: the elder's talk
+        // lists it, its detail's accept button takes it on the server and the tracker then shows
+        // it in progress.
+        [Fact]
+        public void TrackerQuestIsTakenFromTheElder()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("qst52b");
+                run.WaitFor("QuestTrackItem_14_3_301_1");
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => MonsterManager.Instance.GetAllMonster().Count == 1, 30f));
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/TouchMini");
+                run.WaitFor("NPC_elder  toggle off");
+                run.Click(HUD + "/Anchor(Center)/UIMap/UI_CurMap/PanelList/Table/NPC_elder");
+                run.WaitFor("Label  label \"Thinning the Pack\"");
+                run.Click(HUD + "/Anchor(Center)/UI_07TaskNPC/TaskMenu_01/Task_Group/UiGrid/NPCSelecLink2");
+                string screen = run.WaitFor("The pack has grown too large. Hunt five wolves.");
+                Assert.Contains("Label  label \"Accept\"", screen);
+                run.Click(HUD + "/Anchor(Center)/UI_07TaskNPC/TaskMenu_02/Btn_OK");
+                screen = run.WaitFor("QuestTrackItem_06_3_301_1");
+                Assert.Contains("Slay wolves(0/5)", screen);
+                Assert.DoesNotContain("QuestTrackItem_14_3_301_1", screen);
+                var role = run.Server.State.FindAccount("qst52b").Roles[0];
+                Assert.Contains(role.Activities.Quests, q => q.TaskId == 301);
+            }
+        }
+
+        // J83: the first main quest appearing in the tracker starts the tutorial guide; its start
+        // panel leads on to the talk step that explains the quest.
+        [Fact]
+        public void FirstQuestInTheTrackerStartsTheGuide()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("gde83");
+                string screen = run.WaitFor("Welcome to Green Valley! Your first quest is waiting.");
+                Assert.Contains("QuestTrackItem_02_1_101_6", screen);
+                Assert.Contains("Wolves at the Gate", screen);
+                run.Click(HUD + "/Anchor(Center)/UIGuide/GuideStart/BtnIndex1");
+                screen = run.WaitFor("Wolves roam the valley. Defeat three of them to finish your first quest.");
+                Assert.DoesNotContain("Welcome to Green Valley!", screen);
+            }
+        }
     }
 }

@@ -198,5 +198,74 @@ namespace Game.Tests
                 Assert.Equal("", Block(run, "UI_FullStrengthenUP"));
             }
         }
+
+        private const string Forge = Menu + "/UI_05EquipForge";
+
+        // J23: the menu's forge tab opens strengthening; the sword goes in from its bag tip, Start pays and raises its level.
+        [Fact]
+        public void ForgeStrengthensSword()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr23");
+                var role = RoleOf(run, "chr23");
+                role.Money = 250;
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_Sword");
+                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
+                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
+                run.WaitFor("Icon_Sword");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("\"Store\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("Label_Money  label \"100\"");
+                Assert.Contains("Attack:+5", Block(run, "01EquipStreng/NextState"));
+                run.Click(Forge + "/01EquipStreng/Buttons/Btn_Start");
+                run.WaitFor("Label_Money  label \"200\"");
+                Assert.Contains("Label_StrengLv  label \"1\"", Block(run, "01EquipStreng/StrengLv"));
+                Assert.Contains("Attack:+10", Block(run, "01EquipStreng/NextState"));
+                var sword = role.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_SWORD);
+                Assert.Equal(1, ServerStandIn.GameTcp.StrengthenLevel(sword));
+                Assert.Equal(150, role.Money);
+                // Level 2 costs 200 and only 150 is left: the server refuses and the level stays.
+                run.Click(Forge + "/01EquipStreng/Buttons/Btn_Start");
+                run.Wait(1);
+                Assert.Equal(1, ServerStandIn.GameTcp.StrengthenLevel(sword));
+                Assert.Equal(150, role.Money);
+                Assert.Contains("Label_StrengLv  label \"1\"", Block(run, "01EquipStreng/StrengLv"));
+            }
+        }
+
+        // J24: the forge's refine tab takes the sword from its bag tip; Refine rolls a new attack bonus and Replace keeps it.
+        [Fact]
+        public void ForgeRefinesSword()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr24");
+                var role = RoleOf(run, "chr24");
+                role.Money = 100;
+                const string Refine = Forge + "/03EquipRefine";
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_Sword");
+                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
+                run.Click(Forge + "/CheckBoxList/Grid/Btn_Refine");
+                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
+                run.WaitFor("Icon_Sword");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("\"Store\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("LabelMoney  label \"50\"");
+                run.Click(Refine + "/Btn_Refine");
+                run.WaitFor("LabelNew  label \"Attack:+");
+                Assert.Equal(50, role.Money);
+                run.Click(Refine + "/CheckBtn/Btn_Replace");
+                run.WaitFor("LabelOld  label \"Attack:+");
+                var sword = role.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_SWORD);
+                var bonus = sword.addition.Single(a => a.type == 404 && a.flag == 2);
+                Assert.Contains("Attack:+" + bonus.minvalue, Block(run, "03EquipRefine/ArributeOld/LabelOld"));
+                Assert.Contains("LabelNew  label \"\"", Block(run, "03EquipRefine/ArributeNew"));
+            }
+        }
     }
 }

@@ -86,6 +86,7 @@ namespace Game.Tests
 
         public void Dispose()
         {
+            EngineDriver.Quit();
             EngineDriver.Reset();
             if (Server != null) Server.Dispose();
         }

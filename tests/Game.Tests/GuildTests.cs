@@ -115,5 +115,33 @@ namespace Game.Tests
                 }
             }
         }
-    }
+    
+        /// <summary>J72: the mount window opens from the HUD and a star-up try fills the star bar.</summary>
+        [Fact]
+        public void MountStarUpFillsTheStarBar()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("acc1");
+                ServerStandIn.Role me;
+                lock (run.Server.State)
+                {
+                    me = run.Server.State.FindAccount("acc1").Roles[0];
+                    me.Money = 1000;
+                }
+                const string Mount = Hud + "/Anchor(Center)/UIMount";
+                // The HUD button opens the window only once the server's mount has arrived.
+                UnityEngine.EngineDriver.RunUntil(() => UnitySingleton<DataManager>.Instance.CurMountList.ID > 0, 30f);
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_PetInfo");
+                run.WaitFor("expvalue  label \"0/10\"");
+                run.Click(Mount + "/MountUp/Buttons/Btn_LevelUp");
+                run.WaitFor("expvalue  label \"2/10\"");
+                lock (run.Server.State)
+                {
+                    Assert.Equal(2, run.Server.State.Guilds.MountOf(me.Id).StarValue);
+                    Assert.Equal(900, me.Money);
+                }
+            }
+        }
+}
 }

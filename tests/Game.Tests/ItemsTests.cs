@@ -85,5 +85,98 @@ namespace Game.Tests
                 }
             }
         }
+
+        const string Character = Center + "/UIMainMenu/UI_01Character";
+
+        [Fact]
+        public void ThePrestigeTabShowsTheRolesStandingWithEachFaction()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("pres1");
+                run.WaitFor("Into the World");
+                lock (run.Server.State)
+                {
+                    run.Server.State.FindAccount("pres1").Roles[0].Items.Reputation[1] = 300;
+                }
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
+                run.Click(Character + "/CheckBox_ChaType/Btn_Presite");
+                string screen = run.WaitFor("Percent  label \"300/1000\"");
+                Assert.Contains("Grede  label \"Friendly\"", screen);
+                Assert.Contains("Label  label \"Merchants' League\"", screen);
+                Assert.Contains("Percent  label \"0/3000\"", screen);
+                Assert.Contains("Namelab  label \"Town Guard\"", screen);
+            }
+        }
+
+        [Fact]
+        public void PeakPointsAreResetAndSpentOnAnAbility()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("peak1");
+                run.WaitFor("Into the World");
+                var role = run.Server.State.FindAccount("peak1").Roles[0];
+                lock (run.Server.State)
+                {
+                    role.Items.PeakAbilities[2] = 2;
+                }
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
+                run.Click(Character + "/CheckBox_ChaType/Btn_LevelLimit");
+                run.WaitFor("DescLabel  label \"AttackLv0\"");
+                run.Click(Character + "/UILevelLimit/Right/Btn_ReShare");
+                run.WaitFor("Label  label \"2\"");
+                run.Click(Character + "/UILevelLimit/Panel/Grid/item1/Btn_Add");
+                string screen = run.WaitFor("DescLabel  label \"AttackLv1\"");
+                Assert.Contains("NumLabel  label \"5\"", screen);
+                Assert.Contains("number  label \"(1)\"", screen);
+                lock (run.Server.State)
+                {
+                    Assert.Equal(1, role.Items.PeakPoints);
+                    Assert.Equal(1, role.Items.PeakAbilities[1]);
+                    Assert.False(role.Items.PeakAbilities.ContainsKey(2));
+                }
+            }
+        }
+
+        [Fact]
+        public void TheBecomeStrongerGuideListsWaysAndOpensTheChosenOne()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("strong1");
+                run.WaitFor("Into the World");
+                const string Guide = Center + "/UI_BStrong";
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_003");
+                run.WaitFor("label  label \"Check your equipment and attributes.\"");
+                run.Click(Guide + "/left/grid/StrongItem_01");
+                run.WaitFor("label  label \"Learn and upgrade your skills.\"");
+                run.Click(Guide + "/left/grid/StrongItem_00");
+                run.WaitFor("label  label \"Check your equipment and attributes.\"");
+                run.Click(Guide + "/right/grid/StrongRItem_00/btn_go");
+                run.WaitFor("UI_01Character");
+                Assert.DoesNotContain("UI_BStrong", run.Screen());
+            }
+        }
+
+        [Fact]
+        public void TheWaysToGetGuideShowsEachSetAndWhereItComesFrom()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("ways1");
+                run.WaitFor("Into the World");
+                const string Guide = Center + "/GetEquimentPanel";
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(TopLeft)/Btn_ShowChoseModel");
+                run.Click(Center + "/UI_ChoisePKState(Clone)/Btn_LVUp");
+                string screen = run.WaitFor("place  label \"Dropped by the wolves outside town.\"");
+                Assert.Contains("type  label \"Monsters\"", screen);
+                Assert.Contains("labe  label \"Healing supplies\"", screen);
+                Assert.DoesNotContain("Box_PackageItem1", screen);
+                run.Click(Guide + "/left/grid/item2");
+                screen = run.WaitFor("place  label \"Sold in the essence shop.\"");
+                Assert.Contains("Box_PackageItem1", screen);
+            }
+        }
     }
 }

@@ -11,13 +11,21 @@ namespace Game.Tests
         static ClientRun ToRoleList(string account, params string[] roles)
         {
             var run = new ClientRun();
-            var acc = run.Server.State.AddAccount(account, "pw");
-            foreach (string role in roles) run.Server.State.AddRole(acc, role, 1, 1, 5004);
-            run.LogIn(account, "pw");
-            run.WaitFor("Gread_Maxserver");
-            run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
-            run.WaitFor("EnterGameUI");
-            return run;
+            try
+            {
+                var acc = run.Server.State.AddAccount(account, "pw");
+                foreach (string role in roles) run.Server.State.AddRole(acc, role, 1, 1, 5004);
+                run.LogIn(account, "pw");
+                run.WaitFor("Gread_Maxserver");
+                run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
+                run.WaitFor("EnterGameUI");
+                return run;
+            }
+            catch
+            {
+                run.Dispose();
+                throw;
+            }
         }
 
         [Fact]

@@ -232,5 +232,103 @@ namespace Game.Tests
                 Assert.Contains("AtackValueLable  label \"1234\"", info);
             }
         }
+
+        [Fact]
+        public void TheAuctionHouseFindsAnotherPlayersLotAndBuysPartOfIt()
+        {
+            using (var run = new ClientRun())
+            {
+                var state = run.Server.State;
+                ServerStandIn.Role seller = state.AddRole(state.AddAccount("seller1", "pw"), "Brom", 1, 1, 5004);
+                ServerStandIn.Role buyer = state.AddRole(state.AddAccount("buyer1", "pw"), "Wanda", 1, 1, 5004);
+                buyer.Gold = 20;
+                // Brom's five healing potions, 3 gems each; his sword stays in his bag.
+                var potions = seller.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_POTION);
+                Assert.NotNull(run.Server.Tcp.PutUpForSale(seller, potions.id, 3));
+                run.LogIn("buyer1", "pw");
+                run.WaitFor("Gread_Maxserver");
+                run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
+                run.WaitFor("EnterGameUI");
+                run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
+                run.WaitFor("Label_Lv");
+
+                const string Auction = Center + "/UIMainMenu/UI_Auction";
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_UIAuction");
+                string screen = run.WaitFor("number  label \"1/1\"");
+                Assert.Contains("Label_Name  label \"Healing Potion\"", screen);
+                // A search by name finds the lot; one for something nobody sells finds nothing.
+                run.Type(Auction + "/Buttons/Input_Name", "sword");
+                run.Click(Auction + "/Buttons/Btn_Sereach");
+                run.Wait(1);
+                Assert.DoesNotContain("Healing Potion", run.Screen());
+                run.Type(Auction + "/Buttons/Input_Name", "healing");
+                run.Click(Auction + "/Buttons/Btn_Sereach");
+                screen = run.WaitFor("Label_Name  label \"Healing Potion\"");
+                Assert.Contains("NumLabel  label \"5\"", screen);
+                Assert.Contains("Label_Name  label \"15\"", screen);
+
+                run.Click(Auction + "/Right/Grid/item0");
+                run.Click(Center + "/UI_GoodsTips/UIGoodsInfo/Btn_SellAuction");
+                run.WaitFor("pricelabel  label \"3\"");
+                run.Click(Center + "/BuyAuctionPanel/Btn_add");
+                run.Click(Center + "/BuyAuctionPanel/Btn_Ok");
+                run.WaitFor("Buy for 6 gems?");
+                run.Click(Center + "/BuyAuctionPanel/BuyAuctionSure/Btn_Buy");
+                run.WaitFor("NumLabel  label \"3\"");
+                run.WaitFor("Gem  label \"Gems:  14\"");
+                lock (state)
+                {
+                    Assert.Equal(14, buyer.Gold);
+                    Assert.Equal(6, seller.Gold);
+                    Assert.Equal(3, run.Server.Tcp.Auctions.Single().Item.count);
+                    Assert.Contains(buyer.Bag, i => i.modelId == ServerStandIn.GameState.START_POTION && i.count == 2);
+                }
+            }
+        }
+
+        [Fact]
+        public void ASellerPutsPotionsUpAtAuctionForAFeeAndTakesThemBack()
+        {
+            using (var run = new ClientRun())
+            {
+                var state = run.Server.State;
+                ServerStandIn.Role seller = state.AddRole(state.AddAccount("seller2", "pw"), "Brom", 1, 1, 5004);
+                seller.Money = GameTcp.AUCTION_FEE + 5;
+                var potions = seller.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_POTION);
+                run.LogIn("seller2", "pw");
+                run.WaitFor("Gread_Maxserver");
+                run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
+                run.WaitFor("EnterGameUI");
+                run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
+                run.WaitFor("Label_Lv");
+
+                const string Sell = Center + "/UIMainMenu/UIAuctionSell";
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_UIAuction");
+                run.WaitFor("number  label \"1/1\"");
+                run.Click(Center + "/UIMainMenu/UI_Auction/Buttons/Btn_Sell");
+                run.WaitFor("Empty slot");
+                run.Click(Center + "/UIMainMenu/UI_Package/PackageBox/PackageGrid/Box_PackageItem" + potions.gridId);
+                run.WaitFor("Sell at auction");
+                run.Click(Center + "/UI_GoodsTips/UIGoodsInfo/Btn_SellAuction");
+                run.WaitFor("pricelabel  label \"50\"");
+                run.Click(Center + "/UI_GoodsTips/AuctionPanel/Btn_Ok");
+                run.WaitFor("Your item is up for auction.");
+                string screen = run.WaitFor("Label_PriceTotal  label \"Total:  50\"");
+                Assert.Contains("NumLabel  label \"5\"", screen);
+                lock (state)
+                {
+                    Assert.Equal(5, seller.Money);
+                    Assert.DoesNotContain(seller.Bag, i => i.id == potions.id);
+                    Assert.Equal(10, run.Server.Tcp.Auctions.Single().Price);
+                }
+                run.Click(Sell + "/Left/Grid/Item00/OnSell/Btn_Down");
+                run.WaitFor("Your lot is back in your bag.");
+                lock (state)
+                {
+                    Assert.Empty(run.Server.Tcp.Auctions);
+                    Assert.Contains(seller.Bag, i => i.modelId == ServerStandIn.GameState.START_POTION && i.count == 5);
+                }
+            }
+        }
     }
 }

@@ -157,5 +157,52 @@ namespace Game.Tests
                 Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.Sessions.Single().InMap, 10f));
             }
         }
+
+        [Fact]
+        public void TheWorldMapListsTheElderAndTalkingToHimOpensHisShop()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("acc1");
+                // The map is up once the objects around the role (the elder) stand in it.
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => MonsterManager.Instance.GetAllMonster().Count == 1, 30f));
+                run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/TouchMini");
+                run.WaitFor("NPC_elder  toggle off");
+                // The elder stands by the start point: choosing him in the list walks no further and talks to him.
+                run.Click(Hud + "/Anchor(Center)/UIMap/UI_CurMap/PanelList/Table/NPC_elder");
+                string screen = run.WaitFor("Welcome, traveller. What can an old man do for you?");
+                Assert.Contains("Label_01NpcName  label \"Elder Rowan\"", screen);
+                run.Click(Hud + "/Anchor(Center)/UI_07TaskNPC/TaskMenu_01/Task_Group/UiGrid/NPCSelecLink1");
+                run.WaitFor("Healing Potion");
+            }
+        }
+
+        [Fact]
+        public void TheWorldMapFliesToAnotherMapForCoins()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("acc1");
+                var role = RoleOf(run, "acc1");
+                int coins;
+                lock (run.Server.State) { role.Money += ServerStandIn.GameTcp.FLY_COINS; coins = role.Money; }
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => MonsterManager.Instance.GetAllMonster().Count == 1, 30f));
+                run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/TouchMini");
+                run.WaitFor("NPC_elder  toggle off");
+                run.Click(Hud + "/Anchor(Center)/UIMap/Btn_World");
+                run.Click(Hud + "/Anchor(Center)/UIMap/UI_WorldMap/mapPanel/map2");
+                run.WaitFor("VIP flights left: 0/0");
+                run.Click(Hud + "/Anchor(Center)/UIMap/UI_WorldMap/minmap/Btn_CostTransmit");
+                run.WaitFor("Fly there for 10 coins?");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                string screen = run.WaitFor("Label_MapName  label \"Ember Gorge\"");
+                Assert.DoesNotContain("UI_WorldMap", screen);
+                Assert.Equal(2, role.MapId);
+                Assert.Equal(coins - ServerStandIn.GameTcp.FLY_COINS, role.Money);
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.Sessions.Single().InMap, 30f));
+                // Map 2's boss intro runs 20 s; it is left to end before the client is torn down.
+                run.Wait(21);
+            }
+        }
     }
 }
