@@ -13,11 +13,6 @@ namespace Game.Tests
         private const string Grid = Menu + "/UI_Package/PackageBox/PackageGrid";
         private const string Tips = Hud + "/Anchor(Center)/UI_GoodsTips";
 
-        private static ServerStandIn.Role RoleOf(ClientRun run, string account)
-        {
-            return run.Server.State.FindAccount(account).Roles[0];
-        }
-
         /// <summary>The text of the first line of the screen dump that holds KEY.</summary>
         private static string Line(ClientRun run, string key)
         {
@@ -56,7 +51,7 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("chr18");
-                var role = RoleOf(run, "chr18");
+                var role = run.RoleOf("chr18");
                 run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
                 run.Click(Character + "/CheckBox_ChaType/Btn_DetailInfo");
                 run.WaitFor("Label_Name  label \"" + role.Name + "\"");
@@ -72,7 +67,7 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("chr20");
-                var role = RoleOf(run, "chr20");
+                var role = run.RoleOf("chr20");
                 run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
                 run.WaitFor("Icon_Sword");
                 run.Click(Grid + "/Box_PackageItem0");
@@ -95,7 +90,7 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("chr20b");
-                var role = RoleOf(run, "chr20b");
+                var role = run.RoleOf("chr20b");
                 run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
                 run.WaitFor("Icon_Potion");
                 run.Click(Grid + "/Box_PackageItem1");
@@ -131,7 +126,7 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("chr21");
-                var role = RoleOf(run, "chr21");
+                var role = run.RoleOf("chr21");
                 run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
                 run.WaitFor("Icon_Sword");
                 run.Click(Menu + "/UI_Package/Btn_FastStorage");
@@ -160,7 +155,7 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("chr22");
-                var role = RoleOf(run, "chr22");
+                var role = run.RoleOf("chr22");
                 int skill = role.Job * 1000 + 2;
                 const string Skill = Menu + "/UI_06Skill/UISkill";
                 run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_SkillInfo");
@@ -208,7 +203,7 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("chr23");
-                var role = RoleOf(run, "chr23");
+                var role = run.RoleOf("chr23");
                 role.Money = 250;
                 run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
                 run.WaitFor("Icon_Sword");
@@ -243,7 +238,7 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("chr24");
-                var role = RoleOf(run, "chr24");
+                var role = run.RoleOf("chr24");
                 role.Money = 100;
                 const string Refine = Forge + "/03EquipRefine";
                 run.Click(Hud + "/Anchor(Bottom)/Btn_Package");

@@ -84,6 +84,15 @@ namespace Game.Tests
             WaitFor("Label_Lv");
         }
 
+        /// <summary>The server's first role of ACCOUNT.</summary>
+        public ServerStandIn.Role RoleOf(string account)
+        {
+            lock (Server.State)
+            {
+                return Server.State.FindAccount(account).Roles[0];
+            }
+        }
+
         public void Dispose()
         {
             EngineDriver.Quit();

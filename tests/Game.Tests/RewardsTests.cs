@@ -13,19 +13,11 @@ namespace Game.Tests
         const string Tip = "MainUI/Camera/MessageTip(Clone)";
         const string Ok = Tip + "/btn_OK";
 
-        static ServerStandIn.Role RoleOf(ClientRun run, string account)
-        {
-            lock (run.Server.State)
-            {
-                return run.Server.State.FindAccount(account).Roles.First();
-            }
-        }
-
         static int Count(ClientRun run, string account, int modelId)
         {
             lock (run.Server.State)
             {
-                return RoleOf(run, account).Bag.Where(i => i.modelId == modelId).Sum(i => i.count);
+                return run.RoleOf(account).Bag.Where(i => i.modelId == modelId).Sum(i => i.count);
             }
         }
 
@@ -43,13 +35,13 @@ namespace Game.Tests
                 run.WaitFor("Show at most 0 players");
                 run.Click(Setting + "/CR");
                 run.Wait(1);
-                Assert.Equal(1, RoleOf(run, "set1").HotKeys[17]);
+                Assert.Equal(1, run.RoleOf("set1").HotKeys[17]);
                 Assert.Contains("CR  toggle on", run.Screen());
 
-                lock (run.Server.State) RoleOf(run, "set1").X = 60f;
+                lock (run.Server.State) run.RoleOf("set1").X = 60f;
                 run.Click(Setting + "/BtnOutKa");
                 run.Wait(1);
-                Assert.Equal(ServerStandIn.GameState.START_X, RoleOf(run, "set1").X);
+                Assert.Equal(ServerStandIn.GameState.START_X, run.RoleOf("set1").X);
 
                 run.Click(Setting + "/BtnToEnterGame");
                 run.WaitFor("Go back to the role list?");
@@ -173,13 +165,13 @@ namespace Game.Tests
                 run.Click(Vip + "/Buttons/CheckPay");
                 run.WaitFor("$0.99");
                 int potions = Count(run, "pay1", 20001);
-                int gold = RoleOf(run, "pay1").Gold;
+                int gold = run.RoleOf("pay1").Gold;
                 string item = run.Screen().Contains("PayItem(Clone)") ? "PayItem(Clone)" : "PayItem";
                 run.Click(Vip + "/UIPay/Panel/Grid/" + item);
                 run.Wait(2);
                 lock (run.Server.State)
                 {
-                    var orders = RoleOf(run, "pay1").Rewards.Orders;
+                    var orders = run.RoleOf("pay1").Rewards.Orders;
                     Assert.Single(orders);
                     Assert.False(orders[0].Paid);
                 }
@@ -187,7 +179,7 @@ namespace Game.Tests
                 run.WaitFor("Recharge 100 in all to reach VIP 1");
                 Assert.Contains("0/100", run.Screen());
                 Assert.Equal(potions, Count(run, "pay1", 20001));
-                Assert.Equal(gold, RoleOf(run, "pay1").Gold);
+                Assert.Equal(gold, run.RoleOf("pay1").Gold);
             }
         }
             /// <summary>J84: the community button starts the platform's Facebook activity through the Android bridge.</summary>
@@ -225,7 +217,7 @@ namespace Game.Tests
                 run.Click(Center + "/UIChargeAction/Right/Frist/Btn_FristPay");
                 run.WaitFor("UIPay");
                 Assert.Contains("$0.99", run.Screen());
-                Assert.Empty(RoleOf(run, "promo1").Rewards.Promotions);
+                Assert.Empty(run.RoleOf("promo1").Rewards.Promotions);
             }
         }
             /// <summary>J79: a turn of the lucky wheel costs its diamonds and puts the prize in the bag; without diamonds nothing turns.</summary>
@@ -235,21 +227,21 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("luck1");
-                lock (run.Server.State) RoleOf(run, "luck1").Gold = 30;
-                int items = RoleOf(run, "luck1").Bag.Sum(i => i.count);
+                lock (run.Server.State) run.RoleOf("luck1").Gold = 30;
+                int items = run.RoleOf("luck1").Bag.Sum(i => i.count);
                 run.Click(TopRight + "/Bnt_Group/Btn_002");
                 run.WaitFor("Lucky draw");
                 run.Click(Center + "/UIChargeAction/Left/ActivePanel/Grid/Activeitem18");
                 run.WaitFor("Turn the wheel once for 20 diamonds");
                 run.Click(Center + "/UIChargeAction/Right/LuckyDraw/Point/Btn_one");
                 run.WaitFor("You won ");
-                Assert.Equal(10, RoleOf(run, "luck1").Gold);
-                Assert.True(RoleOf(run, "luck1").Bag.Sum(i => i.count) > items);
-                int after = RoleOf(run, "luck1").Bag.Sum(i => i.count);
+                Assert.Equal(10, run.RoleOf("luck1").Gold);
+                Assert.True(run.RoleOf("luck1").Bag.Sum(i => i.count) > items);
+                int after = run.RoleOf("luck1").Bag.Sum(i => i.count);
                 run.Click(Center + "/UIChargeAction/Right/LuckyDraw/Point/Btn_one");
                 run.WaitFor("You do not have enough diamonds.");
-                Assert.Equal(10, RoleOf(run, "luck1").Gold);
-                Assert.Equal(after, RoleOf(run, "luck1").Bag.Sum(i => i.count));
+                Assert.Equal(10, run.RoleOf("luck1").Gold);
+                Assert.Equal(after, run.RoleOf("luck1").Bag.Sum(i => i.count));
             }
         }
     }

@@ -8,11 +8,6 @@ namespace Game.Tests
     {
         const string Hud = "MainUI/Camera/Anchor/Panel";
 
-        static ServerStandIn.Role RoleOf(ClientRun run, string account)
-        {
-            return run.Server.State.FindAccount(account).Roles[0];
-        }
-
         /// <summary>Logs in as ACCOUNT with one role ROLE standing on map MAPID and enters the game with it.</summary>
         static ClientRun EnterOnMap(string account, string role, int mapId)
         {
@@ -36,7 +31,7 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("acc1");
-                var role = RoleOf(run, "acc1");
+                var role = run.RoleOf("acc1");
                 string screen = run.WaitFor("Label_MapName  label \"Green Valley\"");
                 Assert.Contains("Label_Name  label \"" + role.Name + "\"", screen);
                 Assert.Contains("Label_Lv  label \"1\"", screen);
@@ -51,7 +46,7 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("acc1");
-                var role = RoleOf(run, "acc1");
+                var role = run.RoleOf("acc1");
                 lock (run.Server.State) { role.Hp = 40; }
                 run.Click(Hud + "/Anchor(BottomRight)/PlaneToRight/Btn_Drug1");
                 run.WaitFor("DrugItem0");
@@ -71,7 +66,7 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("acc1");
-                var role = RoleOf(run, "acc1");
+                var role = run.RoleOf("acc1");
                 run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/MainBtn/Function/Btn_AutoFightSet");
                 string screen = run.WaitFor("Start auto-fight");
                 Assert.Contains("CheckGoods  toggle off", screen);
@@ -95,7 +90,7 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("acc1");
-                var role = RoleOf(run, "acc1");
+                var role = run.RoleOf("acc1");
                 run.Click(Hud + "/Anchor(TopLeft)/Btn_ShowChoseModel");
                 run.Click(Hud + "/Anchor(Center)/UI_ChoisePKState(Clone)/Btn_Choise5");
                 string screen = run.WaitFor("Frame_ChoseModel  sprite \"PK_All\"");
@@ -110,7 +105,7 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("acc1");
-                var role = RoleOf(run, "acc1");
+                var role = run.RoleOf("acc1");
                 run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/MiniFlag/MapName");
                 string screen = run.WaitFor("Line_3");
                 Assert.Contains("Label  label \"2\"", screen);
@@ -128,7 +123,7 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("acc1");
-                var role = RoleOf(run, "acc1");
+                var role = run.RoleOf("acc1");
                 Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.Sessions.Single().InMap, 10f));
                 Assert.True(run.Server.Tcp.HitRole(role, 150, 2, 0));
                 string screen = run.WaitFor("You have fallen.");
@@ -147,7 +142,7 @@ namespace Game.Tests
         {
             using (var run = EnterOnMap("acc2", "Wanda", 2))
             {
-                var role = RoleOf(run, "acc2");
+                var role = run.RoleOf("acc2");
                 run.WaitFor("Label_MapName  label \"Ember Gorge\"");
                 run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/MainBtn/Function/Btn_ReturnCity");
                 run.WaitFor("Go back to town?");
@@ -183,7 +178,7 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("acc1");
-                var role = RoleOf(run, "acc1");
+                var role = run.RoleOf("acc1");
                 int coins;
                 lock (run.Server.State) { role.Money += ServerStandIn.GameTcp.FLY_COINS; coins = role.Money; }
                 Assert.True(UnityEngine.EngineDriver.RunUntil(() => MonsterManager.Instance.GetAllMonster().Count == 1, 30f));
