@@ -38,6 +38,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
                 st_TradeMember.Occupation = (byte)mes.memberList[i].job;//job
                 st_TradeMember.byJob = (byte)mes.memberList[i].guildJob;//guildjob 
                 st_TradeMember.byOnline = mes.memberList[i].online;
+                st_TradeMember.placeid = mes.memberList[i].place;
                 st_TradeMember.LaseOutTime = mes.memberList[i].lastLogoutTime;
                 // 通知玩家， 
                 if (UnitySingleton<PlayerManager>.Instance.GetPlayer(mes.memberList[i].playerId) != null)

@@ -36,6 +36,8 @@ namespace ServerStandIn
         public readonly List<GuildMember> Members = new List<GuildMember>();
         /// <summary>Roles waiting for an answer to their application, in the order they applied.</summary>
         public readonly List<Role> Applicants = new List<Role>();
+        /// <summary>Roles invited and not yet answered (role ids).</summary>
+        public readonly HashSet<long> Invited = new HashSet<long>();
 
         public GuildMember Member(long roleId)
         {
@@ -77,6 +79,9 @@ namespace ServerStandIn
     {
         /// <summary>Guild level table (the client's q_guild): members a guild of level N may hold.</summary>
         public static readonly int[] MaxMembers = { 0, 20, 30, 40 };
+        /// <summary>Funds a guild of level N holds at most (q_guild q_maxguildmoney); reaching them pays its level-up.</summary>
+        public static readonly long[] MaxMoney = { 0, 100000, 200000, 400000 };
+        public static int TopLevel { get { return MaxMembers.Length - 1; } }
         /// <summary>Name length limit in bytes, as the client checks it (UITradeList.SendCreateTrade).</summary>
         public const int NAME_BYTES = 16;
         /// <summary>Donations of each kind a member may make a day (q_guild q_moneydonate / q_diamonddonate).</summary>
@@ -156,6 +161,13 @@ namespace ServerStandIn
         /// <summary>Language ids of "no donations of that kind left today" and "you do not have that much" (ResAlert).</summary>
         public const int GUILD_DONATIONS_USED = 710343;
         public const int GUILD_NOT_ENOUGH = 710344;
+        /// <summary>Stand-in texts (guild.xml): invitation sent, no such player online, player already in a guild, invitation declined, top level, funds short of the level-up.</summary>
+        public const int GUILD_INVITE_SENT = 997000;
+        public const int GUILD_NO_SUCH_PLAYER = 997001;
+        public const int GUILD_PLAYER_HAS_GUILD = 997002;
+        public const int GUILD_INVITE_DECLINED = 997003;
+        public const int GUILD_TOP_LEVEL = 997004;
+        public const int GUILD_LEVEL_FUNDS = 997005;
 
         /// <summary>Answers MSG when it is one of this part's requests; false leaves it to the others.</summary>
         private bool HandleGuild(Session s, object msg)
@@ -246,6 +258,18 @@ namespace ServerStandIn
                     return true;
                 case ReqGuildContributeMessage m:
                     Contribute(s, mine, m.type, m.num);
+                    return true;
+                case ReqGuildInviteMessage m:
+                    InviteToGuild(s, mine, m.playerName);
+                    return true;
+                case ReqGuildInviteAnswerMessage m:
+                    AnswerInvite(s, book.Find(m.guildid), m.inviterID, m.answer);
+                    return true;
+                case ReqAlertMessage _:
+                    // The client's acknowledgement of a closed alert (ResAlert): nothing to answer.
+                    return true;
+                case ReqGuildLevelUpMessage _:
+                    LevelUpGuild(s, mine);
                     return true;
                 case ReqGuildJobUpdateMessage m:
                     ChangeJob(s, mine, m.memberId, m.guildJob);
@@ -341,6 +365,93 @@ namespace ServerStandIn
             ResGuildCreateMessage res = new ResGuildCreateMessage { baseInfo = BaseInfo(g) };
             res.memberList.AddRange(Members(g));
             Send(s, res);
+            // The creation reply fills the member list after drawing it; the full guild data redraws.
+            Send(s, GuildBaseInfo(g));
+        }
+
+        /// <summary>
+        /// A member invites the online role NAME, which has no guild, to G: the role gets the
+        /// invitation (ResGuildInvite). An unknown, offline or guilded name gets the inviter a tip.
+        /// </summary>
+        private void InviteToGuild(Session s, Guild g, string name)
+        {
+            if (g == null || string.IsNullOrEmpty(name))
+            {
+                return;
+            }
+            Session target = Sessions.Find(o => o.Role != null && o.Role.Name == name);
+            if (target == null)
+            {
+                Send(s, new ResAlertMessage { index = GUILD_NO_SUCH_PLAYER });
+                return;
+            }
+            if (state.Guilds.Of(target.Role.Id) != null)
+            {
+                Send(s, new ResAlertMessage { index = GUILD_PLAYER_HAS_GUILD });
+                return;
+            }
+            g.Invited.Add(target.Role.Id);
+            Send(target, new ResGuildInviteMessage
+            {
+                guildID = g.Id, guildName = g.Name, level = g.Level, rank = state.Guilds.Rank(g),
+                inviterID = s.Role.Id, inviterName = s.Role.Name,
+            });
+            Send(s, new ResAlertMessage { index = GUILD_INVITE_SENT });
+        }
+
+        /// <summary>The invited role answers: yes joins G (when it was invited and G has room), no tells the inviter.</summary>
+        private void AnswerInvite(Session s, Guild g, long inviterId, bool yes)
+        {
+            Role role = s.Role;
+            if (g == null || !g.Invited.Remove(role.Id))
+            {
+                return;
+            }
+            if (!yes)
+            {
+                foreach (Session other in Sessions.FindAll(o => o.Role != null && o.Role.Id == inviterId))
+                {
+                    Send(other, new ResAlertMessage { index = GUILD_INVITE_DECLINED });
+                }
+                return;
+            }
+            if (state.Guilds.Of(role.Id) != null)
+            {
+                return;
+            }
+            if (g.Members.Count >= GuildBook.MaxMembers[Math.Min(g.Level, GuildBook.TopLevel)])
+            {
+                Send(s, new ResAlertMessage { index = GUILD_FULL });
+                return;
+            }
+            AddMember(g, role);
+        }
+
+        /// <summary>
+        /// The leader raises G one level when its funds reach the level's cap (GuildBook.MaxMoney),
+        /// which the level-up spends; every member gets the new level and funds.
+        /// </summary>
+        private void LevelUpGuild(Session s, Guild g)
+        {
+            GuildMember me = g != null ? g.Member(s.Role.Id) : null;
+            if (me == null || me.Job != GuildMember.LEADER)
+            {
+                return;
+            }
+            if (g.Level >= GuildBook.TopLevel)
+            {
+                Send(s, new ResAlertMessage { index = GUILD_TOP_LEVEL });
+                return;
+            }
+            long cost = GuildBook.MaxMoney[g.Level];
+            if (g.Money < cost)
+            {
+                Send(s, new ResAlertMessage { index = GUILD_LEVEL_FUNDS });
+                return;
+            }
+            g.Money -= cost;
+            g.Level++;
+            SendToMembers(g, new ResGuildLevelUpMessage { level = g.Level, gold = g.Money });
         }
 
         private void ApplyToGuild(Session s, Guild g)
@@ -378,16 +489,25 @@ namespace ServerStandIn
             {
                 return;
             }
-            state.Guilds.WithdrawApplications(applicant);
-            GuildMember joined = new GuildMember { Role = applicant, Job = GuildMember.MEMBER };
+            AddMember(g, applicant);
+        }
+
+        /// <summary>
+        /// ROLE joins G as a member: it gets its guild, the others the new member.
+        /// </summary>
+        private void AddMember(Guild g, Role role)
+        {
+            state.Guilds.WithdrawApplications(role);
+            g.Invited.Remove(role.Id);
+            GuildMember joined = new GuildMember { Role = role, Job = GuildMember.MEMBER };
             g.Members.Add(joined);
             ResGuildMemberInfoMessage added = new ResGuildMemberInfoMessage { joinType = 1 };
             added.memberList.Add(MemberData(joined));
             foreach (Session other in MemberSessions(g))
             {
-                if (other.Role == applicant)
+                if (other.Role == role)
                 {
-                    Send(other, GuildInfo(applicant, g));
+                    Send(other, GuildInfo(role, g));
                     Send(other, GuildBaseInfo(g));
                 }
                 else
@@ -416,6 +536,13 @@ namespace ServerStandIn
         private void ChangeJob(Session s, Guild g, long memberId, int job)
         {
             GuildMember me = g != null ? g.Member(s.Role.Id) : null;
+            if (me != null && memberId == 0 && (me.Job == GuildMember.DEPUTY || me.Job == GuildMember.ELDER))
+            {
+                // A deputy or elder steps down (the member window's resign button sends no member).
+                me.Job = GuildMember.MEMBER;
+                SendToMembers(g, new ResGuildJobUpdateMessage { memberId = me.Role.Id, guildJob = me.Job });
+                return;
+            }
             GuildMember target = g != null ? g.Member(memberId) : null;
             if (me == null || target == null || me.Job != GuildMember.LEADER || target == me
                 || job < GuildMember.LEADER || job > GuildMember.MEMBER)

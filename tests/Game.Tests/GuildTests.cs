@@ -87,6 +87,63 @@ namespace Game.Tests
                 }
             }
         }
+        /// <summary>J65: the leader takes an applicant in, promotes him, levels the guild up and kicks him.</summary>
+        [Fact]
+        public void LeaderTakesAnApplicantPromotesLevelsUpAndKicks()
+        {
+            using (var run = new ClientRun())
+            {
+                ServerStandIn.Role bobby;
+                lock (run.Server.State)
+                {
+                    bobby = run.Server.State.AddRole(run.Server.State.AddAccount("bob", "pw"), "Bobby", 1, 1, 1);
+                }
+                run.EnterGame("acc1");
+                OpenGuild(run);
+                run.WaitFor("Create a guild");
+                CreateGuild(run, "Lions");
+                run.WaitFor("name  label \"Lions\"");
+                Guild lions;
+                lock (run.Server.State)
+                {
+                    lions = run.Server.State.Guilds.FindByName("Lions");
+                    lions.Applicants.Add(bobby);
+                    lions.Money = 100000;
+                }
+
+                run.Click(Manage + "/BtnCheck_/2Checkbox_Member");
+                run.Click(Manage + "/TradeMember/ButtonBottom/Checkbox_Audit");
+                run.WaitFor("Label_Name  label \"Bobby\"");
+                run.Click(Manage + "/TradeAudit/AuditPanel/Grid/ItemTradeAudit(Clone)/Btn_OK");
+                run.Click(Manage + "/TradeAudit/Audit_Back");
+                run.WaitFor("Member_01_1");
+                run.Click(Manage + "/TradeMember/MemberPanel/Grid/Member_01_1");
+                run.Click(Manage + "/TradeMember/ButtonRight/btn_uppos");
+                run.WaitFor("Label_Job  label \"Elder\"");
+
+                run.Click(Manage + "/BtnCheck_/1Checkbox_Info");
+                run.Click(Manage + "/TradeInfo/Information/Btn_Updata");
+                run.WaitFor("Level 3: up to 40 members");
+                lock (run.Server.State)
+                {
+                    Assert.Equal(2, lions.Level);
+                    Assert.Equal(GuildMember.ELDER, lions.Member(bobby.Id).Job);
+                }
+
+                run.Click(Manage + "/BtnCheck_/2Checkbox_Member");
+                run.Click(Manage + "/TradeMember/MemberPanel/Grid/Member_01_1");
+                run.Click(Manage + "/TradeMember/ButtonRight/btn_kick");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.Wait(1);
+                run.Click(Manage + "/BtnCheck_/1Checkbox_Info");
+                run.WaitFor("member  label \"1/30\"");
+                lock (run.Server.State)
+                {
+                    Assert.Null(lions.Member(bobby.Id));
+                }
+            }
+        }
+
         [Fact]
         public void MemberDonatesGoldToTheGuildFunds()
         {
