@@ -120,19 +120,19 @@ public class ProtobufSerializer {
 		return ProtobufSerToBytes( o, Convert.ToInt32( msgID ) );
 	 }
 
-	 public byte[] ProtobufSerToBytes( object o,  int msgID ) {
+	 public byte[] ProtobufSerToBytes( object o,  int cmdID ) {
 		
 		// The repeat check only logs and never blocks the send. It is skipped while ServerTime is
 		// 0, and the gap is measured in ServerTime units.
 		if(UnitySingleton<GameApp>.Instance.ServerTime != 0)
 		{
-			if(MesgID == msgID){
+			if(MesgID == cmdID){
 				long times = UnitySingleton<GameApp>.Instance.ServerTime - MesgSendTime;
 				if(times <= 10){
-					Helper.LogError.Invoke("超级大BUG消息发送重复 注意检查 ==================== " + msgID);
+					Helper.LogError.Invoke("超级大BUG消息发送重复 注意检查 ==================== " + cmdID);
 				}
 			}
-			MesgID = msgID;
+			MesgID = cmdID;
 			MesgSendTime = UnitySingleton<GameApp>.Instance.ServerTime;
 		}
 		
@@ -152,7 +152,7 @@ public class ProtobufSerializer {
 			// is 14.
 			tmpBytes = new byte[lenpacket + 8];
 			byte[] lenByte = BitConverter.GetBytes( lenpacket + 4 );
-			byte[] idByte = BitConverter.GetBytes( msgID );
+			byte[] idByte = BitConverter.GetBytes( cmdID );
 			
 			
 			// BitConverter uses host byte order, so on a little-endian host this reversal makes

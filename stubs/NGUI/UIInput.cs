@@ -24,9 +24,6 @@ public class UIInput : MonoBehaviour
         }
     }
 
-    /// <summary>What pressing Enter in the field does: runs onSubmit.</summary>
-    public void Submit() { EventDelegate.Execute(onSubmit); }
-
     void Awake() { FindLabel(); }
 
     void FindLabel()

@@ -49,13 +49,9 @@ public abstract class UITweener : MonoBehaviour
         Sample(mFactor);
     }
 
-    public void SetOnFinished(EventDelegate.Callback del) { EventDelegate.Set(onFinished, del); }
-
     public void AddOnFinished(EventDelegate.Callback del) { EventDelegate.Add(onFinished, del); }
 
     public void PlayForward() { Play(true); }
-
-    public void PlayReverse() { Play(false); }
 
     /// <summary>Runs toward `to` (forward) or back toward `from`, from where it is now.</summary>
     public void Play(bool forward)

@@ -134,8 +134,6 @@ namespace ServerStandIn
     {
         /// <summary>Slots of the warehouse.</summary>
         public const int STORE_SIZE = 48;
-        /// <summary>ResRemoveBackpack bagType of the worn equipment.</summary>
-        private const int BAG_EQUIP = 4;
 
         /// <summary>Answers MSG when it is one of this part's requests; false leaves it to the others.</summary>
         private bool HandleCharacter(Session s, object msg)

@@ -622,9 +622,7 @@ namespace ServerStandIn
         /// </summary>
         private void MakeRechargeOrder(Session s, string info)
         {
-            System.Text.RegularExpressions.Match hid = System.Text.RegularExpressions.Regex.Match(info ?? "", "\"hid\"\\s*:\\s*(\\d+)");
-            System.Text.RegularExpressions.Match rmb = System.Text.RegularExpressions.Regex.Match(info ?? "", "\"rmb\"\\s*:\\s*(\\d+)");
-            int id = hid.Success ? int.Parse(hid.Groups[1].Value) : 0;
+            int id = JsonNumber(info, "hid");
             var package = PayPackages.FirstOrDefault(p => p.Id == id);
             if (package.Id == 0)
             {
@@ -632,16 +630,34 @@ namespace ServerStandIn
                 return;
             }
             RoleRewards r = RewardsOf(s.Role);
+            int money = JsonNumber(info, "rmb");
             RechargeOrder order = new RechargeOrder
             {
                 Id = "R" + s.Role.Id + "-" + (r.Orders.Count + 1),
                 PackageId = id,
-                Money = rmb.Success ? int.Parse(rmb.Groups[1].Value) : package.Money,
+                Money = money != 0 ? money : package.Money,
             };
             r.Orders.Add(order);
             Send(s, new ResRechargeMessage { rechargeInfo = "{\"code\":0,\"orderid\":\"" + order.Id + "\"}" });
         }
     
+        /// <summary>The number NAME of the JSON object INFO; 0 when INFO is no such object.</summary>
+        private static int JsonNumber(string info, string name)
+        {
+            try
+            {
+                using (var doc = System.Text.Json.JsonDocument.Parse(info ?? ""))
+                {
+                    return doc.RootElement.ValueKind == System.Text.Json.JsonValueKind.Object
+                        && doc.RootElement.TryGetProperty(name, out var v) && v.TryGetInt32(out int n) ? n : 0;
+                }
+            }
+            catch (System.Text.Json.JsonException)
+            {
+                return 0;
+            }
+        }
+
         // ---- lucky draw ----
 
         /// <summary>Draws of the turntable: how many at once, the text naming them, diamonds they cost.</summary>

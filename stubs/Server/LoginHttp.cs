@@ -239,16 +239,10 @@ namespace ServerStandIn
             {
                 body = reader.ReadToEnd();
             }
-            foreach (string pair in body.Split('&'))
+            var parsed = System.Web.HttpUtility.ParseQueryString(body, Encoding.UTF8);
+            foreach (string key in parsed.AllKeys)
             {
-                if (pair.Length == 0)
-                {
-                    continue;
-                }
-                int eq = pair.IndexOf('=');
-                string key = eq < 0 ? pair : pair.Substring(0, eq);
-                string value = eq < 0 ? "" : pair.Substring(eq + 1);
-                form[Uri.UnescapeDataString(key.Replace('+', ' '))] = Uri.UnescapeDataString(value.Replace('+', ' '));
+                form[key ?? ""] = parsed[key];
             }
             return form;
         }

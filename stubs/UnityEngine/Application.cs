@@ -20,19 +20,14 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static string dataPath { get { return EngineDriver.AssetsPath; } }
         public static string streamingAssetsPath { get { return System.IO.Path.Combine(EngineDriver.AssetsPath, "StreamingAssets"); } }
         public static string persistentDataPath { get { return EngineDriver.PersistentDataPath; } }
-        public static string temporaryCachePath { get { return EngineDriver.PersistentDataPath; } }
         public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-        public static bool isEditor { get { return false; } }
-        public static bool isMobilePlatform { get { return true; } }
         public static bool isPlaying { get { return true; } }
         public static string version { get; set; } = "1.1.6";
         public static int targetFrameRate { get; set; } = -1;
         public static bool runInBackground { get; set; }
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
-        public static string loadedLevelName { get { return SceneLoader.s_current; } }
 
         /// <summary>Set when the client called Quit; the host may stop then.</summary>
         public static bool quitRequested { get; internal set; }
@@ -46,10 +41,6 @@ namespace UnityEngine
         public static void OpenURL(string url) { Console.WriteLine("[engine] Application.OpenURL " + url); }
 
         public static bool CanStreamedLevelBeLoaded(string levelName) { return SceneLoader.SceneFile(levelName) != null; }
-
-        public static void LoadLevel(string name) { SceneLoader.Load(name, false); }
-
-        public static void LoadLevelAdditive(string name) { SceneLoader.Load(name, true); }
 
         public static AsyncOperation LoadLevelAsync(string levelName) { return SceneLoader.LoadAsync(levelName, false); }
 

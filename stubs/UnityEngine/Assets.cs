@@ -38,8 +38,6 @@ namespace UnityEngine
         public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
         internal Texture2D() { }
 
-        /// <summary>Image data is not decoded (no renderer); the call only reports success.</summary>
-        public bool LoadImage(byte[] data) { return data != null; }
         public void Apply() { }
     }
 
@@ -69,8 +67,6 @@ namespace UnityEngine
 
     public class Mesh : Object
     {
-        public void CombineMeshes(CombineInstance[] combine) { }
-        public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices) { }
     }
 
     public struct CombineInstance

@@ -21,6 +21,5 @@ namespace UnityEngine
         public void Play() { isPlaying = !(clip is null); }
         public void Stop() { isPlaying = false; }
         public void Pause() { isPlaying = false; }
-        public void PlayOneShot(AudioClip clip) { }
     }
 }

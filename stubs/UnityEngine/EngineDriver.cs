@@ -140,10 +140,6 @@ namespace UnityEngine
         }
 
         // ---- the scene, for the UI stand-in, the host and the tests ----
-
-        /// <summary>The scene's root objects (active or not) in creation order.</summary>
-        public static List<GameObject> GetRootObjects() { return Engine.Roots(); }
-
         /// <summary>Every scene object (active or not), each root's tree depth first.</summary>
         public static List<GameObject> GetAllObjects() { return Engine.AllLive(); }
 
@@ -164,24 +160,8 @@ namespace UnityEngine
             return null;
         }
 
-        /// <summary>The slash path of an object from its root.</summary>
-        public static string PathOf(GameObject go)
-        {
-            if (Object.IsNull(go)) return null;
-            string p = go.name;
-            for (Transform t = go.transform.parent; !(t is null); t = t.parent) p = t.name + "/" + p;
-            return p;
-        }
-
         // ---- input ----
 
-        /// <summary>Input.GetKeyDown(key) is true during the next frame.</summary>
-        public static void PressKey(KeyCode key) { Input.s_down.Add(key); Input.s_up.Add(key); }
-
-        public static void SetMousePosition(Vector3 position) { Input.mousePosition = position; }
-
         public static void SetTouches(params Touch[] touches) { Input.s_touches.Clear(); Input.s_touches.AddRange(touches); }
-
-        public static void SetAxis(string axis, float value) { Input.s_axes[axis] = value; }
     }
 }

@@ -65,17 +65,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Whether the object belongs to the scene (its root is not a loaded asset).</summary>
-        internal bool IsLive
-        {
-            get
-            {
-                Transform t = m_transform;
-                while (!(t.m_parent is null)) t = t.m_parent;
-                return !t.m_gameObject.m_isAsset && !m_destroyed;
-            }
-        }
-
         public void SetActive(bool value)
         {
             if (m_destroyed || m_activeSelf == value) return;

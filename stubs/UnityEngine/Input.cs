@@ -48,8 +48,6 @@ namespace UnityEngine
         public static bool GetKeyUp(KeyCode key) { return s_up.Contains(key); }
         public static bool GetKey(KeyCode key) { return false; }
         public static bool GetMouseButtonDown(int button) { return false; }
-        public static bool GetMouseButtonUp(int button) { return false; }
-        public static bool GetMouseButton(int button) { return false; }
         public static bool GetButton(string buttonName) { return false; }
         public static float GetAxis(string axisName) { return s_axes.TryGetValue(axisName, out float v) ? v : 0f; }
 

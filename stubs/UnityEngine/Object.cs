@@ -20,8 +20,6 @@ namespace UnityEngine
 
         public HideFlags hideFlags { get; set; }
 
-        public int GetInstanceID() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
-
         internal static bool IsNull(Object o) { return o is null || o.m_destroyed; }
 
         public static bool operator ==(Object a, Object b)
@@ -67,12 +65,6 @@ namespace UnityEngine
         public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
 
         public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
-
-        public static void DestroyImmediate(Object obj)
-        {
-            if (IsNull(obj)) return;
-            Engine.DestroyNow(obj);
-        }
 
         public static void DontDestroyOnLoad(Object target)
         {

@@ -75,7 +75,6 @@ namespace UnityEngine
         }
 
         public static void SetString(string key, string value) { Values[key] = value ?? ""; Save(); }
-        public static void SetInt(string key, int value) { Values[key] = value; Save(); }
         public static void SetFloat(string key, float value) { Values[key] = value; Save(); }
 
         public static string GetString(string key) { return GetString(key, ""); }
@@ -84,10 +83,6 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue) { return Values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
         public static float GetFloat(string key) { return GetFloat(key, 0f); }
         public static float GetFloat(string key, float defaultValue) { return Values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
-
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
-        public static void DeleteAll() { Values.Clear(); Save(); }
 
         /// <summary>Forget the cache so the next use reads the file again (EngineDriver.Reset).</summary>
         internal static void Forget() { s_values = null; s_loadedFrom = null; }

@@ -5,8 +5,6 @@ namespace UnityEngine
     {
         private static System.Random s_rng = new System.Random(0);
 
-        public static void InitState(int seed) { s_rng = new System.Random(seed); }
-
         internal static void Reset() { s_rng = new System.Random(0); }
 
         /// <summary>Integer in [min, max) (max excluded; min when max &lt;= min), like Unity.</summary>
@@ -17,9 +15,5 @@ namespace UnityEngine
 
         public static float value { get { return (float)s_rng.NextDouble(); } }
 
-        public static Vector2 insideUnitCircle
-        {
-            get { double a = s_rng.NextDouble() * System.Math.PI * 2, r = System.Math.Sqrt(s_rng.NextDouble()); return new Vector2((float)(System.Math.Cos(a) * r), (float)(System.Math.Sin(a) * r)); }
-        }
     }
 }

@@ -7,9 +7,6 @@ namespace UnityEngine
         public float nearClipPlane { get; set; } = 0.3f;
         public float farClipPlane { get; set; } = 1000f;
         public float orthographicSize { get; set; } = 5f;
-        public bool orthographic { get; set; }
-        public float depth { get; set; }
-        public int cullingMask { get; set; } = -1;
         public Color backgroundColor { get; set; }
         public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
 
@@ -30,7 +27,6 @@ namespace UnityEngine
 
         public Ray ScreenPointToRay(Vector3 position) { return new Ray(transform.position, transform.forward); }
         public Vector3 WorldToScreenPoint(Vector3 position) { return position; }
-        public Vector3 ScreenToWorldPoint(Vector3 position) { return position; }
         public Vector3 ScreenToViewportPoint(Vector3 position)
         {
             return new Vector3(position.x / Screen.width, position.y / Screen.height, position.z);
@@ -44,15 +40,12 @@ namespace UnityEngine
         public Material material { get { return m_material ?? (m_material = new Material { name = name }); } set { m_material = value; } }
         public Material sharedMaterial { get { return material; } set { material = value; } }
         public Material[] materials { get { return new[] { material }; } set { if (value != null && value.Length > 0) material = value[0]; } }
-        public Material[] sharedMaterials { get { return materials; } set { materials = value; } }
     }
 
     public class MeshRenderer : Renderer { }
 
     public class SkinnedMeshRenderer : Renderer
     {
-        public Mesh sharedMesh { get; set; }
-        public Transform[] bones { get; set; }
     }
 
     public class ParticleRenderer : Renderer { }
@@ -60,10 +53,8 @@ namespace UnityEngine
     public class LineRenderer : Renderer
     {
         private Vector3[] m_positions = new Vector3[0];
-        public int positionCount { get { return m_positions.Length; } }
         public void SetVertexCount(int count) { System.Array.Resize(ref m_positions, System.Math.Max(0, count)); }
         public void SetPosition(int index, Vector3 position) { m_positions[index] = position; }
-        public Vector3 GetPosition(int index) { return m_positions[index]; }
     }
 
     public class ParticleSystem : Component

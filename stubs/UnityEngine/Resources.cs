@@ -44,8 +44,6 @@ namespace UnityEngine
 
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(true); }
 
-        public static void UnloadAsset(Object assetToUnload) { }
-
         internal static void Reset() { s_cache.Clear(); }
     }
 }

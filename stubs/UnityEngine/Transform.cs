@@ -66,14 +66,6 @@ namespace UnityEngine
             foreach (Transform c in m_children.ToArray()) c.SetParent(null, true);
         }
 
-        public bool IsChildOf(Transform parent)
-        {
-            for (Transform t = this; !(t is null); t = t.m_parent) if (ReferenceEquals(t, parent)) return true;
-            return false;
-        }
-
-        public int GetSiblingIndex() { return m_parent is null ? 0 : m_parent.m_children.IndexOf(this); }
-
         /// <summary>Child by name or slash path (inactive children included), like Unity's Transform.Find.</summary>
         public Transform Find(string name)
         {
@@ -162,8 +154,6 @@ namespace UnityEngine
         }
 
         public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
         public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
 

@@ -26,7 +26,6 @@ namespace UnityEngine
         private string m_bundleDir;
         private bool m_placeholderBundle;
         private AssetBundle m_bundle;
-        private Dictionary<string, string> m_responseHeaders = new Dictionary<string, string>();
 
         public WWW(string url) : this(url, (byte[])null, null) { }
 
@@ -54,7 +53,6 @@ namespace UnityEngine
         public byte[] bytes { get { return m_done ? m_bytes : new byte[0]; } }
         public int bytesDownloaded { get { return bytes.Length; } }
         public string text { get { return m_done ? DecodeText(m_bytes) : ""; } }
-        public Dictionary<string, string> responseHeaders { get { return m_responseHeaders; } }
 
         public AssetBundle assetBundle
         {
@@ -83,9 +81,7 @@ namespace UnityEngine
 
         public void Dispose() { }
 
-        public static string EscapeURL(string s) { return Uri.EscapeDataString(s ?? ""); }
 
-        public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s ?? ""); }
 
         // ---- internals ----
 
@@ -167,10 +163,6 @@ namespace UnityEngine
                 using (HttpResponseMessage resp = await s_http.SendAsync(req).ConfigureAwait(false))
                 {
                     byte[] body = await resp.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
-                    Dictionary<string, string> rh = new Dictionary<string, string>();
-                    foreach (var h in resp.Headers) rh[h.Key.ToUpperInvariant()] = string.Join(",", h.Value);
-                    foreach (var h in resp.Content.Headers) rh[h.Key.ToUpperInvariant()] = string.Join(",", h.Value);
-                    m_responseHeaders = rh;
                     m_bytes = body;
                     if (!resp.IsSuccessStatusCode) m_error = (int)resp.StatusCode + " " + resp.ReasonPhrase;
                 }

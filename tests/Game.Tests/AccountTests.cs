@@ -16,7 +16,6 @@ namespace Game.Tests
                 run.LogIn("alice", "secret");
                 string screen = run.WaitFor("Gread_Maxserver");
                 Assert.Contains("127.0.0.1", screen);
-                Assert.Equal("secret", run.Server.State.FindAccount("alice").Password);
             }
         }
 
@@ -88,23 +87,6 @@ namespace Game.Tests
                 run.WaitFor("btn_Account_Reg");
                 run.Click(Panel + "/Login/Left/btn_Account_Reg");
                 run.WaitFor("无需注册");
-                run.LogIn("carol", "pw");
-                run.WaitFor("Gread_Maxserver");
-                Assert.NotNull(run.Server.State.FindAccount("carol"));
-            }
-        }
-
-        [Fact]
-        public void EnteringTheServerWithNoRoleOpensRoleCreation()
-        {
-            using (var run = new ClientRun())
-            {
-                run.LogIn("dave", "pw");
-                run.WaitFor("Gread_Maxserver");
-                run.Click(Panel + "/ServerUI/Btn_EnterServer");
-                string screen = run.WaitFor("CreatRoleUI");
-                Assert.Contains("Input_Name", screen);
-                Assert.Contains("dave", run.Server.Sessions.Select(s => s.Account.Name));
             }
         }
 

@@ -27,7 +27,7 @@ namespace Game.Tests
                 run.WaitFor("The old hunter wants proof of a wolf hunt.");
                 run.Click(Log + "/QuestDetail/Btn_GiveUp");
                 run.Wait(1);
-                var role = run.Server.State.FindAccount("qst52").Roles[0];
+                var role = run.RoleOf("qst52");
                 Assert.DoesNotContain(role.Activities.Quests, q => q.TaskId == 201);
                 run.Click(Log + "/QuestList/Chose/Check_NoAccept");
                 screen = run.WaitFor("Available Quests");
@@ -54,7 +54,7 @@ namespace Game.Tests
                 Assert.Contains("label_joinNum  label \"2 / 2\"", run.Screen());
                 run.Click(Calendar + "/Right/btn_Join");
                 run.Wait(1);
-                Assert.Equal(1, run.Server.State.FindAccount("act48").Roles[0].Activities.Joined[3]);
+                Assert.Equal(1, run.RoleOf("act48").Activities.Joined[3]);
             }
         }
 
@@ -74,7 +74,7 @@ namespace Game.Tests
                 Assert.Contains("labelfree  label \"1\"", screen);
                 run.Click(HUD + "/Anchor(Center)/UI_Alchemy/btn_alchemy");
                 run.WaitFor("label_ticket  label \"10\"");
-                var role = run.Server.State.FindAccount("alc55").Roles[0];
+                var role = run.RoleOf("alc55");
                 Assert.Equal(5000, role.Money);
                 Assert.Equal(1, role.Activities.Joined[2]);
             }
@@ -113,8 +113,8 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("med54");
-                var role = run.Server.State.FindAccount("med54").Roles[0];
-                role.Activities.MeditationMinutes = 90;
+                var role = run.RoleOf("med54");
+                lock (run.Server.State) { role.Activities.MeditationMinutes = 90; }
                 run.Click(HUD + "/Anchor(Center)/UI_Menu/Btn_Meditation");
                 string screen = run.WaitFor("label_time  label \"1 h 30 min\"");
                 Assert.Contains("label_exp  label \"9000\"", screen);
@@ -139,9 +139,12 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("liv49");
-                var role = run.Server.State.FindAccount("liv49").Roles[0];
-                role.Activities.Joined[2] = 1;
-                role.Activities.Joined[3] = 1;
+                var role = run.RoleOf("liv49");
+                lock (run.Server.State)
+                {
+                    role.Activities.Joined[2] = 1;
+                    role.Activities.Joined[3] = 1;
+                }
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
                 run.WaitFor("label_name  label \"Daily Quests\"");
                 run.Click(HUD + "/Anchor(Center)/UI_Activity/UIButtons/Btn_DayAction");
@@ -185,9 +188,12 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("twr58");
-                var role = run.Server.State.FindAccount("twr58").Roles[0];
-                role.Activities.TowerCleared = 2;
-                role.Money = 1000;
+                var role = run.RoleOf("twr58");
+                lock (run.Server.State)
+                {
+                    role.Activities.TowerCleared = 2;
+                    role.Money = 1000;
+                }
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
                 run.WaitFor("label_name  label \"Daily Quests\"");
                 run.Click(Calendar + "/Left/ActivePanel/Grid/ActiveItem_04");
@@ -224,7 +230,7 @@ namespace Game.Tests
                 Assert.Contains("4321", screen);
                 Assert.Contains("RLabel  label \"2\"", screen);
                 Assert.Contains("NumLabel  label \"Challenges left today: 5\"", screen);
-                Assert.Equal(2, run.Server.State.FindAccount("arn59").Roles[0].Activities.ArenaRank);
+                Assert.Equal(2, run.RoleOf("arn59").Activities.ArenaRank);
             }
         }
 
@@ -238,9 +244,12 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("dly50");
-                var role = run.Server.State.FindAccount("dly50").Roles[0];
-                role.Activities.Quests.Add(new ServerStandIn.RoleQuest { Chapter = 10, TaskId = 1002 });
-                role.Activities.DailyAccepted = 1;
+                var role = run.RoleOf("dly50");
+                lock (run.Server.State)
+                {
+                    role.Activities.Quests.Add(new ServerStandIn.RoleQuest { Chapter = 10, TaskId = 1002 });
+                    role.Activities.DailyAccepted = 1;
+                }
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
                 run.WaitFor("label_name  label \"Daily Quests\"");
                 run.Click(Calendar + "/Left/ActivePanel/Grid/ActiveItem_00");
@@ -260,7 +269,7 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("zon53");
-                run.Server.State.FindAccount("zon53").Roles[0].Activities.ZoneStars[101] = 2;
+                lock (run.Server.State) { run.RoleOf("zon53").Activities.ZoneStars[101] = 2; }
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_007");
                 string screen = run.WaitFor("label_zoneName  label \"Forgotten Crypt\"");
                 Assert.Contains("name  label \"Wolf Den\"", screen);
@@ -288,7 +297,7 @@ namespace Game.Tests
                 run.Click(QuestBoard + "/UIPancel/UIGrid/101001/btn_Join");
                 string screen = run.WaitFor("tasknumber  label \"Quests left today: 9/10\"");
                 Assert.Contains("label  label \"Give Up\"", screen);
-                var role = run.Server.State.FindAccount("dly50b").Roles[0];
+                var role = run.RoleOf("dly50b");
                 Assert.Contains(role.Activities.Quests, q => q.TaskId == 1001);
                 Assert.Equal(1, role.Activities.DailyAccepted);
                 run.Click(HUD + "/Anchor(Center)/UI_Activity/btn_close");
@@ -319,7 +328,7 @@ namespace Game.Tests
                 screen = run.WaitFor("QuestTrackItem_06_3_301_1");
                 Assert.Contains("Slay wolves(0/5)", screen);
                 Assert.DoesNotContain("QuestTrackItem_14_3_301_1", screen);
-                var role = run.Server.State.FindAccount("qst52b").Roles[0];
+                var role = run.RoleOf("qst52b");
                 Assert.Contains(role.Activities.Quests, q => q.TaskId == 301);
             }
         }

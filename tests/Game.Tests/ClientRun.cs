@@ -84,6 +84,26 @@ namespace Game.Tests
             WaitFor("Label_Lv");
         }
 
+        /// <summary>
+        /// A new run logged in as ACCOUNT with one role ROLE standing on map MAPID, entered into the
+        /// game with it from the role list.
+        /// </summary>
+        public static ClientRun EnterWithRoleOn(string account, string role, int mapId)
+        {
+            var run = new ClientRun();
+            var acc = run.Server.State.AddAccount(account, "pw");
+            var r = run.Server.State.AddRole(acc, role, 1, 1, 5004);
+            r.MapId = mapId;
+            r.MapModelId = mapId;
+            run.LogIn(account, "pw");
+            run.WaitFor("Gread_Maxserver");
+            run.Click(Panel + "/ServerUI/Btn_EnterServer");
+            run.WaitFor("EnterGameUI");
+            run.Click(Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
+            run.WaitFor("Label_Lv");
+            return run;
+        }
+
         /// <summary>The server's first role of ACCOUNT.</summary>
         public ServerStandIn.Role RoleOf(string account)
         {

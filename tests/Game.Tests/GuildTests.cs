@@ -96,7 +96,7 @@ namespace Game.Tests
                 ServerStandIn.Role me;
                 lock (run.Server.State)
                 {
-                    me = run.Server.State.FindAccount("acc1").Roles[0];
+                    me = run.RoleOf("acc1");
                     me.Money = 5000;
                 }
                 OpenGuild(run);
@@ -126,12 +126,12 @@ namespace Game.Tests
                 ServerStandIn.Role me;
                 lock (run.Server.State)
                 {
-                    me = run.Server.State.FindAccount("acc1").Roles[0];
+                    me = run.RoleOf("acc1");
                     me.Money = 1000;
                 }
                 const string Mount = Hud + "/Anchor(Center)/UIMount";
                 // The HUD button opens the window only once the server's mount has arrived.
-                UnityEngine.EngineDriver.RunUntil(() => UnitySingleton<DataManager>.Instance.CurMountList.ID > 0, 30f);
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => UnitySingleton<DataManager>.Instance.CurMountList.ID > 0, 30f));
                 run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_PetInfo");
                 run.WaitFor("expvalue  label \"0/10\"");
                 run.Click(Mount + "/MountUp/Buttons/Btn_LevelUp");

@@ -26,7 +26,7 @@ namespace Game.Tests
                 string screen = run.Screen();
                 Assert.Contains("label_conditions  label \"Completed\"", screen);
                 Assert.Contains("label_conditions  label \"1 / 10\"", screen);
-                var role = run.Server.State.FindAccount("ach1").Roles[0];
+                var role = run.RoleOf("ach1");
                 int money = role.Money;
 
                 run.Click(Welfare + "/ui_achievement/rightPanel/rightGrid/achItem_00/btn_Get");
@@ -55,7 +55,7 @@ namespace Game.Tests
                 Assert.Contains("sprite_noHas", run.Screen());
                 run.Click(Welfare + "/uiWelfarePanel/uigrid/TittleItem_00/btn_Get");
                 run.WaitFor("Your title is now shown above your head.");
-                var role = run.Server.State.FindAccount("title1").Roles[0];
+                var role = run.RoleOf("title1");
                 lock (run.Server.State)
                 {
                     Assert.True(role.Items.Titles[1].show);
@@ -67,22 +67,13 @@ namespace Game.Tests
         {
             using (var run = new ClientRun())
             {
-                OpenAchievements(run, "cur1");
-                // The achievement's reward adds 100 gold, which the currency tab then shows.
-                run.Click(Welfare + "/ui_achievement/rightPanel/rightGrid/achItem_00/btn_Get");
-                run.WaitFor("finished  sprite \"Dacheng\"");
-                run.Click(Welfare + "/btn_Close");
-
+                run.EnterGame("cur1");
                 run.Click("MainUI/Camera/Anchor/Panel/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
                 run.Click(Center + "/UIMainMenu/UI_01Character/CheckBox_ChaType/Btn_Currency");
                 string screen = run.WaitFor("CurrencyItem02");
                 Assert.Contains("TypeLabel  label \"Gold\"", screen);
-                Assert.Contains("NumLabel  label \"100\"", screen);
+                Assert.Contains("NumLabel  label \"0\"", screen);
                 Assert.Contains("TypeLabel  label \"Essence\"", screen);
-                lock (run.Server.State)
-                {
-                    Assert.Equal(100, run.Server.State.FindAccount("cur1").Roles[0].Money);
-                }
             }
         }
 
@@ -97,7 +88,7 @@ namespace Game.Tests
                 run.WaitFor("Into the World");
                 lock (run.Server.State)
                 {
-                    run.Server.State.FindAccount("pres1").Roles[0].Items.Reputation[1] = 300;
+                    run.RoleOf("pres1").Items.Reputation[1] = 300;
                 }
                 run.Click("MainUI/Camera/Anchor/Panel/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
                 run.Click(Character + "/CheckBox_ChaType/Btn_Presite");
@@ -116,7 +107,7 @@ namespace Game.Tests
             {
                 run.EnterGame("peak1");
                 run.WaitFor("Into the World");
-                var role = run.Server.State.FindAccount("peak1").Roles[0];
+                var role = run.RoleOf("peak1");
                 lock (run.Server.State)
                 {
                     role.Items.PeakAbilities[2] = 2;

@@ -7,27 +7,10 @@ namespace Game.Tests
     {
         const string Skip = "Btn_SkipBossMovie";
 
-        /// <summary>Logs in as ACCOUNT with one role standing on map MAPID and enters the game with it.</summary>
-        static ClientRun EnterWithRoleOn(string account, string role, int mapId)
-        {
-            var run = new ClientRun();
-            var acc = run.Server.State.AddAccount(account, "pw");
-            var r = run.Server.State.AddRole(acc, role, 1, 1, 5004);
-            r.MapId = mapId;
-            r.MapModelId = mapId;
-            run.LogIn(account, "pw");
-            run.WaitFor("Gread_Maxserver");
-            run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
-            run.WaitFor("EnterGameUI");
-            run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
-            run.WaitFor("Label_Lv");
-            return run;
-        }
-
         [Fact]
         public void TheBossIntroOfMap2CanBeSkipped()
         {
-            using (var run = EnterWithRoleOn("mona", "Mona", 2))
+            using (var run = ClientRun.EnterWithRoleOn("mona", "Mona", 2))
             {
                 string screen = run.WaitFor(Skip);
                 Assert.Contains("Label_MapName  label \"Ember Gorge\"", screen);
@@ -42,7 +25,7 @@ namespace Game.Tests
         [Fact]
         public void Map1HasNoBossIntro()
         {
-            using (var run = EnterWithRoleOn("nils", "Nils", 1))
+            using (var run = ClientRun.EnterWithRoleOn("nils", "Nils", 1))
             {
                 run.WaitFor("Label_MapName  label \"Green Valley\"");
                 run.Wait(2f);

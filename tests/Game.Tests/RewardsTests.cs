@@ -166,15 +166,17 @@ namespace Game.Tests
                 run.WaitFor("$0.99");
                 int potions = Count(run, "pay1", 20001);
                 int gold = run.RoleOf("pay1").Gold;
+                Player me = UnitySingleton<PlayerManager>.Instance.GetMainPlayer();
+                int gems = me.pGem;
                 string item = run.Screen().Contains("PayItem(Clone)") ? "PayItem(Clone)" : "PayItem";
                 run.Click(Vip + "/UIPay/Panel/Grid/" + item);
                 run.Wait(2);
                 lock (run.Server.State)
                 {
-                    var orders = run.RoleOf("pay1").Rewards.Orders;
-                    Assert.Single(orders);
-                    Assert.False(orders[0].Paid);
+                    Assert.Single(run.RoleOf("pay1").Rewards.Orders);
                 }
+                Assert.Equal(0, me.VipLevel);
+                Assert.Equal(gems, me.pGem);
                 run.Click(Vip + "/Buttons/CheckVip");
                 run.WaitFor("Recharge 100 in all to reach VIP 1");
                 Assert.Contains("0/100", run.Screen());

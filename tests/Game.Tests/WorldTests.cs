@@ -8,23 +8,6 @@ namespace Game.Tests
     {
         const string Hud = "MainUI/Camera/Anchor/Panel";
 
-        /// <summary>Logs in as ACCOUNT with one role ROLE standing on map MAPID and enters the game with it.</summary>
-        static ClientRun EnterOnMap(string account, string role, int mapId)
-        {
-            var run = new ClientRun();
-            var acc = run.Server.State.AddAccount(account, "pw");
-            var r = run.Server.State.AddRole(acc, role, 1, 1, 5004);
-            r.MapId = mapId;
-            r.MapModelId = mapId;
-            run.LogIn(account, "pw");
-            run.WaitFor("Gread_Maxserver");
-            run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
-            run.WaitFor("EnterGameUI");
-            run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
-            run.WaitFor("Label_Lv");
-            return run;
-        }
-
         [Fact]
         public void EnteringTheGameShowsTheHudWithTheRole()
         {
@@ -140,7 +123,7 @@ namespace Game.Tests
         [Fact]
         public void ReturnToTownAsksAndTakesTheRoleBack()
         {
-            using (var run = EnterOnMap("acc2", "Wanda", 2))
+            using (var run = ClientRun.EnterWithRoleOn("acc2", "Wanda", 2))
             {
                 var role = run.RoleOf("acc2");
                 run.WaitFor("Label_MapName  label \"Ember Gorge\"");
