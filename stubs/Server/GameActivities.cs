@@ -267,7 +267,7 @@ namespace ServerStandIn
             }
             a.LivenessClaimed.Add(id);
             role.Money += LivenessChests[i].Gold;
-            role.Exp += LivenessChests[i].Exp;
+            PushExp(s, role, LivenessChests[i].Exp);
             Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 0, bind = 0, currentMoney = role.Money });
             Send(s, new ResDynAwardMessage { dnyAwardId = id, dnyValue = points });
         }
@@ -462,7 +462,7 @@ namespace ServerStandIn
             }
             role.Money -= gold;
             role.Gold -= gems;
-            role.Exp += (long)minutes * 100 * role.Level * type;
+            PushExp(s, role, (long)minutes * 100 * role.Level * type);
             a.MeditationMinutes = 0;
             if (a.MeditatingSince.HasValue)
             {
@@ -538,6 +538,7 @@ namespace ServerStandIn
             {
                 role.Money -= m.awardCount;
             }
+            PushMoney(s, role);
             state.Bounties.Insert(0, new BountyInfo
             {
                 awardCount = m.awardCount, awardType = m.awardType, pubTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
@@ -691,8 +692,9 @@ namespace ServerStandIn
             QuestDef q = QuestOf(rq.Chapter, rq.TaskId);
             a.Quests.Remove(rq);
             a.Done.Add(rq.Chapter * 1000 + rq.TaskId);
-            s.Role.Exp += q.Exp;
+            PushExp(s, s.Role, q.Exp);
             s.Role.Money += q.Gold;
+            PushMoney(s, s.Role);
             Send(s, new ResTaskFinshMessage { q_chapter = rq.Chapter, q_taskid = rq.TaskId, type = q.Type });
         }
     }

@@ -285,6 +285,7 @@ namespace ServerStandIn
                 return;
             }
             role.Money -= Mount.COST;
+            PushMoney(s, role);
             mount.StarValue += Mount.STEP;
             int need = Mount.StarNeeds[mount.Id];
             if (mount.StarValue >= need)
@@ -469,6 +470,7 @@ namespace ServerStandIn
                 me.StoneTimes++;
                 me.Contribute += (long)num * GuildBook.CONTRIBUTE_PER_STONE;
             }
+            PushMoney(s, role);
             SendToMembers(g, new ResGuildContributeMessage
             {
                 memberId = role.Id, guildgold = g.Money, myContribute = me.Contribute, myContributeMax = me.Contribute,

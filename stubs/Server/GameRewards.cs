@@ -376,37 +376,12 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Puts GOODS into the role's bag: onto a stack of the same goods or into the first free
-        /// slots. False (and nothing given) when the bag has no room.
+        /// Puts GOODS into the role's bag (GamePush.cs AddGoods: joining stacks, told to the
+        /// client). False (and nothing given) when the bag has no room.
         /// </summary>
-        private static bool GiveGoods(Role role, List<(int, int)> goods)
+        private bool GiveGoods(Role role, List<(int, int)> goods)
         {
-            int free = Enumerable.Range(0, BAG_SIZE).Count(g => !role.Bag.Exists(i => i.gridId == g));
-            int needed = goods.Count(g => !role.Bag.Exists(i => i.modelId == g.Item1));
-            if (needed > free)
-            {
-                return false;
-            }
-            long nextId = role.Bag.Concat(role.Store).Concat(role.Equips).Select(i => i.id).DefaultIfEmpty(role.Id * 1000).Max() + 1;
-            foreach ((int model, int count) in goods)
-            {
-                ItemAttribute stack = role.Bag.Find(i => i.modelId == model);
-                if (stack != null)
-                {
-                    stack.count += count;
-                    continue;
-                }
-                int grid = Enumerable.Range(0, BAG_SIZE).First(g => !role.Bag.Exists(i => i.gridId == g));
-                role.Bag.Add(new ItemAttribute
-                {
-                    id = nextId++,
-                    modelId = model,
-                    count = count,
-                    gridId = grid,
-                    createTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
-                });
-            }
-            return true;
+            return AddGoods(SessionOf(role), role, goods);
         }
     
         // ---- VIP ----

@@ -340,12 +340,7 @@ namespace ServerStandIn
             s.Role = role;
             s.InMap = false;
             Send(s, new ResSelectPlayerMessage { playerid = role.Id });
-            ResPlayerAttributeMessage ability = new ResPlayerAttributeMessage { reason = 0, ability = new PlayerAbilityAttribute() };
-            ability.ability.HpMax = (int)role.MaxHp;
-            ability.ability.MpMax = (int)role.MaxMp;
-            ability.ability.speed = role.Speed;
-            ability.ability.FightValue = role.Power;
-            Send(s, ability);
+            PushAttributes(s, role);
             Send(s, new ResRoleBasepropertyMessage { playerAttribute = Attribute(role), hotkeyStr = HotKeys(role) });
             // The equipment builds the main player's model, which must exist before the map shows
             // the player (Player.CreateModel keeps a main model made after Show hidden).

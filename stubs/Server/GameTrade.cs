@@ -1048,33 +1048,12 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Puts goods (one new stack each) into free slots of the role's bag and tells its client;
-        /// false, giving nothing, when the bag lacks room for all of them.
+        /// Puts goods into the role's bag, joining stacks, and tells its client (GamePush.cs
+        /// AddGoods); false, giving nothing, when the bag lacks room for all of them.
         /// </summary>
         private bool GiveGoods(Session s, List<MailGoods> goods)
         {
-            Role role = s.Role;
-            List<int> free = new List<int>();
-            for (int grid = 0; grid < BAG_SIZE && free.Count < goods.Count; grid++)
-            {
-                if (!role.Bag.Exists(i => i.gridId == grid))
-                {
-                    free.Add(grid);
-                }
-            }
-            if (free.Count < goods.Count)
-            {
-                return false;
-            }
-            ResAddBackpackMessage add = new ResAddBackpackMessage { playerid = role.Id, bagType = 0 };
-            for (int i = 0; i < goods.Count; i++)
-            {
-                ItemAttribute item = state.NewItem(goods[i].goodsmodelid, goods[i].goodsnum, free[i]);
-                role.Bag.Add(item);
-                add.GoodList.Add(item);
-            }
-            Send(s, add);
-            return true;
+            return AddGoods(s, s.Role, goods.ConvertAll(g => (g.goodsmodelid, g.goodsnum)));
         }
 
         /// <summary>Ids of the roles in FROM's team, FROM included; just FROM without a team.</summary>
