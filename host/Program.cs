@@ -1,6 +1,6 @@
 // The start: does what Unity does for this client and no more. It loads the first scene
 // (Assets/Scenes/GameStartScene), runs frames, and reads commands from standard input:
-//   click PATH | type PATH TEXT | wait SECONDS | screen
+//   click PATH | type PATH TEXT | wait SECONDS | screen | drag X Y SECONDS
 using System;
 using UnityEngine;
 
@@ -49,8 +49,39 @@ public static class Program
             case "screen":
                 Console.Write(UIInputDriver.Screen());
                 break;
+            case "drag":
+                Drag(line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+                break;
             default:
                 throw new ArgumentException("unknown command: " + parts[0]);
         }
+    }
+
+    /// <summary>
+    /// drag X Y SECONDS: a finger presses the HUD joystick (Btn_Dir), holds it X, Y screen units
+    /// from the stick's centre for SECONDS (the role walks that way: screen x is the map's x, y its
+    /// z) and lifts.
+    /// </summary>
+    static void Drag(string[] args)
+    {
+        if (args.Length < 4)
+        {
+            throw new ArgumentException("drag X Y SECONDS");
+        }
+        System.Globalization.CultureInfo inv = System.Globalization.CultureInfo.InvariantCulture;
+        float x = float.Parse(args[1], inv), y = float.Parse(args[2], inv), seconds = float.Parse(args[3], inv);
+        GameObject stick = UIInputDriver.Find("Btn_MoveTouch/Btn_Dir");
+        Vector3 root = stick.transform.parent.localPosition * UnitySingleton<GameApp>.Instance.ScreenScale;
+        Vector2 centre = new Vector2(root.x, root.y), held = new Vector2(root.x + x, root.y + y);
+        stick.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+        EngineDriver.SetTouches(new Touch { position = centre, phase = TouchPhase.Began });
+        EngineDriver.RunFrames(1);
+        EngineDriver.SetTouches(new Touch { position = held, phase = TouchPhase.Moved });
+        EngineDriver.RunSeconds(seconds);
+        EngineDriver.SetTouches(new Touch { position = held, phase = TouchPhase.Ended });
+        EngineDriver.RunFrames(1);
+        EngineDriver.SetTouches();
+        stick.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+        EngineDriver.RunFrames(2);
     }
 }

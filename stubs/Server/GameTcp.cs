@@ -242,7 +242,7 @@ namespace ServerStandIn
                         s.InMap = false;
                         break;
                     default:
-                        if (!HandleWorld(s, msg) && !HandleCharacter(s, msg) && !HandleItems(s, msg) && !HandleTrade(s, msg)
+                        if (!HandleWorld(s, msg) && !HandleFight(s, msg) && !HandleCharacter(s, msg) && !HandleItems(s, msg) && !HandleTrade(s, msg)
                             && !HandleActivities(s, msg) && !HandleGuild(s, msg) && !HandleRewards(s, msg))
                         {
                             Console.WriteLine("[tcp] ignored " + msg.GetType().Name);
@@ -373,6 +373,7 @@ namespace ServerStandIn
                 }
             }
             NpcsOnEnterMap(role, round);
+            MonstersOnEnterMap(role, round);
             Send(s, round);
             ResLearnedSkillMessage skills = new ResLearnedSkillMessage();
             foreach (KeyValuePair<int, int> kv in role.Skills)

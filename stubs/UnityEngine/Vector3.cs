@@ -54,7 +54,8 @@ namespace UnityEngine
         public static float Angle(Vector3 from, Vector3 to)
         {
             float d = (float)Math.Sqrt(from.sqrMagnitude * to.sqrMagnitude);
-            if (d < 1e-15f) return 0f;
+            // Unity 5's Angle works on the normalized vectors, so a zero vector is 90 degrees from any other.
+            if (d < 1e-15f) return 90f;
             float dot = Mathf.Clamp(Dot(from, to) / d, -1f, 1f);
             return (float)Math.Acos(dot) * Mathf.Rad2Deg;
         }

@@ -1,0 +1,590 @@
+// Stand-in for the game's servers: the game server's fighting: monsters of each map (spawned from the client's map<N>_monster_config and monster table), moving, skills, damage, monster deaths, exp, drops and pick-up, monsters hitting roles, quest kills and the team's loot roll.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Xml.Linq;
+using com.game.proto;
+
+namespace ServerStandIn
+{
+    /// <summary>A monster standing in a map line: its entity id, its model (monster table q_id), where, and its life.</summary>
+    public sealed class WorldMonster
+    {
+        public long Id;
+        public int ModelId;
+        public long MapId;
+        public int Line;
+        public float X, Z;
+        /// <summary>Where it spawned and goes back to when it respawns.</summary>
+        public float HomeX, HomeZ;
+        public int Level;
+        public int Hp, MaxHp;
+        /// <summary>Exp a kill gives (q_exp).</summary>
+        public long Exp;
+        public bool Dead;
+        /// <summary>False for monsters another part spawned once (a dungeon's): they stay dead.</summary>
+        public bool Respawns = true;
+        public DateTime RespawnAt;
+        /// <summary>The role it fights (the last that hit it, or one that came near); 0 for none.</summary>
+        public long TargetRole;
+        public DateTime NextBlow;
+    }
+
+    /// <summary>Goods lying on the ground after a kill, kept for the role (or team) that may pick them up.</summary>
+    public sealed class GroundDrop
+    {
+        public long Id;
+        public int ModelId;
+        public int Count;
+        public long MapId;
+        public int Line;
+        public float X, Z;
+        /// <summary>Roles that see it and may pick it up.</summary>
+        public readonly List<long> Owners = new List<long>();
+        /// <summary>A team's drop being rolled for: no one picks it up until the roll ends.</summary>
+        public bool Rolling;
+    }
+
+    public partial class GameTcp
+    {
+        /// <summary>Seconds a killed monster of a map stays dead.</summary>
+        public const int RESPAWN_SECONDS = 10;
+        /// <summary>Distance at which a monster notices a role and hits it, and at which a role picks up a drop.</summary>
+        public const float MONSTER_REACH = 4f, PICKUP_REACH = 20f;
+        /// <summary>Seconds between two blows of a monster.</summary>
+        public const float MONSTER_BLOW_SECONDS = 2f;
+
+        /// <summary>A row of the client's monster table (monster_basic.xml) the server needs.</summary>
+        private sealed class MonsterRow
+        {
+            public int Id, Level, MaxHp;
+            public long Exp;
+            public string Name;
+            public bool CanBeAttacked;
+        }
+
+        /// <summary>A row of the client's skill table (skill_basic.xml): range, MP cost, cooldown.</summary>
+        private sealed class SkillRow
+        {
+            public int Id, Level, MaxLevel;
+            public float Range;
+            public int NeedMp, CdMs;
+        }
+
+        private static Dictionary<int, MonsterRow> monsterRows;
+        private static Dictionary<string, SkillRow> skillRows;
+        /// <summary>Monster areas of each map (q_mapid): monster name, count, centre and radius.</summary>
+        private static List<(int MapId, string Name, int Num, float X, float Z, float Radius)> monsterAreas;
+
+        /// <summary>What each monster model drops (goods q_id, count); no entry drops nothing.</summary>
+        private static readonly Dictionary<int, (int Goods, int Count)[]> MonsterDrops = new Dictionary<int, (int, int)[]>
+        {
+            { WOLF, new[] { (GameState.START_POTION, 1) } },
+        };
+
+        private readonly List<WorldMonster> monsters = new List<WorldMonster>();
+        private readonly List<GroundDrop> drops = new List<GroundDrop>();
+        private readonly HashSet<string> spawnedLines = new HashSet<string>();
+        private readonly Dictionary<long, DateTime> skillReady = new Dictionary<long, DateTime>();
+        private long nextMonsterId = 700001, nextDropId = 800001;
+        private Timer fightTimer;
+
+        /// <summary>Every monster in the world, living or dead (read under lock(state)).</summary>
+        public List<WorldMonster> Monsters
+        {
+            get { lock (state) { return new List<WorldMonster>(monsters); } }
+        }
+
+        /// <summary>Goods lying on the ground (read under lock(state)).</summary>
+        public List<GroundDrop> Drops
+        {
+            get { lock (state) { return new List<GroundDrop>(drops); } }
+        }
+
+        private static void LoadFightData()
+        {
+            if (monsterRows != null)
+            {
+                return;
+            }
+            Dictionary<int, MonsterRow> rows = new Dictionary<int, MonsterRow>();
+            foreach (XElement e in XmlRows("xml_monster_monster_basic.unity3d", "q_monster"))
+            {
+                MonsterRow row = new MonsterRow
+                {
+                    Id = IntAt(e, "q_id"), Level = Math.Max(1, IntAt(e, "q_lvl")), MaxHp = Math.Max(1, IntAt(e, "q_maxhp")),
+                    Exp = IntAt(e, "q_exp"), Name = (string)e.Attribute("q_name"), CanBeAttacked = IntAt(e, "q_canbeatk") == 1,
+                };
+                rows[row.Id] = row;
+            }
+            Dictionary<string, SkillRow> skills = new Dictionary<string, SkillRow>();
+            foreach (XElement e in XmlRows("xml_skill_skill_basic.unity3d", "q_skill_model"))
+            {
+                SkillRow row = new SkillRow
+                {
+                    Id = IntAt(e, "q_skillID"), MaxLevel = Math.Max(1, IntAt(e, "q_max_level")), Range = IntAt(e, "q_range_limit"),
+                    NeedMp = IntAt(e, "q_need_mp"), CdMs = IntAt(e, "q_cd"),
+                };
+                string key = (string)e.Attribute("q_skillID_q_grade");
+                row.Level = key != null && key.Contains("_") ? int.Parse(key.Substring(key.IndexOf('_') + 1)) : 1;
+                skills[row.Id + "_" + row.Level] = row;
+            }
+            List<(int, string, int, float, float, float)> areas = new List<(int, string, int, float, float, float)>();
+            string android = GameState.FindUp(Path.Combine("Assets", "StreamingAssets", "Android"));
+            if (android != null)
+            {
+                foreach (string dir in Directory.GetDirectories(android, "xml_monsterconfing_map*_monster_config.unity3d"))
+                {
+                    foreach (XElement e in XmlRows(Path.GetFileName(dir), "q_scene_monster_area"))
+                    {
+                        areas.Add((IntAt(e, "q_mapid"), (string)e.Attribute("q_name"), IntAt(e, "q_monster_num"),
+                            FloatAt(e, "q_center_x"), FloatAt(e, "q_center_y"), FloatAt(e, "q_radius")));
+                    }
+                }
+            }
+            skillRows = skills;
+            monsterAreas = areas;
+            monsterRows = rows;
+        }
+
+        /// <summary>The elements named ROW of the xml files of data bundle BUNDLE (a folder of Assets' Android data).</summary>
+        private static IEnumerable<XElement> XmlRows(string bundle, string row)
+        {
+            string dir = GameState.FindUp(Path.Combine("Assets", "StreamingAssets", "Android", bundle));
+            if (dir == null || !Directory.Exists(dir))
+            {
+                return new XElement[0];
+            }
+            return Directory.GetFiles(dir, "*.xml").SelectMany(f => XDocument.Load(f).Descendants(row)).ToList();
+        }
+
+        private static int IntAt(XElement e, string name)
+        {
+            int v;
+            return int.TryParse((string)e.Attribute(name), out v) ? v : 0;
+        }
+
+        private static float FloatAt(XElement e, string name)
+        {
+            float v;
+            return float.TryParse((string)e.Attribute(name), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out v) ? v : 0f;
+        }
+
+        /// <summary>
+        /// Puts a monster of model MODELID into map MAPID, line LINE at (X, Z), with the HP, level and
+        /// exp of the monster table; it appears to the roles there. RESPAWNS false: it stays dead
+        /// once killed (for a dungeon's monsters).
+        /// </summary>
+        public WorldMonster SpawnMonster(long mapId, int line, int modelId, float x, float z, bool respawns = true)
+        {
+            lock (state)
+            {
+                WorldMonster m = NewMonster(mapId, line, modelId, x, z, respawns);
+                ShowMonster(m);
+                return m;
+            }
+        }
+
+        private WorldMonster NewMonster(long mapId, int line, int modelId, float x, float z, bool respawns)
+        {
+            LoadFightData();
+            MonsterRow row;
+            monsterRows.TryGetValue(modelId, out row);
+            WorldMonster m = new WorldMonster
+            {
+                Id = nextMonsterId++, ModelId = modelId, MapId = mapId, Line = line, X = x, Z = z, HomeX = x, HomeZ = z,
+                Level = row != null ? row.Level : 1, MaxHp = row != null ? row.MaxHp : 1, Exp = row != null ? row.Exp : 0, Respawns = respawns,
+            };
+            m.Hp = m.MaxHp;
+            monsters.Add(m);
+            StartFightTimer();
+            return m;
+        }
+
+        /// <summary>The first time a role enters a map line, its monster areas are filled (monsters that can be attacked; NPCs are GameWorld's).</summary>
+        private void SpawnMapMonsters(long mapId, int line)
+        {
+            LoadFightData();
+            if (!spawnedLines.Add(mapId + "/" + line))
+            {
+                return;
+            }
+            foreach (var area in monsterAreas.Where(a => a.MapId == mapId))
+            {
+                MonsterRow row = monsterRows.Values.FirstOrDefault(r => r.Name == area.Name);
+                if (row == null || !row.CanBeAttacked)
+                {
+                    continue;
+                }
+                for (int i = 0; i < area.Num; i++)
+                {
+                    // Spread evenly on the area's circle.
+                    double angle = 2 * Math.PI * i / Math.Max(1, area.Num);
+                    float x = area.X + area.Radius * (float)Math.Cos(angle);
+                    float z = area.Z + area.Radius * (float)Math.Sin(angle);
+                    NewMonster(mapId, line, row.Id, x, z, true);
+                }
+            }
+        }
+
+        private static MonsterAttribute MonsterInfo(WorldMonster m)
+        {
+            return new MonsterAttribute
+            {
+                id = m.Id, type = 1, modelId = m.ModelId, m_fPosX = m.X, m_fPosZ = m.Z, m_fSpeed = 3f,
+                m_wState = 0, nLevel = m.Level, wHp = m.Hp, maxHp = m.MaxHp, MonsertName = "", npcRes = "", ownerName = "", strMasterName = "", dynaBlocks = "",
+            };
+        }
+
+        private static DropGoodsAttribute DropInfo(GroundDrop d, long playerId)
+        {
+            return new DropGoodsAttribute { playerid = playerId, pos_x = d.X, pos_z = d.Z, goodid = d.Id, goodindex = d.ModelId, OrgName = "" };
+        }
+
+        /// <summary>Puts the living monsters of the role's map line, and the drops it may pick up, into the objects sent on entering the map.</summary>
+        private void MonstersOnEnterMap(Role role, ResRoundObjectsMessage round)
+        {
+            SpawnMapMonsters(role.MapId, role.Line);
+            foreach (WorldMonster m in monsters)
+            {
+                if (!m.Dead && m.MapId == role.MapId && m.Line == role.Line)
+                {
+                    round.monster.Add(MonsterInfo(m));
+                }
+            }
+            foreach (GroundDrop d in drops)
+            {
+                if (d.MapId == role.MapId && d.Line == role.Line && d.Owners.Contains(role.Id))
+                {
+                    round.goods.Add(DropInfo(d, role.Id));
+                }
+            }
+        }
+
+        /// <summary>Sessions whose roles are in map MAPID, line LINE.</summary>
+        private List<Session> InMapLine(long mapId, int line)
+        {
+            return Sessions.FindAll(x => x.InMap && x.Role != null && x.Role.MapId == mapId && x.Role.Line == line);
+        }
+
+        private void ShowMonster(WorldMonster m)
+        {
+            ResRoundObjectsMessage round = new ResRoundObjectsMessage();
+            round.monster.Add(MonsterInfo(m));
+            foreach (Session other in InMapLine(m.MapId, m.Line))
+            {
+                Send(other, round);
+            }
+        }
+
+        /// <summary>Answers MSG when it is one of this part's requests; false leaves it to the others.</summary>
+        private bool HandleFight(Session s, object msg)
+        {
+            if (s.Role == null)
+            {
+                return false;
+            }
+            switch (msg)
+            {
+                case ReqUseSkillMessage m:
+                    UseSkill(s, s.Role, m);
+                    return true;
+                case ReqPickUpMessage m:
+                    PickUp(s, s.Role, m);
+                    return true;
+                case ReqShapeMoveMessage m:
+                    Moved(s, s.Role, m.x, m.z, new ResShapeMoveMessage
+                    {
+                        gametime = m.gametime, TargetID = s.Role.Id, TargetType = TYPE_ROLE_PLAYER, fStartX = m.x, fStartZ = m.z, fDirX = m.v3x, fDirZ = m.v3z,
+                    });
+                    return true;
+                case ReqTouchMoveMessage m:
+                    Moved(s, s.Role, m.x1, m.z1, new ResTouchMoveMessage
+                    {
+                        gametime = m.gametime, targetID = s.Role.Id, targetType = TYPE_ROLE_PLAYER, startX = m.x1, startZ = m.z1, destX = m.x2, destZ = m.z2,
+                    });
+                    return true;
+                case ReqShapeMoveStopMessage m:
+                    Moved(s, s.Role, m.endX, m.endZ, new ResStopMoveMessage
+                    {
+                        gametime = m.gametime, targetID = s.Role.Id, targetType = TYPE_ROLE_PLAYER, endX = m.endX, endZ = m.endZ,
+                    });
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The role is at (X, Z), the place its client reports as it starts, turns or stops; the other
+        /// players of its map line see the move (MOVE, a Res*Move message).
+        /// </summary>
+        private void Moved(Session s, Role role, float x, float z, object move)
+        {
+            if (!s.InMap || role.Hp == 0)
+            {
+                return;
+            }
+            role.X = x;
+            role.Z = z;
+            foreach (Session other in InMapLine(role.MapId, role.Line))
+            {
+                if (other != s)
+                {
+                    Send(other, move);
+                }
+            }
+        }
+
+        /// <summary>The role's attack: 10, 5 a level, and 15 with a weapon on.</summary>
+        private static int RoleAttack(Role role)
+        {
+            return 10 + 5 * role.Level + (role.Equips.Count > 0 ? 15 : 0);
+        }
+
+        /// <summary>
+        /// A learned skill (or the class's basic attack) on a living monster of the role's map within
+        /// the skill's range (q_range_limit, plus the monster's reach): it costs its MP (q_need_mp),
+        /// waits its cooldown (q_cd), starts on every client there (ResBeginSkill) and hits for the
+        /// role's attack times (1 + half a level above the first) (ResSkillHurtResult, ResMonsterHpChange).
+        /// Anything else fails (ResBeginSkillFail).
+        /// </summary>
+        private void UseSkill(Session s, Role role, ReqUseSkillMessage m)
+        {
+            LoadFightData();
+            int level;
+            if (!role.Skills.TryGetValue(m.SkillID, out level))
+            {
+                level = 1;
+            }
+            SkillRow skill;
+            skillRows.TryGetValue(m.SkillID + "_" + level, out skill);
+            WorldMonster target = m.TargetType == TYPE_ROLE_MONSTER ? monsters.Find(x => x.Id == m.TargetID && !x.Dead && x.MapId == role.MapId && x.Line == role.Line) : null;
+            DateTime ready;
+            bool cooling = skillReady.TryGetValue(role.Id * 100000 + m.SkillID, out ready) && ready > DateTime.UtcNow;
+            bool known = skill != null && (role.Skills.ContainsKey(m.SkillID) || skill.Level == 1 && skill.MaxLevel == 1);
+            if (!known || target == null || role.Hp == 0 || cooling || role.Mp < skill.NeedMp
+                || Distance(role.X, role.Z, target.X, target.Z) > skill.Range + MONSTER_REACH)
+            {
+                Send(s, new ResBeginSkillFailMessage { CasterID = role.Id, CasterType = TYPE_ROLE_PLAYER });
+                return;
+            }
+            skillReady[role.Id * 100000 + m.SkillID] = DateTime.UtcNow.AddMilliseconds(skill.CdMs * 0.9);
+            if (skill.NeedMp > 0)
+            {
+                role.Mp -= (uint)skill.NeedMp;
+                Send(s, new ResPlayerMpChangeMessage { personId = role.Id, currentMp = (int)role.Mp });
+            }
+            int damage = RoleAttack(role) * (2 + level - 1) / 2;
+            ResBeginSkillMessage begin = new ResBeginSkillMessage
+            {
+                CasterID = role.Id, CasterType = TYPE_ROLE_PLAYER, SkillID = m.SkillID, TargetID = target.Id, TargetType = TYPE_ROLE_MONSTER,
+                x = target.X, y = target.Z, SkillUseTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+            };
+            target.Hp = Math.Max(0, target.Hp - damage);
+            target.TargetRole = role.Id;
+            ResSkillHurtResultMessage hurt = new ResSkillHurtResultMessage
+            {
+                CasterID = role.Id, CasterType = TYPE_ROLE_PLAYER, TargetID = target.Id, TargetType = TYPE_ROLE_MONSTER, SkillID = m.SkillID, HpHurt = damage,
+            };
+            foreach (Session other in InMapLine(role.MapId, role.Line))
+            {
+                Send(other, begin);
+                Send(other, hurt);
+                Send(other, new ResMonsterHpChangeMessage { monsterId = target.Id, currentHp = target.Hp });
+            }
+            if (target.Hp == 0)
+            {
+                KillMonster(s, role, target);
+            }
+        }
+
+        private const int TYPE_ROLE_PLAYER = 1, TYPE_ROLE_MONSTER = 2;
+
+        private static float Distance(float x1, float z1, float x2, float z2)
+        {
+            return (float)Math.Sqrt((x1 - x2) * (x1 - x2) + (z1 - z2) * (z1 - z2));
+        }
+
+        /// <summary>The monster dies on every client of its map line and waits for its respawn; then the kill counts (OnMonsterKilled).</summary>
+        private void KillMonster(Session s, Role role, WorldMonster m)
+        {
+            m.Dead = true;
+            m.TargetRole = 0;
+            m.RespawnAt = DateTime.UtcNow.AddSeconds(RESPAWN_SECONDS);
+            ResRoundObjectsMessage gone = new ResRoundObjectsMessage();
+            gone.monstersIds.Add(m.Id);
+            foreach (Session other in InMapLine(m.MapId, m.Line))
+            {
+                Send(other, new ResMonsterDieMessage { monsterId = m.Id });
+            }
+            if (!m.Respawns)
+            {
+                monsters.Remove(m);
+            }
+            OnMonsterKilled(s, role, m);
+        }
+
+        /// <summary>
+        /// A kill by the role of session S: exp (the monster's q_exp), the monster's drops on the
+        /// ground for the role, and one more toward each held quest that asks for that monster
+        /// (ResTaskChange; the quest becomes deliverable when its count is reached). Other parts
+        /// (dungeons, guild, battlefield) hook their own counting here.
+        /// </summary>
+        public void OnMonsterKilled(Session s, Role role, WorldMonster m)
+        {
+            if (m.Exp > 0)
+            {
+                GainExp(s, role, m.Exp);
+            }
+            DropLoot(s, role, m);
+            CountQuestKill(s, role, m.ModelId);
+        }
+
+        /// <summary>Exp for the role, pushed to its client.</summary>
+        private void GainExp(Session s, Role role, long exp)
+        {
+            role.Exp += exp;
+            Send(s, new ResPlayerExpChangeMessage { currentExp = role.Exp });
+        }
+
+        /// <summary>Goods into the role's bag, pushed to its client; false when the bag has no room.</summary>
+        private bool GiveLoot(Session s, Role role, int goods, int count)
+        {
+            if (!GiveGoods(role, new List<(int, int)> { (goods, count) }))
+            {
+                return false;
+            }
+            Send(s, Backpack(role, 0));
+            return true;
+        }
+
+        /// <summary>The monster's drops fall around it, seen by the killer alone.</summary>
+        private void DropLoot(Session s, Role role, WorldMonster m)
+        {
+            (int Goods, int Count)[] list;
+            if (!MonsterDrops.TryGetValue(m.ModelId, out list))
+            {
+                return;
+            }
+            ResRoundObjectsMessage round = new ResRoundObjectsMessage();
+            foreach ((int goods, int count) in list)
+            {
+                GroundDrop d = new GroundDrop { Id = nextDropId++, ModelId = goods, Count = count, MapId = m.MapId, Line = m.Line, X = m.X, Z = m.Z };
+                d.Owners.Add(role.Id);
+                drops.Add(d);
+                round.goods.Add(DropInfo(d, role.Id));
+            }
+            Send(s, round);
+        }
+
+        /// <summary>
+        /// Picks up the listed drops the role may take within PICKUP_REACH: they go into its bag and
+        /// off the ground (ResRoundObjects goodsIds) for every owner.
+        /// </summary>
+        private void PickUp(Session s, Role role, ReqPickUpMessage m)
+        {
+            foreach (PickUpObject p in m.pickuplist)
+            {
+                GroundDrop d = drops.Find(x => x.Id == p.gID && x.Owners.Contains(role.Id) && !x.Rolling && x.MapId == role.MapId);
+                if (d == null || Distance(role.X, role.Z, d.X, d.Z) > PICKUP_REACH || !GiveLoot(s, role, d.ModelId, d.Count))
+                {
+                    continue;
+                }
+                RemoveDrop(d);
+            }
+        }
+
+        private void RemoveDrop(GroundDrop d)
+        {
+            drops.Remove(d);
+            ResRoundObjectsMessage gone = new ResRoundObjectsMessage();
+            gone.goodsIds.Add(d.Id);
+            foreach (Session other in Sessions.FindAll(x => x.Role != null && d.Owners.Contains(x.Role.Id)))
+            {
+                Send(other, gone);
+            }
+        }
+
+        /// <summary>One more kill of monster MODELID for each held quest that asks for it (ResTaskChange); at its count the quest is ready to deliver.</summary>
+        private void CountQuestKill(Session s, Role role, int modelId)
+        {
+            foreach (RoleQuest rq in role.Activities.Quests)
+            {
+                QuestDef q = QuestOf(rq.Chapter, rq.TaskId);
+                if (q == null || q.Monster != modelId || rq.State == 1)
+                {
+                    continue;
+                }
+                int done;
+                rq.Progress.TryGetValue(modelId, out done);
+                rq.Progress[modelId] = Math.Min(q.Count, done + 1);
+                if (rq.Progress[modelId] >= q.Count)
+                {
+                    rq.State = 1;
+                }
+                Send(s, new ResTaskChangeMessage { taskChanged = TaskOf(q, rq).taskAttribute });
+            }
+        }
+
+        private void StartFightTimer()
+        {
+            if (fightTimer == null)
+            {
+                fightTimer = new Timer(_ => FightTick(), null, 500, 500);
+            }
+        }
+
+        /// <summary>
+        /// Each half second: dead monsters whose time is up come back at home; a living monster
+        /// fights the role it targets or the first living role within MONSTER_REACH, one blow of
+        /// its level's strength every MONSTER_BLOW_SECONDS (GameWorld's HitRole), and forgets a
+        /// role that is dead, gone or out of reach.
+        /// </summary>
+        private void FightTick()
+        {
+            lock (state)
+            {
+                DateTime now = DateTime.UtcNow;
+                foreach (WorldMonster m in monsters.ToList())
+                {
+                    if (m.Dead)
+                    {
+                        if (m.Respawns && now >= m.RespawnAt)
+                        {
+                            m.Dead = false;
+                            m.Hp = m.MaxHp;
+                            m.X = m.HomeX;
+                            m.Z = m.HomeZ;
+                            ShowMonster(m);
+                        }
+                        continue;
+                    }
+                    List<Session> near = InMapLine(m.MapId, m.Line).FindAll(x => x.Role.Hp > 0 && Distance(x.Role.X, x.Role.Z, m.X, m.Z) <= MONSTER_REACH);
+                    Session target = near.Find(x => x.Role.Id == m.TargetRole) ?? near.FirstOrDefault();
+                    if (target == null)
+                    {
+                        m.TargetRole = 0;
+                        continue;
+                    }
+                    m.TargetRole = target.Role.Id;
+                    if (now < m.NextBlow)
+                    {
+                        continue;
+                    }
+                    m.NextBlow = now.AddSeconds(MONSTER_BLOW_SECONDS);
+                    int damage = 2 + 2 * m.Level;
+                    foreach (Session other in InMapLine(m.MapId, m.Line))
+                    {
+                        Send(other, new ResSkillHurtResultMessage
+                        {
+                            CasterID = m.Id, CasterType = TYPE_ROLE_MONSTER, TargetID = target.Role.Id, TargetType = TYPE_ROLE_PLAYER, HpHurt = damage,
+                        });
+                    }
+                    HitRole(target.Role, damage, 2, m.Id);
+                }
+            }
+        }
+    }
+}
