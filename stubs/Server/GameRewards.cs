@@ -376,37 +376,12 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Puts GOODS into the role's bag: onto a stack of the same goods or into the first free
-        /// slots. False (and nothing given) when the bag has no room.
+        /// Puts GOODS into the role's bag (GamePush.cs AddGoods: joining stacks, told to the
+        /// client). False (and nothing given) when the bag has no room.
         /// </summary>
-        private static bool GiveGoods(Role role, List<(int, int)> goods)
+        private bool GiveGoods(Role role, List<(int, int)> goods)
         {
-            int free = Enumerable.Range(0, BAG_SIZE).Count(g => !role.Bag.Exists(i => i.gridId == g));
-            int needed = goods.Count(g => !role.Bag.Exists(i => i.modelId == g.Item1));
-            if (needed > free)
-            {
-                return false;
-            }
-            long nextId = role.Bag.Concat(role.Store).Concat(role.Equips).Select(i => i.id).DefaultIfEmpty(role.Id * 1000).Max() + 1;
-            foreach ((int model, int count) in goods)
-            {
-                ItemAttribute stack = role.Bag.Find(i => i.modelId == model);
-                if (stack != null)
-                {
-                    stack.count += count;
-                    continue;
-                }
-                int grid = Enumerable.Range(0, BAG_SIZE).First(g => !role.Bag.Exists(i => i.gridId == g));
-                role.Bag.Add(new ItemAttribute
-                {
-                    id = nextId++,
-                    modelId = model,
-                    count = count,
-                    gridId = grid,
-                    createTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
-                });
-            }
-            return true;
+            return AddGoods(SessionOf(role), role, goods);
         }
     
         // ---- VIP ----
@@ -622,9 +597,7 @@ namespace ServerStandIn
         /// </summary>
         private void MakeRechargeOrder(Session s, string info)
         {
-            System.Text.RegularExpressions.Match hid = System.Text.RegularExpressions.Regex.Match(info ?? "", "\"hid\"\\s*:\\s*(\\d+)");
-            System.Text.RegularExpressions.Match rmb = System.Text.RegularExpressions.Regex.Match(info ?? "", "\"rmb\"\\s*:\\s*(\\d+)");
-            int id = hid.Success ? int.Parse(hid.Groups[1].Value) : 0;
+            int id = JsonNumber(info, "hid");
             var package = PayPackages.FirstOrDefault(p => p.Id == id);
             if (package.Id == 0)
             {
@@ -632,16 +605,34 @@ namespace ServerStandIn
                 return;
             }
             RoleRewards r = RewardsOf(s.Role);
+            int money = JsonNumber(info, "rmb");
             RechargeOrder order = new RechargeOrder
             {
                 Id = "R" + s.Role.Id + "-" + (r.Orders.Count + 1),
                 PackageId = id,
-                Money = rmb.Success ? int.Parse(rmb.Groups[1].Value) : package.Money,
+                Money = money != 0 ? money : package.Money,
             };
             r.Orders.Add(order);
             Send(s, new ResRechargeMessage { rechargeInfo = "{\"code\":0,\"orderid\":\"" + order.Id + "\"}" });
         }
     
+        /// <summary>The number NAME of the JSON object INFO; 0 when INFO is no such object.</summary>
+        private static int JsonNumber(string info, string name)
+        {
+            try
+            {
+                using (var doc = System.Text.Json.JsonDocument.Parse(info ?? ""))
+                {
+                    return doc.RootElement.ValueKind == System.Text.Json.JsonValueKind.Object
+                        && doc.RootElement.TryGetProperty(name, out var v) && v.TryGetInt32(out int n) ? n : 0;
+                }
+            }
+            catch (System.Text.Json.JsonException)
+            {
+                return 0;
+            }
+        }
+
         // ---- lucky draw ----
 
         /// <summary>Draws of the turntable: how many at once, the text naming them, diamonds they cost.</summary>
