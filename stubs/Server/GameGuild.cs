@@ -21,6 +21,8 @@ namespace ServerStandIn
         public long StoneToday;
         public int GoldTimes;
         public int StoneTimes;
+        /// <summary>The member claimed the guild buff today.</summary>
+        public bool BuffClaimed;
     }
 
     /// <summary>A guild of the game server: its members and the roles that applied to join.</summary>
@@ -36,6 +38,8 @@ namespace ServerStandIn
         public readonly List<GuildMember> Members = new List<GuildMember>();
         /// <summary>Roles waiting for an answer to their application, in the order they applied.</summary>
         public readonly List<Role> Applicants = new List<Role>();
+        /// <summary>Building type (1-6, the guild window's Btn_building0-5) to its level; all start built at level 1.</summary>
+        public readonly SortedDictionary<int, int> Buildings = new SortedDictionary<int, int> { { 1, 1 }, { 2, 1 }, { 3, 1 }, { 4, 1 }, { 5, 1 }, { 6, 1 } };
         /// <summary>Roles invited and not yet answered (role ids).</summary>
         public readonly HashSet<long> Invited = new HashSet<long>();
 
@@ -82,6 +86,9 @@ namespace ServerStandIn
         /// <summary>Funds a guild of level N holds at most (q_guild q_maxguildmoney); reaching them pays its level-up.</summary>
         public static readonly long[] MaxMoney = { 0, 100000, 200000, 400000 };
         public static int TopLevel { get { return MaxMembers.Length - 1; } }
+        /// <summary>Highest building level (q_guildbuilding rows), and the guild funds one building level costs per current level.</summary>
+        public const int BUILDING_MAX_LEVEL = 5;
+        public const long BUILDING_COST = 10000;
         /// <summary>Name length limit in bytes, as the client checks it (UITradeList.SendCreateTrade).</summary>
         public const int NAME_BYTES = 16;
         /// <summary>Donations of each kind a member may make a day (q_guild q_moneydonate / q_diamonddonate).</summary>
@@ -168,6 +175,8 @@ namespace ServerStandIn
         public const int GUILD_INVITE_DECLINED = 997003;
         public const int GUILD_TOP_LEVEL = 997004;
         public const int GUILD_LEVEL_FUNDS = 997005;
+        public const int GUILD_BUILD_FUNDS = 997006;
+        public const int GUILD_BUFF_CLAIMED = 997007;
 
         /// <summary>Answers MSG when it is one of this part's requests; false leaves it to the others.</summary>
         private bool HandleGuild(Session s, object msg)
@@ -270,6 +279,12 @@ namespace ServerStandIn
                     return true;
                 case ReqGuildLevelUpMessage _:
                     LevelUpGuild(s, mine);
+                    return true;
+                case ReqGuildBuildMessage m:
+                    Build(s, mine, m.buildingtype, m.type);
+                    return true;
+                case ReqGuildBuffMessage _:
+                    ClaimBuff(s, mine);
                     return true;
                 case ReqGuildJobUpdateMessage m:
                     ChangeJob(s, mine, m.memberId, m.guildJob);
@@ -605,6 +620,58 @@ namespace ServerStandIn
             });
         }
 
+        /// <summary>
+        /// The leader raises a building (type 2; type 1 builds one not yet built, which all are) one
+        /// level for BUILDING_COST times its level from the guild funds; levels come at once, so
+        /// there is no wait to speed up (types 3 and 4). Every member gets the building and funds.
+        /// </summary>
+        private void Build(Session s, Guild g, int buildingType, int type)
+        {
+            GuildMember me = g != null ? g.Member(s.Role.Id) : null;
+            int level;
+            if (me == null || me.Job != GuildMember.LEADER || !g.Buildings.TryGetValue(buildingType, out level)
+                || (type != 1 && type != 2) || level >= GuildBook.BUILDING_MAX_LEVEL)
+            {
+                return;
+            }
+            long cost = GuildBook.BUILDING_COST * level;
+            if (g.Money < cost)
+            {
+                Send(s, new ResAlertMessage { index = GUILD_BUILD_FUNDS });
+                return;
+            }
+            g.Money -= cost;
+            g.Buildings[buildingType] = level + 1;
+            // The guild data first (funds), then the building, which the open building view redraws.
+            foreach (Session other in MemberSessions(g))
+            {
+                Send(other, GuildBaseInfo(g));
+                Send(other, new ResGuildBuildMessage { type = type, Building = Building(g, buildingType) });
+            }
+        }
+
+        /// <summary>A member claims the guild buff once a day (ResGuildBuff greys the button).</summary>
+        private void ClaimBuff(Session s, Guild g)
+        {
+            GuildMember me = g != null ? g.Member(s.Role.Id) : null;
+            if (me == null)
+            {
+                return;
+            }
+            if (me.BuffClaimed)
+            {
+                Send(s, new ResAlertMessage { index = GUILD_BUFF_CLAIMED });
+                return;
+            }
+            me.BuffClaimed = true;
+            Send(s, new ResGuildBuffMessage());
+        }
+
+        private static TradeBuilding Building(Guild g, int type)
+        {
+            return new TradeBuilding { BuildingType = type, BuildingCurLv = g.Buildings[type], BuildingMaxLv = GuildBook.BUILDING_MAX_LEVEL, BuildingActive = 1, BuildingDesc = 997020 + type };
+        }
+
         private static bool IsOfficer(Guild g, Role role)
         {
             GuildMember m = g.Member(role.Id);
@@ -707,7 +774,10 @@ namespace ServerStandIn
             }
             data.fight = fight;
             // The client reads the first building's level as the guild hall's (OnGuildData).
-            data.Building.Add(new TradeBuilding { BuildingType = 1, BuildingCurLv = 1, BuildingMaxLv = 1 });
+            foreach (int type in g.Buildings.Keys)
+            {
+                data.Building.Add(Building(g, type));
+            }
             return data;
         }
 

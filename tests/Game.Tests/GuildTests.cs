@@ -144,6 +144,42 @@ namespace Game.Tests
             }
         }
 
+        /// <summary>J66: the guild buff is claimed, a locked activity names its level, the leader raises the treasury.</summary>
+        [Fact]
+        public void LeaderClaimsTheBuffAndRaisesTheTreasury()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("acc1");
+                OpenGuild(run);
+                run.WaitFor("Create a guild");
+                CreateGuild(run, "Lions");
+                run.WaitFor("name  label \"Lions\"");
+                Guild lions;
+                lock (run.Server.State)
+                {
+                    lions = run.Server.State.Guilds.FindByName("Lions");
+                    lions.Money = 30000;
+                }
+                run.Click(Manage + "/TradeInfo/TradeBuff/Btn_GetBuff");
+                run.WaitFor("label  label \"Buff claimed today\"");
+                run.Click(Manage + "/TradeInfo/TradeActivities/Panel/Gurid/ActivitiesItem2");
+                run.WaitFor("The guild opens this at level 2.");
+
+                run.Click(Manage + "/BtnCheck_/3Checkbox_Building");
+                run.Click(Manage + "/TradeBuilding/Building/Btn_building0");
+                run.WaitFor("name  label \"Treasury 1 level\"");
+                run.Click(Manage + "/TradeBuilding/Btn_BuildingUp");
+                run.WaitFor("name  label \"Treasury 2 level\"");
+                lock (run.Server.State)
+                {
+                    Assert.Equal(2, lions.Buildings[1]);
+                    Assert.Equal(20000, lions.Money);
+                    Assert.True(lions.Members[0].BuffClaimed);
+                }
+            }
+        }
+
         [Fact]
         public void MemberDonatesGoldToTheGuildFunds()
         {
