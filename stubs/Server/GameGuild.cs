@@ -23,6 +23,9 @@ namespace ServerStandIn
         public int StoneTimes;
         /// <summary>The member claimed the guild buff today.</summary>
         public bool BuffClaimed;
+        /// <summary>Today's five cards of the draw-card game: goods drawn at each position (0 = face down) and how many.</summary>
+        public readonly int[] Cards = new int[GuildBook.CARDS];
+        public readonly int[] CardCounts = new int[GuildBook.CARDS];
     }
 
     /// <summary>A guild of the game server: its members and the roles that applied to join.</summary>
@@ -89,6 +92,10 @@ namespace ServerStandIn
         /// <summary>Highest building level (q_guildbuilding rows), and the guild funds one building level costs per current level.</summary>
         public const int BUILDING_MAX_LEVEL = 5;
         public const long BUILDING_COST = 10000;
+        /// <summary>Cards of the draw-card game, and the goods (q_goods id, count) a card may show.</summary>
+        public const int CARDS = 5;
+        public static readonly (int, int)[] CardGoods = { (GameState.START_POTION, 1), (GameState.START_POTION, 3), (GameState.START_QUICK_POTION, 1), (GameState.START_QUICK_POTION, 2) };
+        public readonly Random Dice = new Random();
         /// <summary>Name length limit in bytes, as the client checks it (UITradeList.SendCreateTrade).</summary>
         public const int NAME_BYTES = 16;
         /// <summary>Donations of each kind a member may make a day (q_guild q_moneydonate / q_diamonddonate).</summary>
@@ -282,6 +289,9 @@ namespace ServerStandIn
                     return true;
                 case ReqGuildBuildMessage m:
                     Build(s, mine, m.buildingtype, m.type);
+                    return true;
+                case ReqGuildDrawCardMessage m:
+                    DrawCard(s, mine, m.pos);
                     return true;
                 case ReqGuildBuffMessage _:
                     ClaimBuff(s, mine);
@@ -665,6 +675,27 @@ namespace ServerStandIn
             }
             me.BuffClaimed = true;
             Send(s, new ResGuildBuffMessage());
+        }
+
+        /// <summary>
+        /// A member turns card POS (1-5) of today's draw: it shows goods picked at random from
+        /// GuildBook.CardGoods, which go into the bag. A card turns once a day.
+        /// </summary>
+        private void DrawCard(Session s, Guild g, int pos)
+        {
+            GuildMember me = g != null ? g.Member(s.Role.Id) : null;
+            if (me == null || pos < 1 || pos > GuildBook.CARDS || me.Cards[pos - 1] != 0)
+            {
+                return;
+            }
+            (int goods, int count) = GuildBook.CardGoods[state.Guilds.Dice.Next(GuildBook.CardGoods.Length)];
+            if (!AddGoods(s, s.Role, new List<(int, int)> { (goods, count) }))
+            {
+                return;
+            }
+            me.Cards[pos - 1] = goods;
+            me.CardCounts[pos - 1] = count;
+            Send(s, new ResGuildDrawCardMessage { pos = pos, goodindex = goods, goodsnumber = count });
         }
 
         private static TradeBuilding Building(Guild g, int type)

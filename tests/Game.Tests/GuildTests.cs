@@ -144,7 +144,7 @@ namespace Game.Tests
             }
         }
 
-        /// <summary>J66: the guild buff is claimed, a locked activity names its level, the leader raises the treasury.</summary>
+        /// <summary>J66: the guild buff is claimed, a locked activity names its level, a card is drawn, the leader raises the treasury.</summary>
         [Fact]
         public void LeaderClaimsTheBuffAndRaisesTheTreasury()
         {
@@ -166,6 +166,11 @@ namespace Game.Tests
                 run.Click(Manage + "/TradeInfo/TradeActivities/Panel/Gurid/ActivitiesItem2");
                 run.WaitFor("The guild opens this at level 2.");
 
+                run.Click(Manage + "/TradeInfo/TradeActivities/Panel/Gurid/ActivitiesItem4");
+                run.Click(Manage + "/LuckDraw/CardList/Card2");
+                run.WaitFor(" * ");
+                run.Click(Manage + "/LuckDraw/Btn_DrawCanel");
+
                 run.Click(Manage + "/BtnCheck_/3Checkbox_Building");
                 run.Click(Manage + "/TradeBuilding/Building/Btn_building0");
                 run.WaitFor("name  label \"Treasury 1 level\"");
@@ -176,6 +181,7 @@ namespace Game.Tests
                     Assert.Equal(2, lions.Buildings[1]);
                     Assert.Equal(20000, lions.Money);
                     Assert.True(lions.Members[0].BuffClaimed);
+                    Assert.NotEqual(0, lions.Members[0].Cards[2]);
                 }
             }
         }
