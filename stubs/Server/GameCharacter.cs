@@ -15,6 +15,8 @@ namespace ServerStandIn
             public int Max = 1;
             public int EquipType;
             public int Quality;
+            /// <summary>Coins the shop pays a piece (q_sell_price).</summary>
+            public int SellPrice;
         }
 
         private static Dictionary<int, Row> rows;
@@ -48,12 +50,13 @@ namespace ServerStandIn
                         {
                             continue;
                         }
-                        int max, equipType, quality;
+                        int max, equipType, quality, sellPrice;
                         map[id] = new Row
                         {
                             Quality = int.TryParse((string)e.Attribute("q_quality"), out quality) ? quality : 0,
                             Max = int.TryParse((string)e.Attribute("q_max"), out max) && max > 0 ? max : 1,
                             EquipType = int.TryParse((string)e.Attribute("q_Equiptype"), out equipType) ? equipType : 0,
+                            SellPrice = int.TryParse((string)e.Attribute("q_sell_price"), out sellPrice) ? sellPrice : 0,
                         };
                     }
                 }

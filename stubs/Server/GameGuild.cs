@@ -153,9 +153,9 @@ namespace ServerStandIn
         public const int GUILD_NAME_TAKEN = 710341;
         /// <summary>Language id of "that guild is full" (ResAlert).</summary>
         public const int GUILD_FULL = 710342;
-        /// <summary>Language ids of "no donations of that kind left today" and "you do not have that much" (ResAlert).</summary>
-        public const int GUILD_DONATIONS_USED = 710343;
-        public const int GUILD_NOT_ENOUGH = 710344;
+        /// <summary>Language ids (the stand-in's own, game.xml) of "no donations of that kind left today" and "you do not have that much" (ResAlert).</summary>
+        public const int GUILD_DONATIONS_USED = 990100;
+        public const int GUILD_NOT_ENOUGH = 990101;
 
         /// <summary>Answers MSG when it is one of this part's requests; false leaves it to the others.</summary>
         private bool HandleGuild(Session s, object msg)

@@ -546,9 +546,6 @@ namespace ServerStandIn
             { (int)ShopType.Shop, new[] { new Offer { ShopId = 1, Goods = 20101, Cost = MoneyType.Diamonds, Price = 5, Tab = 2 }, new Offer { ShopId = 2, Goods = 20001, Cost = MoneyType.BindDiamonds, Price = 2, Tab = 6 } } },
         };
 
-        /// <summary>A shop sells at this part of its price when goods are sold to it.</summary>
-        public const int SELL_DIVISOR = 2;
-
         private static ShopGoodsData GoodsData(Offer o)
         {
             ShopGoodsData data = new ShopGoodsData { shopID = o.ShopId, shopIndex = o.Goods, costNumber = o.Stock, type = o.Tab };
@@ -635,13 +632,14 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Sells bag items (shopID is the item's id here) to the shop for coins: half the coin price
-        /// the NPC shop asks for the goods, 1 for goods it does not sell.
+        /// Sells bag items (shopID is the item's id here) to the shop for coins: the goods'
+        /// q_sell_price a piece, as the sell panel adds it up (UIShop).
         /// </summary>
         private void ShopSell(Session s, ReqShopSaleMessage m)
         {
             Role role = s.Role;
             int earned = 0;
+            bool sold = false;
             foreach (SaleGoods sale in m.goodsList)
             {
                 ItemAttribute item = role.Bag.Find(i => i.id == sale.shopID);
@@ -650,8 +648,8 @@ namespace ServerStandIn
                     continue;
                 }
                 int count = sale.shopCount > 0 && sale.shopCount < item.count ? sale.shopCount : item.count;
-                Offer offer = Array.Find(Shops[(int)ShopType.NpcShop], o => o.Goods == item.modelId && o.Cost == MoneyType.Gold);
-                earned += count * Math.Max(1, offer != null ? offer.Price / SELL_DIVISOR : 1);
+                earned += count * GoodsTable.Get(item.modelId).SellPrice;
+                sold = true;
                 if (count == item.count)
                 {
                     role.Bag.Remove(item);
@@ -663,7 +661,7 @@ namespace ServerStandIn
                     Send(s, new ResAmountChangedMessage { bagType = 0, countChange = new AmountChanged { GoodID = item.id, Amount = item.count } });
                 }
             }
-            if (earned > 0)
+            if (sold)
             {
                 Pay(s, MoneyType.Gold, earned);
                 Send(s, new ResShopresMessage { buyOrSale = 2 });

@@ -281,7 +281,7 @@ namespace Game.Tests
                     Assert.Equal(14, buyer.Gold);
                     Assert.Equal(6, seller.Gold);
                     Assert.Equal(3, run.Server.Tcp.Auctions.Single().Item.count);
-                    Assert.Contains(buyer.Bag, i => i.modelId == ServerStandIn.GameState.START_POTION && i.count == 2);
+                    Assert.Contains(buyer.Bag, i => i.modelId == ServerStandIn.GameState.START_POTION && i.count == 5 + 2);
                 }
             }
         }
