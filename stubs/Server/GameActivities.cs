@@ -200,6 +200,7 @@ namespace ServerStandIn
                 int gems = paid <= 0 ? 0 : AlchemyGems[Math.Min(paid, AlchemyGems.Length) - 1];
                 if (role.Gold < gems)
                 {
+                    Send(s, new ResAlertMessage { index = TIP_NO_GEMS });
                     return;
                 }
                 role.Gold -= gems;
@@ -458,6 +459,7 @@ namespace ServerStandIn
             int gems = type == 4 ? (minutes + 9) / 10 * MEDITATION_X4_GEMS : 0;
             if (role.Money < gold || role.Gold < gems)
             {
+                Send(s, new ResAlertMessage { index = role.Money < gold ? TIP_NO_COINS : TIP_NO_GEMS });
                 return;
             }
             role.Money -= gold;

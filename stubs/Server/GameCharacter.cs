@@ -256,6 +256,7 @@ namespace ServerStandIn
             {
                 EquipID = item.id, EquipPosType = pos, Status = old != null ? 1 : 2, AddBackPackPos = grid, RemoveBackPackPos = -1,
             });
+            PushAttributes(s, role);
         }
 
         /// <summary>Takes a worn item off into bag slot GRID when it is free, else the first free slot (status 3).</summary>
@@ -281,6 +282,7 @@ namespace ServerStandIn
             {
                 EquipID = item.id, EquipPosType = item.equipAttribute != null ? item.equipAttribute.equipPos : 0, Status = 3, RemoveBackPackPos = grid,
             });
+            PushAttributes(s, role);
         }
 
         /// <summary>Tidies a bag: stacks of the same goods merge up to their q_max, then all sort by goods id into slots 0, 1, 2...</summary>
@@ -336,34 +338,67 @@ namespace ServerStandIn
 
         /// <summary>
         /// Moves NUM pieces (0 = the whole stack) of item GOODSID from one bag to another: the
-        /// source stack shrinks or goes, and the pieces land in the first free slot of the target.
+        /// source stack shrinks or goes, the pieces join stacks of the same goods in the target
+        /// (GamePush.cs CanJoin) and the rest lands in the first free slot of the target.
         /// </summary>
         private void MoveItem(Session s, Role role, List<ItemAttribute> from, int fromType, List<ItemAttribute> to, int toType, int toSize, long goodsId, int num, long npcId)
         {
             ItemAttribute item = from.Find(i => i.id == goodsId);
-            int grid = FreeSlot(to, toSize);
-            if (item == null || grid < 0)
+            if (item == null)
             {
                 return;
             }
-            if (num <= 0 || num >= item.count)
+            int moving = num <= 0 || num >= item.count ? item.count : num;
+            int max = GoodsTable.Get(item.modelId).Max;
+            List<ItemAttribute> stacks = item.equipAttribute == null ? to.FindAll(i => CanJoin(i, item.modelId, item.bind, max)) : new List<ItemAttribute>();
+            int room = 0;
+            stacks.ForEach(i => room += max - i.count);
+            int grid = FreeSlot(to, toSize);
+            if (room < moving && grid < 0)
+            {
+                return;
+            }
+            ResAddBackpackMessage add = new ResAddBackpackMessage { playerid = role.Id, bagType = toType, npcId = npcId, NotShow = 1 };
+            int left = moving;
+            foreach (ItemAttribute stack in stacks)
+            {
+                int joined = Math.Min(max - stack.count, left);
+                if (joined <= 0)
+                {
+                    break;
+                }
+                stack.count += joined;
+                left -= joined;
+                add.countChange.Add(new AmountChanged { GoodID = stack.id, Amount = stack.count });
+            }
+            bool whole = moving == item.count;
+            if (whole)
             {
                 from.Remove(item);
                 Send(s, new ResRemoveBackpackMessage { bagType = fromType, GoodID = item.id, npcId = npcId });
-                item.gridId = grid;
-                item.equipAttribute = null;
             }
             else
             {
-                item.count -= num;
+                item.count -= moving;
                 Send(s, new ResAmountChangedMessage { bagType = fromType, NotShow = 1, countChange = new AmountChanged { GoodID = item.id, Amount = item.count } });
-                ItemAttribute part = state.NewItem(item.modelId, num, grid);
-                part.bind = item.bind;
-                item = part;
             }
-            to.Add(item);
-            ResAddBackpackMessage add = new ResAddBackpackMessage { playerid = role.Id, bagType = toType, npcId = npcId, NotShow = 1 };
-            add.GoodList.Add(item);
+            if (left > 0)
+            {
+                ItemAttribute piece = item;
+                if (whole)
+                {
+                    piece.count = left;
+                    piece.gridId = grid;
+                    piece.equipAttribute = null;
+                }
+                else
+                {
+                    piece = state.NewItem(item.modelId, left, grid);
+                    piece.bind = item.bind;
+                }
+                to.Add(piece);
+                add.GoodList.Add(piece);
+            }
             Send(s, add);
         }
 
@@ -518,6 +553,10 @@ namespace ServerStandIn
                 res.Reslut.type = EquipmentUpType.IsFalied;
             }
             Send(s, res);
+            if (role.Equips.Contains(item))
+            {
+                PushAttributes(s, role);
+            }
         }
 
         /// <summary>Refining: the flag of refine addons, the luck addon (EGAP_LUCKY_VAL) and its top, the money and diamond price of a roll.</summary>

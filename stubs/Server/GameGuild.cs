@@ -250,6 +250,9 @@ namespace ServerStandIn
                 case ReqGuildJobUpdateMessage m:
                     ChangeJob(s, mine, m.memberId, m.guildJob);
                     return true;
+                case ReqMountInfoMessage _:
+                    GuildOnEnterMap(s);
+                    return true;
                 case ReqMountQHMessage m:
                     MountStarUp(s, m);
                     return true;
@@ -260,7 +263,7 @@ namespace ServerStandIn
             return false;
         }
 
-        /// <summary>On entering a map the client gets its mount (ResMountInfoMessage type 0: the full load).</summary>
+        /// <summary>On entering a map and when asked (ReqMountInfo) the client gets its mount (ResMountInfoMessage type 0: the full load).</summary>
         private void GuildOnEnterMap(Session s)
         {
             Mount mount = state.Guilds.MountOf(s.Role.Id);

@@ -15,6 +15,9 @@ namespace ServerStandIn
         public const int GOODS_MONEY = 34050;
         public const int GOODS_EXP = 34052;
         public const int GOODS_DIAMONDS = 34053;
+        /// <summary>Texts of a refused payment (ResAlert): the client's "not enough coins" (auction,
+        /// NetManager.OnResPubAuction) and the stand-in's "not enough diamonds" (rewards.xml).</summary>
+        public const int TIP_NO_COINS = 710630, TIP_NO_GEMS = 799043;
 
         /// <summary>The session whose role is ROLE; null when the role is not in the game.</summary>
         public Session SessionOf(Role role)
@@ -42,11 +45,13 @@ namespace ServerStandIn
         public void PushExp(Session s, Role r, long gained)
         {
             r.Exp += gained;
+            int levels = 0;
             long need;
             while (LevelExp().TryGetValue(r.Level + 1, out need) && need > 0 && r.Exp >= need)
             {
                 r.Exp -= need;
                 r.Level++;
+                levels++;
                 if (s != null)
                 {
                     Send(s, new ResPlayerLevelUpMessage { playerId = r.Id, level = r.Level });
@@ -56,23 +61,50 @@ namespace ServerStandIn
             {
                 Send(s, new ResPlayerExpChangeMessage { currentExp = r.Exp });
             }
-        }
-
-        /// <summary>The role's fight attributes and power (NetManager.OnRoleFightInfo).</summary>
-        public void PushAttributes(Session s, Role r)
-        {
-            if (s != null)
+            if (levels > 0)
             {
-                Send(s, AttributesOf(r));
+                PushAttributes(s, r);
             }
         }
 
+        /// <summary>
+        /// The role's fight attributes and power (NetManager.OnRoleFightInfo), computed from its
+        /// level and what it wears; the power is kept (rankings, arena).
+        /// </summary>
+        public void PushAttributes(Session s, Role r)
+        {
+            ResPlayerAttributeMessage attributes = AttributesOf(r);
+            if (s != null)
+            {
+                Send(s, attributes);
+            }
+        }
+
+        /// <summary>
+        /// Attack: the attack addons (ADDON_ATTACK, e.g. of strengthening) of the worn items.
+        /// Power: 10 a level, 10 a worn item and the top attack.
+        /// </summary>
         private static ResPlayerAttributeMessage AttributesOf(Role role)
         {
+            int attackMin = 0, attackMax = 0;
+            foreach (ItemAttribute item in role.Equips)
+            {
+                foreach (ItemAddition a in item.addition)
+                {
+                    if (a.type == ADDON_ATTACK)
+                    {
+                        attackMin += a.minvalue;
+                        attackMax += a.maxvalue;
+                    }
+                }
+            }
+            role.Power = 10 * role.Level + 10 * role.Equips.Count + attackMax;
             ResPlayerAttributeMessage ability = new ResPlayerAttributeMessage { reason = 0, ability = new PlayerAbilityAttribute() };
             ability.ability.HpMax = (int)role.MaxHp;
             ability.ability.MpMax = (int)role.MaxMp;
             ability.ability.speed = role.Speed;
+            ability.ability.dcmin = attackMin;
+            ability.ability.dcmax = attackMax;
             ability.ability.FightValue = role.Power;
             return ability;
         }

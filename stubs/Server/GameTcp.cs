@@ -235,11 +235,16 @@ namespace ServerStandIn
                     case ReqDeletePlayerMessage m:
                         DeletePlayer(s, m.playerid);
                         break;
+                    case ReqAlertMessage _:
+                        // The OK or close of an alert box the server sent (ResAlert): the
+                        // stand-in's alerts are notices, so there is nothing to act on.
+                        break;
                     case ReqBackToPlayerSelectMessage _:
-                        // The client goes back to its role list by itself (GameApp.ReturnEnterGame);
-                        // the role leaves the map.
+                        // The role leaves the map; the client's role screen fills from the role
+                        // list (NetManager.GetUserInfo, which also forgets the map it was on).
                         s.Role = null;
                         s.InMap = false;
+                        Send(s, RoleList(s.Account, s.Account.Roles, false));
                         break;
                     default:
                         if (!HandleWorld(s, msg) && !HandleCharacter(s, msg) && !HandleItems(s, msg) && !HandleTrade(s, msg)
@@ -347,6 +352,8 @@ namespace ServerStandIn
             ResRoleEquipentListMessage equips = new ResRoleEquipentListMessage { playerid = role.Id };
             equips.equips.AddRange(role.Equips);
             Send(s, equips);
+            // The HUD shows its mount button only for a mount known when the map loads.
+            GuildOnEnterMap(s);
             Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
         }
 

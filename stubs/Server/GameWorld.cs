@@ -113,6 +113,7 @@ namespace ServerStandIn
             {
                 if (role.Money < FLY_COINS)
                 {
+                    Send(s, new ResAlertMessage { index = TIP_NO_COINS });
                     return;
                 }
                 role.Money -= FLY_COINS;

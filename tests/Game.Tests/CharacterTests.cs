@@ -80,6 +80,12 @@ namespace Game.Tests
                 Assert.DoesNotContain("Icon_Sword", Block(run, "UI_Package/Box_PackageItem0"));
                 Assert.Contains(role.Equips, e => e.modelId == ServerStandIn.GameState.START_SWORD && e.equipAttribute.equipPos == 10);
                 Assert.DoesNotContain(role.Bag, i => i.modelId == ServerStandIn.GameState.START_SWORD);
+
+                // The menu's close button gives the HUD back, and its bag button works again.
+                run.Click(Menu + "/Btn_CloseMenu");
+                Assert.DoesNotContain("UIMainMenu", run.Screen());
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_Potion");
             }
         }
 

@@ -49,6 +49,11 @@ namespace Game.Tests
                 run.WaitFor("EnterGameUI");
                 Assert.DoesNotContain("UISystemSetting", run.Screen());
                 Assert.Null(run.Server.Sessions.Single().Role);
+
+                // In again from the role list: the map loads anew.
+                run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
+                run.WaitFor("label_hp  label \"100/100\"");
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.Sessions.Single().InMap, 30f));
             }
         }
 
@@ -85,6 +90,9 @@ namespace Game.Tests
                 run.Click(first + "/btn_canget");
                 run.WaitFor("Claimed");
                 Assert.Equal(before + 5, Count(run, "wel1", 20001));
+                // The client's bag has them too, without a Tidy.
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => PlayerManager.Instance.GetMainPlayer().PackegGoods
+                    .Where(g => g.goodindex == 20001).Sum(g => g.Amount) == before + 5, 5f));
 
                 run.Click(Welfare + "/Btn_Tittle/btn_Login");
                 run.WaitFor("1 st");

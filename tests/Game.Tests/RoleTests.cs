@@ -43,6 +43,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ASecondRoleIsCreatedAndBothAreListedOnTheWayBack()
+        {
+            using (var run = ToRoleList("kim", "Kira"))
+            {
+                run.Click(Roles + "/Left/Addrole");
+                run.WaitFor("Input_Name");
+                run.Type(ClientRun.Panel + "/CreatRoleUI/Bottom/Input_Name", "Kato");
+                run.Click(ClientRun.Panel + "/CreatRoleUI/Bottom/Btn_CreatRole");
+                run.WaitFor("Label_Name  label \"Kato\"");
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(TopRight)/RightButtonGroup/MainBtn/Function/Btn_Setting");
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Center)/UISystemSetting/BtnToEnterGame");
+                run.WaitFor("Go back to the role list?");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                string screen = run.WaitFor("NameLabel  label \"Kato\"");
+                Assert.Contains("NameLabel  label \"Kira\"", screen);
+                Assert.Equal(2, run.Server.State.FindAccount("kim").Roles.Count);
+            }
+        }
+
+        [Fact]
         public void DeletingTheOnlyRoleLeadsToRoleCreation()
         {
             using (var run = ToRoleList("ivy", "Ivo"))
