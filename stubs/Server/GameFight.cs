@@ -53,8 +53,10 @@ namespace ServerStandIn
         public const int RESPAWN_SECONDS = 10;
         /// <summary>Distance at which a monster notices a role and hits it, and at which a role picks up a drop.</summary>
         public const float MONSTER_REACH = 4f, PICKUP_REACH = 20f;
+        /// <summary>Distance within which a monster runs after the role that hit it.</summary>
+        public const float MONSTER_CHASE = 15f;
         /// <summary>Seconds between two blows of a monster.</summary>
-        public const float MONSTER_BLOW_SECONDS = 2f;
+        public const float MONSTER_BLOW_SECONDS = 1.5f;
 
         /// <summary>A row of the client's monster table (monster_basic.xml) the server needs.</summary>
         private sealed class MonsterRow
@@ -538,7 +540,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// Each half second: dead monsters whose time is up come back at home; a living monster
-        /// fights the role it targets or the first living role within MONSTER_REACH, one blow of
+        /// fights the role that hit it (running up to it within MONSTER_CHASE) or the first living
+        /// role within MONSTER_REACH, one blow of
         /// its level's strength every MONSTER_BLOW_SECONDS (GameWorld's HitRole), and forgets a
         /// role that is dead, gone or out of reach.
         /// </summary>
@@ -561,12 +564,30 @@ namespace ServerStandIn
                         }
                         continue;
                     }
-                    List<Session> near = InMapLine(m.MapId, m.Line).FindAll(x => x.Role.Hp > 0 && Distance(x.Role.X, x.Role.Z, m.X, m.Z) <= MONSTER_REACH);
-                    Session target = near.Find(x => x.Role.Id == m.TargetRole) ?? near.FirstOrDefault();
+                    List<Session> here = InMapLine(m.MapId, m.Line).FindAll(x => x.Role.Hp > 0);
+                    Session target = here.Find(x => x.Role.Id == m.TargetRole && Distance(x.Role.X, x.Role.Z, m.X, m.Z) <= MONSTER_CHASE)
+                        ?? here.Find(x => Distance(x.Role.X, x.Role.Z, m.X, m.Z) <= MONSTER_REACH);
                     if (target == null)
                     {
                         m.TargetRole = 0;
                         continue;
+                    }
+                    float d = Distance(target.Role.X, target.Role.Z, m.X, m.Z);
+                    if (d > MONSTER_REACH)
+                    {
+                        // It runs up to the role that hit it, to a step before it.
+                        float k = (d - 1.5f) / d;
+                        ResMonsterMoveMessage run = new ResMonsterMoveMessage { targetID = m.Id };
+                        run.destX.Add(m.X);
+                        run.destZ.Add(m.Z);
+                        m.X += (target.Role.X - m.X) * k;
+                        m.Z += (target.Role.Z - m.Z) * k;
+                        run.destX.Add(m.X);
+                        run.destZ.Add(m.Z);
+                        foreach (Session other in InMapLine(m.MapId, m.Line))
+                        {
+                            Send(other, run);
+                        }
                     }
                     m.TargetRole = target.Role.Id;
                     if (now < m.NextBlow)
@@ -574,7 +595,7 @@ namespace ServerStandIn
                         continue;
                     }
                     m.NextBlow = now.AddSeconds(MONSTER_BLOW_SECONDS);
-                    int damage = 2 + 2 * m.Level;
+                    int damage = 5 + 5 * m.Level;
                     foreach (Session other in InMapLine(m.MapId, m.Line))
                     {
                         Send(other, new ResSkillHurtResultMessage
