@@ -438,28 +438,10 @@ namespace ServerStandIn
         {
             if (m.Exp > 0)
             {
-                GainExp(s, role, m.Exp);
+                PushExp(s, role, m.Exp);
             }
             DropLoot(s, role, m);
             CountQuestKill(s, role, m.ModelId);
-        }
-
-        /// <summary>Exp for the role, pushed to its client.</summary>
-        private void GainExp(Session s, Role role, long exp)
-        {
-            role.Exp += exp;
-            Send(s, new ResPlayerExpChangeMessage { currentExp = role.Exp });
-        }
-
-        /// <summary>Goods into the role's bag, pushed to its client; false when the bag has no room.</summary>
-        private bool GiveLoot(Session s, Role role, int goods, int count)
-        {
-            if (!GiveGoods(role, new List<(int, int)> { (goods, count) }))
-            {
-                return false;
-            }
-            Send(s, Backpack(role, 0));
-            return true;
         }
 
         /// <summary>The monster's drops fall around it, seen by the killer alone.</summary>
@@ -490,7 +472,7 @@ namespace ServerStandIn
             foreach (PickUpObject p in m.pickuplist)
             {
                 GroundDrop d = drops.Find(x => x.Id == p.gID && x.Owners.Contains(role.Id) && !x.Rolling && x.MapId == role.MapId);
-                if (d == null || Distance(role.X, role.Z, d.X, d.Z) > PICKUP_REACH || !GiveLoot(s, role, d.ModelId, d.Count))
+                if (d == null || Distance(role.X, role.Z, d.X, d.Z) > PICKUP_REACH || !AddGoods(s, role, new List<(int, int)> { (d.ModelId, d.Count) }))
                 {
                     continue;
                 }
