@@ -39,6 +39,8 @@ namespace ServerStandIn
         public uint MaxMp;
         public int Speed;
         public int Power;
+        /// <summary>Stamina (PlayerAttribute.power), which dungeons take (GameDungeons.cs); Power is fight power.</summary>
+        public int Stamina = GameState.START_STAMINA;
         public int Money;
         public int Gold;
         public int BindGold;
@@ -64,6 +66,8 @@ namespace ServerStandIn
         public readonly RoleRewards Rewards = new RoleRewards();
         /// <summary>Quests and activity state (GameActivities.cs).</summary>
         public readonly RoleActivities Activities = new RoleActivities();
+        /// <summary>Dungeon and stamina state (GameDungeons.cs).</summary>
+        public readonly RoleDungeons Dungeons = new RoleDungeons();
     }
 
     /// <summary>
@@ -77,6 +81,8 @@ namespace ServerStandIn
         public const float START_Z = 10f;
         public const int START_HP = 100;
         public const int START_MP = 50;
+        /// <summary>Stamina a new role has: the level-1 maximum of the client's q_playerexp.</summary>
+        public const int START_STAMINA = 100;
         /// <summary>Move speed in the client's units (Player.cs: distance per second * 1000).</summary>
         public const int START_SPEED = 6000;
         /// <summary>The role-select screen has three slots.</summary>

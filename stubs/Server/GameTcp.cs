@@ -110,6 +110,7 @@ namespace ServerStandIn
                 listener.Stop();
                 listener = null;
             }
+            zoneTimer?.Dispose();
             foreach (Session s in Sessions)
             {
                 s.Client.Close();
@@ -386,6 +387,7 @@ namespace ServerStandIn
             RewardsOnEnterMap(s);
             ActivitiesOnEnterMap(s);
             GuildOnEnterMap(s);
+            DungeonOnEnterMap(s);
         }
 
         private void Rename(Session s, ReqRenameMessage m)
@@ -437,7 +439,7 @@ namespace ServerStandIn
                 id = r.Id, name = r.Name, characterModelId = r.CharacterModelId, job = r.Job, sex = r.Sex,
                 icon = r.Icon, stature = r.Stature, country = r.Country, level = r.Level, exp = r.Exp,
                 mapID = r.MapModelId, x = r.X, z = r.Z, dir_z = 1f, speed = r.Speed,
-                hp = r.Hp, maxHp = r.MaxHp, mp = r.Mp, maxMp = r.MaxMp, power = r.Power,
+                hp = r.Hp, maxHp = r.MaxHp, mp = r.Mp, maxMp = r.MaxMp, power = r.Stamina,
                 money = r.Money, gold = r.Gold, bindgold = r.BindGold, pkState = r.PkState,
             };
         }

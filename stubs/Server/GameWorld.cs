@@ -145,6 +145,10 @@ namespace ServerStandIn
             {
                 return false;
             }
+            if (HandleDungeons(s, msg))
+            {
+                return true;
+            }
             switch (msg)
             {
                 case ReqUseGoodBackpackMessage m:

@@ -7,7 +7,8 @@
 //   for a GameObject / Transform / Component field the value is a path relative to the view's
 //   root (`.` = the root itself, `/Root/a/b` = from a root of the same file); for a GameObject[]
 //   or List of them, paths separated by commas; for strings, numbers, bools and enums the literal
-//   (quote it if it has spaces).
+//   (quote it if it has spaces); for a list of callbacks (NGUI's onFinished...) `PATH:Method` or
+//   `PATH:Method(ARGPATH)` (the component at PATH with that method, called with the object at ARGPATH).
 // - Lines starting with // are comments; blank lines are skipped.
 // All objects and fields are made first; then the roots wake (Awake/OnEnable in tree order).
 using System;
@@ -208,6 +209,29 @@ namespace UnityEngine
                 Array a = Array.CreateInstance(ft.GetElementType(), parts.Length);
                 for (int i = 0; i < parts.Length; i++) a.SetValue(Ref(s, parts[i], ft.GetElementType(), roots), i);
                 return a;
+            }
+            ConstructorInfo call = ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)
+                ? ft.GetGenericArguments()[0].GetConstructor(new[] { typeof(MonoBehaviour), typeof(string), typeof(Object[]) }) : null;
+            if (call != null)
+            {
+                // A list of editor-set callbacks (NGUI's EventDelegate): PATH:Method or PATH:Method(ARGPATH), comma-separated.
+                IList l = (IList)Activator.CreateInstance(ft);
+                foreach (string part in s.value.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    int colon = part.LastIndexOf(':');
+                    string method = part.Substring(colon + 1), arg = null;
+                    int paren = method.IndexOf('(');
+                    if (paren >= 0) { arg = method.Substring(paren + 1).TrimEnd(')'); method = method.Substring(0, paren); }
+                    Transform t = FindPath(s.root, part.Substring(0, colon), roots);
+                    if (t is null) throw new Exception("no object at path " + part.Substring(0, colon));
+                    MonoBehaviour target = null;
+                    foreach (Component c in t.m_gameObject.GetComponents<Component>())
+                        if (c is MonoBehaviour mb && c.GetType().GetMethod(method, Inst) != null) { target = mb; break; }
+                    if (target is null) throw new Exception("no component with " + method + " at " + part.Substring(0, colon));
+                    Object[] args = arg == null ? new Object[0] : new Object[] { (GameObject)Ref(s, arg, typeof(GameObject), roots) };
+                    l.Add(call.Invoke(new object[] { target, method, args }));
+                }
+                return l;
             }
             if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && IsRefType(ft.GetGenericArguments()[0]))
             {

@@ -1,0 +1,262 @@
+// Stand-in for the game's servers: the game server's replies about dungeons (zones): entering and
+// leaving, stamina and its purchase, sweeping.
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using com.game.proto;
+
+namespace ServerStandIn
+{
+    /// <summary>A role's dungeon state (GameDungeons.cs).</summary>
+    public class RoleDungeons
+    {
+        /// <summary>The zone (q_zone q_id) the role is in, 0 outside; its instance ends at ZoneEnds (ms since 1970).</summary>
+        public int Zone;
+        public long ZoneEnds;
+        /// <summary>Where the role stood before it entered, where leaving takes it back.</summary>
+        public long BackMapId;
+        public int BackMapModelId;
+        public float BackX;
+        public float BackZ;
+        /// <summary>Zones the role has been through once: only these can be swept.</summary>
+        public readonly HashSet<int> Entered = new HashSet<int>();
+        /// <summary>Stamina purchases made (the client's ResCanBuyPowerNum useNum).</summary>
+        public int StaminaBought;
+    }
+
+    public partial class GameTcp
+    {
+        /// <summary>A dungeon of the client's q_zone: its map model, the level it needs, the stamina it takes, what a sweep gives.</summary>
+        private sealed class ZoneRule
+        {
+            public int MapModelId;
+            public int Level;
+            public int Stamina;
+            public (int, int)[] Rewards;
+        }
+
+        /// <summary>The client's q_zone rows (q_mapid, q_fblv, q_cost {34054:stamina}, q_fbrewardgood).</summary>
+        private static readonly Dictionary<int, ZoneRule> Zones = new Dictionary<int, ZoneRule>
+        {
+            { 101, new ZoneRule { MapModelId = 3, Level = 1, Stamina = 5, Rewards = new[] { (10001, 1), (20001, 2) } } },
+            { 102, new ZoneRule { MapModelId = 3, Level = 5, Stamina = 8, Rewards = new[] { (20001, 3) } } },
+        };
+
+        /// <summary>Seconds a dungeon instance lasts; then the role is put back where it came from.</summary>
+        public const int ZONE_SECONDS = 600;
+
+        /// <summary>The client's q_physicalpower: gems a purchase costs, stamina it gives, purchases allowed (VIP privilege 4 adds more).</summary>
+        public const int STAMINA_GEMS = 10, STAMINA_BOUGHT = 20, STAMINA_BUYS = 2;
+        private const int VIP_STAMINA_BUYS = 4;
+
+        /// <summary>Tips (language ids): level too low, too little stamina, no purchases left, too few gems, a zone not yet been through.</summary>
+        private const int TIP_ZONE_LEVEL = 720010, TIP_ZONE_STAMINA = 720014, TIP_NO_BUYS = 720204, TIP_NO_GEMS = 993210, TIP_NOT_ENTERED = 993211;
+
+        /// <summary>Instance ids of dungeon maps (the client shows them as the map's id); far above the open maps' ids.</summary>
+        private static long nextZoneInstance = 1000000;
+
+        private Timer zoneTimer;
+
+        /// <summary>Answers MSG when it is one of the dungeon requests; false leaves it to the others.</summary>
+        private bool HandleDungeons(Session s, object msg)
+        {
+            switch (msg)
+            {
+                case ReqEnterZoneMessage m:
+                    EnterZone(s, s.Role, m.zoneModelid);
+                    return true;
+                case ReqOutZoneMessage _:
+                    if (s.Role.Dungeons.Zone != 0)
+                    {
+                        LeaveZone(s, s.Role);
+                    }
+                    return true;
+                case ReqCanBuyPowerNumMessage _:
+                    Send(s, new ResCanBuyPowerNumMessage { useNum = s.Role.Dungeons.StaminaBought });
+                    return true;
+                case ReqBuyPowerMessage m:
+                    BuyStamina(s, s.Role, m.typeID);
+                    return true;
+                case ReqCheckSweepZoneMessage m:
+                    CheckSweep(s, s.Role, m.zoneModelID);
+                    return true;
+                case ReqSweepZoneMessage m:
+                    Sweep(s, s.Role, m.zoneModelID);
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>The role's stamina as the client shows it (PlayerAttribute.power, ResPlayerPowerChange).</summary>
+        private void PushStamina(Session s, Role role)
+        {
+            Send(s, new ResPlayerPowerChangeMessage { currentPower = role.Stamina });
+        }
+
+        /// <summary>
+        /// Enters zone ZONEID from an open map: the role's level must reach the zone's and its stamina
+        /// cover the cost (else a tip); the stamina is taken and the role goes to a new instance of
+        /// the zone's map, at its start point, for ZONE_SECONDS.
+        /// </summary>
+        private void EnterZone(Session s, Role role, int zoneId)
+        {
+            ZoneRule zone;
+            if (!Zones.TryGetValue(zoneId, out zone) || role.Dungeons.Zone != 0 || role.Hp == 0)
+            {
+                return;
+            }
+            if (role.Level < zone.Level)
+            {
+                Send(s, new ResAlertMessage { index = TIP_ZONE_LEVEL });
+                return;
+            }
+            if (role.Stamina < zone.Stamina)
+            {
+                Send(s, new ResAlertMessage { index = TIP_ZONE_STAMINA });
+                return;
+            }
+            role.Stamina -= zone.Stamina;
+            PushStamina(s, role);
+            RoleDungeons d = role.Dungeons;
+            d.Zone = zoneId;
+            d.ZoneEnds = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + ZONE_SECONDS * 1000L;
+            d.Entered.Add(zoneId);
+            d.BackMapId = role.MapId;
+            d.BackMapModelId = role.MapModelId;
+            d.BackX = role.X;
+            d.BackZ = role.Z;
+            role.MapId = nextZoneInstance++;
+            role.MapModelId = zone.MapModelId;
+            role.X = GameState.START_X;
+            role.Z = GameState.START_Z;
+            s.InMap = false;
+            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+            if (zoneTimer == null)
+            {
+                zoneTimer = new Timer(_ => EndZones(), null, 1000, 1000);
+            }
+        }
+
+        /// <summary>Once the role's dungeon map has loaded: the room's time left (ResZoneTimer, ms: UIManager.ZoneLifeTime).</summary>
+        private void DungeonOnEnterMap(Session s)
+        {
+            RoleDungeons d = s.Role.Dungeons;
+            if (d.Zone == 0)
+            {
+                return;
+            }
+            long left = Math.Max(0, d.ZoneEnds - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
+            Send(s, new ResZoneTimerMessage { zoneid = s.Role.MapId, zoneModelid = d.Zone, surplustime = (int)left });
+        }
+
+        /// <summary>Puts the role back where it stood before it entered its dungeon.</summary>
+        private void LeaveZone(Session s, Role role)
+        {
+            RoleDungeons d = role.Dungeons;
+            d.Zone = 0;
+            role.MapId = d.BackMapId;
+            role.MapModelId = d.BackMapModelId;
+            role.X = d.BackX;
+            role.Z = d.BackZ;
+            s.InMap = false;
+            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+        }
+
+        /// <summary>Each second: roles whose dungeon time is up go back.</summary>
+        private void EndZones()
+        {
+            lock (state)
+            {
+                long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                foreach (Session s in Sessions)
+                {
+                    if (s.Role != null && s.Role.Dungeons.Zone != 0 && s.Role.Dungeons.ZoneEnds <= now)
+                    {
+                        LeaveZone(s, s.Role);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// One stamina purchase: STAMINA_BUYS a role (plus its VIP privilege 4), STAMINA_GEMS gems
+        /// (not bound) for STAMINA_BOUGHT stamina; refused with a tip when none are left or gems lack.
+        /// </summary>
+        private void BuyStamina(Session s, Role role, int typeId)
+        {
+            RoleDungeons d = role.Dungeons;
+            if (d.StaminaBought >= STAMINA_BUYS + VipPrivilege(VipLevel(role), VIP_STAMINA_BUYS))
+            {
+                Send(s, new ResAlertMessage { index = TIP_NO_BUYS });
+                return;
+            }
+            if (role.Gold < STAMINA_GEMS)
+            {
+                Send(s, new ResAlertMessage { index = TIP_NO_GEMS });
+                return;
+            }
+            role.Gold -= STAMINA_GEMS;
+            role.Stamina += STAMINA_BOUGHT;
+            d.StaminaBought++;
+            Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 1, bind = 0, currentMoney = role.Gold });
+            PushStamina(s, role);
+            Send(s, new ResBuyPowerMessage { typeID = typeId });
+        }
+
+        /// <summary>A zone can be swept once the role has been through it and has its stamina; the reply lets the client ask for the sweep.</summary>
+        private bool CanSweep(Session s, Role role, int zoneId, out ZoneRule zone)
+        {
+            if (!Zones.TryGetValue(zoneId, out zone))
+            {
+                return false;
+            }
+            if (!role.Dungeons.Entered.Contains(zoneId))
+            {
+                Send(s, new ResAlertMessage { index = TIP_NOT_ENTERED });
+                return false;
+            }
+            if (role.Stamina < zone.Stamina)
+            {
+                Send(s, new ResAlertMessage { index = TIP_ZONE_STAMINA });
+                return false;
+            }
+            return true;
+        }
+
+        private void CheckSweep(Session s, Role role, int zoneId)
+        {
+            ZoneRule zone;
+            if (CanSweep(s, role, zoneId, out zone))
+            {
+                Send(s, new ResCheckSweepZoneMessage { zoneModelID = zoneId });
+            }
+        }
+
+        /// <summary>
+        /// Sweeps the zone: takes its stamina and gives its rewards into the bag at once (refused
+        /// when the bag has no room); the reply lists them with the stamina the next sweep needs.
+        /// </summary>
+        private void Sweep(Session s, Role role, int zoneId)
+        {
+            ZoneRule zone;
+            if (!CanSweep(s, role, zoneId, out zone))
+            {
+                return;
+            }
+            if (!GiveGoods(role, new List<(int, int)>(zone.Rewards)))
+            {
+                Send(s, new ResAlertMessage { index = TIP_BAG_FULL });
+                return;
+            }
+            role.Stamina -= zone.Stamina;
+            PushStamina(s, role);
+            Send(s, Backpack(role, 0));
+            ResSweepZoneMessage res = new ResSweepZoneMessage { zoneModelID = zoneId, zoneSweepNeed = zone.Stamina };
+            foreach ((int model, int count) in zone.Rewards)
+            {
+                res.goods.Add(new RewardGoods { goodsModelId = model, goodsNum = count });
+            }
+            Send(s, res);
+        }
+    }
+}
