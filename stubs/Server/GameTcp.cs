@@ -387,7 +387,7 @@ namespace ServerStandIn
             RewardsOnEnterMap(s);
             ActivitiesOnEnterMap(s);
             GuildOnEnterMap(s);
-            DungeonOnEnterMap(s);
+            WorldOnEnterMap(s);
         }
 
         private void Rename(Session s, ReqRenameMessage m)

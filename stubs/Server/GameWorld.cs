@@ -63,6 +63,16 @@ namespace ServerStandIn
         }
 
         /// <summary>
+        /// Once the role's map has loaded: its PK mode, which the HUD's indicator shows (the
+        /// client only sets that from a change), and the room of a dungeon.
+        /// </summary>
+        private void WorldOnEnterMap(Session s)
+        {
+            Send(s, new ResChangePKStateMessage { personId = s.Role.Id, pkState = s.Role.PkState });
+            DungeonOnEnterMap(s);
+        }
+
+        /// <summary>
         /// A click on an NPC of the role's map within reach (6 units, as the talk window closes
         /// beyond) with type 0 answers its services (ResNpcServices); a click on one of its
         /// services does it: the shop (2) opens the NPC shop. Anything else is ignored.

@@ -100,6 +100,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ThePkIndicatorShowsTheModeAtOnceAndThePickerLeadsToTheMount()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("acc1");
+                string screen = run.WaitFor("Frame_ChoseModel  sprite \"PK_Peace\"");
+                Assert.Contains("Label  label \"Peace\"", screen);
+                run.Click(Hud + "/Anchor(TopLeft)/Btn_ShowChoseModel");
+                run.Click(Hud + "/Anchor(Center)/UI_ChoisePKState(Clone)/Btn_zqUp");
+                screen = run.WaitFor("Riding:  Brown Pony");
+                Assert.DoesNotContain("UI_ChoisePKState", screen);
+            }
+        }
+
+        [Fact]
         public void TheMapNameOpensTheLinesAndMovesToAnother()
         {
             using (var run = new ClientRun())
