@@ -243,7 +243,7 @@ namespace ServerStandIn
                         s.InMap = false;
                         break;
                     default:
-                        if (!HandleWorld(s, msg) && !HandleCharacter(s, msg) && !HandleItems(s, msg) && !HandleTrade(s, msg)
+                        if (!HandleWorld(s, msg) && !HandleFight(s, msg) && !HandleCharacter(s, msg) && !HandleItems(s, msg) && !HandleTrade(s, msg)
                             && !HandleActivities(s, msg) && !HandleGuild(s, msg) && !HandleRewards(s, msg))
                         {
                             Console.WriteLine("[tcp] ignored " + msg.GetType().Name);
@@ -341,12 +341,7 @@ namespace ServerStandIn
             s.Role = role;
             s.InMap = false;
             Send(s, new ResSelectPlayerMessage { playerid = role.Id });
-            ResPlayerAttributeMessage ability = new ResPlayerAttributeMessage { reason = 0, ability = new PlayerAbilityAttribute() };
-            ability.ability.HpMax = (int)role.MaxHp;
-            ability.ability.MpMax = (int)role.MaxMp;
-            ability.ability.speed = role.Speed;
-            ability.ability.FightValue = role.Power;
-            Send(s, ability);
+            PushAttributes(s, role);
             Send(s, new ResRoleBasepropertyMessage { playerAttribute = Attribute(role), hotkeyStr = HotKeys(role) });
             // The equipment builds the main player's model, which must exist before the map shows
             // the player (Player.CreateModel keeps a main model made after Show hidden).
@@ -374,6 +369,7 @@ namespace ServerStandIn
                 }
             }
             NpcsOnEnterMap(role, round);
+            MonstersOnEnterMap(role, round);
             Send(s, round);
             ResLearnedSkillMessage skills = new ResLearnedSkillMessage();
             foreach (KeyValuePair<int, int> kv in role.Skills)
