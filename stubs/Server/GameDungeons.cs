@@ -18,29 +18,36 @@ namespace ServerStandIn
         public int BackMapModelId;
         public float BackX;
         public float BackZ;
-        /// <summary>Zones the role has been through once: only these can be swept.</summary>
-        public readonly HashSet<int> Entered = new HashSet<int>();
+        /// <summary>When the role entered (ms since 1970): the stars of a clear go by the time it took.</summary>
+        public long ZoneStarted;
         /// <summary>Stamina purchases made (the client's ResCanBuyPowerNum useNum).</summary>
         public int StaminaBought;
     }
 
     public partial class GameTcp
     {
-        /// <summary>A dungeon of the client's q_zone: its map model, the level it needs, the stamina it takes, what a sweep gives.</summary>
+        /// <summary>
+        /// A dungeon of the client's q_zone: its map model, the level it needs, the stamina it takes,
+        /// what a sweep gives, and its monsters (monster table q_id, how many), which stand around
+        /// MONSTERS_X, MONSTERS_Z of its map and do not come back.
+        /// </summary>
         private sealed class ZoneRule
         {
             public int MapModelId;
             public int Level;
             public int Stamina;
             public (int, int)[] Rewards;
+            public (int Model, int Count)[] Monsters;
         }
 
-        /// <summary>The client's q_zone rows (q_mapid, q_fblv, q_cost {34054:stamina}, q_fbrewardgood).</summary>
+        /// <summary>The client's q_zone rows (q_mapid, q_fblv, q_cost {34054:stamina}, q_fbrewardgood); wolves are monster 30001.</summary>
         private static readonly Dictionary<int, ZoneRule> Zones = new Dictionary<int, ZoneRule>
         {
-            { 101, new ZoneRule { MapModelId = 3, Level = 1, Stamina = 5, Rewards = new[] { (10001, 1), (20001, 2) } } },
-            { 102, new ZoneRule { MapModelId = 3, Level = 5, Stamina = 8, Rewards = new[] { (20001, 3) } } },
+            { 101, new ZoneRule { MapModelId = 3, Level = 1, Stamina = 5, Rewards = new[] { (10001, 1), (20001, 2) }, Monsters = new[] { (30001, 3) } } },
+            { 102, new ZoneRule { MapModelId = 3, Level = 5, Stamina = 8, Rewards = new[] { (20001, 3) }, Monsters = new[] { (30001, 5) } } },
         };
+
+        private const float MONSTERS_X = 16f, MONSTERS_Z = 16f, MONSTERS_RADIUS = 2f;
 
         /// <summary>Seconds a dungeon instance lasts; then the role is put back where it came from.</summary>
         public const int ZONE_SECONDS = 600;
@@ -49,8 +56,8 @@ namespace ServerStandIn
         public const int STAMINA_GEMS = 10, STAMINA_BOUGHT = 20, STAMINA_BUYS = 2;
         private const int VIP_STAMINA_BUYS = 4;
 
-        /// <summary>Tips (language ids): level too low, too little stamina, no purchases left, too few gems, a zone not yet been through.</summary>
-        private const int TIP_ZONE_LEVEL = 720010, TIP_ZONE_STAMINA = 720014, TIP_NO_BUYS = 720204, TIP_NO_GEMS = 993210, TIP_NOT_ENTERED = 993211;
+        /// <summary>Tips (language ids): level too low, too little stamina, no purchases left, too few gems, a zone not yet cleared, the bag full.</summary>
+        private const int TIP_ZONE_LEVEL = 720010, TIP_ZONE_STAMINA = 720014, TIP_NO_BUYS = 720204, TIP_NO_GEMS = 993210, TIP_NOT_CLEARED = 993211, TIP_SWEEP_BAG = 993212;
 
         /// <summary>Instance ids of dungeon maps (the client shows them as the map's id); far above the open maps' ids.</summary>
         private static long nextZoneInstance = 1000000;
@@ -96,7 +103,7 @@ namespace ServerStandIn
         /// <summary>
         /// Enters zone ZONEID from an open map: the role's level must reach the zone's and its stamina
         /// cover the cost (else a tip); the stamina is taken and the role goes to a new instance of
-        /// the zone's map, at its start point, for ZONE_SECONDS.
+        /// the zone's map, at its start point, for ZONE_SECONDS, with the zone's monsters in it.
         /// </summary>
         private void EnterZone(Session s, Role role, int zoneId)
         {
@@ -120,7 +127,7 @@ namespace ServerStandIn
             RoleDungeons d = role.Dungeons;
             d.Zone = zoneId;
             d.ZoneEnds = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + ZONE_SECONDS * 1000L;
-            d.Entered.Add(zoneId);
+            d.ZoneStarted = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
             d.BackMapId = role.MapId;
             d.BackMapModelId = role.MapModelId;
             d.BackX = role.X;
@@ -129,6 +136,15 @@ namespace ServerStandIn
             role.MapModelId = zone.MapModelId;
             role.X = GameState.START_X;
             role.Z = GameState.START_Z;
+            foreach ((int model, int count) in zone.Monsters)
+            {
+                for (int i = 0; i < count; i++)
+                {
+                    double angle = 2 * Math.PI * i / count;
+                    SpawnMonster(role.MapId, role.Line, model, MONSTERS_X + MONSTERS_RADIUS * (float)Math.Cos(angle),
+                        MONSTERS_Z + MONSTERS_RADIUS * (float)Math.Sin(angle), false);
+                }
+            }
             s.InMap = false;
             Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
             if (zoneTimer == null)
@@ -137,23 +153,60 @@ namespace ServerStandIn
             }
         }
 
-        /// <summary>Once the role's dungeon map has loaded: the room's time left (ResZoneTimer, ms: UIManager.ZoneLifeTime).</summary>
+        /// <summary>Once the role's dungeon map has loaded: the room's time left and its monsters.</summary>
         private void DungeonOnEnterMap(Session s)
         {
-            RoleDungeons d = s.Role.Dungeons;
-            if (d.Zone == 0)
+            if (s.Role.Dungeons.Zone != 0)
+            {
+                ZoneTimer(s, s.Role);
+            }
+        }
+
+        /// <summary>The room: time left (ms: UIManager.ZoneLifeTime) and monsters left of all of the zone's (ResZoneTimer).</summary>
+        private void ZoneTimer(Session s, Role role)
+        {
+            RoleDungeons d = role.Dungeons;
+            int all = 0;
+            foreach ((int model, int count) in Zones[d.Zone].Monsters)
+            {
+                all += count;
+            }
+            int living = Monsters.FindAll(m => m.MapId == role.MapId && !m.Dead).Count;
+            long left = Math.Max(0, d.ZoneEnds - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
+            Send(s, new ResZoneTimerMessage { zoneid = role.MapId, zoneModelid = d.Zone, monstrssum = all, monstrsnum = living, surplustime = (int)left });
+        }
+
+        /// <summary>
+        /// A kill in the role's dungeon (GameFight's OnMonsterKilled): the room shows the monsters
+        /// left; the last one clears the zone, with 3 stars within a third of its time, 2 within two
+        /// thirds, else 1; the zone's best stars are kept (ResZoneStars) and let it be swept.
+        /// </summary>
+        private void DungeonKill(Session s, Role role, WorldMonster killed)
+        {
+            RoleDungeons d = role.Dungeons;
+            if (d.Zone == 0 || killed.MapId != role.MapId)
             {
                 return;
             }
-            long left = Math.Max(0, d.ZoneEnds - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
-            Send(s, new ResZoneTimerMessage { zoneid = s.Role.MapId, zoneModelid = d.Zone, surplustime = (int)left });
+            ZoneTimer(s, role);
+            if (Monsters.Exists(m => m.MapId == role.MapId && !m.Dead))
+            {
+                return;
+            }
+            long took = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - d.ZoneStarted;
+            int stars = took * 3 <= ZONE_SECONDS * 1000L ? 3 : took * 3 <= ZONE_SECONDS * 2000L ? 2 : 1;
+            int best;
+            Dictionary<int, int> zoneStars = role.Activities.ZoneStars;
+            zoneStars[d.Zone] = zoneStars.TryGetValue(d.Zone, out best) ? Math.Max(best, stars) : stars;
         }
 
-        /// <summary>Puts the role back where it stood before it entered its dungeon.</summary>
+        /// <summary>Puts the role back where it stood before it entered its dungeon, whose monsters go.</summary>
         private void LeaveZone(Session s, Role role)
         {
             RoleDungeons d = role.Dungeons;
             d.Zone = 0;
+            long instance = role.MapId;
+            monsters.RemoveAll(m => m.MapId == instance);
             role.MapId = d.BackMapId;
             role.MapModelId = d.BackMapModelId;
             role.X = d.BackX;
@@ -198,21 +251,21 @@ namespace ServerStandIn
             role.Gold -= STAMINA_GEMS;
             role.Stamina += STAMINA_BOUGHT;
             d.StaminaBought++;
-            Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 1, bind = 0, currentMoney = role.Gold });
+            PushMoney(s, role);
             PushStamina(s, role);
             Send(s, new ResBuyPowerMessage { typeID = typeId });
         }
 
-        /// <summary>A zone can be swept once the role has been through it and has its stamina; the reply lets the client ask for the sweep.</summary>
+        /// <summary>A zone can be swept once the role has cleared it and has its stamina; the reply lets the client ask for the sweep.</summary>
         private bool CanSweep(Session s, Role role, int zoneId, out ZoneRule zone)
         {
             if (!Zones.TryGetValue(zoneId, out zone))
             {
                 return false;
             }
-            if (!role.Dungeons.Entered.Contains(zoneId))
+            if (!role.Activities.ZoneStars.ContainsKey(zoneId))
             {
-                Send(s, new ResAlertMessage { index = TIP_NOT_ENTERED });
+                Send(s, new ResAlertMessage { index = TIP_NOT_CLEARED });
                 return false;
             }
             if (role.Stamina < zone.Stamina)
@@ -243,14 +296,13 @@ namespace ServerStandIn
             {
                 return;
             }
-            if (!GiveGoods(role, new List<(int, int)>(zone.Rewards)))
+            if (!AddGoods(s, role, new List<(int, int)>(zone.Rewards)))
             {
-                Send(s, new ResAlertMessage { index = TIP_BAG_FULL });
+                Send(s, new ResAlertMessage { index = TIP_SWEEP_BAG });
                 return;
             }
             role.Stamina -= zone.Stamina;
             PushStamina(s, role);
-            Send(s, Backpack(role, 0));
             ResSweepZoneMessage res = new ResSweepZoneMessage { zoneModelID = zoneId, zoneSweepNeed = zone.Stamina };
             foreach ((int model, int count) in zone.Rewards)
             {

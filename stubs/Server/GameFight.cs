@@ -440,6 +440,7 @@ namespace ServerStandIn
             }
             DropLoot(s, role, m);
             CountQuestKill(s, role, m.ModelId);
+            DungeonKill(s, role, m);
         }
 
         /// <summary>Exp for the role, pushed to its client.</summary>

@@ -17,7 +17,11 @@ namespace Game.Tests
             {
                 run.EnterGame("dun53");
                 var role = run.RoleOf("dun53");
-                lock (run.Server.State) { role.Gold = ServerStandIn.GameTcp.STAMINA_GEMS; }
+                lock (run.Server.State)
+                {
+                    role.Gold = ServerStandIn.GameTcp.STAMINA_GEMS;
+                    role.Activities.ZoneStars[101] = 1;
+                }
                 run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_007");
                 run.WaitFor("label_physical  label \"100/100\"");
                 run.Click(Zone + "/zoneNormalReward/btn_addPhysical");
@@ -26,10 +30,11 @@ namespace Game.Tests
                 run.WaitFor("label_physical  label \"120/100\"");
                 Assert.Equal(0, role.Gold);
 
-                // Wolf Den takes 5 stamina and leads into the dungeon map, whose room shows its time.
+                // Wolf Den takes 5 stamina and leads into the dungeon map, whose room shows its time and wolves.
                 run.Click(Zone + "/zoneNormalReward/btn_alone");
                 string screen = run.WaitFor("RoomTimeLable  label \"09:");
                 Assert.Contains("Label_MapName  label \"The Hollow\"", screen);
+                Assert.Contains("NumLab  label \"Monsters left：3\"", screen);
                 Assert.Equal(115, role.Stamina);
                 run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_010");
                 run.WaitFor("Leave the dungeon?");
@@ -38,7 +43,7 @@ namespace Game.Tests
                 Assert.Equal(ServerStandIn.GameState.MAP_ID, role.MapId);
                 Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.Sessions.Single().InMap, 10f));
 
-                // Been through once, it can be swept: stamina for its rewards at once.
+                // Cleared once, it can be swept: stamina for its rewards at once.
                 run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_007");
                 run.Click(Zone + "/zoneNormalReward/btn_sweep");
                 run.WaitFor("Sweep this dungeon for 5 stamina?");
