@@ -442,6 +442,7 @@ namespace ServerStandIn
             }
             DropLoot(s, role, m);
             CountQuestKill(s, role, m.ModelId);
+            DungeonKill(s, role, m);
         }
 
         /// <summary>The monster's drops fall around it, seen by the killer alone.</summary>
