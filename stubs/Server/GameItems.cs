@@ -19,6 +19,8 @@ namespace ServerStandIn
         public long PeakExp;
         public int PeakPoints;
         public readonly SortedDictionary<int, int> PeakAbilities = new SortedDictionary<int, int>();
+        /// <summary>The show-fashion setting of the character window (ReqSetShowFashion, no reply).</summary>
+        public bool ShowFashion;
     }
 
     public partial class GameTcp
@@ -78,6 +80,9 @@ namespace ServerStandIn
                     return true;
                 case ReqPeakWashMessage _:
                     WashPeakPoints(s);
+                    return true;
+                case ReqSetShowFashionMessage m:
+                    s.Role.Items.ShowFashion = m.showfashion != 0;
                     return true;
                 case ReqReputationInfoMessage _:
                     Send(s, ReputationList(s.Role));

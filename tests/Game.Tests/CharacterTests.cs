@@ -83,6 +83,41 @@ namespace Game.Tests
             }
         }
 
+        // J18: a worn sword's slot opens its tip, whose Take off puts it back in the bag; the fashion toggle is kept by the server.
+        [Fact]
+        public void EquipSlotTakesSwordOff()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr18b");
+                var role = run.RoleOf("chr18b");
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
+                run.WaitFor("Icon_Sword");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("\"Put on\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Wait(1);
+                run.Click(Character + "/UI_CharacterEquip/EquipBox_Group/Box_Equip_Weapon");
+                run.WaitFor("\"Take off\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Wait(1);
+                Assert.DoesNotContain("Icon_Sword", Block(run, "Box_Equip_Weapon"));
+                Assert.Empty(role.Equips);
+                var sword = role.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_SWORD);
+                Assert.Contains("Icon_Sword", Block(run, "UI_Package/Box_PackageItem" + sword.gridId));
+                run.Click(Character + "/UI_CharacterEquip/BShowFinish");
+                run.Wait(1);
+                Assert.Contains("toggle off", Line(run, "BShowFinish"));
+                Assert.False(role.Items.ShowFashion);
+                run.Click(Character + "/UI_CharacterEquip/BShowFinish");
+                run.Wait(1);
+                Assert.Contains("toggle on", Line(run, "BShowFinish"));
+                Assert.True(role.Items.ShowFashion);
+                run.Click(Character + "/CheckBox_ChaType/Btn_DetailInfo");
+                run.WaitFor("Label_Camp  label \"100%\"");
+            }
+        }
+
         // J20: a potion is used from its tip, a stack is split, and tidying merges it again.
         [Fact]
         public void BagUseSplitAndTidy()
