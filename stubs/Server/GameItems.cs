@@ -1,6 +1,8 @@
 // Stand-in for the game's servers: the game server's replies about items and growth: decompose, inherit, gem transfer, illusion, guides, transformation, peak level, prestige, currencies, titles, achievements.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Xml.Linq;
 using com.game.proto;
 
 namespace ServerStandIn
@@ -19,8 +21,45 @@ namespace ServerStandIn
         public long PeakExp;
         public int PeakPoints;
         public readonly SortedDictionary<int, int> PeakAbilities = new SortedDictionary<int, int>();
+        /// <summary>Open bag slots (slots 0 .. BagOpen-1) and when the timed opening of the next one ends (ms since 1970; 0: not started).</summary>
+        public int BagOpen = GameTcp.BAG_SIZE;
+        public long BagUnlockEnd;
         /// <summary>The show-fashion setting of the character window (ReqSetShowFashion, no reply).</summary>
         public bool ShowFashion;
+    }
+
+    /// <summary>Rows of the client's data tables (Assets/StreamingAssets/Android/BUNDLE/ASSET.xml), read once.</summary>
+    public static class DataTable
+    {
+        private static readonly Dictionary<string, List<XElement>> cache = new Dictionary<string, List<XElement>>();
+
+        /// <summary>The ELEMENT rows of BUNDLE's ASSET; empty when the file is missing.</summary>
+        public static List<XElement> Rows(string bundle, string asset, string element)
+        {
+            string key = bundle + "/" + asset + "/" + element;
+            lock (cache)
+            {
+                List<XElement> rows;
+                if (!cache.TryGetValue(key, out rows))
+                {
+                    rows = new List<XElement>();
+                    string file = GameState.FindUp(Path.Combine("Assets", "StreamingAssets", "Android", bundle + ".unity3d", asset + ".xml"));
+                    if (file != null)
+                    {
+                        rows.AddRange(XDocument.Load(file).Descendants(element));
+                    }
+                    cache[key] = rows;
+                }
+                return rows;
+            }
+        }
+
+        /// <summary>Attribute NAME of row E as a number; 0 when missing.</summary>
+        public static int Int(XElement e, string name)
+        {
+            int value;
+            return e != null && int.TryParse((string)e.Attribute(name), out value) ? value : 0;
+        }
     }
 
     public partial class GameTcp
@@ -83,6 +122,9 @@ namespace ServerStandIn
                     return true;
                 case ReqSetShowFashionMessage m:
                     s.Role.Items.ShowFashion = m.showfashion != 0;
+                    return true;
+                case ReqUnlockBoxMessage m when m.bagType == 0:
+                    UnlockBagSlot(s, m.ExpandType, m.ExpandPosIndex);
                     return true;
                 case ReqReputationInfoMessage _:
                     Send(s, ReputationList(s.Role));
@@ -288,6 +330,62 @@ namespace ServerStandIn
             }
             items.PeakAbilities.Clear();
             Send(s, PeakInfo(s.Role, 3, false));
+        }
+
+        /// <summary>The bag grid row of SLOT (q_packetdepot, q_index below 1000); null past the table.</summary>
+        private static XElement BagGrid(int slot)
+        {
+            return DataTable.Rows("xml_other_packetdepot", "packetdepot", "q_packetdepot").Find(e => DataTable.Int(e, "q_index") == slot);
+        }
+
+        /// <summary>
+        /// Opens locked bag slots. Type 1 (free, the first locked slot): the first request starts
+        /// the slot's q_time countdown (ResUnlockBox with its end), a request after the end opens
+        /// it. Type 2 (paid): every locked slot up to INDEX opens at once for the sum of their
+        /// q_gem diamonds; refused when the role has too few.
+        /// </summary>
+        private void UnlockBagSlot(Session s, int type, int index)
+        {
+            RoleItems items = s.Role.Items;
+            int first = items.BagOpen;
+            XElement grid = BagGrid(first);
+            if (grid == null || index < first || BagGrid(index) == null)
+            {
+                Console.WriteLine("[tcp] unlock of bag slot " + index + " refused: open " + first);
+                return;
+            }
+            if (type == 1)
+            {
+                if (items.BagUnlockEnd == 0)
+                {
+                    items.BagUnlockEnd = Now() + 1000L * DataTable.Int(grid, "q_time");
+                    Send(s, new ResUnlockBoxMessage { bagType = 0, PosIndex = first, EndTime = items.BagUnlockEnd });
+                    return;
+                }
+                if (Now() < items.BagUnlockEnd)
+                {
+                    return;
+                }
+                index = first;
+            }
+            else
+            {
+                int cost = 0;
+                for (int slot = first; slot <= index; slot++)
+                {
+                    cost += DataTable.Int(BagGrid(slot), "q_gem");
+                }
+                if (s.Role.Gold < cost)
+                {
+                    Console.WriteLine("[tcp] unlock of bag slots up to " + index + " refused: " + cost + " diamonds needed");
+                    return;
+                }
+                s.Role.Gold -= cost;
+                Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 1, bind = 0, currentMoney = s.Role.Gold });
+            }
+            items.BagOpen = index + 1;
+            items.BagUnlockEnd = 0;
+            Send(s, new ResUnlockBoxSucessMessage { bagType = 0, PosIndex = index });
         }
     }
 }

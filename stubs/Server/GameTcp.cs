@@ -455,7 +455,7 @@ namespace ServerStandIn
 
         private static ResBackpackListMessage Backpack(Role r, int bagType)
         {
-            ResBackpackListMessage res = new ResBackpackListMessage { playerid = r.Id, bagType = bagType, MaxStorageNumber = BAG_SIZE };
+            ResBackpackListMessage res = new ResBackpackListMessage { playerid = r.Id, bagType = bagType, MaxStorageNumber = bagType == 0 ? r.Items.BagOpen : BAG_SIZE, UnlockRemainTime = bagType == 0 ? r.Items.BagUnlockEnd : 0 };
             res.GoodList.AddRange(bagType == 0 ? r.Bag : bagType == 1 || bagType == 3 ? r.Store : new List<ItemAttribute>());
             return res;
         }

@@ -154,6 +154,35 @@ namespace Game.Tests
                 Assert.Equal(4, role.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_POTION).count);
             }
         }
+        // J20: the first locked bag slot starts its countdown, then opens at once for diamonds; opening four more needs more than is left.
+        [Fact]
+        public void BagOpensLockedSlots()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr20c");
+                var role = run.RoleOf("chr20c");
+                lock (run.Server.State) role.Gold = 20;
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Label_Capacity  label \"3/48\"");
+                Assert.Contains("Pack_locked", Block(run, "PackageGrid/Box_PackageItem48"));
+                run.Click(Grid + "/Box_PackageItem48");
+                run.WaitFor("num  label \"00:2");
+                Assert.True(role.Items.BagUnlockEnd > 0);
+                run.Click(Grid + "/Box_PackageItem48");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("Label_Capacity  label \"3/49\"");
+                Assert.Equal(49, role.Items.BagOpen);
+                Assert.Equal(15, role.Gold);
+                Assert.DoesNotContain("Pack_locked", Block(run, "PackageGrid/Box_PackageItem48"));
+                // Slots 49-52 cost 10+15+20+25 diamonds: the client refuses and nothing opens.
+                run.Click(Grid + "/Box_PackageItem52");
+                run.Wait(1);
+                Assert.Equal(49, role.Items.BagOpen);
+                Assert.Contains("Pack_locked", Block(run, "PackageGrid/Box_PackageItem49"));
+            }
+        }
+
             // J21: the bag's warehouse button opens the warehouse; an item goes in from its bag tip and comes out from its warehouse tip.
         [Fact]
         public void WarehouseStoresAndReturnsItem()
