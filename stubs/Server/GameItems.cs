@@ -381,7 +381,7 @@ namespace ServerStandIn
                     return;
                 }
                 s.Role.Gold -= cost;
-                Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 1, bind = 0, currentMoney = s.Role.Gold });
+                PushMoney(s, s.Role);
             }
             items.BagOpen = index + 1;
             items.BagUnlockEnd = 0;
