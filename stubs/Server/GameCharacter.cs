@@ -182,6 +182,9 @@ namespace ServerStandIn
                 case ReqRefineMakeSureMessage m:
                     RefineKeep(s, role, m.ID);
                     return true;
+                case ReqRefinelevelUpMessage m:
+                    RefineStar(s, role, m.ID);
+                    return true;
             }
             return false;
         }
@@ -577,7 +580,7 @@ namespace ServerStandIn
                 item.addition.Add(luck);
             }
             luck.minvalue = Math.Min(REFINE_LUCK_MAX, luck.minvalue + 10);
-            int top = 10 * GoodsTable.Get(item.modelId).Quality;
+            int top = RefineTop(item);
             int low = Math.Max(1, top * luck.minvalue / REFINE_LUCK_MAX);
             int value;
             lock (strengthenDice)
@@ -586,6 +589,8 @@ namespace ServerStandIn
             }
             List<UpAddonItem> roll = new List<UpAddonItem> { new UpAddonItem { type = ADDON_ATTACK, flag = FLAG_REFINE, minvalue = value, maxvalue = value, value2 = top } };
             refineRolls[item.id] = roll;
+            // The new luck first (the window redraws from it), then the roll.
+            Send(s, new ResObjInRefineMessage { ID = item.id, type = 0, curAddonItem = RefineLuck(item) });
             ResStrengthenUpMessage res = new ResStrengthenUpMessage { ID = item.id, Reslut = new EquipmentUpData { type = EquipmentUpType.RefineUp } };
             res.Reslut.updatalist.AddRange(roll);
             Send(s, res);
@@ -610,6 +615,65 @@ namespace ServerStandIn
             res.Reslut.updatalist.Add(RefineLuck(item));
             res.Reslut.updatalist.AddRange(roll);
             Send(s, res);
+        }
+
+        /// <summary>The highest refine star.</summary>
+        private const int REFINE_STARS = 5;
+
+        /// <summary>The top of a refine roll: 10 a quality level, and 10 more a star (stars: randMaxVal of the luck addon).</summary>
+        private static int RefineTop(ItemAttribute item)
+        {
+            ItemAddition luck = item.addition.Find(x => x.type == ADDON_LUCK && x.flag == FLAG_REFINE);
+            return 10 * GoodsTable.Get(item.modelId).Quality + 10 * (luck != null ? luck.randMaxVal : 0);
+        }
+
+        /// <summary>The item's kept refine addons, each with the roll top TOP (value2, the "Max" the window shows).</summary>
+        private static List<UpAddonItem> RefineAddons(ItemAttribute item, int top)
+        {
+            List<UpAddonItem> list = new List<UpAddonItem>();
+            foreach (ItemAddition a in item.addition.FindAll(x => x.flag == FLAG_REFINE && x.type != ADDON_LUCK))
+            {
+                list.Add(new UpAddonItem { type = a.type, flag = a.flag, minvalue = a.minvalue, maxvalue = a.maxvalue, value2 = top });
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// Buys the item's next refine star (up to 5) for REFINE_STAR_GEMS diamonds, whatever level
+        /// the request names (the window forgets its stars when it redraws): each star raises the
+        /// roll top by 10. The answer (ResRefinelevelUp) shows the notice, then the luck addon with
+        /// the new star count draws the new star (ResObjInRefine type 2).
+        /// </summary>
+        private void RefineStar(Session s, Role role, long id)
+        {
+            ItemAttribute item = RefinableItem(role, id);
+            if (item == null || role.Gold < REFINE_STAR_GEMS)
+            {
+                return;
+            }
+            ItemAddition luck = item.addition.Find(x => x.type == ADDON_LUCK && x.flag == FLAG_REFINE);
+            if (luck == null)
+            {
+                luck = new ItemAddition { type = ADDON_LUCK, flag = FLAG_REFINE, maxvalue = REFINE_LUCK_MAX };
+                item.addition.Add(luck);
+            }
+            if (luck.randMaxVal >= REFINE_STARS)
+            {
+                return;
+            }
+            role.Gold -= REFINE_STAR_GEMS;
+            PushMoney(s, role);
+            ResRefinelevelUpMessage res = new ResRefinelevelUpMessage { ID = item.id, luckMax = REFINE_LUCK_MAX, GemNums = REFINE_GEMS };
+            res.OldAddon.AddRange(RefineAddons(item, RefineTop(item)));
+            luck.randMaxVal++;
+            res.UpLevel = luck.randMaxVal;
+            foreach (ItemAddition a in item.addition.FindAll(x => x.flag == FLAG_REFINE && x.type != ADDON_LUCK))
+            {
+                a.value2 = RefineTop(item);
+            }
+            res.NewAddon.AddRange(RefineAddons(item, RefineTop(item)));
+            Send(s, res);
+            Send(s, new ResObjInRefineMessage { ID = item.id, type = 2, curAddonItem = RefineLuck(item) });
         }
 
         private static int FreeSlot(List<ItemAttribute> bag, int size)

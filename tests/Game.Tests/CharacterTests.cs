@@ -326,5 +326,43 @@ namespace Game.Tests
                 Assert.Contains("LabelNew  label \"\"", Block(run, "03EquipRefine/ArributeNew"));
             }
         }
+
+        // J24: each roll raises the luck the window shows; a star costs 100 diamonds and the next one is refused with 50 left.
+        [Fact]
+        public void RefineRaisesLuckAndBuysStar()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr24b");
+                var role = run.RoleOf("chr24b");
+                lock (run.Server.State) { role.Money = 100; role.Gold = 150; }
+                const string Refine = Forge + "/03EquipRefine";
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_Sword");
+                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
+                run.Click(Forge + "/CheckBoxList/Grid/Btn_Refine");
+                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
+                run.WaitFor("Icon_Sword");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("\"Store\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("LabelLucky  label \"0/100\"");
+                run.Click(Refine + "/Btn_Refine");
+                run.WaitFor("LabelNew  label \"Attack:+");
+                Assert.Contains("LabelLucky  label \"10/100\"", run.Screen());
+                run.Click(Refine + "/BtnAddStart");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("start0");
+                Assert.Contains("Label_Gem  label \"50\"", run.Screen());
+                var sword = role.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_SWORD);
+                Assert.Equal(1, sword.addition.Single(a => a.type == 7 && a.flag == 2).randMaxVal);
+                Assert.DoesNotContain("start1", Block(run, "03EquipRefine/Startgroup"));
+                run.Click(Refine + "/BtnAddStart");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.Wait(1);
+                Assert.Equal(50, role.Gold);
+                Assert.DoesNotContain("start1", Block(run, "03EquipRefine/Startgroup"));
+            }
+        }
     }
 }
