@@ -14,6 +14,9 @@ namespace ServerStandIn
         public int State;
         /// <summary>Progress per condition model (monster or goods id).</summary>
         public readonly Dictionary<int, int> Progress = new Dictionary<int, int>();
+        /// <summary>Daily quests: stars (quality, 1-5) and the multiple of their rewards, raised by a refresh.</summary>
+        public int Quality = DAILY_QUALITY, Multiple = 1;
+        public const int DAILY_QUALITY = 3;
     }
 
     /// <summary>A role's quests and activity state.</summary>
@@ -139,6 +142,9 @@ namespace ServerStandIn
                     return true;
                 case ReqDailyTasksMessage _:
                     Send(s, DailyQuests(s.Role));
+                    return true;
+                case ReqDailyTasksRefreshMessage m:
+                    RefreshDailyQuest(s, m);
                     return true;
                 case ReqZoneStarsMessage _:
                     Send(s, ZoneStars(s.Role));
@@ -384,6 +390,31 @@ namespace ServerStandIn
             return res;
         }
 
+        /// <summary>A daily quest's refresh: 10 bound gems (type 1; VIP 10's type 3 is free) for one star more, up to 5; the multiple is stars - 2.</summary>
+        private const int DAILY_REFRESH_BIND_GEMS = 10, DAILY_MAX_QUALITY = 5;
+
+        /// <summary>Refreshes a held daily quest: charges, raises its stars and multiple and sends them back.</summary>
+        private void RefreshDailyQuest(Session s, ReqDailyTasksRefreshMessage m)
+        {
+            Role role = s.Role;
+            RoleQuest rq = role.Activities.Quests.Find(r => r.Chapter == m.q_chapter && r.TaskId == m.q_taskid);
+            QuestDef q = rq == null ? null : QuestOf(rq.Chapter, rq.TaskId);
+            int cost = m.q_RefreshType == 1 ? DAILY_REFRESH_BIND_GEMS : 0;
+            if (q == null || q.Type != QUEST_ACTIVITY || rq.Quality >= DAILY_MAX_QUALITY || role.BindGold < cost)
+            {
+                Console.WriteLine("[tcp] daily quest " + m.q_chapter + "/" + m.q_taskid + " cannot be refreshed");
+                return;
+            }
+            if (cost > 0)
+            {
+                role.BindGold -= cost;
+                Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 1, bind = 1, currentMoney = role.BindGold });
+            }
+            rq.Quality++;
+            rq.Multiple = rq.Quality - 2;
+            Send(s, new ResDailyTasksRefreshMessage { q_chapter = rq.Chapter, q_taskid = rq.TaskId, q_quality = rq.Quality, q_multiple = rq.Multiple });
+        }
+
         /// <summary>The dungeon list's stars: the best the role has earned in each dungeon it cleared.</summary>
         private static ResZoneStarsMessage ZoneStars(Role role)
         {
@@ -626,8 +657,8 @@ namespace ServerStandIn
             if (q.Type == QUEST_ACTIVITY)
             {
                 // The board shows stars for the quality and the rewards times the multiple.
-                model.q_quality = 3;
-                model.q_multiple = 1;
+                model.q_quality = rq == null ? RoleQuest.DAILY_QUALITY : rq.Quality;
+                model.q_multiple = rq == null ? 1 : rq.Multiple;
             }
             if (q.Monster != 0)
             {

@@ -252,6 +252,31 @@ namespace Game.Tests
             }
         }
 
+        // J50: refreshing a held daily quest costs bound gems on the server and raises its stars
+        // (and the multiple of its rewards) on the board.
+        [Fact]
+        public void DailyQuestRefreshRaisesItsStarsAndRewards()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("dly50r");
+                var role = run.RoleOf("dly50r");
+                lock (run.Server.State)
+                {
+                    role.Activities.Quests.Add(new ServerStandIn.RoleQuest { Chapter = 10, TaskId = 1002 });
+                    role.BindGold = 25;
+                }
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
+                run.WaitFor("label_name  label \"Daily Quests\"");
+                run.Click(Calendar + "/Left/ActivePanel/Grid/ActiveItem_00");
+                run.WaitFor("taskname  label \"The Great Hunt\"");
+                run.Click(QuestBoard + "/UIPancel/UIGrid/101002/btn_crash");
+                run.WaitFor("star3  sprite \"Star3\"");
+                Assert.Equal(4, role.Activities.Quests.Find(q => q.TaskId == 1002).Quality);
+                Assert.Equal(15, role.BindGold);
+            }
+        }
+
         // J53: the dungeon button lists the dungeons with the stars the server says the role has
         // earned in the one selected.
         [Fact]
