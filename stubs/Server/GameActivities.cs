@@ -514,6 +514,8 @@ namespace ServerStandIn
         private const int BOUNTY_PAGE = 6;
         /// <summary>Bounties a role may post a day (q_bounty q_frequency).</summary>
         private const int BOUNTY_POSTS = 3;
+        /// <summary>The least reward in gold and in gems (q_bounty's first q_award and q_award2 amounts).</summary>
+        private const int BOUNTY_MIN_GOLD = 10000, BOUNTY_MIN_GEMS = 10;
 
         /// <summary>Page PAGE (from 1; 0 asks for the first) of the wanted list; finCount is how many bounties the role has posted.</summary>
         private ResBountyMessage BountyPage(Role role, int page)
@@ -533,7 +535,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// Posts a bounty on a role by name, paid in gold (type 1) or gems (type 2): res 0 and the
-        /// first page, or an error code (1 no such role, 2 not enough money, 3 no posts left, 4 oneself).
+        /// first page, or an error code (1 no such role, 2 not enough money, 3 no posts left, 4 oneself,
+        /// 5 the target is already wanted, 6 less than the least amount offered).
         /// </summary>
         private void PostBounty(Session s, ReqPubBountyMessage m)
         {
@@ -556,6 +559,14 @@ namespace ServerStandIn
             {
                 res = 3;
             }
+            else if (state.Bounties.Exists(b => b.targetPlayerId == target.Id && string.IsNullOrEmpty(b.finPlayerName)))
+            {
+                res = 5;
+            }
+            else if (m.awardCount < (m.awardType == 2 ? BOUNTY_MIN_GEMS : BOUNTY_MIN_GOLD))
+            {
+                res = 6;
+            }
             if (res != 0)
             {
                 Send(s, new ResPubBountyMessage { res = res });
@@ -564,10 +575,12 @@ namespace ServerStandIn
             if (m.awardType == 2)
             {
                 role.Gold -= m.awardCount;
+                Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 1, bind = 0, currentMoney = role.Gold });
             }
             else
             {
                 role.Money -= m.awardCount;
+                Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 0, bind = 0, currentMoney = role.Money });
             }
             state.Bounties.Insert(0, new BountyInfo
             {

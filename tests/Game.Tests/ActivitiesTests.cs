@@ -103,6 +103,39 @@ namespace Game.Tests
             }
         }
 
+        const string Wanted = HUD + "/Anchor(Center)/UI_Wanted";
+
+        // J62: a bounty is posted with an amount from the picker: the gold leaves the role on the
+        // server and the new bounty heads the list.
+        [Fact]
+        public void BountyIsPostedWithAPickedAmount()
+        {
+            using (var run = new ClientRun())
+            {
+                var bob = run.Server.State.AddAccount("bob62b", "pw");
+                run.Server.State.AddRole(bob, "Grimtooth", 1, 0, 1);
+                var role = run.Server.State.AddRole(run.Server.State.AddAccount("wnt62b", "pw"), "Hunter", 1, 1, 5004);
+                role.Money = 25000;
+                run.LogIn("wnt62b", "pw");
+                run.WaitFor("Gread_Maxserver");
+                run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
+                run.WaitFor("EnterGameUI");
+                run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
+                run.WaitFor("Label_Lv");
+                run.Click(HUD + "/Anchor(Top)/FountionBtnList/Btn_Wanted");
+                run.WaitFor("Posts left:  3 / 3");
+                run.Type(Wanted + "/left/wantedPerson/input", "Grimtooth");
+                run.Click(Wanted + "/left/btn_addMoney");
+                run.WaitFor("Most Wanted");
+                run.Click(Wanted + "/right/FoeMoneyPanel/uiPanel/grid/WantedMoneyItem(Clone)");
+                run.Click(Wanted + "/left/btn_sendWanted");
+                string screen = run.WaitFor("Grimtooth  Lv1");
+                Assert.Contains("Reward : 10000", screen);
+                Assert.Contains("Posts left:  2 / 3", screen);
+                Assert.Equal(15000, role.Money);
+            }
+        }
+
         const string Meditation = HUD + "/Anchor(Center)/UI_Meditation";
 
         // J54: the meditation button shows the time the server has banked and its rewards; meditating
