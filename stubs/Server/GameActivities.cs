@@ -426,20 +426,50 @@ namespace ServerStandIn
             return res;
         }
 
-        /// <summary>Meditation (q_meditation): 12 hours at most; per minute exp 100 x level and 2 experience points (34051);
-        /// x2 costs 100 gold a minute, x4 5 gems per started 10 minutes.</summary>
+        /// <summary>Meditation (q_meditation): 12 hours at most, counted in whole ticks of q_intervaltime seconds, as the
+        /// client counts them (Player.Update); x2 costs 100 gold a minute, x4 5 gems per started 10 minutes.</summary>
         private const int MEDITATION_MAX_MINUTES = 720, MEDITATION_X2_GOLD = 100, MEDITATION_X4_GEMS = 5;
         private const int RES_START_MEDITATION = 845101, RES_STOP_MEDITATION = 845102, RES_MEDITATION_REWARD = 845103;
+        private static int meditationInterval;
 
-        /// <summary>Minutes banked plus those of the meditation going on.</summary>
+        /// <summary>Seconds of one meditation tick: q_meditation's q_intervaltime (60 when the table is missing).</summary>
+        private static int MeditationInterval()
+        {
+            if (meditationInterval == 0)
+            {
+                string path = GameState.FindUp(System.IO.Path.Combine("Assets", "StreamingAssets", "Android", "xml_other_q_meditation.unity3d", "q_meditation.xml"));
+                System.Xml.Linq.XElement row = path == null ? null : System.Xml.Linq.XDocument.Load(path).Root.Element("q_meditation");
+                meditationInterval = Math.Max(1, row == null ? 60 : (int?)row.Attribute("q_intervaltime") ?? 60);
+            }
+            return meditationInterval;
+        }
+
+        /// <summary>Minutes banked plus the whole ticks of the meditation going on.</summary>
         private static int MeditationMinutes(RoleActivities a)
         {
             int minutes = a.MeditationMinutes;
             if (a.MeditatingSince.HasValue)
             {
-                minutes += (int)(DateTime.UtcNow - a.MeditatingSince.Value).TotalMinutes;
+                int interval = MeditationInterval();
+                minutes += (int)(DateTime.UtcNow - a.MeditatingSince.Value).TotalSeconds / interval * interval / 60;
             }
             return Math.Min(minutes, MEDITATION_MAX_MINUTES);
+        }
+
+        /// <summary>
+        /// Exp for MINUTES of meditation, the client's rule (UIMeditation.GetExpReward): with the peak-level
+        /// function open (the data limits no function) 1790 a minute below peak level 40, else peak level x 50.
+        /// </summary>
+        private static long MeditationExp(Role role, int minutes)
+        {
+            int peak = role.Items.PeakLevel;
+            return (long)(peak < 40 ? 1790 : peak * 50) * minutes;
+        }
+
+        /// <summary>Experience points (34051) for MINUTES, the client's rule (UIMeditation.GetLiLianReward).</summary>
+        private static int MeditationPoints(Role role, int minutes)
+        {
+            return (int)((role.Level + 0.01f * role.Level) * 0.15f * minutes);
         }
 
         /// <summary>The meditation window's data: the time meditated (minutes) and the rewards it has earned.</summary>
@@ -447,8 +477,8 @@ namespace ServerStandIn
         {
             int minutes = MeditationMinutes(role.Activities);
             ResMeditationTimersMessage res = new ResMeditationTimersMessage { meditationType = 1, timers = minutes };
-            res.rewards.Add(new RewardGoods_M { goodsModelId = 34052, goodsNum = (long)minutes * 100 * role.Level });
-            res.rewards.Add(new RewardGoods_M { goodsModelId = 34051, goodsNum = minutes * 2 });
+            res.rewards.Add(new RewardGoods_M { goodsModelId = 34052, goodsNum = MeditationExp(role, minutes) });
+            res.rewards.Add(new RewardGoods_M { goodsModelId = 34051, goodsNum = MeditationPoints(role, minutes) });
             return res;
         }
 
@@ -493,7 +523,7 @@ namespace ServerStandIn
             }
             role.Money -= gold;
             role.Gold -= gems;
-            role.Exp += (long)minutes * 100 * role.Level * type;
+            role.Exp += MeditationExp(role, minutes) * type;
             a.MeditationMinutes = 0;
             if (a.MeditatingSince.HasValue)
             {

@@ -138,8 +138,9 @@ namespace Game.Tests
 
         const string Meditation = HUD + "/Anchor(Center)/UI_Meditation";
 
-        // J54: the meditation button shows the time the server has banked and its rewards; meditating
-        // starts on the server, and claiming pays the exp and clears the time.
+        // J54: the meditation button shows the time the server has banked and its rewards (1790 exp a
+        // minute, the client's own rule); meditating starts on the server, and claiming pays the exp
+        // and clears the time.
         [Fact]
         public void MeditationShowsBankedTimeStartsAndClaims()
         {
@@ -150,14 +151,14 @@ namespace Game.Tests
                 role.Activities.MeditationMinutes = 90;
                 run.Click(HUD + "/Anchor(Center)/UI_Menu/Btn_Meditation");
                 string screen = run.WaitFor("label_time  label \"1 h 30 min\"");
-                Assert.Contains("label_exp  label \"9000\"", screen);
+                Assert.Contains("label_exp  label \"161100\"", screen);
                 Assert.Contains("label  label \"Meditate\"", screen);
                 run.Click(Meditation + "/btn/btn_Meditation");
                 run.WaitFor("label  label \"Stop Meditating\"");
                 Assert.True(role.Activities.MeditatingSince.HasValue);
                 run.Click(Meditation + "/btn/btn_X1Exp");
-                UnityEngine.EngineDriver.RunUntil(() => role.Exp >= 9000, 30f);
-                Assert.Equal(9000, role.Exp);
+                UnityEngine.EngineDriver.RunUntil(() => role.Exp >= 161100, 30f);
+                Assert.Equal(161100, role.Exp);
                 Assert.Equal(0, role.Activities.MeditationMinutes);
             }
         }
