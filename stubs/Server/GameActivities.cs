@@ -273,7 +273,7 @@ namespace ServerStandIn
             }
             a.LivenessClaimed.Add(id);
             role.Money += LivenessChests[i].Gold;
-            role.Exp += LivenessChests[i].Exp;
+            PushExp(s, role, LivenessChests[i].Exp);
             Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 0, bind = 0, currentMoney = role.Money });
             Send(s, new ResDynAwardMessage { dnyAwardId = id, dnyValue = points });
         }
@@ -408,7 +408,7 @@ namespace ServerStandIn
             if (cost > 0)
             {
                 role.BindGold -= cost;
-                Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 1, bind = 1, currentMoney = role.BindGold });
+                PushMoney(s, role);
             }
             rq.Quality++;
             rq.Multiple = rq.Quality - 2;
@@ -523,7 +523,7 @@ namespace ServerStandIn
             }
             role.Money -= gold;
             role.Gold -= gems;
-            role.Exp += MeditationExp(role, minutes) * type;
+            PushExp(s, role, MeditationExp(role, minutes) * type);
             a.MeditationMinutes = 0;
             if (a.MeditatingSince.HasValue)
             {
@@ -605,13 +605,12 @@ namespace ServerStandIn
             if (m.awardType == 2)
             {
                 role.Gold -= m.awardCount;
-                Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 1, bind = 0, currentMoney = role.Gold });
             }
             else
             {
                 role.Money -= m.awardCount;
-                Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 0, bind = 0, currentMoney = role.Money });
             }
+            PushMoney(s, role);
             state.Bounties.Insert(0, new BountyInfo
             {
                 awardCount = m.awardCount, awardType = m.awardType, pubTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
@@ -765,8 +764,9 @@ namespace ServerStandIn
             QuestDef q = QuestOf(rq.Chapter, rq.TaskId);
             a.Quests.Remove(rq);
             a.Done.Add(rq.Chapter * 1000 + rq.TaskId);
-            s.Role.Exp += q.Exp;
+            PushExp(s, s.Role, q.Exp);
             s.Role.Money += q.Gold;
+            PushMoney(s, s.Role);
             Send(s, new ResTaskFinshMessage { q_chapter = rq.Chapter, q_taskid = rq.TaskId, type = q.Type });
         }
     }
