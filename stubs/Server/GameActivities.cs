@@ -38,6 +38,9 @@ namespace ServerStandIn
         public int TowerCleared, TowerSwept;
         /// <summary>Arena: place in the ranking (0 = not yet ranked), best place, duels fought today.</summary>
         public int ArenaRank, ArenaBest, ArenaFought;
+        /// <summary>Arena: challenges bought today, and the duels fought, newest first.</summary>
+        public int ArenaBought;
+        public readonly List<ArenaHistoryInfo> ArenaHistory = new List<ArenaHistoryInfo>();
         /// <summary>Daily quests accepted today.</summary>
         public int DailyAccepted;
         /// <summary>Dungeons cleared (q_zone q_id) and the best stars earned in each.</summary>
@@ -139,6 +142,16 @@ namespace ServerStandIn
                     return true;
                 case ReqArenaInfoMessage _:
                     Send(s, ArenaInfo(s.Role));
+                    return true;
+                case ReqArenaPKMessage m:
+                    ArenaFight(s, m.playerID, m.arenaLevel);
+                    return true;
+                case ReqBuyAreanTimesMessage _:
+                    BuyArenaFight(s);
+                    return true;
+                case ReqAreanOutMessage _:
+                    // Duels are decided at once (ArenaFight): the role never stands in an arena room, so
+                    // there is nothing to leave.
                     return true;
                 case ReqDailyTasksMessage _:
                     Send(s, DailyQuests(s.Role));
@@ -346,8 +359,10 @@ namespace ServerStandIn
             ResArenaInfoMessage res = new ResArenaInfoMessage
             {
                 CurRank = role.Activities.ArenaRank, MaxRank = role.Activities.ArenaBest,
-                LastFightNum = role.Activities.ArenaFought, FightMaxNum = ARENA_FIGHTS,
+                LastFightNum = role.Activities.ArenaFought, FightMaxNum = ARENA_FIGHTS + role.Activities.ArenaBought,
+                vipFightNum = role.Activities.ArenaBought, vipFightMaxNum = ARENA_BUYS,
             };
+            res.HistoryInfo.AddRange(role.Activities.ArenaHistory);
             for (int i = from; i < ranked.Count && res.PlayerList.Count < 4; i++)
             {
                 Role r = ranked[i];
@@ -361,6 +376,69 @@ namespace ServerStandIn
                 }
             }
             return res;
+        }
+
+        /// <summary>Challenges a role may buy a day, and their price in gems; a duel's gold for a win and a loss.</summary>
+        private const int ARENA_BUYS = 2, ARENA_BUY_GEMS = 10, ARENA_WIN_GOLD = 2000, ARENA_LOSS_GOLD = 500;
+        /// <summary>Duels kept in a role's record.</summary>
+        private const int ARENA_HISTORY = 10;
+
+        /// <summary>
+        /// A challenge of the role ranked ARENALEVEL (id PLAYERID), decided at once by the server's rule: the
+        /// challenger wins when its power is at least the defender's. A win over a better-ranked role swaps
+        /// their ranks. The duel uses up a challenge and pays gold; the result and the new list follow.
+        /// </summary>
+        private void ArenaFight(Session s, long playerId, int arenaLevel)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            Role foe = null;
+            foreach (Account account in state.Accounts)
+            {
+                foe = foe ?? account.Roles.Find(r => r.Id == playerId && r != role && r.Activities.ArenaRank > 0);
+            }
+            if (foe == null || a.ArenaRank == 0 || foe.Activities.ArenaRank != arenaLevel || a.ArenaFought >= ARENA_FIGHTS + a.ArenaBought)
+            {
+                Console.WriteLine("[tcp] arena challenge of " + playerId + " refused");
+                return;
+            }
+            bool won = role.Power >= foe.Power;
+            a.ArenaFought++;
+            if (won && foe.Activities.ArenaRank < a.ArenaRank)
+            {
+                foe.Activities.ArenaRank = a.ArenaRank;
+                a.ArenaRank = arenaLevel;
+                a.ArenaBest = Math.Min(a.ArenaBest, a.ArenaRank);
+            }
+            a.ArenaHistory.Insert(0, new ArenaHistoryInfo { ResultType = won ? 1 : 2, PlayerName = foe.Name, RankNum = a.ArenaRank });
+            if (a.ArenaHistory.Count > ARENA_HISTORY)
+            {
+                a.ArenaHistory.RemoveAt(ARENA_HISTORY);
+            }
+            int gold = won ? ARENA_WIN_GOLD : ARENA_LOSS_GOLD;
+            role.Money += gold;
+            PushMoney(s, role);
+            ResAreanEndMessage end = new ResAreanEndMessage { ResultType = won ? 1 : 2, CurRank = a.ArenaRank };
+            end.Reward.Add(new RewardGoods { goodsModelId = 34050, goodsNum = gold });
+            Send(s, end);
+            Send(s, ArenaInfo(role));
+        }
+
+        /// <summary>Buys one more challenge today for gems, while the day's purchases last.</summary>
+        private void BuyArenaFight(Session s)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            if (a.ArenaBought >= ARENA_BUYS || role.Gold < ARENA_BUY_GEMS)
+            {
+                Console.WriteLine("[tcp] arena challenge cannot be bought");
+                return;
+            }
+            role.Gold -= ARENA_BUY_GEMS;
+            a.ArenaBought++;
+            PushMoney(s, role);
+            // LastFightNum carries the day's new number of challenges (UIContest.ChangeCurFightNum).
+            Send(s, new ResBuyAreanTimesMessage { LastFightNum = ARENA_FIGHTS + a.ArenaBought, buyCount = a.ArenaBought });
         }
 
         /// <summary>Daily quests a role may accept a day (q_activity 1 q_jionMax).</summary>

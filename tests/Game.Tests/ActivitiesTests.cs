@@ -269,6 +269,61 @@ namespace Game.Tests
             }
         }
 
+        // Into the game with a role made beforehand on the server (to give it what a new role lacks).
+        static ServerStandIn.Role EnterWithOwnRole(ClientRun run, string account, System.Action<ServerStandIn.Role> setUp)
+        {
+            var role = run.Server.State.AddRole(run.Server.State.AddAccount(account, "pw"), "Hunter" + account, 1, 1, 5004);
+            setUp(role);
+            run.LogIn(account, "pw");
+            run.WaitFor("Gread_Maxserver");
+            run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
+            run.WaitFor("EnterGameUI");
+            run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
+            run.WaitFor("Label_Lv");
+            return role;
+        }
+
+        // J59: a challenge in the arena is fought on the server by power: the stronger challenger
+        // takes the champion's rank, uses up a challenge and is paid; the result and the new list show.
+        [Fact]
+        public void ArenaChallengeWonTakesTheChampionsRank()
+        {
+            using (var run = new ClientRun())
+            {
+                var champion = run.Server.State.AddRole(run.Server.State.AddAccount("bob59b", "pw"), "Ironfist", 1, 0, 1);
+                champion.Activities.ArenaRank = 1;
+                champion.Power = 4321;
+                var role = EnterWithOwnRole(run, "arn59b", r =>
+                {
+                    // A weapon worn (the arena asks for one) and more power than the champion.
+                    var sword = r.Bag.Find(i => i.modelId == ServerStandIn.GameState.START_SWORD);
+                    r.Bag.Remove(sword);
+                    sword.equipAttribute = new com.game.proto.ItemEquipAttribute { equipPos = 10 };
+                    r.Equips.Add(sword);
+                    r.Power = 5000;
+                });
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
+                run.WaitFor("label_name  label \"Daily Quests\"");
+                run.Click(Calendar + "/Left/ActivePanel/Grid/ActiveItem_05");
+                run.Click(Calendar + "/Right/btn_Join");
+                run.WaitFor("NameLaebl  label \"Ironfist\"");
+                run.Click(HUD + "/Anchor(Center)/UIContest(Clone)/Role0");
+                run.WaitFor("Challenge Ironfist?");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("Victory! You now hold rank 1.");
+                string screen = run.WaitFor("RLabel  label \"Rank 2\"");
+                Assert.Contains("NumLabel  label \"Challenges left today: 4\"", screen);
+                run.Click(HUD + "/Anchor(Center)/UIContest(Clone)/Btn_Recod");
+                run.WaitFor("Hunterarn59b beat Ironfist and reached rank 1.");
+                lock (run.Server.State)
+                {
+                    Assert.Equal(1, role.Activities.ArenaRank);
+                    Assert.Equal(2, champion.Activities.ArenaRank);
+                    Assert.Equal(2000, role.Money);
+                }
+            }
+        }
+
         const string QuestBoard = Calendar + "/QuestRight";
 
         // J50: the calendar's daily quests show the board the server offers: the daily quest the
