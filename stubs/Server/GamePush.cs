@@ -228,7 +228,7 @@ namespace ServerStandIn
             if (levelExp == null)
             {
                 Dictionary<int, long> map = new Dictionary<int, long>();
-                string path = GameState.FindUp(Path.Combine("Assets", "StreamingAssets", "Android", "xml_other_q_playerexp.unity3d", "Q_playerexp.xml"));
+                string path = GameState.FindUp(Path.Combine("Assets", "StreamingAssets", "Android", "xml_other_q_playerexp.unity3d", "q_playerexp.xml"));
                 if (path != null)
                 {
                     foreach (XElement e in XDocument.Load(path).Root.Elements("q_playerexp"))
