@@ -21,6 +21,8 @@ namespace ServerStandIn
         public long StoneToday;
         public int GoldTimes;
         public int StoneTimes;
+        /// <summary>The member claimed the guild buff today.</summary>
+        public bool BuffClaimed;
     }
 
     /// <summary>A guild of the game server: its members and the roles that applied to join.</summary>
@@ -36,6 +38,10 @@ namespace ServerStandIn
         public readonly List<GuildMember> Members = new List<GuildMember>();
         /// <summary>Roles waiting for an answer to their application, in the order they applied.</summary>
         public readonly List<Role> Applicants = new List<Role>();
+        /// <summary>Building type (1-6, the guild window's Btn_building0-5) to its level; all start built at level 1.</summary>
+        public readonly SortedDictionary<int, int> Buildings = new SortedDictionary<int, int> { { 1, 1 }, { 2, 1 }, { 3, 1 }, { 4, 1 }, { 5, 1 }, { 6, 1 } };
+        /// <summary>Roles invited and not yet answered (role ids).</summary>
+        public readonly HashSet<long> Invited = new HashSet<long>();
 
         public GuildMember Member(long roleId)
         {
@@ -77,6 +83,12 @@ namespace ServerStandIn
     {
         /// <summary>Guild level table (the client's q_guild): members a guild of level N may hold.</summary>
         public static readonly int[] MaxMembers = { 0, 20, 30, 40 };
+        /// <summary>Funds a guild of level N holds at most (q_guild q_maxguildmoney); reaching them pays its level-up.</summary>
+        public static readonly long[] MaxMoney = { 0, 100000, 200000, 400000 };
+        public static int TopLevel { get { return MaxMembers.Length - 1; } }
+        /// <summary>Highest building level (q_guildbuilding rows), and the guild funds one building level costs per current level.</summary>
+        public const int BUILDING_MAX_LEVEL = 5;
+        public const long BUILDING_COST = 10000;
         /// <summary>Name length limit in bytes, as the client checks it (UITradeList.SendCreateTrade).</summary>
         public const int NAME_BYTES = 16;
         /// <summary>Donations of each kind a member may make a day (q_guild q_moneydonate / q_diamonddonate).</summary>
@@ -156,6 +168,15 @@ namespace ServerStandIn
         /// <summary>Language ids (the stand-in's own, game.xml) of "no donations of that kind left today" and "you do not have that much" (ResAlert).</summary>
         public const int GUILD_DONATIONS_USED = 990100;
         public const int GUILD_NOT_ENOUGH = 990101;
+        /// <summary>Stand-in texts (guild.xml): invitation sent, no such player online, player already in a guild, invitation declined, top level, funds short of the level-up.</summary>
+        public const int GUILD_INVITE_SENT = 997000;
+        public const int GUILD_NO_SUCH_PLAYER = 997001;
+        public const int GUILD_PLAYER_HAS_GUILD = 997002;
+        public const int GUILD_INVITE_DECLINED = 997003;
+        public const int GUILD_TOP_LEVEL = 997004;
+        public const int GUILD_LEVEL_FUNDS = 997005;
+        public const int GUILD_BUILD_FUNDS = 997006;
+        public const int GUILD_BUFF_CLAIMED = 997007;
 
         /// <summary>Answers MSG when it is one of this part's requests; false leaves it to the others.</summary>
         private bool HandleGuild(Session s, object msg)
@@ -246,6 +267,24 @@ namespace ServerStandIn
                     return true;
                 case ReqGuildContributeMessage m:
                     Contribute(s, mine, m.type, m.num);
+                    return true;
+                case ReqGuildInviteMessage m:
+                    InviteToGuild(s, mine, m.playerName);
+                    return true;
+                case ReqGuildInviteAnswerMessage m:
+                    AnswerInvite(s, book.Find(m.guildid), m.inviterID, m.answer);
+                    return true;
+                case ReqAlertMessage _:
+                    // The client's acknowledgement of a closed alert (ResAlert): nothing to answer.
+                    return true;
+                case ReqGuildLevelUpMessage _:
+                    LevelUpGuild(s, mine);
+                    return true;
+                case ReqGuildBuildMessage m:
+                    Build(s, mine, m.buildingtype, m.type);
+                    return true;
+                case ReqGuildBuffMessage _:
+                    ClaimBuff(s, mine);
                     return true;
                 case ReqGuildJobUpdateMessage m:
                     ChangeJob(s, mine, m.memberId, m.guildJob);
@@ -345,6 +384,93 @@ namespace ServerStandIn
             ResGuildCreateMessage res = new ResGuildCreateMessage { baseInfo = BaseInfo(g) };
             res.memberList.AddRange(Members(g));
             Send(s, res);
+            // The creation reply fills the member list after drawing it; the full guild data redraws.
+            Send(s, GuildBaseInfo(g));
+        }
+
+        /// <summary>
+        /// A member invites the online role NAME, which has no guild, to G: the role gets the
+        /// invitation (ResGuildInvite). An unknown, offline or guilded name gets the inviter a tip.
+        /// </summary>
+        private void InviteToGuild(Session s, Guild g, string name)
+        {
+            if (g == null || string.IsNullOrEmpty(name))
+            {
+                return;
+            }
+            Session target = Sessions.Find(o => o.Role != null && o.Role.Name == name);
+            if (target == null)
+            {
+                Send(s, new ResAlertMessage { index = GUILD_NO_SUCH_PLAYER });
+                return;
+            }
+            if (state.Guilds.Of(target.Role.Id) != null)
+            {
+                Send(s, new ResAlertMessage { index = GUILD_PLAYER_HAS_GUILD });
+                return;
+            }
+            g.Invited.Add(target.Role.Id);
+            Send(target, new ResGuildInviteMessage
+            {
+                guildID = g.Id, guildName = g.Name, level = g.Level, rank = state.Guilds.Rank(g),
+                inviterID = s.Role.Id, inviterName = s.Role.Name,
+            });
+            Send(s, new ResAlertMessage { index = GUILD_INVITE_SENT });
+        }
+
+        /// <summary>The invited role answers: yes joins G (when it was invited and G has room), no tells the inviter.</summary>
+        private void AnswerInvite(Session s, Guild g, long inviterId, bool yes)
+        {
+            Role role = s.Role;
+            if (g == null || !g.Invited.Remove(role.Id))
+            {
+                return;
+            }
+            if (!yes)
+            {
+                foreach (Session other in Sessions.FindAll(o => o.Role != null && o.Role.Id == inviterId))
+                {
+                    Send(other, new ResAlertMessage { index = GUILD_INVITE_DECLINED });
+                }
+                return;
+            }
+            if (state.Guilds.Of(role.Id) != null)
+            {
+                return;
+            }
+            if (g.Members.Count >= GuildBook.MaxMembers[Math.Min(g.Level, GuildBook.TopLevel)])
+            {
+                Send(s, new ResAlertMessage { index = GUILD_FULL });
+                return;
+            }
+            AddMember(g, role);
+        }
+
+        /// <summary>
+        /// The leader raises G one level when its funds reach the level's cap (GuildBook.MaxMoney),
+        /// which the level-up spends; every member gets the new level and funds.
+        /// </summary>
+        private void LevelUpGuild(Session s, Guild g)
+        {
+            GuildMember me = g != null ? g.Member(s.Role.Id) : null;
+            if (me == null || me.Job != GuildMember.LEADER)
+            {
+                return;
+            }
+            if (g.Level >= GuildBook.TopLevel)
+            {
+                Send(s, new ResAlertMessage { index = GUILD_TOP_LEVEL });
+                return;
+            }
+            long cost = GuildBook.MaxMoney[g.Level];
+            if (g.Money < cost)
+            {
+                Send(s, new ResAlertMessage { index = GUILD_LEVEL_FUNDS });
+                return;
+            }
+            g.Money -= cost;
+            g.Level++;
+            SendToMembers(g, new ResGuildLevelUpMessage { level = g.Level, gold = g.Money });
         }
 
         private void ApplyToGuild(Session s, Guild g)
@@ -382,16 +508,25 @@ namespace ServerStandIn
             {
                 return;
             }
-            state.Guilds.WithdrawApplications(applicant);
-            GuildMember joined = new GuildMember { Role = applicant, Job = GuildMember.MEMBER };
+            AddMember(g, applicant);
+        }
+
+        /// <summary>
+        /// ROLE joins G as a member: it gets its guild, the others the new member.
+        /// </summary>
+        private void AddMember(Guild g, Role role)
+        {
+            state.Guilds.WithdrawApplications(role);
+            g.Invited.Remove(role.Id);
+            GuildMember joined = new GuildMember { Role = role, Job = GuildMember.MEMBER };
             g.Members.Add(joined);
             ResGuildMemberInfoMessage added = new ResGuildMemberInfoMessage { joinType = 1 };
             added.memberList.Add(MemberData(joined));
             foreach (Session other in MemberSessions(g))
             {
-                if (other.Role == applicant)
+                if (other.Role == role)
                 {
-                    Send(other, GuildInfo(applicant, g));
+                    Send(other, GuildInfo(role, g));
                     Send(other, GuildBaseInfo(g));
                 }
                 else
@@ -420,6 +555,13 @@ namespace ServerStandIn
         private void ChangeJob(Session s, Guild g, long memberId, int job)
         {
             GuildMember me = g != null ? g.Member(s.Role.Id) : null;
+            if (me != null && memberId == 0 && (me.Job == GuildMember.DEPUTY || me.Job == GuildMember.ELDER))
+            {
+                // A deputy or elder steps down (the member window's resign button sends no member).
+                me.Job = GuildMember.MEMBER;
+                SendToMembers(g, new ResGuildJobUpdateMessage { memberId = me.Role.Id, guildJob = me.Job });
+                return;
+            }
             GuildMember target = g != null ? g.Member(memberId) : null;
             if (me == null || target == null || me.Job != GuildMember.LEADER || target == me
                 || job < GuildMember.LEADER || job > GuildMember.MEMBER)
@@ -479,6 +621,58 @@ namespace ServerStandIn
                 memberId = role.Id, guildgold = g.Money, myContribute = me.Contribute, myContributeMax = me.Contribute,
                 myContributegoldToday = me.GoldToday, myContributestoneToday = me.StoneToday,
             });
+        }
+
+        /// <summary>
+        /// The leader raises a building (type 2; type 1 builds one not yet built, which all are) one
+        /// level for BUILDING_COST times its level from the guild funds; levels come at once, so
+        /// there is no wait to speed up (types 3 and 4). Every member gets the building and funds.
+        /// </summary>
+        private void Build(Session s, Guild g, int buildingType, int type)
+        {
+            GuildMember me = g != null ? g.Member(s.Role.Id) : null;
+            int level;
+            if (me == null || me.Job != GuildMember.LEADER || !g.Buildings.TryGetValue(buildingType, out level)
+                || (type != 1 && type != 2) || level >= GuildBook.BUILDING_MAX_LEVEL)
+            {
+                return;
+            }
+            long cost = GuildBook.BUILDING_COST * level;
+            if (g.Money < cost)
+            {
+                Send(s, new ResAlertMessage { index = GUILD_BUILD_FUNDS });
+                return;
+            }
+            g.Money -= cost;
+            g.Buildings[buildingType] = level + 1;
+            // The guild data first (funds), then the building, which the open building view redraws.
+            foreach (Session other in MemberSessions(g))
+            {
+                Send(other, GuildBaseInfo(g));
+                Send(other, new ResGuildBuildMessage { type = type, Building = Building(g, buildingType) });
+            }
+        }
+
+        /// <summary>A member claims the guild buff once a day (ResGuildBuff greys the button).</summary>
+        private void ClaimBuff(Session s, Guild g)
+        {
+            GuildMember me = g != null ? g.Member(s.Role.Id) : null;
+            if (me == null)
+            {
+                return;
+            }
+            if (me.BuffClaimed)
+            {
+                Send(s, new ResAlertMessage { index = GUILD_BUFF_CLAIMED });
+                return;
+            }
+            me.BuffClaimed = true;
+            Send(s, new ResGuildBuffMessage());
+        }
+
+        private static TradeBuilding Building(Guild g, int type)
+        {
+            return new TradeBuilding { BuildingType = type, BuildingCurLv = g.Buildings[type], BuildingMaxLv = GuildBook.BUILDING_MAX_LEVEL, BuildingActive = 1, BuildingDesc = 997020 + type };
         }
 
         private static bool IsOfficer(Guild g, Role role)
@@ -583,7 +777,10 @@ namespace ServerStandIn
             }
             data.fight = fight;
             // The client reads the first building's level as the guild hall's (OnGuildData).
-            data.Building.Add(new TradeBuilding { BuildingType = 1, BuildingCurLv = 1, BuildingMaxLv = 1 });
+            foreach (int type in g.Buildings.Keys)
+            {
+                data.Building.Add(Building(g, type));
+            }
             return data;
         }
 
