@@ -92,6 +92,25 @@ namespace Game.Tests
             }
         }
 
+        /// <summary>J73: the 30-day tab lists the days signed in; the first day's goods are claimed once.</summary>
+        [Fact]
+        public void ThirtyDayRewardIsClaimedForTheDaysSignedIn()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("wel30");
+                run.Click(TopRight + "/Bnt_Group/Btn_005");
+                run.WaitFor("Stay online for 10 minutes");
+                run.Click(Welfare + "/Btn_Tittle/btn_Thirty");
+                run.WaitFor("2 nd");
+                int before = Count(run, "wel30", 20001);
+                run.Click(Welfare + "/uiWelfarePanel/uigrid/DayItem_00/btn_Get");
+                run.WaitFor("Claimed");
+                Assert.Equal(before + 2, Count(run, "wel30", 20001));
+                Assert.Contains("Not yet", run.Screen());
+            }
+        }
+
         /// <summary>J74: a gift code from the welfare hall gives its goods once.</summary>
         [Fact]
         public void GiftCodeGivesItsGoodsOnce()
