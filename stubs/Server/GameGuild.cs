@@ -1,6 +1,7 @@
 // Stand-in for the game's servers: the game server's replies about the guild and the mount.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using com.game.proto;
 
 namespace ServerStandIn
@@ -49,26 +50,133 @@ namespace ServerStandIn
     }
 
     /// <summary>
-    /// A role's mount: its table id (the client's q_mount), its stars (0..MAX_STAR) and the progress
-    /// towards the next star, and whether the role rides it.
+    /// A role's mount: its tier (the client's q_mount id of a q_type 1 row), its stars and the
+    /// progress towards the next star, its bone stars (qh), its equipment pieces, the appearance it
+    /// shows, the appearances (q_mount rows of another q_type) it owns, the collection sets it has
+    /// activated, and whether the role rides it.
     /// </summary>
     public class Mount
     {
-        public const int MAX_STAR = 5;
-        /// <summary>Progress one star-up try gives, and the progress a star needs for each mount (q_mount q_starnumber).</summary>
+        /// <summary>Progress one star-up try gives (stars, bone stars and equipment alike).</summary>
         public const int STEP = 2;
-        public static readonly Dictionary<int, int> StarNeeds = new Dictionary<int, int> { { 1, 10 }, { 2, 20 } };
-        /// <summary>Gold (Role.Money) one star-up try costs.</summary>
-        public const int COST = 100;
+        /// <summary>Highest level of an equipment piece (MountEquiment's cap).</summary>
+        public const int EQUIP_MAX = 8;
 
         public int Id = 1;
         public int Star;
         public int StarValue;
+        public int BoneStar;
+        public int BoneValue;
+        /// <summary>Appearance shown and ridden: a mount id or an owned appearance id.</summary>
+        public int ModelId = 1;
         public bool Riding;
+        /// <summary>Equipment pieces by slot (q_mountshipin q_level): level and progress.</summary>
+        public readonly SortedDictionary<int, int[]> Equips = new SortedDictionary<int, int[]>();
+        public readonly SortedSet<int> Appearances = new SortedSet<int>();
+        public readonly SortedSet<int> Collections = new SortedSet<int>();
 
         public com.game.proto.MountInfomation Info()
         {
-            return new com.game.proto.MountInfomation { ID = Id, modelID = Id, Starlevel = Star, Starvalue = StarValue, hLevel = 1 };
+            return new com.game.proto.MountInfomation
+            {
+                ID = Id, modelID = ModelId, Starlevel = Star, Starvalue = StarValue,
+                qhStarlevel = BoneStar, qhStarvalue = BoneValue, hLevel = MountTable.Row(Id).Level,
+            };
+        }
+    }
+
+    /// <summary>The client's mount tables (q_mount, q_mountshipin), read by the server for costs and steps.</summary>
+    public static class MountTable
+    {
+        public sealed class MountRow
+        {
+            public int Id, Type, Level, Stone, BoneStone;
+            /// <summary>Progress a star needs by star (q_starnumber; 0 = full), goods a try costs (q_cost).</summary>
+            public Dictionary<int, int> StarNeeds, Cost, BoneNeeds, BoneCost;
+        }
+
+        public sealed class EquipRow
+        {
+            public int Pos, Stone;
+            public Dictionary<int, int> Needs, Cost;
+        }
+
+        private static List<MountRow> mounts;
+        private static List<EquipRow> equips;
+
+        public static List<MountRow> Mounts { get { Load(); return mounts; } }
+        public static List<EquipRow> Equips { get { Load(); return equips; } }
+
+        public static MountRow Row(int id)
+        {
+            return Mounts.Find(r => r.Id == id) ?? new MountRow { Id = id, Level = 1, StarNeeds = new Dictionary<int, int>(), Cost = new Dictionary<int, int>(), BoneNeeds = new Dictionary<int, int>(), BoneCost = new Dictionary<int, int>() };
+        }
+
+        /// <summary>"a_b;c_d" into {a: b, c: d} (Helper.SetIDValue).</summary>
+        private static Dictionary<int, int> Pairs(string text)
+        {
+            Dictionary<int, int> d = new Dictionary<int, int>();
+            foreach (string pair in (text ?? "").Split(';', StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] kv = pair.Split('_');
+                if (kv.Length == 2 && int.TryParse(kv[0], out int k) && int.TryParse(kv[1], out int v))
+                {
+                    d[k] = v;
+                }
+            }
+            return d;
+        }
+
+        private static int Second(string text)
+        {
+            foreach (int v in Pairs(text).Values)
+            {
+                return v;
+            }
+            return 0;
+        }
+
+        private static void Load()
+        {
+            if (mounts != null)
+            {
+                return;
+            }
+            mounts = new List<MountRow>();
+            equips = new List<EquipRow>();
+            string path = GameState.FindUp(System.IO.Path.Combine("Assets", "StreamingAssets", "Android", "xml_other_q_mount.unity3d", "q_mount.xml"));
+            if (path != null)
+            {
+                foreach (System.Xml.Linq.XElement e in System.Xml.Linq.XDocument.Load(path).Root.Elements("q_mount"))
+                {
+                    mounts.Add(new MountRow
+                    {
+                        Id = (int?)e.Attribute("q_id") ?? 0,
+                        Type = (int?)e.Attribute("q_type") ?? 0,
+                        Level = (int?)e.Attribute("q_level") ?? 0,
+                        StarNeeds = Pairs((string)e.Attribute("q_starnumber")),
+                        Cost = Pairs((string)e.Attribute("q_cost")),
+                        Stone = Second((string)e.Attribute("q_zuanshixiaohao")),
+                        BoneNeeds = Pairs((string)e.Attribute("q_bonestarvalue")),
+                        BoneCost = Pairs((string)e.Attribute("q_bonestarcost")),
+                        BoneStone = Second((string)e.Attribute("q_bonecoststone")),
+                    });
+                }
+            }
+            path = GameState.FindUp(System.IO.Path.Combine("Assets", "StreamingAssets", "Android", "xml_other_q_mountshipin.unity3d", "q_mountshipin.xml"));
+            if (path != null)
+            {
+                foreach (System.Xml.Linq.XElement e in System.Xml.Linq.XDocument.Load(path).Root.Elements("q_mountshipin"))
+                {
+                    equips.Add(new EquipRow
+                    {
+                        Pos = (int?)e.Attribute("q_level") ?? 0,
+                        Needs = Pairs((string)e.Attribute("q_starnumber")),
+                        Cost = Pairs((string)e.Attribute("q_consume")),
+                        Stone = Second((string)e.Attribute("q_zuanshixiaohao")),
+                    });
+                }
+            }
         }
     }
 
@@ -97,6 +205,10 @@ namespace ServerStandIn
             if (!Mounts.TryGetValue(roleId, out m))
             {
                 m = new Mount();
+                foreach (MountTable.EquipRow e in MountTable.Equips)
+                {
+                    m.Equips[e.Pos] = new int[2];
+                }
                 Mounts[roleId] = m;
             }
             return m;
@@ -256,6 +368,12 @@ namespace ServerStandIn
                 case ReqRideMountMessage m:
                     RideMount(s, m.UsedType);
                     return true;
+                case ReqAppHorseMessage m:
+                    UseAppearance(s, m.modelID);
+                    return true;
+                case ReqCollectHorseMessage m:
+                    CollectHorse(s, m.collectID);
+                    return true;
             }
             return false;
         }
@@ -263,37 +381,220 @@ namespace ServerStandIn
         /// <summary>On entering a map the client gets its mount (ResMountInfoMessage type 0: the full load).</summary>
         private void GuildOnEnterMap(Session s)
         {
-            Mount mount = state.Guilds.MountOf(s.Role.Id);
-            Send(s, new ResMountInfoMessage { type = 0, MountInfomation = mount.Info() });
+            Send(s, MountInfo(s.Role));
+        }
+
+        /// <summary>The full load of ROLE's mount: the mount, its equipment pieces and the appearances it owns.</summary>
+        private ResMountInfoMessage MountInfo(Role role)
+        {
+            Mount mount = state.Guilds.MountOf(role.Id);
+            ResMountInfoMessage res = new ResMountInfoMessage { type = 0, MountInfomation = mount.Info() };
+            foreach (KeyValuePair<int, int[]> e in mount.Equips)
+            {
+                res.equis.Add(new MountEquipment { pos = e.Key, hLevel = e.Value[0], Starlevel = e.Value[1] });
+            }
+            res.appIds.AddRange(mount.Appearances);
+            return res;
+        }
+
+        /// <summary>Appearance granted when the mount's stars are full (q_mount row 101).</summary>
+        public const int FULL_STAR_APPEARANCE = 101;
+        /// <summary>Stand-in text (rewards.xml): "collect every mount of this set first".</summary>
+        public const int COLLECTION_NOT_COMPLETE = 998030;
+
+        /// <summary>
+        /// Pays one star-up try: the goods of COST (34050 from Money, others from the bag); when bag
+        /// goods are short and the client allows diamonds (useStone 1), STONE diamonds instead of them.
+        /// False, paying nothing, when it can't be paid.
+        /// </summary>
+        private bool PayStarUp(Session s, Role role, Dictionary<int, int> cost, int stone, int useStone)
+        {
+            int gold = cost.TryGetValue(GOODS_MONEY, out int g) ? g : 0;
+            bool itemsShort = cost.Any(c => c.Key != GOODS_MONEY && role.Bag.Where(i => i.modelId == c.Key).Sum(i => i.count) < c.Value);
+            if (role.Money < gold || (itemsShort && (useStone != 1 || role.Gold < stone)))
+            {
+                return false;
+            }
+            role.Money -= gold;
+            if (itemsShort)
+            {
+                role.Gold -= stone;
+            }
+            else
+            {
+                foreach (KeyValuePair<int, int> c in cost.Where(c => c.Key != GOODS_MONEY))
+                {
+                    int left = c.Value;
+                    foreach (ItemAttribute stack in role.Bag.Where(i => i.modelId == c.Key).ToList())
+                    {
+                        int used = Math.Min(left, stack.count);
+                        TakeFromStack(s, role, stack, used);
+                        left -= used;
+                        if (left == 0)
+                        {
+                            break;
+                        }
+                    }
+                }
+            }
+            if (gold > 0 || itemsShort)
+            {
+                PushMoney(s, role);
+            }
+            return true;
         }
 
         /// <summary>
-        /// One star-up try of the mount (type1 1): costs Mount.COST gold and gives Mount.STEP progress;
-        /// full progress makes a star. At MAX_STAR or without the gold it fails (ResStarUpFailed).
+        /// One star-up try (ReqMountQHMessage): type1 1 the mount's stars, 2 its bone stars, 3 the
+        /// equipment piece in slot pos. A try costs the row's goods and gives Mount.STEP progress;
+        /// full progress makes a star (a level for equipment). Full stars or an unpaid try fail
+        /// (ResStarUpFailed of that type), which also ends the client's auto star-up.
         /// </summary>
         private void MountStarUp(Session s, ReqMountQHMessage m)
         {
             Role role = s.Role;
             Mount mount = state.Guilds.MountOf(role.Id);
-            if (m.type1 != 1)
+            MountTable.MountRow row = MountTable.Row(mount.Id);
+            if (m.type1 == 1)
+            {
+                int need = row.StarNeeds.TryGetValue(mount.Star, out int n) ? n : 0;
+                if (need == 0 || !PayStarUp(s, role, row.Cost, row.Stone, m.useStone))
+                {
+                    Send(s, new ResStarUpFailedMessage { type = 1 });
+                    return;
+                }
+                mount.StarValue += Mount.STEP;
+                if (mount.StarValue >= need)
+                {
+                    mount.Star++;
+                    mount.StarValue = 0;
+                }
+                Send(s, new ResMountQHMessage { type1 = 1, type2 = m.type2, pos = m.pos, Starlevel = mount.Star, Starvalue = mount.StarValue });
+                if ((!row.StarNeeds.TryGetValue(mount.Star, out n) || n == 0) && mount.Appearances.Add(FULL_STAR_APPEARANCE))
+                {
+                    Send(s, new ResAppHorseInfoMessage { ID = FULL_STAR_APPEARANCE });
+                }
+            }
+            else if (m.type1 == 2)
+            {
+                // Bone stars go up to the mount's tier level; progress by the tier's row, cost by the row of the next bone star.
+                MountTable.MountRow costRow = MountTable.Mounts.Find(r => r.Type == 1 && r.Level == Math.Min(mount.BoneStar + 1, MountTable.Mounts.Count(x => x.Type == 1))) ?? row;
+                int need = row.BoneNeeds.TryGetValue(mount.BoneStar, out int n) ? n : 0;
+                if (need == 0 || mount.BoneStar >= row.Level || !PayStarUp(s, role, costRow.BoneCost, costRow.BoneStone, m.useStone))
+                {
+                    Send(s, new ResStarUpFailedMessage { type = 2 });
+                    return;
+                }
+                mount.BoneValue += Mount.STEP;
+                if (mount.BoneValue >= need)
+                {
+                    mount.BoneStar++;
+                    mount.BoneValue = 0;
+                }
+                Send(s, new ResMountQHMessage { type1 = 2, type2 = m.type2, pos = m.pos, Starlevel = mount.BoneStar, Starvalue = mount.BoneValue });
+            }
+            else if (m.type1 == 3)
+            {
+                MountTable.EquipRow equip = MountTable.Equips.Find(e => e.Pos == m.pos);
+                int[] piece;
+                if (equip == null || !mount.Equips.TryGetValue(m.pos, out piece))
+                {
+                    Send(s, new ResStarUpFailedMessage { type = 3 });
+                    return;
+                }
+                int need = equip.Needs.TryGetValue(piece[0], out int n) ? n : 0;
+                if (need == 0 || piece[0] >= Mount.EQUIP_MAX || !PayStarUp(s, role, equip.Cost, equip.Stone, m.useStone))
+                {
+                    Send(s, new ResStarUpFailedMessage { type = 3 });
+                    return;
+                }
+                piece[1] += Mount.STEP;
+                if (piece[1] >= need)
+                {
+                    piece[0]++;
+                    piece[1] = 0;
+                }
+                // The client reads a piece's level from Starlevel and its progress from Starvalue.
+                Send(s, new ResMountQHMessage { type1 = 3, type2 = m.type2, pos = m.pos, Starlevel = piece[0], Starvalue = piece[1] });
+            }
+        }
+
+        /// <summary>Whether ROLE's mount has MODEL: a mount tier it has reached, or an appearance it owns.</summary>
+        private static bool HasMountModel(Mount mount, int model)
+        {
+            MountTable.MountRow r = MountTable.Mounts.Find(x => x.Id == model);
+            if (r == null)
+            {
+                return false;
+            }
+            return r.Type == 1 ? r.Level <= MountTable.Row(mount.Id).Level : mount.Appearances.Contains(model);
+        }
+
+        /// <summary>Shows the mount as MODEL (ResAppHorse ret 1) when the role has it; ret 0 otherwise.</summary>
+        private void UseAppearance(Session s, int model)
+        {
+            Mount mount = state.Guilds.MountOf(s.Role.Id);
+            if (!HasMountModel(mount, model))
+            {
+                Send(s, new ResAppHorseMessage { ret = 0, modelID = mount.ModelId });
+                return;
+            }
+            mount.ModelId = model;
+            Send(s, new ResAppHorseMessage { ret = 1, modelID = model });
+        }
+
+        /// <summary>The mount collection sets: id, the mounts and appearances of the set, the attribute "addon=value" it gives.</summary>
+        private static readonly (int Id, int[] Models, string Bonus)[] CollectionSets =
+        {
+            (1, new[] { 1, FULL_STAR_APPEARANCE }, "404=30"),
+            (2, new[] { 1, 2 }, "404=60"),
+        };
+
+        /// <summary>
+        /// ReqCollectHorse 0 lists the sets (ResCollectHorse: which models the role has, 0 not
+        /// complete, 1 complete, 2 activated); a set id activates that set once it is complete.
+        /// </summary>
+        private void CollectHorse(Session s, int collectId)
+        {
+            Mount mount = state.Guilds.MountOf(s.Role.Id);
+            if (collectId == 0)
+            {
+                ResCollectHorseMessage res = new ResCollectHorseMessage();
+                foreach ((int id, int[] models, string bonus) in CollectionSets)
+                {
+                    CollectHorseInfo info = new CollectHorseInfo
+                    {
+                        collectID = id,
+                        success = CollectionState(mount, id, models),
+                        // One "job,addon=value" group a job (ItemReward picks the role's own).
+                        shuxing = string.Join(";", Enumerable.Range(1, 4).Select(job => job + "," + bonus)),
+                    };
+                    foreach (int model in models)
+                    {
+                        info.infos.Add(new CollectHorseItem { horseID = model, collect = HasMountModel(mount, model) });
+                    }
+                    res.collectList.Add(info);
+                }
+                Send(s, res);
+                return;
+            }
+            int i = Array.FindIndex(CollectionSets, c => c.Id == collectId);
+            if (i < 0)
             {
                 return;
             }
-            if (mount.Star >= Mount.MAX_STAR || role.Money < Mount.COST)
+            if (CollectionState(mount, collectId, CollectionSets[i].Models) != 1)
             {
-                Send(s, new ResStarUpFailedMessage { type = 1 });
+                Send(s, new ResAlertMessage { index = COLLECTION_NOT_COMPLETE });
                 return;
             }
-            role.Money -= Mount.COST;
-            PushMoney(s, role);
-            mount.StarValue += Mount.STEP;
-            int need = Mount.StarNeeds[mount.Id];
-            if (mount.StarValue >= need)
-            {
-                mount.Star++;
-                mount.StarValue = 0;
-            }
-            Send(s, new ResMountQHMessage { type1 = 1, type2 = m.type2, pos = m.pos, Starlevel = mount.Star, Starvalue = mount.StarValue });
+            mount.Collections.Add(collectId);
+            Send(s, new ResCollectHorseSucessMessage { collectID = collectId });
+        }
+
+        private static int CollectionState(Mount mount, int id, int[] models)
+        {
+            return mount.Collections.Contains(id) ? 2 : models.All(x => HasMountModel(mount, x)) ? 1 : 0;
         }
 
         /// <summary>Rides (usedType 2) or gets off (3) the mount; everyone on the map sees it.</summary>
@@ -311,6 +612,7 @@ namespace ServerStandIn
                         Send(other, new ResRideMountMessage { playerid = role.Id, MountInfomation = mount.Info() });
                     }
                 }
+                Send(s, new ResRideMountStatusMessage { playerid = role.Id, UsedType = 1 });
             }
             else if (usedType == 3 && mount.Riding)
             {

@@ -116,31 +116,48 @@ namespace Game.Tests
             }
         }
     
-        /// <summary>J72: the mount window opens from the HUD and a star-up try fills the star bar.</summary>
+        /// <summary>
+        /// J72: auto star-up runs try after try while the fodder lasts, each paid in gold and
+        /// fodder; an incomplete collection set is not activated.
+        /// </summary>
         [Fact]
-        public void MountStarUpFillsTheStarBar()
+        public void MountAutoStarUpRunsWhileTheFodderLasts()
         {
             using (var run = new ClientRun())
             {
-                run.EnterGame("acc1");
                 ServerStandIn.Role me;
                 lock (run.Server.State)
                 {
-                    me = run.RoleOf("acc1");
+                    me = run.Server.State.AddRole(run.Server.State.AddAccount("mount1", "pw"), "Rider", 1, 1, 5004);
                     me.Money = 1000;
+                    me.Bag.Add(run.Server.State.NewItem(34061, 3, 5));
                 }
+                run.LogIn("mount1", "pw");
+                run.WaitFor("Gread_Maxserver");
+                run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
+                run.WaitFor("EnterGameUI");
+                run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
+                run.WaitFor("Label_Lv");
                 const string Mount = Hud + "/Anchor(Center)/UIMount";
                 // The HUD button opens the window only once the server's mount has arrived.
                 Assert.True(UnityEngine.EngineDriver.RunUntil(() => UnitySingleton<DataManager>.Instance.CurMountList.ID > 0, 30f));
                 run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_PetInfo");
-                run.WaitFor("expvalue  label \"0/10\"");
-                run.Click(Mount + "/MountUp/Buttons/Btn_LevelUp");
-                run.WaitFor("expvalue  label \"2/10\"");
+                run.WaitFor("num  label \"3/1\"");
+                run.Click(Mount + "/MountUp/Buttons/Btn_Direct");
+                run.WaitFor("You do not have enough items for a star-up.");
+                Assert.Contains("expvalue  label \"6/10\"", run.Screen());
                 lock (run.Server.State)
                 {
-                    Assert.Equal(2, run.Server.State.Guilds.MountOf(me.Id).StarValue);
-                    Assert.Equal(900, me.Money);
+                    Assert.Equal(6, run.Server.State.Guilds.MountOf(me.Id).StarValue);
+                    Assert.Equal(700, me.Money);
+                    Assert.DoesNotContain(me.Bag, i => i.modelId == 34061);
                 }
+
+                run.Click(Mount + "/Top/Btn_MountCollect");
+                run.WaitFor("Attack:+60");
+                run.Click(Mount + "/MoutCollection/Panel/Grid/Item_001/Btn_Active");
+                run.WaitFor("Collect every mount of this set first.");
+                lock (run.Server.State) Assert.Empty(run.Server.State.Guilds.MountOf(me.Id).Collections);
             }
         }
 }
