@@ -1,4 +1,5 @@
-// Stand-in for the game's servers: the login server over HTTP (config file, /login, /sign, /usecdkey).
+// Stand-in for the game's servers: the login server over HTTP (config file, /login, /sign, /usecdkey),
+// and the lottery card partner's draw (/lottery).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -114,6 +115,9 @@ namespace ServerStandIn
                     case "/usecdkey":
                         Reply(ctx, Encoding.UTF8.GetBytes(UseCdKey(Field(form, "userid"), Field(form, "username"), Field(form, "cdkey"))), "text/plain");
                         return;
+                    case "/lottery":
+                        Reply(ctx, Encoding.UTF8.GetBytes(Lottery(Field(form, "action"), Field(form, "appId"), Field(form, "appUserId"), Field(form, "appAccountId"), Field(form, "sign"))), "application/json");
+                        return;
                 }
             }
             else if (ctx.Request.HttpMethod == "GET" && wwwRoot != null)
@@ -179,6 +183,47 @@ namespace ServerStandIn
                 version = SERVER_VERSION,
             });
             return res;
+        }
+
+        /// <summary>The lottery card's key and id as the client signs with them (UILotteryCard APPKEY, APPID).</summary>
+        public const string LOTTERY_APP_KEY = "YOUR_APP_KEY";
+        public const string LOTTERY_APP_ID = "YOUR_APP_ID";
+        /// <summary>Lottery reply codes (UILotteryCard): 0 the prize text, 1004 already drawn, others refused.</summary>
+        public const string LOTTERY_OK = "0";
+        public const string LOTTERY_BAD_SIGN = "1001";
+        public const string LOTTERY_ALREADY_DRAWN = "1004";
+        private readonly HashSet<string> lotteryDrawn = new HashSet<string>();
+
+        /// <summary>
+        /// The lottery card's draw (UILotteryCard.HttpReqLottery): the sign must be the SHA-256 of
+        /// action, account id, app id, user id and key; each iLucky user id draws once an action. The
+        /// prize text names a prize code made from the user id and the action. JSON retCode and retMessage.
+        /// </summary>
+        public string Lottery(string action, string appId, string appUserId, string appAccountId, string sign)
+        {
+            string expected;
+            using (var sha = System.Security.Cryptography.SHA256.Create())
+            {
+                expected = Convert.ToHexString(sha.ComputeHash(Encoding.UTF8.GetBytes(action + appAccountId + appId + appUserId + LOTTERY_APP_KEY))).ToLowerInvariant();
+            }
+            string code, message = "";
+            lock (lotteryDrawn)
+            {
+                if (appId != LOTTERY_APP_ID || string.IsNullOrEmpty(appUserId) || sign != expected)
+                {
+                    code = LOTTERY_BAD_SIGN;
+                }
+                else if (!lotteryDrawn.Add(action + "/" + appUserId))
+                {
+                    code = LOTTERY_ALREADY_DRAWN;
+                }
+                else
+                {
+                    code = LOTTERY_OK;
+                    message = "iLucky prize for " + appUserId + ": code " + expected.Substring(0, 8).ToUpperInvariant();
+                }
+            }
+            return System.Text.Json.JsonSerializer.Serialize(new Dictionary<string, string> { { "retCode", code }, { "retMessage", message } });
         }
 
         /// <summary>Activates the named account with a valid, unused key; the key is then used up.</summary>

@@ -265,5 +265,30 @@ namespace Game.Tests
                 Assert.Equal(after, run.RoleOf("luck1").Bag.Sum(i => i.count));
             }
         }
+
+        /// <summary>J80: the lottery card from the first level reward is used from the bag; the partner's draw shows its prize and the card is spent.</summary>
+        [Fact]
+        public void LotteryCardDrawsAPrizeAndIsSpent()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("lot1");
+                run.Click(TopRight + "/Bnt_Group/Btn_006");
+                run.WaitFor("A welcome pack for every new hero.");
+                run.Click(Center + "/LevelReward/btn_GetReward");
+                run.WaitFor("Reach level 10");
+                run.Click(Center + "/LevelReward/Btn_Close");
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_LotteryCard");
+                run.Click(Center + "/UIMainMenu/UI_Package/PackageBox/PackageGrid/Box_PackageItem3");
+                run.WaitFor("Name: Lottery Card");
+                run.Click(Center + "/UI_GoodsTips/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Type(Center + "/LotteryCard/BeginGet/Input", "lucky42");
+                run.Click(Center + "/LotteryCard/BeginGet/btnStartReward");
+                run.WaitFor("iLucky prize for lucky42: code ");
+                run.Wait(1);
+                Assert.Equal(0, Count(run, "lot1", 34105));
+            }
+        }
     }
 }
