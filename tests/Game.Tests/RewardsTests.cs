@@ -100,6 +100,25 @@ namespace Game.Tests
             }
         }
 
+        /// <summary>J73: the 30-day tab lists the days signed in; the first day's goods are claimed once.</summary>
+        [Fact]
+        public void ThirtyDayRewardIsClaimedForTheDaysSignedIn()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("wel30");
+                run.Click(TopRight + "/Bnt_Group/Btn_005");
+                run.WaitFor("Stay online for 10 minutes");
+                run.Click(Welfare + "/Btn_Tittle/btn_Thirty");
+                run.WaitFor("2 nd");
+                int before = Count(run, "wel30", 20001);
+                run.Click(Welfare + "/uiWelfarePanel/uigrid/DayItem_00/btn_Get");
+                run.WaitFor("Claimed");
+                Assert.Equal(before + 2, Count(run, "wel30", 20001));
+                Assert.Contains("Not yet", run.Screen());
+            }
+        }
+
         /// <summary>J74: a gift code from the welfare hall gives its goods once.</summary>
         [Fact]
         public void GiftCodeGivesItsGoodsOnce()
@@ -252,6 +271,31 @@ namespace Game.Tests
                 run.WaitFor("You do not have enough diamonds.");
                 Assert.Equal(10, run.RoleOf("luck1").Gold);
                 Assert.Equal(after, run.RoleOf("luck1").Bag.Sum(i => i.count));
+            }
+        }
+
+        /// <summary>J80: the lottery card from the first level reward is used from the bag; the partner's draw shows its prize and the card is spent.</summary>
+        [Fact]
+        public void LotteryCardDrawsAPrizeAndIsSpent()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("lot1");
+                run.Click(TopRight + "/Bnt_Group/Btn_006");
+                run.WaitFor("A welcome pack for every new hero.");
+                run.Click(Center + "/LevelReward/btn_GetReward");
+                run.WaitFor("Reach level 10");
+                run.Click(Center + "/LevelReward/Btn_Close");
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_LotteryCard");
+                run.Click(Center + "/UIMainMenu/UI_Package/PackageBox/PackageGrid/Box_PackageItem3");
+                run.WaitFor("Name: Lottery Card");
+                run.Click(Center + "/UI_GoodsTips/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Type(Center + "/LotteryCard/BeginGet/Input", "lucky42");
+                run.Click(Center + "/LotteryCard/BeginGet/btnStartReward");
+                run.WaitFor("iLucky prize for lucky42: code ");
+                run.Wait(1);
+                Assert.Equal(0, Count(run, "lot1", 34105));
             }
         }
     }
