@@ -14,6 +14,9 @@ namespace ServerStandIn
         public int State;
         /// <summary>Progress per condition model (monster or goods id).</summary>
         public readonly Dictionary<int, int> Progress = new Dictionary<int, int>();
+        /// <summary>Daily quests: stars (quality, 1-5) and the multiple of their rewards, raised by a refresh.</summary>
+        public int Quality = DAILY_QUALITY, Multiple = 1;
+        public const int DAILY_QUALITY = 3;
     }
 
     /// <summary>A role's quests and activity state.</summary>
@@ -35,6 +38,9 @@ namespace ServerStandIn
         public int TowerCleared, TowerSwept;
         /// <summary>Arena: place in the ranking (0 = not yet ranked), best place, duels fought today.</summary>
         public int ArenaRank, ArenaBest, ArenaFought;
+        /// <summary>Arena: challenges bought today, and the duels fought, newest first.</summary>
+        public int ArenaBought;
+        public readonly List<ArenaHistoryInfo> ArenaHistory = new List<ArenaHistoryInfo>();
         /// <summary>Daily quests accepted today.</summary>
         public int DailyAccepted;
         /// <summary>Dungeons cleared (q_zone q_id) and the best stars earned in each.</summary>
@@ -137,8 +143,21 @@ namespace ServerStandIn
                 case ReqArenaInfoMessage _:
                     Send(s, ArenaInfo(s.Role));
                     return true;
+                case ReqArenaPKMessage m:
+                    ArenaFight(s, m.playerID, m.arenaLevel);
+                    return true;
+                case ReqBuyAreanTimesMessage _:
+                    BuyArenaFight(s);
+                    return true;
+                case ReqAreanOutMessage _:
+                    // Duels are decided at once (ArenaFight): the role never stands in an arena room, so
+                    // there is nothing to leave.
+                    return true;
                 case ReqDailyTasksMessage _:
                     Send(s, DailyQuests(s.Role));
+                    return true;
+                case ReqDailyTasksRefreshMessage m:
+                    RefreshDailyQuest(s, m);
                     return true;
                 case ReqZoneStarsMessage _:
                     Send(s, ZoneStars(s.Role));
@@ -200,6 +219,7 @@ namespace ServerStandIn
                 int gems = paid <= 0 ? 0 : AlchemyGems[Math.Min(paid, AlchemyGems.Length) - 1];
                 if (role.Gold < gems)
                 {
+                    Send(s, new ResAlertMessage { index = TIP_NO_GEMS });
                     return;
                 }
                 role.Gold -= gems;
@@ -340,8 +360,10 @@ namespace ServerStandIn
             ResArenaInfoMessage res = new ResArenaInfoMessage
             {
                 CurRank = role.Activities.ArenaRank, MaxRank = role.Activities.ArenaBest,
-                LastFightNum = role.Activities.ArenaFought, FightMaxNum = ARENA_FIGHTS,
+                LastFightNum = role.Activities.ArenaFought, FightMaxNum = ARENA_FIGHTS + role.Activities.ArenaBought,
+                vipFightNum = role.Activities.ArenaBought, vipFightMaxNum = ARENA_BUYS,
             };
+            res.HistoryInfo.AddRange(role.Activities.ArenaHistory);
             for (int i = from; i < ranked.Count && res.PlayerList.Count < 4; i++)
             {
                 Role r = ranked[i];
@@ -355,6 +377,69 @@ namespace ServerStandIn
                 }
             }
             return res;
+        }
+
+        /// <summary>Challenges a role may buy a day, and their price in gems; a duel's gold for a win and a loss.</summary>
+        private const int ARENA_BUYS = 2, ARENA_BUY_GEMS = 10, ARENA_WIN_GOLD = 2000, ARENA_LOSS_GOLD = 500;
+        /// <summary>Duels kept in a role's record.</summary>
+        private const int ARENA_HISTORY = 10;
+
+        /// <summary>
+        /// A challenge of the role ranked ARENALEVEL (id PLAYERID), decided at once by the server's rule: the
+        /// challenger wins when its power is at least the defender's. A win over a better-ranked role swaps
+        /// their ranks. The duel uses up a challenge and pays gold; the result and the new list follow.
+        /// </summary>
+        private void ArenaFight(Session s, long playerId, int arenaLevel)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            Role foe = null;
+            foreach (Account account in state.Accounts)
+            {
+                foe = foe ?? account.Roles.Find(r => r.Id == playerId && r != role && r.Activities.ArenaRank > 0);
+            }
+            if (foe == null || a.ArenaRank == 0 || foe.Activities.ArenaRank != arenaLevel || a.ArenaFought >= ARENA_FIGHTS + a.ArenaBought)
+            {
+                Console.WriteLine("[tcp] arena challenge of " + playerId + " refused");
+                return;
+            }
+            bool won = role.Power >= foe.Power;
+            a.ArenaFought++;
+            if (won && foe.Activities.ArenaRank < a.ArenaRank)
+            {
+                foe.Activities.ArenaRank = a.ArenaRank;
+                a.ArenaRank = arenaLevel;
+                a.ArenaBest = Math.Min(a.ArenaBest, a.ArenaRank);
+            }
+            a.ArenaHistory.Insert(0, new ArenaHistoryInfo { ResultType = won ? 1 : 2, PlayerName = foe.Name, RankNum = a.ArenaRank });
+            if (a.ArenaHistory.Count > ARENA_HISTORY)
+            {
+                a.ArenaHistory.RemoveAt(ARENA_HISTORY);
+            }
+            int gold = won ? ARENA_WIN_GOLD : ARENA_LOSS_GOLD;
+            role.Money += gold;
+            PushMoney(s, role);
+            ResAreanEndMessage end = new ResAreanEndMessage { ResultType = won ? 1 : 2, CurRank = a.ArenaRank };
+            end.Reward.Add(new RewardGoods { goodsModelId = 34050, goodsNum = gold });
+            Send(s, end);
+            Send(s, ArenaInfo(role));
+        }
+
+        /// <summary>Buys one more challenge today for gems, while the day's purchases last.</summary>
+        private void BuyArenaFight(Session s)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            if (a.ArenaBought >= ARENA_BUYS || role.Gold < ARENA_BUY_GEMS)
+            {
+                Console.WriteLine("[tcp] arena challenge cannot be bought");
+                return;
+            }
+            role.Gold -= ARENA_BUY_GEMS;
+            a.ArenaBought++;
+            PushMoney(s, role);
+            // LastFightNum carries the day's new number of challenges (UIContest.ChangeCurFightNum).
+            Send(s, new ResBuyAreanTimesMessage { LastFightNum = ARENA_FIGHTS + a.ArenaBought, buyCount = a.ArenaBought });
         }
 
         /// <summary>Daily quests a role may accept a day (q_activity 1 q_jionMax).</summary>
@@ -384,6 +469,31 @@ namespace ServerStandIn
             return res;
         }
 
+        /// <summary>A daily quest's refresh: 10 bound gems (type 1; VIP 10's type 3 is free) for one star more, up to 5; the multiple is stars - 2.</summary>
+        private const int DAILY_REFRESH_BIND_GEMS = 10, DAILY_MAX_QUALITY = 5;
+
+        /// <summary>Refreshes a held daily quest: charges, raises its stars and multiple and sends them back.</summary>
+        private void RefreshDailyQuest(Session s, ReqDailyTasksRefreshMessage m)
+        {
+            Role role = s.Role;
+            RoleQuest rq = role.Activities.Quests.Find(r => r.Chapter == m.q_chapter && r.TaskId == m.q_taskid);
+            QuestDef q = rq == null ? null : QuestOf(rq.Chapter, rq.TaskId);
+            int cost = m.q_RefreshType == 1 ? DAILY_REFRESH_BIND_GEMS : 0;
+            if (q == null || q.Type != QUEST_ACTIVITY || rq.Quality >= DAILY_MAX_QUALITY || role.BindGold < cost)
+            {
+                Console.WriteLine("[tcp] daily quest " + m.q_chapter + "/" + m.q_taskid + " cannot be refreshed");
+                return;
+            }
+            if (cost > 0)
+            {
+                role.BindGold -= cost;
+                PushMoney(s, role);
+            }
+            rq.Quality++;
+            rq.Multiple = rq.Quality - 2;
+            Send(s, new ResDailyTasksRefreshMessage { q_chapter = rq.Chapter, q_taskid = rq.TaskId, q_quality = rq.Quality, q_multiple = rq.Multiple });
+        }
+
         /// <summary>The dungeon list's stars: the best the role has earned in each dungeon it cleared.</summary>
         private static ResZoneStarsMessage ZoneStars(Role role)
         {
@@ -395,20 +505,50 @@ namespace ServerStandIn
             return res;
         }
 
-        /// <summary>Meditation (q_meditation): 12 hours at most; per minute exp 100 x level and 2 experience points (34051);
-        /// x2 costs 100 gold a minute, x4 5 gems per started 10 minutes.</summary>
+        /// <summary>Meditation (q_meditation): 12 hours at most, counted in whole ticks of q_intervaltime seconds, as the
+        /// client counts them (Player.Update); x2 costs 100 gold a minute, x4 5 gems per started 10 minutes.</summary>
         private const int MEDITATION_MAX_MINUTES = 720, MEDITATION_X2_GOLD = 100, MEDITATION_X4_GEMS = 5;
         private const int RES_START_MEDITATION = 845101, RES_STOP_MEDITATION = 845102, RES_MEDITATION_REWARD = 845103;
+        private static int meditationInterval;
 
-        /// <summary>Minutes banked plus those of the meditation going on.</summary>
+        /// <summary>Seconds of one meditation tick: q_meditation's q_intervaltime (60 when the table is missing).</summary>
+        private static int MeditationInterval()
+        {
+            if (meditationInterval == 0)
+            {
+                string path = GameState.FindUp(System.IO.Path.Combine("Assets", "StreamingAssets", "Android", "xml_other_q_meditation.unity3d", "q_meditation.xml"));
+                System.Xml.Linq.XElement row = path == null ? null : System.Xml.Linq.XDocument.Load(path).Root.Element("q_meditation");
+                meditationInterval = Math.Max(1, row == null ? 60 : (int?)row.Attribute("q_intervaltime") ?? 60);
+            }
+            return meditationInterval;
+        }
+
+        /// <summary>Minutes banked plus the whole ticks of the meditation going on.</summary>
         private static int MeditationMinutes(RoleActivities a)
         {
             int minutes = a.MeditationMinutes;
             if (a.MeditatingSince.HasValue)
             {
-                minutes += (int)(DateTime.UtcNow - a.MeditatingSince.Value).TotalMinutes;
+                int interval = MeditationInterval();
+                minutes += (int)(DateTime.UtcNow - a.MeditatingSince.Value).TotalSeconds / interval * interval / 60;
             }
             return Math.Min(minutes, MEDITATION_MAX_MINUTES);
+        }
+
+        /// <summary>
+        /// Exp for MINUTES of meditation, the client's rule (UIMeditation.GetExpReward): with the peak-level
+        /// function open (the data limits no function) 1790 a minute below peak level 40, else peak level x 50.
+        /// </summary>
+        private static long MeditationExp(Role role, int minutes)
+        {
+            int peak = role.Items.PeakLevel;
+            return (long)(peak < 40 ? 1790 : peak * 50) * minutes;
+        }
+
+        /// <summary>Experience points (34051) for MINUTES, the client's rule (UIMeditation.GetLiLianReward).</summary>
+        private static int MeditationPoints(Role role, int minutes)
+        {
+            return (int)((role.Level + 0.01f * role.Level) * 0.15f * minutes);
         }
 
         /// <summary>The meditation window's data: the time meditated (minutes) and the rewards it has earned.</summary>
@@ -416,8 +556,8 @@ namespace ServerStandIn
         {
             int minutes = MeditationMinutes(role.Activities);
             ResMeditationTimersMessage res = new ResMeditationTimersMessage { meditationType = 1, timers = minutes };
-            res.rewards.Add(new RewardGoods_M { goodsModelId = 34052, goodsNum = (long)minutes * 100 * role.Level });
-            res.rewards.Add(new RewardGoods_M { goodsModelId = 34051, goodsNum = minutes * 2 });
+            res.rewards.Add(new RewardGoods_M { goodsModelId = 34052, goodsNum = MeditationExp(role, minutes) });
+            res.rewards.Add(new RewardGoods_M { goodsModelId = 34051, goodsNum = MeditationPoints(role, minutes) });
             return res;
         }
 
@@ -458,11 +598,12 @@ namespace ServerStandIn
             int gems = type == 4 ? (minutes + 9) / 10 * MEDITATION_X4_GEMS : 0;
             if (role.Money < gold || role.Gold < gems)
             {
+                Send(s, new ResAlertMessage { index = role.Money < gold ? TIP_NO_COINS : TIP_NO_GEMS });
                 return;
             }
             role.Money -= gold;
             role.Gold -= gems;
-            PushExp(s, role, (long)minutes * 100 * role.Level * type);
+            PushExp(s, role, MeditationExp(role, minutes) * type);
             a.MeditationMinutes = 0;
             if (a.MeditatingSince.HasValue)
             {
@@ -483,6 +624,8 @@ namespace ServerStandIn
         private const int BOUNTY_PAGE = 6;
         /// <summary>Bounties a role may post a day (q_bounty q_frequency).</summary>
         private const int BOUNTY_POSTS = 3;
+        /// <summary>The least reward in gold and in gems (q_bounty's first q_award and q_award2 amounts).</summary>
+        private const int BOUNTY_MIN_GOLD = 10000, BOUNTY_MIN_GEMS = 10;
 
         /// <summary>Page PAGE (from 1; 0 asks for the first) of the wanted list; finCount is how many bounties the role has posted.</summary>
         private ResBountyMessage BountyPage(Role role, int page)
@@ -502,7 +645,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// Posts a bounty on a role by name, paid in gold (type 1) or gems (type 2): res 0 and the
-        /// first page, or an error code (1 no such role, 2 not enough money, 3 no posts left, 4 oneself).
+        /// first page, or an error code (1 no such role, 2 not enough money, 3 no posts left, 4 oneself,
+        /// 5 the target is already wanted, 6 less than the least amount offered).
         /// </summary>
         private void PostBounty(Session s, ReqPubBountyMessage m)
         {
@@ -524,6 +668,14 @@ namespace ServerStandIn
             else if (state.Bounties.FindAll(b => b.pubPlayerId == role.Id).Count >= BOUNTY_POSTS)
             {
                 res = 3;
+            }
+            else if (state.Bounties.Exists(b => b.targetPlayerId == target.Id && string.IsNullOrEmpty(b.finPlayerName)))
+            {
+                res = 5;
+            }
+            else if (m.awardCount < (m.awardType == 2 ? BOUNTY_MIN_GEMS : BOUNTY_MIN_GOLD))
+            {
+                res = 6;
             }
             if (res != 0)
             {
@@ -627,8 +779,8 @@ namespace ServerStandIn
             if (q.Type == QUEST_ACTIVITY)
             {
                 // The board shows stars for the quality and the rewards times the multiple.
-                model.q_quality = 3;
-                model.q_multiple = 1;
+                model.q_quality = rq == null ? RoleQuest.DAILY_QUALITY : rq.Quality;
+                model.q_multiple = rq == null ? 1 : rq.Multiple;
             }
             if (q.Monster != 0)
             {

@@ -49,6 +49,11 @@ namespace Game.Tests
                 run.WaitFor("EnterGameUI");
                 Assert.DoesNotContain("UISystemSetting", run.Screen());
                 Assert.Null(run.Server.Sessions.Single().Role);
+
+                // In again from the role list: the map loads anew.
+                run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
+                run.WaitFor("label_hp  label \"100/100\"");
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.Sessions.Single().InMap, 30f));
             }
         }
 
@@ -85,9 +90,31 @@ namespace Game.Tests
                 run.Click(first + "/btn_canget");
                 run.WaitFor("Claimed");
                 Assert.Equal(before + 5, Count(run, "wel1", 20001));
+                // The client's bag has them too, without a Tidy.
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => PlayerManager.Instance.GetMainPlayer().PackegGoods
+                    .Where(g => g.goodindex == 20001).Sum(g => g.Amount) == before + 5, 5f));
 
                 run.Click(Welfare + "/Btn_Tittle/btn_Login");
                 run.WaitFor("1 st");
+                Assert.Contains("Not yet", run.Screen());
+            }
+        }
+
+        /// <summary>J73: the 30-day tab lists the days signed in; the first day's goods are claimed once.</summary>
+        [Fact]
+        public void ThirtyDayRewardIsClaimedForTheDaysSignedIn()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("wel30");
+                run.Click(TopRight + "/Bnt_Group/Btn_005");
+                run.WaitFor("Stay online for 10 minutes");
+                run.Click(Welfare + "/Btn_Tittle/btn_Thirty");
+                run.WaitFor("2 nd");
+                int before = Count(run, "wel30", 20001);
+                run.Click(Welfare + "/uiWelfarePanel/uigrid/DayItem_00/btn_Get");
+                run.WaitFor("Claimed");
+                Assert.Equal(before + 2, Count(run, "wel30", 20001));
                 Assert.Contains("Not yet", run.Screen());
             }
         }
@@ -244,6 +271,31 @@ namespace Game.Tests
                 run.WaitFor("You do not have enough diamonds.");
                 Assert.Equal(10, run.RoleOf("luck1").Gold);
                 Assert.Equal(after, run.RoleOf("luck1").Bag.Sum(i => i.count));
+            }
+        }
+
+        /// <summary>J80: the lottery card from the first level reward is used from the bag; the partner's draw shows its prize and the card is spent.</summary>
+        [Fact]
+        public void LotteryCardDrawsAPrizeAndIsSpent()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("lot1");
+                run.Click(TopRight + "/Bnt_Group/Btn_006");
+                run.WaitFor("A welcome pack for every new hero.");
+                run.Click(Center + "/LevelReward/btn_GetReward");
+                run.WaitFor("Reach level 10");
+                run.Click(Center + "/LevelReward/Btn_Close");
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_LotteryCard");
+                run.Click(Center + "/UIMainMenu/UI_Package/PackageBox/PackageGrid/Box_PackageItem3");
+                run.WaitFor("Name: Lottery Card");
+                run.Click(Center + "/UI_GoodsTips/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Type(Center + "/LotteryCard/BeginGet/Input", "lucky42");
+                run.Click(Center + "/LotteryCard/BeginGet/btnStartReward");
+                run.WaitFor("iLucky prize for lucky42: code ");
+                run.Wait(1);
+                Assert.Equal(0, Count(run, "lot1", 34105));
             }
         }
     }
