@@ -57,7 +57,7 @@ namespace ServerStandIn
         private const int VIP_STAMINA_BUYS = 4;
 
         /// <summary>Tips (language ids): level too low, too little stamina, no purchases left, too few gems, a zone not yet cleared, the bag full.</summary>
-        private const int TIP_ZONE_LEVEL = 720010, TIP_ZONE_STAMINA = 720014, TIP_NO_BUYS = 720204, TIP_NO_GEMS = 993210, TIP_NOT_CLEARED = 993211, TIP_SWEEP_BAG = 993212;
+        private const int TIP_ZONE_LEVEL = 720010, TIP_ZONE_STAMINA = 720014, TIP_NO_BUYS = 720204, TIP_NOT_CLEARED = 993211, TIP_SWEEP_BAG = 993212;
 
         /// <summary>Instance ids of dungeon maps (the client shows them as the map's id); far above the open maps' ids.</summary>
         private static long nextZoneInstance = 1000000;
