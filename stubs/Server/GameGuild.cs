@@ -22,6 +22,9 @@ namespace ServerStandIn
         public long StoneToday;
         public int GoldTimes;
         public int StoneTimes;
+        /// <summary>Today's prayers (kinds 1-3): prayed, and its reward claimed.</summary>
+        public readonly bool[] Prayed = new bool[GuildBook.PRAYERS.Length];
+        public readonly bool[] PrayClaimed = new bool[GuildBook.PRAYERS.Length];
         /// <summary>The member claimed the guild buff today.</summary>
         public bool BuffClaimed;
         /// <summary>Today's five cards of the draw-card game: goods drawn at each position (0 = face down) and how many.</summary>
@@ -200,6 +203,11 @@ namespace ServerStandIn
         /// <summary>Highest building level (q_guildbuilding rows), and the guild funds one building level costs per current level.</summary>
         public const int BUILDING_MAX_LEVEL = 5;
         public const long BUILDING_COST = 10000;
+        /// <summary>
+        /// Prayers of the pray panel (kind = index + 1): the price (kind 3 in diamonds, the others
+        /// in gold coins), the contribution it earns, and the potions its reward gives.
+        /// </summary>
+        public static readonly (int price, int contribution, int potions)[] PRAYERS = { (1000, 10, 1), (5000, 60, 2), (20, 300, 3) };
         /// <summary>Cards of the draw-card game, and the goods (q_goods id, count) a card may show.</summary>
         public const int CARDS = 5;
         public static readonly (int, int)[] CardGoods = { (GameState.START_POTION, 1), (GameState.START_POTION, 3), (GameState.START_QUICK_POTION, 1), (GameState.START_QUICK_POTION, 2) };
@@ -318,7 +326,7 @@ namespace ServerStandIn
                 case ReqGuildBaseInfoMessage _:
                     if (mine != null)
                     {
-                        Send(s, GuildBaseInfo(mine));
+                        Send(s, GuildBaseInfo(mine, role));
                     }
                     return true;
                 case ReqGuildCreateMessage m:
@@ -404,6 +412,9 @@ namespace ServerStandIn
                     return true;
                 case ReqGuildDrawCardMessage m:
                     DrawCard(s, mine, m.pos);
+                    return true;
+                case ReqGuildPrayMessage m:
+                    Pray(s, mine, m.type, m.type == 1 ? m.Praytype : m.Rewardtype);
                     return true;
                 case ReqGuildBuffMessage _:
                     ClaimBuff(s, mine);
@@ -697,7 +708,7 @@ namespace ServerStandIn
             res.memberList.AddRange(Members(g));
             Send(s, res);
             // The creation reply fills the member list after drawing it; the full guild data redraws.
-            Send(s, GuildBaseInfo(g));
+            Send(s, GuildBaseInfo(g, s.Role));
         }
 
         /// <summary>
@@ -839,7 +850,7 @@ namespace ServerStandIn
                 if (other.Role == role)
                 {
                     Send(other, GuildInfo(role, g));
-                    Send(other, GuildBaseInfo(g));
+                    Send(other, GuildBaseInfo(g, other.Role));
                 }
                 else
                 {
@@ -960,7 +971,7 @@ namespace ServerStandIn
             // The guild data first (funds), then the building, which the open building view redraws.
             foreach (Session other in MemberSessions(g))
             {
-                Send(other, GuildBaseInfo(g));
+                Send(other, GuildBaseInfo(g, other.Role));
                 Send(other, new ResGuildBuildMessage { type = type, Building = Building(g, buildingType) });
             }
         }
@@ -1001,6 +1012,100 @@ namespace ServerStandIn
             me.Cards[pos - 1] = goods;
             me.CardCounts[pos - 1] = count;
             Send(s, new ResGuildDrawCardMessage { pos = pos, goodindex = goods, goodsnumber = count });
+        }
+
+        /// <summary>
+        /// Type 1: the member prays KIND once a day, paying its price and earning contribution;
+        /// type 2: claims the reward of a prayer made (potions, and with the shrine above level 1
+        /// quick potions as the building's bonus). The reply lists what may still be prayed and claimed.
+        /// </summary>
+        private void Pray(Session s, Guild g, int type, int kind)
+        {
+            GuildMember me = g != null ? g.Member(s.Role.Id) : null;
+            if (me == null || kind < 1 || kind > GuildBook.PRAYERS.Length)
+            {
+                return;
+            }
+            Role role = s.Role;
+            int i = kind - 1;
+            var prayer = GuildBook.PRAYERS[i];
+            ResGuildPrayMessage res = new ResGuildPrayMessage();
+            if (type == 1 && !me.Prayed[i])
+            {
+                if ((kind == 3 ? role.Gold : role.Money) < prayer.price)
+                {
+                    Send(s, new ResAlertMessage { index = GUILD_NOT_ENOUGH });
+                    return;
+                }
+                if (kind == 3)
+                {
+                    role.Gold -= prayer.price;
+                }
+                else
+                {
+                    role.Money -= prayer.price;
+                }
+                me.Prayed[i] = true;
+                me.Contribute += prayer.contribution;
+                PushMoney(s, role);
+                SendToMembers(g, new ResGuildContributeMessage
+                {
+                    memberId = role.Id, guildgold = g.Money, myContribute = me.Contribute, myContributeMax = me.Contribute,
+                    myContributegoldToday = me.GoldToday, myContributestoneToday = me.StoneToday,
+                });
+            }
+            else if (type == 2 && me.Prayed[i] && !me.PrayClaimed[i])
+            {
+                List<(int, int)> goods = new List<(int, int)> { (GameState.START_POTION, prayer.potions) };
+                int bonus = g.Buildings[3] - 1;
+                if (bonus > 0)
+                {
+                    goods.Add((GameState.START_QUICK_POTION, bonus));
+                }
+                if (!AddGoods(s, role, goods))
+                {
+                    return;
+                }
+                me.PrayClaimed[i] = true;
+                res.GetReward.Add(new GuildRawardGoods { goodindex = GameState.START_POTION, goodsnumber = prayer.potions });
+                if (bonus > 0)
+                {
+                    res.GetRewardByBuilding.Add(new GuildRawardGoods { goodindex = GameState.START_QUICK_POTION, goodsnumber = bonus });
+                }
+            }
+            else
+            {
+                return;
+            }
+            for (int k = 0; k < GuildBook.PRAYERS.Length; k++)
+            {
+                if (!me.Prayed[k])
+                {
+                    res.canPrayIndex.Add(k + 1);
+                }
+                else if (!me.PrayClaimed[k])
+                {
+                    res.canRewardIndex.Add(k + 1);
+                }
+            }
+            Send(s, res);
+        }
+
+        /// <summary>The member's pray panel: each prayer's price, contribution and whether it was made or its reward is waiting.</summary>
+        private static TradePray Prayers(GuildMember me)
+        {
+            TradePray pray = new TradePray();
+            for (int k = 0; k < GuildBook.PRAYERS.Length; k++)
+            {
+                var prayer = GuildBook.PRAYERS[k];
+                pray.PrayList.Add(new TradePrayItem
+                {
+                    PrayType = k + 1, Gold = prayer.price, Contribution = prayer.contribution,
+                    Stone = k == 2 ? prayer.price : 0, IsPray = me.Prayed[k] ? 1 : 0,
+                });
+                pray.PrayRewardList.Add(new PrayRewardItem { PrayType = k + 1, PrayIndex = k + 1, IsReward = me.Prayed[k] && !me.PrayClaimed[k] ? 0 : 1 });
+            }
+            return pray;
         }
 
         private static TradeBuilding Building(Guild g, int type)
@@ -1086,9 +1191,15 @@ namespace ServerStandIn
             return res;
         }
 
-        private ResGuildBaseInfoMessage GuildBaseInfo(Guild g)
+        /// <summary>The whole guild as VIEWER sees it (its own prayers).</summary>
+        private ResGuildBaseInfoMessage GuildBaseInfo(Guild g, Role viewer)
         {
             ResGuildBaseInfoMessage res = new ResGuildBaseInfoMessage { baseInfo = BaseInfo(g) };
+            GuildMember me = g.Member(viewer.Id);
+            if (me != null)
+            {
+                res.baseInfo.Pray = Prayers(me);
+            }
             res.memberList.AddRange(Members(g));
             return res;
         }

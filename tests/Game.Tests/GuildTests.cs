@@ -144,7 +144,7 @@ namespace Game.Tests
             }
         }
 
-        /// <summary>J66: the guild buff is claimed, a locked activity names its level, a card is drawn, the leader raises the treasury.</summary>
+        /// <summary>J66: the guild buff is claimed, a locked activity names its level, a card is drawn, a prayer is made and rewarded, the leader raises the treasury.</summary>
         [Fact]
         public void LeaderClaimsTheBuffAndRaisesTheTreasury()
         {
@@ -160,6 +160,7 @@ namespace Game.Tests
                 {
                     lions = run.Server.State.Guilds.FindByName("Lions");
                     lions.Money = 30000;
+                    run.RoleOf("acc1").Money = 1000;
                 }
                 run.Click(Manage + "/TradeInfo/TradeBuff/Btn_GetBuff");
                 run.WaitFor("label  label \"Buff claimed today\"");
@@ -170,6 +171,14 @@ namespace Game.Tests
                 run.Click(Manage + "/LuckDraw/CardList/Card2");
                 run.WaitFor(" * ");
                 run.Click(Manage + "/LuckDraw/Btn_DrawCanel");
+
+                run.Click(Manage + "/TradeInfo/TradeActivities/Panel/Gurid/ActivitiesItem3");
+                run.WaitFor("value1  label \"1000\"");
+                run.Click(Manage + "/PrayPanel/pray1");
+                run.Wait(1);
+                run.Click(Manage + "/PrayPanel/Btn_PrayGetEarn1");
+                run.WaitFor("You received:");
+                run.Click(Manage + "/PrayPanel/Btn_PrayCanel");
 
                 run.Click(Manage + "/BtnCheck_/3Checkbox_Building");
                 run.Click(Manage + "/TradeBuilding/Building/Btn_building0");
@@ -182,6 +191,8 @@ namespace Game.Tests
                     Assert.Equal(20000, lions.Money);
                     Assert.True(lions.Members[0].BuffClaimed);
                     Assert.NotEqual(0, lions.Members[0].Cards[2]);
+                    Assert.True(lions.Members[0].PrayClaimed[0]);
+                    Assert.Equal(0, run.RoleOf("acc1").Money);
                 }
             }
         }
