@@ -79,6 +79,8 @@ namespace ServerStandIn
             // Daily (activity) quests, offered on the calendar's quest board.
             new QuestDef { Chapter = 10, TaskId = 1001, Type = QUEST_ACTIVITY, Name = 996150, Desc = 996152, Target = 996003, Monster = WOLF, Count = 4, Exp = 300, Gold = 150 },
             new QuestDef { Chapter = 10, TaskId = 1002, Type = QUEST_ACTIVITY, Name = 996151, Desc = 996153, Target = 996003, Monster = WOLF, Count = 8, Exp = 600, Gold = 300 },
+            // Guild quests, offered to guild members in the guild window (GameGuild.cs).
+            new QuestDef { Chapter = 20, TaskId = 2001, Type = QUEST_GUILD, Name = 997100, Desc = 997101, Target = 996003, Monster = WOLF, Count = 3, Exp = 250, Gold = 120 },
         };
 
         private static QuestDef QuestOf(int chapter, int taskId)
@@ -163,8 +165,7 @@ namespace ServerStandIn
                     Send(s, ZoneStars(s.Role));
                     return true;
                 case ReqGuildTasksMessage _:
-                    // The quest log asks for guild quests each time it opens; this server has none.
-                    Send(s, new ResTaskListMessage());
+                    Send(s, GuildQuests(s.Role));
                     return true;
             }
             return false;

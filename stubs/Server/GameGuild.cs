@@ -441,6 +441,34 @@ namespace ServerStandIn
             return false;
         }
 
+        /// <summary>EQuestType of guild quests (QUESTTYPE_TRADE).</summary>
+        private const int QUEST_GUILD = 3;
+
+        /// <summary>The guild quest list: those ROLE holds and, in a guild, those it may still take.</summary>
+        private ResTaskListMessage GuildQuests(Role role)
+        {
+            RoleActivities a = role.Activities;
+            ResTaskListMessage res = new ResTaskListMessage();
+            bool member = state.Guilds.Of(role.Id) != null;
+            foreach (QuestDef q in Quests)
+            {
+                if (q.Type != QUEST_GUILD)
+                {
+                    continue;
+                }
+                RoleQuest rq = a.Quests.Find(r => r.Chapter == q.Chapter && r.TaskId == q.TaskId);
+                if (rq != null)
+                {
+                    res.guildTasks.Add(TaskOf(q, rq));
+                }
+                else if (member && !a.Done.Contains(q.Chapter * 1000 + q.TaskId))
+                {
+                    res.guildTasksCanRecv.Add(TaskOf(q, null));
+                }
+            }
+            return res;
+        }
+
         /// <summary>On entering a map and when asked (ReqMountInfo) the client gets its mount (ResMountInfoMessage type 0: the full load).</summary>
         private void GuildOnEnterMap(Session s)
         {

@@ -197,6 +197,40 @@ namespace Game.Tests
             }
         }
 
+        /// <summary>J67: a member takes the guild quest from the guild window and gives it up again.</summary>
+        [Fact]
+        public void MemberTakesAndGivesUpAGuildQuest()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("acc1");
+                OpenGuild(run);
+                run.WaitFor("Create a guild");
+                CreateGuild(run, "Lions");
+                run.WaitFor("name  label \"Lions\"");
+                const string Row = Manage + "/TradeQuest/Panel/Grid/202001";
+                run.Click(Manage + "/BtnCheck_/5Checkbox_Quest");
+                run.WaitFor("Wolves at the Guild Gate");
+                run.Click(Row + "/btn_Join");
+                run.WaitFor("label  label \"Give Up\"");
+                lock (run.Server.State)
+                {
+                    Assert.Contains(run.RoleOf("acc1").Activities.Quests, q => q.TaskId == 2001);
+                }
+                run.Click(Row + "/btn_Join");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                // Given up, the row goes; the quest is offered again the next time the tab opens.
+                UnityEngine.EngineDriver.RunUntil(() => !run.Screen().Contains("Wolves at the Guild Gate"), 30f);
+                run.Click(Manage + "/BtnCheck_/1Checkbox_Info");
+                run.Click(Manage + "/BtnCheck_/5Checkbox_Quest");
+                run.WaitFor("label  label \"Accept\"");
+                lock (run.Server.State)
+                {
+                    Assert.DoesNotContain(run.RoleOf("acc1").Activities.Quests, q => q.TaskId == 2001);
+                }
+            }
+        }
+
         [Fact]
         public void MemberDonatesGoldToTheGuildFunds()
         {
