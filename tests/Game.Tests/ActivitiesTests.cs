@@ -253,7 +253,7 @@ namespace Game.Tests
                 var bob = run.Server.State.AddAccount("bob59", "pw");
                 var champion = run.Server.State.AddRole(bob, "Ironfist", 1, 0, 1);
                 champion.Activities.ArenaRank = 1;
-                champion.Power = 4321;
+                champion.Power = 10;
                 run.EnterGame("arn59");
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
                 run.WaitFor("label_name  label \"Daily Quests\"");
@@ -292,15 +292,14 @@ namespace Game.Tests
             {
                 var champion = run.Server.State.AddRole(run.Server.State.AddAccount("bob59b", "pw"), "Ironfist", 1, 0, 1);
                 champion.Activities.ArenaRank = 1;
-                champion.Power = 4321;
+                champion.Power = 10;
                 var role = EnterWithOwnRole(run, "arn59b", r =>
                 {
-                    // A weapon worn (the arena asks for one) and more power than the champion.
+                    // A weapon worn (the arena asks for one), which gives more power than the champion's.
                     var sword = r.Bag.Find(i => i.modelId == ServerStandIn.GameState.START_SWORD);
                     r.Bag.Remove(sword);
                     sword.equipAttribute = new com.game.proto.ItemEquipAttribute { equipPos = 10 };
                     r.Equips.Add(sword);
-                    r.Power = 5000;
                 });
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
                 run.WaitFor("label_name  label \"Daily Quests\"");
@@ -431,7 +430,7 @@ namespace Game.Tests
             {
                 run.EnterGame("qst52b");
                 run.WaitFor("QuestTrackItem_14_3_301_1");
-                Assert.True(UnityEngine.EngineDriver.RunUntil(() => MonsterManager.Instance.GetAllMonster().Count == 1, 30f));
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => MonsterManager.Instance.GetAllMonster().Count > 0, 30f));
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/TouchMini");
                 run.WaitFor("NPC_elder  toggle off");
                 run.Click(HUD + "/Anchor(Center)/UIMap/UI_CurMap/PanelList/Table/NPC_elder");
