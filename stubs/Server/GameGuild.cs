@@ -416,6 +416,10 @@ namespace ServerStandIn
                 case ReqGuildPrayMessage m:
                     Pray(s, mine, m.type, m.type == 1 ? m.Praytype : m.Rewardtype);
                     return true;
+                case ReqShopBuyMessage m:
+                    // Only the guild shop's purchases come here (GameTrade leaves them).
+                    GuildShopBuy(s, mine, m.shopID, m.shopCount);
+                    return true;
                 case ReqGuildBuffMessage _:
                     ClaimBuff(s, mine);
                     return true;
@@ -1002,6 +1006,34 @@ namespace ServerStandIn
                 Send(other, GuildBaseInfo(g, other.Role));
                 Send(other, new ResGuildBuildMessage { type = type, Building = Building(g, buildingType) });
             }
+        }
+
+        /// <summary>A member buys COUNT of a guild shop offer with its contribution; the goods go into the bag.</summary>
+        private void GuildShopBuy(Session s, Guild g, int shopId, int count)
+        {
+            GuildMember me = g != null ? g.Member(s.Role.Id) : null;
+            Offer offer = Array.Find(Shops[(int)ShopType.GuildShop], o => o.ShopId == shopId);
+            if (me == null || offer == null || count < 1 || count > 99)
+            {
+                return;
+            }
+            long total = (long)offer.Price * count;
+            if (me.Contribute < total)
+            {
+                Send(s, new ResAlertMessage { index = GUILD_NOT_ENOUGH });
+                return;
+            }
+            if (!AddGoods(s, s.Role, new List<(int, int)> { (offer.Goods, count) }))
+            {
+                return;
+            }
+            me.Contribute -= total;
+            Send(s, new ResGuildContributeMessage
+            {
+                memberId = s.Role.Id, guildgold = g.Money, myContribute = me.Contribute, myContributeMax = me.Contribute,
+                myContributegoldToday = me.GoldToday, myContributestoneToday = me.StoneToday,
+            });
+            Send(s, new ResShopresMessage { buyOrSale = 1 });
         }
 
         /// <summary>A member claims the guild buff once a day (ResGuildBuff greys the button).</summary>

@@ -81,7 +81,7 @@ namespace ServerStandIn
                 case ReqShopDataMessage m:
                     ShopData(s, (int)m.shopType);
                     return true;
-                case ReqShopBuyMessage m:
+                case ReqShopBuyMessage m when m.shopType != (int)ShopType.GuildShop:
                     ShopBuy(s, m);
                     return true;
                 case ReqShopSaleMessage m:
@@ -543,6 +543,8 @@ namespace ServerStandIn
         private static readonly Dictionary<int, Offer[]> Shops = new Dictionary<int, Offer[]>
         {
             { (int)ShopType.NpcShop, new[] { new Offer { ShopId = 1, Goods = 20001, Cost = MoneyType.Gold, Price = 10 }, new Offer { ShopId = 2, Goods = 20101, Cost = MoneyType.Gold, Price = 25 } } },
+            // The guild shop sells for guild contribution; its purchases are GameGuild's (GuildShopBuy).
+            { (int)ShopType.GuildShop, new[] { new Offer { ShopId = 1, Goods = 20101, Cost = MoneyType.Contribute, Price = 20 }, new Offer { ShopId = 2, Goods = 20001, Cost = MoneyType.Contribute, Price = 5 } } },
             { (int)ShopType.Shop, new[] { new Offer { ShopId = 1, Goods = 20101, Cost = MoneyType.Diamonds, Price = 5, Tab = 2 }, new Offer { ShopId = 2, Goods = 20001, Cost = MoneyType.BindDiamonds, Price = 2, Tab = 6 } } },
         };
 

@@ -231,6 +231,39 @@ namespace Game.Tests
             }
         }
 
+        /// <summary>J68: the guild shop opens at level 2 and sells for contribution.</summary>
+        [Fact]
+        public void GuildShopSellsForContribution()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("acc1");
+                OpenGuild(run);
+                run.WaitFor("Create a guild");
+                CreateGuild(run, "Ravens");
+                run.WaitFor("name  label \"Ravens\"");
+                lock (run.Server.State)
+                {
+                    Guild ravens = run.Server.State.Guilds.FindByName("Ravens");
+                    ravens.Money = 100000;
+                    ravens.Members[0].Contribute = 30;
+                }
+                run.Click(Manage + "/TradeInfo/Information/Btn_Updata");
+                run.WaitFor("Level 3: up to 40 members");
+                run.Click(Manage + "/TradeInfo/TradeActivities/Panel/Gurid/ActivitiesItem2");
+                run.WaitFor("Healing Potion");
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Center)/UIMainMenu/UIShop/ShopPanel/GoodsPanel/Grid/Shop_Item00/Btn_buy");
+                run.WaitFor("AllCostNum");
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Center)/UIBuy/Btn_OK");
+                run.Wait(1);
+                lock (run.Server.State)
+                {
+                    Assert.Equal(10, run.Server.State.Guilds.FindByName("Ravens").Members[0].Contribute);
+                    Assert.Contains(run.RoleOf("acc1").Bag, i => i.modelId == 20101 && i.count > 3);
+                }
+            }
+        }
+
         [Fact]
         public void MemberDonatesGoldToTheGuildFunds()
         {
