@@ -47,6 +47,8 @@ namespace ServerStandIn
         public readonly List<Role> Applicants = new List<Role>();
         /// <summary>Building type (1-6, the guild window's Btn_building0-5) to its level; all start built at level 1.</summary>
         public readonly SortedDictionary<int, int> Buildings = new SortedDictionary<int, int> { { 1, 1 }, { 2, 1 }, { 3, 1 }, { 4, 1 }, { 5, 1 }, { 6, 1 } };
+        /// <summary>Heirloom-house draws made today.</summary>
+        public int HouseDraws;
         /// <summary>Roles invited and not yet answered (role ids).</summary>
         public readonly HashSet<long> Invited = new HashSet<long>();
 
@@ -208,6 +210,16 @@ namespace ServerStandIn
         /// in gold coins), the contribution it earns, and the potions its reward gives.
         /// </summary>
         public static readonly (int price, int contribution, int potions)[] PRAYERS = { (1000, 10, 1), (5000, 60, 2), (20, 300, 3) };
+        /// <summary>
+        /// The heirloom house (q_characterhouse): a draw costs HOUSE_COST times the guild level in
+        /// funds, a guild draws its level + 1 times a day, and the ten goods of a draw.
+        /// </summary>
+        public const long HOUSE_COST = 1000;
+        public static readonly (int, int)[] HouseGoods =
+        {
+            (GameState.START_SWORD, 1), (GameState.START_POTION, 1), (GameState.START_POTION, 2), (GameState.START_QUICK_POTION, 1), (GameState.START_POTION, 3),
+            (GameState.START_QUICK_POTION, 2), (GameState.START_POTION, 4), (GameState.START_QUICK_POTION, 3), (GameState.START_POTION, 5), (GameState.START_QUICK_POTION, 4),
+        };
         /// <summary>Cards of the draw-card game, and the goods (q_goods id, count) a card may show.</summary>
         public const int CARDS = 5;
         public static readonly (int, int)[] CardGoods = { (GameState.START_POTION, 1), (GameState.START_POTION, 3), (GameState.START_QUICK_POTION, 1), (GameState.START_QUICK_POTION, 2) };
@@ -304,6 +316,8 @@ namespace ServerStandIn
         public const int GUILD_LEVEL_FUNDS = 997005;
         public const int GUILD_BUILD_FUNDS = 997006;
         public const int GUILD_BUFF_CLAIMED = 997007;
+        public const int GUILD_HOUSE_FUNDS = 997008;
+        public const int GUILD_HOUSE_USED = 997009;
 
         /// <summary>Answers MSG when it is one of this part's requests; false leaves it to the others.</summary>
         private bool HandleGuild(Session s, object msg)
@@ -419,6 +433,15 @@ namespace ServerStandIn
                 case ReqShopBuyMessage m:
                     // Only the guild shop's purchases come here (GameTrade leaves them).
                     GuildShopBuy(s, mine, m.shopID, m.shopCount);
+                    return true;
+                case ReqGuildCharacterHouseCountMessage _:
+                    if (mine != null)
+                    {
+                        Send(s, new ResGuildCharacterHouseMessage { number = mine.HouseDraws });
+                    }
+                    return true;
+                case ReqGuildCharacterHouseMessage m:
+                    HouseDraw(s, mine, m.type);
                     return true;
                 case ReqGuildBuffMessage _:
                     ClaimBuff(s, mine);
@@ -1034,6 +1057,53 @@ namespace ServerStandIn
                 myContributegoldToday = me.GoldToday, myContributestoneToday = me.StoneToday,
             });
             Send(s, new ResShopresMessage { buyOrSale = 1 });
+        }
+
+        /// <summary>
+        /// The leader draws an heirloom for a member (type 1 the top contributor, 2 an online
+        /// member picked at random), paid from the guild funds; the goods go into the winner's bag
+        /// and every member hears who won what. Type 3 (the window's draw shown or closed) only
+        /// asks for the count.
+        /// </summary>
+        private void HouseDraw(Session s, Guild g, int type)
+        {
+            GuildMember me = g != null ? g.Member(s.Role.Id) : null;
+            if (me == null)
+            {
+                return;
+            }
+            if (type != 1 && type != 2 || me.Job != GuildMember.LEADER)
+            {
+                Send(s, new ResGuildCharacterHouseMessage { number = g.HouseDraws });
+                return;
+            }
+            long cost = GuildBook.HOUSE_COST * g.Level;
+            if (g.HouseDraws >= g.Level + 1 || g.Money < cost)
+            {
+                Send(s, new ResAlertMessage { index = g.Money < cost ? GUILD_HOUSE_FUNDS : GUILD_HOUSE_USED });
+                return;
+            }
+            GuildMember winner = null;
+            if (type == 1)
+            {
+                foreach (GuildMember m in g.Members)
+                {
+                    winner = winner == null || m.Contribute > winner.Contribute ? m : winner;
+                }
+            }
+            else
+            {
+                List<GuildMember> online = g.Members.FindAll(m => IsOnline(m.Role));
+                winner = online[state.Guilds.Dice.Next(online.Count)];
+            }
+            (int goods, int count) = GuildBook.HouseGoods[state.Guilds.Dice.Next(GuildBook.HouseGoods.Length)];
+            if (!AddGoods(SessionOf(winner.Role), winner.Role, new List<(int, int)> { (goods, count) }))
+            {
+                return;
+            }
+            g.Money -= cost;
+            g.HouseDraws++;
+            SendToMembers(g, new ResGuildCharacterHouseMessage { number = g.HouseDraws, playerName = winner.Role.Name, goodsindex = goods, goodsnumber = count });
         }
 
         /// <summary>A member claims the guild buff once a day (ResGuildBuff greys the button).</summary>

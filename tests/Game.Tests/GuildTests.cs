@@ -231,9 +231,9 @@ namespace Game.Tests
             }
         }
 
-        /// <summary>J68: the guild shop opens at level 2 and sells for contribution.</summary>
+        /// <summary>J68: the guild shop opens at level 2 and sells for contribution; the leader draws an heirloom.</summary>
         [Fact]
-        public void GuildShopSellsForContribution()
+        public void GuildShopSellsForContributionAndTheHouseDraws()
         {
             using (var run = new ClientRun())
             {
@@ -260,6 +260,19 @@ namespace Game.Tests
                 {
                     Assert.Equal(10, run.Server.State.Guilds.FindByName("Ravens").Members[0].Contribute);
                     Assert.Contains(run.RoleOf("acc1").Bag, i => i.modelId == 20101 && i.count > 3);
+                    run.Server.State.Guilds.FindByName("Ravens").Money = 5000;
+                }
+
+                // The heirloom house: the leader draws for the top contributor (himself).
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Center)/UIMainMenu/Btn_CloseMenu");
+                OpenGuild(run);
+                run.Click(Manage + "/TradeInfo/TradeActivities/Panel/Gurid/ActivitiesItem5");
+                run.WaitFor("BeginLabel  label \"Distribute0/3\"");
+                run.Click(Manage + "/HumanQualityHouse/Panel/Btn_Begin");
+                run.WaitFor("BeginLabel  label \"Distribute1/3\"");
+                lock (run.Server.State)
+                {
+                    Assert.Equal(3000, run.Server.State.Guilds.FindByName("Ravens").Money);
                 }
             }
         }
