@@ -283,6 +283,9 @@ public partial class UIMainController : UIController
     public void InitMainScene()
     {
         uiBottom.init();
+        // The chat window sets itself up once, so the HUD's mini chat (UIChat.UpdateMiniChat) shows
+        // lines before the window is first opened.
+        uiChat.Init();
         uiTopLeft.Show();
         uiTopRight.Init();
         uiTopRight.Show();
