@@ -67,8 +67,8 @@ namespace ServerStandIn
 
         private static readonly QuestDef[] Quests =
         {
-            new QuestDef { Chapter = 1, TaskId = 101, Type = QUEST_MAIN, Name = 996001, Desc = 996002, Target = 996003, Monster = WOLF, Count = 3, Exp = 200, Gold = 100, Start = true },
-            new QuestDef { Chapter = 2, TaskId = 201, Type = QUEST_BRANCH, Name = 996005, Desc = 996006, Target = 996003, Monster = WOLF, Count = 1, Exp = 50, Gold = 30, Start = true },
+            new QuestDef { Chapter = 1, TaskId = 101, Type = QUEST_MAIN, Name = 996001, Desc = 996002, Target = 996003, Monster = WOLF, Count = 3, Exp = 200, Gold = 100, Start = true, Npc = ELDER },
+            new QuestDef { Chapter = 2, TaskId = 201, Type = QUEST_BRANCH, Name = 996005, Desc = 996006, Target = 996003, Monster = WOLF, Count = 1, Exp = 50, Gold = 30, Start = true, Npc = ELDER },
             new QuestDef { Chapter = 3, TaskId = 301, Type = QUEST_BRANCH, Name = 996007, Desc = 996008, Target = 996003, Monster = WOLF, Count = 5, Exp = 120, Gold = 60, Npc = ELDER },
             // Daily (activity) quests, offered on the calendar's quest board.
             new QuestDef { Chapter = 10, TaskId = 1001, Type = QUEST_ACTIVITY, Name = 996150, Desc = 996152, Target = 996003, Monster = WOLF, Count = 4, Exp = 300, Gold = 150 },

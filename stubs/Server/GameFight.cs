@@ -67,12 +67,12 @@ namespace ServerStandIn
             public bool CanBeAttacked;
         }
 
-        /// <summary>A row of the client's skill table (skill_basic.xml): range, MP cost, cooldown.</summary>
+        /// <summary>A row of the client's skill table (skill_basic.xml): range and MP cost.</summary>
         private sealed class SkillRow
         {
             public int Id, Level, MaxLevel;
             public float Range;
-            public int NeedMp, CdMs;
+            public int NeedMp;
         }
 
         private static Dictionary<int, MonsterRow> monsterRows;
@@ -89,7 +89,6 @@ namespace ServerStandIn
         private readonly List<WorldMonster> monsters = new List<WorldMonster>();
         private readonly List<GroundDrop> drops = new List<GroundDrop>();
         private readonly HashSet<string> spawnedLines = new HashSet<string>();
-        private readonly Dictionary<long, DateTime> skillReady = new Dictionary<long, DateTime>();
         private long nextMonsterId = 700001, nextDropId = 800001;
         private Timer fightTimer;
 
@@ -127,7 +126,7 @@ namespace ServerStandIn
                 SkillRow row = new SkillRow
                 {
                     Id = IntAt(e, "q_skillID"), MaxLevel = Math.Max(1, IntAt(e, "q_max_level")), Range = IntAt(e, "q_range_limit"),
-                    NeedMp = IntAt(e, "q_need_mp"), CdMs = IntAt(e, "q_cd"),
+                    NeedMp = IntAt(e, "q_need_mp"),
                 };
                 string key = (string)e.Attribute("q_skillID_q_grade");
                 row.Level = key != null && key.Contains("_") ? int.Parse(key.Substring(key.IndexOf('_') + 1)) : 1;
@@ -347,8 +346,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// A learned skill (or the class's basic attack) on a living monster of the role's map within
-        /// the skill's range (q_range_limit, plus the monster's reach): it costs its MP (q_need_mp),
-        /// waits its cooldown (q_cd), starts on every client there (ResBeginSkill) and hits for the
+        /// the skill's range (q_range_limit, plus the monster's reach): it costs its MP (q_need_mp)
+        /// (the client keeps its cooldown, q_cd), starts on every client there (ResBeginSkill) and hits for the
         /// role's attack times (1 + half a level above the first) (ResSkillHurtResult, ResMonsterHpChange).
         /// Anything else fails (ResBeginSkillFail).
         /// </summary>
@@ -363,16 +362,13 @@ namespace ServerStandIn
             SkillRow skill;
             skillRows.TryGetValue(m.SkillID + "_" + level, out skill);
             WorldMonster target = m.TargetType == TYPE_ROLE_MONSTER ? monsters.Find(x => x.Id == m.TargetID && !x.Dead && x.MapId == role.MapId && x.Line == role.Line) : null;
-            DateTime ready;
-            bool cooling = skillReady.TryGetValue(role.Id * 100000 + m.SkillID, out ready) && ready > DateTime.UtcNow;
             bool known = skill != null && (role.Skills.ContainsKey(m.SkillID) || skill.Level == 1 && skill.MaxLevel == 1);
-            if (!known || target == null || role.Hp == 0 || cooling || role.Mp < skill.NeedMp
+            if (!known || target == null || role.Hp == 0 || role.Mp < skill.NeedMp
                 || Distance(role.X, role.Z, target.X, target.Z) > skill.Range + MONSTER_REACH)
             {
                 Send(s, new ResBeginSkillFailMessage { CasterID = role.Id, CasterType = TYPE_ROLE_PLAYER });
                 return;
             }
-            skillReady[role.Id * 100000 + m.SkillID] = DateTime.UtcNow.AddMilliseconds(skill.CdMs * 0.9);
             if (skill.NeedMp > 0)
             {
                 role.Mp -= (uint)skill.NeedMp;

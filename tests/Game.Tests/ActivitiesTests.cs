@@ -316,12 +316,12 @@ namespace Game.Tests
             {
                 run.EnterGame("qst52b");
                 run.WaitFor("QuestTrackItem_14_3_301_1");
-                Assert.True(UnityEngine.EngineDriver.RunUntil(() => MonsterManager.Instance.GetAllMonster().Count == 1, 30f));
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => MonsterManager.Instance.InMonsterList(900001), 30f));
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/TouchMini");
                 run.WaitFor("NPC_elder  toggle off");
                 run.Click(HUD + "/Anchor(Center)/UIMap/UI_CurMap/PanelList/Table/NPC_elder");
                 run.WaitFor("Label  label \"Thinning the Pack\"");
-                run.Click(HUD + "/Anchor(Center)/UI_07TaskNPC/TaskMenu_01/Task_Group/UiGrid/NPCSelecLink2");
+                run.Click(HUD + "/Anchor(Center)/UI_07TaskNPC/TaskMenu_01/Task_Group/UiGrid/NPCSelecLink4");
                 string screen = run.WaitFor("The pack has grown too large. Hunt five wolves.");
                 Assert.Contains("Label  label \"Accept\"", screen);
                 run.Click(HUD + "/Anchor(Center)/UI_07TaskNPC/TaskMenu_02/Btn_OK");

@@ -143,7 +143,7 @@ namespace Game.Tests
             {
                 run.EnterGame("acc1");
                 // The map is up once the objects around the role (the elder) stand in it.
-                Assert.True(UnityEngine.EngineDriver.RunUntil(() => MonsterManager.Instance.GetAllMonster().Count == 1, 30f));
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => MonsterManager.Instance.InMonsterList(900001), 30f));
                 run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/TouchMini");
                 run.WaitFor("NPC_elder  toggle off");
                 // The elder stands by the start point: choosing him in the list walks no further and talks to him.
@@ -164,7 +164,7 @@ namespace Game.Tests
                 var role = run.RoleOf("acc1");
                 int coins;
                 lock (run.Server.State) { role.Money += ServerStandIn.GameTcp.FLY_COINS; coins = role.Money; }
-                Assert.True(UnityEngine.EngineDriver.RunUntil(() => MonsterManager.Instance.GetAllMonster().Count == 1, 30f));
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => MonsterManager.Instance.InMonsterList(900001), 30f));
                 run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/TouchMini");
                 run.WaitFor("NPC_elder  toggle off");
                 run.Click(Hud + "/Anchor(Center)/UIMap/Btn_World");
