@@ -47,8 +47,23 @@ namespace ServerStandIn
         public bool Rolling;
     }
 
+    /// <summary>A team's roll for one drop: who may roll, what each rolled (0 = gave up), and when it ends.</summary>
+    public sealed class LootRoll
+    {
+        public long Id;
+        /// <summary>The goods as the roll window shows them (id = the drop's id).</summary>
+        public ItemAttribute Item;
+        public readonly List<long> Members = new List<long>();
+        public readonly Dictionary<long, int> Rolls = new Dictionary<long, int>();
+        public DateTime Ends;
+        /// <summary>The role that got the goods; 0 while rolling or when no one rolled.</summary>
+        public long Winner;
+    }
+
     public partial class GameTcp
     {
+        /// <summary>Seconds a team has to roll for a drop.</summary>
+        public const int ROLL_SECONDS = 30;
         /// <summary>Seconds a killed monster of a map stays dead.</summary>
         public const int RESPAWN_SECONDS = 10;
         /// <summary>Distance at which a monster notices a role and hits it, and at which a role picks up a drop.</summary>
@@ -70,7 +85,9 @@ namespace ServerStandIn
         /// <summary>A row of the client's skill table (skill_basic.xml): range and MP cost.</summary>
         private sealed class SkillRow
         {
-            public int Id, Level, MaxLevel;
+            public int Id, Level, MaxLevel, Job;
+            /// <summary>q_default_study 1: every role of its class knows it from the start.</summary>
+            public bool Default;
             public float Range;
             public int NeedMp;
         }
@@ -89,13 +106,21 @@ namespace ServerStandIn
         private readonly List<WorldMonster> monsters = new List<WorldMonster>();
         private readonly List<GroundDrop> drops = new List<GroundDrop>();
         private readonly HashSet<string> spawnedLines = new HashSet<string>();
-        private long nextMonsterId = 700001, nextDropId = 800001;
+        private readonly List<LootRoll> rolls = new List<LootRoll>();
+        private readonly Random dice = new Random();
+        private long nextMonsterId = 700001, nextDropId = 800001, nextRollId = 1;
         private Timer fightTimer;
 
         /// <summary>Every monster in the world, living or dead (read under lock(state)).</summary>
         public List<WorldMonster> Monsters
         {
             get { lock (state) { return new List<WorldMonster>(monsters); } }
+        }
+
+        /// <summary>The team rolls, running and ended (read under lock(state)).</summary>
+        public List<LootRoll> Rolls
+        {
+            get { lock (state) { return new List<LootRoll>(rolls); } }
         }
 
         /// <summary>Goods lying on the ground (read under lock(state)).</summary>
@@ -126,7 +151,7 @@ namespace ServerStandIn
                 SkillRow row = new SkillRow
                 {
                     Id = IntAt(e, "q_skillID"), MaxLevel = Math.Max(1, IntAt(e, "q_max_level")), Range = IntAt(e, "q_range_limit"),
-                    NeedMp = IntAt(e, "q_need_mp"),
+                    NeedMp = IntAt(e, "q_need_mp"), Job = IntAt(e, "q_skill_job"), Default = IntAt(e, "q_default_study") == 1,
                 };
                 string key = (string)e.Attribute("q_skillID_q_grade");
                 row.Level = key != null && key.Contains("_") ? int.Parse(key.Substring(key.IndexOf('_') + 1)) : 1;
@@ -264,6 +289,19 @@ namespace ServerStandIn
             }
         }
 
+        /// <summary>The role knows the skills every role of its class starts with (q_default_study), at level 1.</summary>
+        private static void DefaultSkills(Role role)
+        {
+            LoadFightData();
+            foreach (SkillRow row in skillRows.Values)
+            {
+                if (row.Default && row.Job == role.Job && row.Level == 1 && !role.Skills.ContainsKey(row.Id))
+                {
+                    role.Skills[row.Id] = 1;
+                }
+            }
+        }
+
         /// <summary>Sessions whose roles are in map MAPID, line LINE.</summary>
         private List<Session> InMapLine(long mapId, int line)
         {
@@ -294,6 +332,9 @@ namespace ServerStandIn
                     return true;
                 case ReqPickUpMessage m:
                     PickUp(s, s.Role, m);
+                    return true;
+                case ReqRollMessage m:
+                    Roll(s, s.Role, m);
                     return true;
                 case ReqShapeMoveMessage m:
                     Moved(s, s.Role, m.x, m.z, new ResShapeMoveMessage
@@ -362,7 +403,7 @@ namespace ServerStandIn
             SkillRow skill;
             skillRows.TryGetValue(m.SkillID + "_" + level, out skill);
             WorldMonster target = m.TargetType == TYPE_ROLE_MONSTER ? monsters.Find(x => x.Id == m.TargetID && !x.Dead && x.MapId == role.MapId && x.Line == role.Line) : null;
-            bool known = skill != null && (role.Skills.ContainsKey(m.SkillID) || skill.Level == 1 && skill.MaxLevel == 1);
+            bool known = skill != null && role.Skills.ContainsKey(m.SkillID);
             if (!known || target == null || role.Hp == 0 || role.Mp < skill.NeedMp
                 || Distance(role.X, role.Z, target.X, target.Z) > skill.Range + MONSTER_REACH)
             {
@@ -440,7 +481,11 @@ namespace ServerStandIn
             CountQuestKill(s, role, m.ModelId);
         }
 
-        /// <summary>The monster's drops fall around it, seen by the killer alone.</summary>
+        /// <summary>
+        /// The monster's drops: for a killer in a team with other members in the map (or played by
+        /// the server) each is rolled for (StartRoll); otherwise they fall around it, seen by the
+        /// killer alone.
+        /// </summary>
         private void DropLoot(Session s, Role role, WorldMonster m)
         {
             (int Goods, int Count)[] list;
@@ -448,15 +493,121 @@ namespace ServerStandIn
             {
                 return;
             }
+            List<long> team = TeamHere(role);
             ResRoundObjectsMessage round = new ResRoundObjectsMessage();
             foreach ((int goods, int count) in list)
             {
+                if (team.Count > 1)
+                {
+                    StartRoll(team, goods, count);
+                    continue;
+                }
                 GroundDrop d = new GroundDrop { Id = nextDropId++, ModelId = goods, Count = count, MapId = m.MapId, Line = m.Line, X = m.X, Z = m.Z };
                 d.Owners.Add(role.Id);
                 drops.Add(d);
                 round.goods.Add(DropInfo(d, role.Id));
             }
-            Send(s, round);
+            if (round.goods.Count > 0)
+            {
+                Send(s, round);
+            }
+        }
+
+        /// <summary>The role's team members in its map line, or played by the server; just the role without a team.</summary>
+        private List<long> TeamHere(Role role)
+        {
+            List<long> here = new List<long> { role.Id };
+            if (role.Trade.Team == null)
+            {
+                return here;
+            }
+            foreach (long id in role.Trade.Team.Members)
+            {
+                Session other = OnlineSession(id);
+                Role member = other != null ? other.Role : RoleById(id);
+                if (id == role.Id || member == null)
+                {
+                    continue;
+                }
+                if (other != null ? other.InMap && member.MapId == role.MapId && member.Line == role.Line : member.Trade.Online)
+                {
+                    here.Add(id);
+                }
+            }
+            return here;
+        }
+
+        /// <summary>
+        /// A roll for COUNT goods GOODS among MEMBERS: each member's client gets the roll window
+        /// (ResPushRolls, ROLL_SECONDS to answer); members the server plays roll at once.
+        /// </summary>
+        private void StartRoll(List<long> members, int goods, int count)
+        {
+            LootRoll r = new LootRoll
+            {
+                Id = nextRollId++, Ends = DateTime.UtcNow.AddSeconds(ROLL_SECONDS),
+                Item = new ItemAttribute { id = nextDropId++, type = 500, modelId = goods, count = count },
+            };
+            r.Members.AddRange(members);
+            rolls.Add(r);
+            ResPushRollsMessage push = new ResPushRollsMessage { rollsID = r.Id, countDown = ROLL_SECONDS * 1000L };
+            push.equip.Add(ProtoBuf.Serializer.ChangeType<ItemAttribute, com.game.proto.Goods>(r.Item));
+            foreach (long id in members)
+            {
+                Session other = OnlineSession(id);
+                if (other != null)
+                {
+                    Send(other, push);
+                }
+                else
+                {
+                    r.Rolls[id] = dice.Next(1, 101);
+                }
+            }
+            StartFightTimer();
+        }
+
+        /// <summary>
+        /// The role rolls (1-100) or gives up (0) on a running roll it is part of; its window closes
+        /// that goods (ResRoll). When every member has answered the roll ends (EndRoll).
+        /// </summary>
+        private void Roll(Session s, Role role, ReqRollMessage m)
+        {
+            LootRoll r = rolls.Find(x => x.Id == m.rollsID && x.Item.id == m.goodsID && x.Ends > DateTime.MinValue);
+            if (r == null || !r.Members.Contains(role.Id) || r.Rolls.ContainsKey(role.Id))
+            {
+                return;
+            }
+            r.Rolls[role.Id] = m.giveUp ? 0 : dice.Next(1, 101);
+            Send(s, new ResRollMessage { goodsID = r.Item.id });
+            if (r.Members.TrueForAll(id => r.Rolls.ContainsKey(id)))
+            {
+                EndRoll(r);
+            }
+        }
+
+        /// <summary>The highest roll (the first of equal ones) gets the goods into its bag; no roll above 0 leaves them to no one.</summary>
+        private void EndRoll(LootRoll r)
+        {
+            r.Ends = DateTime.MinValue;
+            foreach (long id in r.Members)
+            {
+                int best;
+                if (r.Rolls.TryGetValue(id, out best) && best > 0 && (r.Winner == 0 || best > r.Rolls[r.Winner]))
+                {
+                    r.Winner = id;
+                }
+            }
+            if (r.Winner == 0)
+            {
+                return;
+            }
+            Session winner = OnlineSession(r.Winner);
+            Role role = winner != null ? winner.Role : RoleById(r.Winner);
+            if (role == null || !AddGoods(winner, role, new List<(int, int)> { (r.Item.modelId, r.Item.count) }))
+            {
+                r.Winner = 0;
+            }
         }
 
         /// <summary>
@@ -517,7 +668,7 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Each half second: dead monsters whose time is up come back at home; a living monster
+        /// Each half second: rolls whose time is up end; dead monsters whose time is up come back at home; a living monster
         /// fights the role that hit it (running up to it within MONSTER_CHASE) or the first living
         /// role within MONSTER_REACH, one blow of
         /// its level's strength every MONSTER_BLOW_SECONDS (GameWorld's HitRole), and forgets a
@@ -528,6 +679,10 @@ namespace ServerStandIn
             lock (state)
             {
                 DateTime now = DateTime.UtcNow;
+                foreach (LootRoll r in rolls.FindAll(x => x.Ends > DateTime.MinValue && x.Ends <= now))
+                {
+                    EndRoll(r);
+                }
                 foreach (WorldMonster m in monsters.ToList())
                 {
                     if (m.Dead)

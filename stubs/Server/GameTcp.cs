@@ -370,6 +370,7 @@ namespace ServerStandIn
             NpcsOnEnterMap(role, round);
             MonstersOnEnterMap(role, round);
             Send(s, round);
+            DefaultSkills(role);
             ResLearnedSkillMessage skills = new ResLearnedSkillMessage();
             foreach (KeyValuePair<int, int> kv in role.Skills)
             {
