@@ -43,11 +43,16 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         }
     }
 
+    /// <summary>Entering waits for the opening movie: the map loaded under it is not yet told to the server.</summary>
+    private bool enterHeldByMovie;
+
     /// <summary>
     /// ResSelectPlayer: the selected role is in the world. The message is kept in
-    /// GameApp.EnterGameMsg; while the opening movie plays, entering waits until the movie ends,
-    /// which calls this again with the kept message. Entering starts the heartbeat and the ping.
-    /// The map itself comes with ResChangeMap.
+    /// GameApp.EnterGameMsg. A role just made on an account that had none (isNewRole) first sees
+    /// the opening movie: it plays once its map has loaded (SendLoadFinished makes StartMovie)
+    /// and entering waits until the movie ends or is skipped, which calls this again with the kept
+    /// message; then the server hears that the map has loaded. Entering starts the heartbeat and
+    /// the ping. The map itself comes with ResChangeMap.
     /// </summary>
     public void OnEnterScene(CmdInfo cmd)
     {
@@ -55,15 +60,58 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         {
             return;
         }
+        if (isNewRole)
+        {
+            isNewRole = false;
+            UnitySingleton<GameApp>.Instance.PlayStartMovie = true;
+        }
         UnitySingleton<GameApp>.Instance.EnterGameMsg = cmd;
         if (UnitySingleton<GameApp>.Instance.PlayStartMovie)
         {
+            enterHeldByMovie = true;
             return;
         }
         ResSelectPlayerMessage msg = ProtobufSerializer.GetInstance().protobufDeserToObject<ResSelectPlayerMessage>(cmd.body);
         Helper.LogError.Invoke("进入游戏:" + msg.playerid);
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         UnitySingleton<UIManager>.Instance.OnLoginGame();
+        if (enterHeldByMovie)
+        {
+            enterHeldByMovie = false;
+            EndStartMovie();
+            SendLoadFinished();
+        }
+    }
+
+    /// <summary>
+    /// The opening movie is over: its roles leave the map, the movie object goes, and the hidden
+    /// main player shows again and is looked after as usual (RoleManager.bStartMovie).
+    /// </summary>
+    private void EndStartMovie()
+    {
+        StartMoviePlay movie = StartMoviePlay.GetStartMoviePlay;
+        if (movie != null)
+        {
+            foreach (RoleItem item in movie.ConfigData.RoleItemList)
+            {
+                Role role = movie.GetRole(item.RoleIndex);
+                if (role is Player)
+                {
+                    UnitySingleton<PlayerManager>.Instance.DelPlayer(role.ID);
+                }
+                else if (role != null)
+                {
+                    UnitySingleton<MonsterManager>.Instance.DelMonster(role.ID);
+                }
+            }
+            GameObject.Destroy(movie.gameObject);
+        }
+        MySingleton<RoleManager>.Instance.bStartMovie = false;
+        Player main = UnitySingleton<PlayerManager>.Instance.GetMainPlayer();
+        if (main != null)
+        {
+            main.gameObject.SetActive(true);
+        }
     }
     #endregion
 

@@ -1,11 +1,34 @@
+using System.Linq;
 using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>J08: the boss intro of a map (bossmovieconfig) shows its skip button; skipping ends it.</summary>
+    /// <summary>J08: the opening movie of a new role and the boss intro of a map (bossmovieconfig) show their skip buttons; skipping ends them.</summary>
     public class MovieTests
     {
         const string Skip = "Btn_SkipBossMovie";
+
+        [Fact]
+        public void ANewRoleSeesTheOpeningMovieAndCanSkipIt()
+        {
+            using (var run = new ClientRun())
+            {
+                run.LogIn("olga", "pw");
+                run.WaitFor("Gread_Maxserver");
+                run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
+                run.WaitFor("Input_Name");
+                run.Click(ClientRun.Panel + "/CreatRoleUI/Bottom/Btn_CreatRole");
+                string screen = run.WaitFor("CloseMovie");
+                Assert.Contains("CloseMovie\n            Label  label \"Skip\"", screen.Replace("\r", ""));
+                Assert.DoesNotContain("Label_Lv", screen);
+                run.Click("MainUI/Camera/Anchor/Panel/UIBarrage/CloseMovie");
+                screen = run.WaitFor("Label_Lv");
+                Assert.DoesNotContain("UIBarrage", screen);
+                Assert.DoesNotContain("Mira the Archer", screen);
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.Sessions.Single().InMap, 10f));
+                Assert.Equal(1, run.RoleOf("olga").HotKeys[(int)JoyStickType.joyStickType_AutoFight]);
+            }
+        }
 
         [Fact]
         public void TheBossIntroOfMap2CanBeSkipped()
