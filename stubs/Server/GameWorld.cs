@@ -40,14 +40,14 @@ namespace ServerStandIn
             public int MapId;
             public float X;
             public float Z;
-            /// <summary>Its services: NPCServiceType number and the string id of the link the talk window shows.</summary>
+            /// <summary>Its services: NPCServiceType number, the string id of the link the talk window shows and, for a journey (Trans), the map it leads to.</summary>
             public int[][] Services;
         }
 
-        /// <summary>The NPCs of the world (model 40001 is the elder by map 1's start point, who sells the village wares).</summary>
+        /// <summary>The NPCs of the world (model 40001 is the elder by map 1's start point, who sells the village wares, keeps the depot and sends travellers to Ember Gorge).</summary>
         public static readonly List<WorldNpc> Npcs = new List<WorldNpc>
         {
-            new WorldNpc { Id = 900001, ModelId = 40001, MapId = GameState.MAP_ID, X = 11f, Z = 11f, Services = new[] { new[] { 2, 993103 }, new[] { 1, 0 } } },
+            new WorldNpc { Id = 900001, ModelId = 40001, MapId = GameState.MAP_ID, X = 11f, Z = 11f, Services = new[] { new[] { 2, 993103 }, new[] { 5, 993104 }, new[] { 3, 993230, 2 }, new[] { 1, 0 } } },
         };
 
         /// <summary>Puts the NPCs of the role's map into the objects around it sent on entering the map.</summary>
@@ -75,7 +75,9 @@ namespace ServerStandIn
         /// <summary>
         /// A click on an NPC of the role's map within reach (6 units, as the talk window closes
         /// beyond) with type 0 answers its services (ResNpcServices); a click on one of its
-        /// services does it: the shop (2) opens the NPC shop. Anything else is ignored.
+        /// services does it: the shop (2) opens the NPC shop, the depot (NpcStore 5) the warehouse
+        /// (its goods as bag 1, from this NPC), a journey (Trans 3) takes the role for free to its
+        /// map's start point. Anything else is ignored.
         /// </summary>
         private void ClickNpc(Session s, Role role, ReqNpcClickMessage m)
         {
@@ -89,13 +91,34 @@ namespace ServerStandIn
                 ResNpcServicesMessage res = new ResNpcServicesMessage { npcId = npc.Id };
                 foreach (int[] service in npc.Services)
                 {
-                    res.services.Add(new NpcService { serviceId = service[0], serviceName = service[1].ToString() });
+                    res.services.Add(new NpcService { serviceId = service[0], serviceName = service[1].ToString(), serviceParameter = service.Length > 2 ? service[2].ToString() : "" });
                 }
                 Send(s, res);
+                return;
             }
-            else if (m.typeID == (int)NPCServiceType.Shop && Array.Exists(npc.Services, x => x[0] == m.typeID))
+            int[] offered = Array.Find(npc.Services, x => x[0] == m.typeID);
+            if (offered == null)
             {
-                ShopData(s, (int)ShopType.NpcShop);
+                return;
+            }
+            switch ((NPCServiceType)m.typeID)
+            {
+                case NPCServiceType.Shop:
+                    ShopData(s, (int)ShopType.NpcShop);
+                    break;
+                case NPCServiceType.NpcStore:
+                    ResBackpackListMessage depot = Backpack(role, 1);
+                    depot.npcId = npc.Id;
+                    Send(s, depot);
+                    break;
+                case NPCServiceType.Trans:
+                    role.MapId = offered[2];
+                    role.MapModelId = offered[2];
+                    role.X = GameState.START_X;
+                    role.Z = GameState.START_Z;
+                    s.InMap = false;
+                    Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+                    break;
             }
         }
 

@@ -72,7 +72,8 @@ namespace Game.Tests
 
         /// <summary>
         /// From the start into the game with a new role of a new account NAME: log in, enter the
-        /// server, create the role the screen offers (which enters the game) and wait for the main HUD.
+        /// server, create the role the screen offers (which enters the game, the opening movie first)
+        /// and wait for the main HUD and the role in its map.
         /// </summary>
         public void EnterGame(string name)
         {
@@ -82,6 +83,9 @@ namespace Game.Tests
             WaitFor("Input_Name");
             Click(Panel + "/CreatRoleUI/Bottom/Btn_CreatRole");
             WaitFor("Label_Lv");
+            if (!EngineDriver.RunUntil(() => Server.Sessions.Exists(x => x.InMap && x.Account.Name == name), 60f))
+                throw new Xunit.Sdk.XunitException("the role never entered its map:\n" + Screen());
+            Wait(1f);
         }
 
         /// <summary>

@@ -171,6 +171,32 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheElderKeepsTheDepotAndSendsTravellersToEmberGorge()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("acc1");
+                var role = run.RoleOf("acc1");
+                const string Links = Hud + "/Anchor(Center)/UI_07TaskNPC/TaskMenu_01/Task_Group/UiGrid/";
+                run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/TouchMini");
+                run.Click(Hud + "/Anchor(Center)/UIMap/UI_CurMap/PanelList/Table/NPC_elder");
+                run.WaitFor("Open my depot");
+                run.Click(Links + "NPCSelecLink2");
+                run.WaitFor("UI_Storage");
+                run.Click(Hud + "/Anchor(Center)/UIMainMenu/Btn_CloseMenu");
+                run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/TouchMini");
+                run.Click(Hud + "/Anchor(Center)/UIMap/UI_CurMap/PanelList/Table/NPC_elder");
+                run.WaitFor("Take me to Ember Gorge");
+                run.Click(Links + "NPCSelecLink3");
+                run.WaitFor("Label_MapName  label \"Ember Gorge\"");
+                Assert.Equal(2, role.MapId);
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.Sessions.Single().InMap, 30f));
+                // Map 2's boss intro runs 20 s; it is left to end before the client is torn down.
+                run.Wait(21);
+            }
+        }
+
+        [Fact]
         public void TheWorldMapFliesToAnotherMapForCoins()
         {
             using (var run = new ClientRun())
