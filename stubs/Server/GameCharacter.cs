@@ -182,6 +182,9 @@ namespace ServerStandIn
                 case ReqRefineMakeSureMessage m:
                     RefineKeep(s, role, m.ID);
                     return true;
+                case ReqPunchHoleMessage m:
+                    PunchHole(s, role, m);
+                    return true;
                 case ReqRefinelevelUpMessage m:
                     RefineStar(s, role, m.ID);
                     return true;
@@ -674,6 +677,170 @@ namespace ServerStandIn
             res.NewAddon.AddRange(RefineAddons(item, RefineTop(item)));
             Send(s, res);
             Send(s, new ResObjInRefineMessage { ID = item.id, type = 2, curAddonItem = RefineLuck(item) });
+        }
+
+        /// <summary>Gem addons (flag 3, EGAP_INLAY_*): holes the item has (min), holes open (min), the gem in hole 1..5 (value1).</summary>
+        private const int FLAG_GEM = 3, ADDON_MAX_HOLE = 120, ADDON_OPEN_HOLE = 121, ADDON_HOLE_1 = 122;
+
+        /// <summary>The goods row of MODELID in goods_basic (the columns GoodsTable does not keep).</summary>
+        public static System.Xml.Linq.XElement GoodsRow(int modelId)
+        {
+            return DataTable.Rows("xml_goods_goods_basic", "goods_basic", "q_goods").Find(e => DataTable.Int(e, "q_id") == modelId);
+        }
+
+        /// <summary>The hole rows of q_goodsinlay: row i opens the hole after i open ones.</summary>
+        private static List<System.Xml.Linq.XElement> HoleCosts()
+        {
+            return DataTable.Rows("xml_other_q_goodsinlay", "q_goodsinlay", "q_goodsinlay");
+        }
+
+        /// <summary>A new item: equipment gets as many gem holes (all closed) as q_goodsinlay has rows.</summary>
+        public static ItemAttribute WithGemHoles(ItemAttribute item)
+        {
+            if (GoodsTable.Get(item.modelId).EquipType > 0 && HoleCosts().Count > 0)
+            {
+                item.addition.Add(new ItemAddition { type = ADDON_MAX_HOLE, flag = FLAG_GEM, minvalue = HoleCosts().Count, maxvalue = HoleCosts().Count });
+            }
+            return item;
+        }
+
+        private static int GemAddon(ItemAttribute item, int type, bool value1)
+        {
+            ItemAddition a = item.addition.Find(x => x.type == type && x.flag == FLAG_GEM);
+            return a == null ? 0 : value1 ? a.value1 : a.minvalue;
+        }
+
+        /// <summary>Pieces of goods MODELID in the bag.</summary>
+        private static int BagCount(Role role, int modelId)
+        {
+            int owned = 0;
+            foreach (ItemAttribute i in role.Bag)
+            {
+                if (i.modelId == modelId)
+                {
+                    owned += i.count;
+                }
+            }
+            return owned;
+        }
+
+        /// <summary>Takes COUNT pieces of goods MODELID out of the bag's stacks (the caller checked there are enough).</summary>
+        private void TakeGoods(Session s, Role role, int modelId, int count)
+        {
+            while (count > 0)
+            {
+                ItemAttribute stack = role.Bag.Find(i => i.modelId == modelId);
+                int used = Math.Min(count, stack.count);
+                TakeFromStack(s, role, stack, used);
+                count -= used;
+            }
+        }
+
+        /// <summary>Tells the client the item's gem addons as they are now (ResStrengthenUp InlayStone replaces them all).</summary>
+        private void PushGems(Session s, ItemAttribute item)
+        {
+            ResStrengthenUpMessage res = new ResStrengthenUpMessage { ID = item.id, Reslut = new EquipmentUpData { type = EquipmentUpType.InlayStone } };
+            foreach (ItemAddition a in item.addition.FindAll(x => x.flag == FLAG_GEM))
+            {
+                res.Reslut.updatalist.Add(new UpAddonItem { type = a.type, flag = a.flag, minvalue = a.minvalue, maxvalue = a.maxvalue, value1 = a.value1 });
+            }
+            Send(s, res);
+        }
+
+        /// <summary>
+        /// The inlay window's requests on a bag or worn item. Type 1 opens the next hole for the
+        /// strengthen stones its q_goodsinlay row names, type 11 for that row's diamonds. Type 2
+        /// sets gem STONEID from the bag into open hole HOLEPOS (1-based) for the gem's
+        /// q_InlayCost money; a gem of the same q_StoneType may not be set twice. Type 3 takes the
+        /// gem in HOLEPOS back into the bag for its q_UnInlayGold money. Each success pushes the
+        /// item's gem addons, then ResPunchHole with the type done (11 answers as 1); a request the
+        /// role cannot pay or that breaks a rule is refused silently.
+        /// </summary>
+        private void PunchHole(Session s, Role role, ReqPunchHoleMessage m)
+        {
+            ItemAttribute item = FindOwnItem(role, m.ID);
+            int max = item != null ? GemAddon(item, ADDON_MAX_HOLE, false) : 0;
+            if (max == 0)
+            {
+                return;
+            }
+            int open = GemAddon(item, ADDON_OPEN_HOLE, false);
+            int type = m.type;
+            if (type == 1 || type == 11)
+            {
+                if (open >= max || open >= HoleCosts().Count)
+                {
+                    return;
+                }
+                System.Xml.Linq.XElement cost = HoleCosts()[open];
+                int stuff = DataTable.Int(cost, "q_goods"), num = DataTable.Int(cost, "q_num"), gems = DataTable.Int(cost, "q_diamond");
+                if (type == 1)
+                {
+                    if (BagCount(role, stuff) < num)
+                    {
+                        return;
+                    }
+                    TakeGoods(s, role, stuff, num);
+                }
+                else
+                {
+                    if (role.Gold < gems)
+                    {
+                        return;
+                    }
+                    role.Gold -= gems;
+                    PushMoney(s, role);
+                }
+                item.addition.RemoveAll(x => x.type == ADDON_OPEN_HOLE && x.flag == FLAG_GEM);
+                item.addition.Add(new ItemAddition { type = ADDON_OPEN_HOLE, flag = FLAG_GEM, minvalue = open + 1, maxvalue = max });
+                type = 1;
+            }
+            else if (type == 2)
+            {
+                ItemAttribute gem = role.Bag.Find(i => i.id == m.StoneID);
+                System.Xml.Linq.XElement row = gem != null ? GoodsRow(gem.modelId) : null;
+                if (row == null || DataTable.Int(row, "q_UseType") != 6 || m.HolePos < 1 || m.HolePos > open
+                    || GemAddon(item, ADDON_HOLE_1 + m.HolePos - 1, true) != 0 || role.Money < DataTable.Int(row, "q_InlayCost"))
+                {
+                    return;
+                }
+                int kind = DataTable.Int(row, "q_StoneType");
+                for (int hole = 0; hole < open; hole++)
+                {
+                    int other = GemAddon(item, ADDON_HOLE_1 + hole, true);
+                    if (other != 0 && DataTable.Int(GoodsRow(other), "q_StoneType") == kind)
+                    {
+                        return;
+                    }
+                }
+                role.Money -= DataTable.Int(row, "q_InlayCost");
+                PushMoney(s, role);
+                TakeFromStack(s, role, gem, 1);
+                item.addition.Add(new ItemAddition { type = ADDON_HOLE_1 + m.HolePos - 1, flag = FLAG_GEM, value1 = gem.modelId });
+            }
+            else if (type == 3)
+            {
+                int modelId = m.HolePos >= 1 && m.HolePos <= open ? GemAddon(item, ADDON_HOLE_1 + m.HolePos - 1, true) : 0;
+                System.Xml.Linq.XElement row = modelId != 0 ? GoodsRow(modelId) : null;
+                if (row == null || role.Money < DataTable.Int(row, "q_UnInlayGold"))
+                {
+                    return;
+                }
+                List<(int, int)> back = new List<(int, int)> { (modelId, 1) };
+                if (!AddGoods(s, role, back))
+                {
+                    return;
+                }
+                role.Money -= DataTable.Int(row, "q_UnInlayGold");
+                PushMoney(s, role);
+                item.addition.RemoveAll(x => x.type == ADDON_HOLE_1 + m.HolePos - 1 && x.flag == FLAG_GEM);
+            }
+            else
+            {
+                return;
+            }
+            PushGems(s, item);
+            Send(s, new ResPunchHoleMessage { type = type, result = 1 });
         }
 
         private static int FreeSlot(List<ItemAttribute> bag, int size)

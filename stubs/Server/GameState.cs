@@ -157,7 +157,7 @@ namespace ServerStandIn
         {
             lock (this)
             {
-                return new com.game.proto.ItemAttribute { id = nextItemID++, type = 500, modelId = modelId, count = count, gridId = gridId };
+                return GameTcp.WithGemHoles(new com.game.proto.ItemAttribute { id = nextItemID++, type = 500, modelId = modelId, count = count, gridId = gridId });
             }
         }
 

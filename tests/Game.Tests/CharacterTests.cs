@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using ServerStandIn;
 using Xunit;
@@ -362,6 +363,55 @@ namespace Game.Tests
                 run.Wait(1);
                 Assert.Equal(50, role.Gold);
                 Assert.DoesNotContain("start1", Block(run, "03EquipRefine/Startgroup"));
+            }
+        }
+
+        // J25: the HUD's inlay button opens the inlay tab; the sword goes in, a hole is opened with a stone, a ruby is set, a second ruby is refused, the ruby comes out again.
+        [Fact]
+        public void InlaySetsAndRemovesGem()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr25");
+                var role = run.RoleOf("chr25");
+                lock (run.Server.State)
+                {
+                    role.Money = 1000;
+                    run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new List<(int, int)> { (30001, 1), (40001, 2) });
+                }
+                const string Inlay = Forge + "/04UIInlay";
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_StrengthenInfo");
+                run.WaitFor("Icon_Ruby");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("Iron Sword");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("numlabel  label \"1/1\"");
+                run.Click(Inlay + "/Btn_Bore");
+                run.WaitFor("numlabel  label \"0/2\"");
+                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
+                var ruby = role.Bag.Single(i => i.modelId == 40001);
+                run.Click(Grid + "/Box_PackageItem" + ruby.gridId);
+                run.WaitFor("Ruby");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("lable  label \"Ruby\"");
+                Assert.Contains("Icon_Ruby", Block(run, "04UIInlay/Btn_0"));
+                Assert.Equal(900, role.Money);
+                Assert.Equal(1, role.Bag.Single(i => i.modelId == 40001).count);
+                Assert.DoesNotContain(role.Bag, i => i.modelId == 30001);
+                // A second ruby: the client refuses a gem of a kind already inlaid.
+                run.Click(Grid + "/Box_PackageItem" + ruby.gridId);
+                run.WaitFor("Ruby");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("A gem of that kind is already inlaid.");
+                run.Click(Inlay + "/Btn_0");
+                run.WaitFor("Label  label \"Remove\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.Wait(1);
+                Assert.DoesNotContain("Icon_Ruby", Block(run, "04UIInlay/Btn_0"));
+                Assert.Equal(2, role.Bag.Single(i => i.modelId == 40001).count);
+                Assert.Equal(850, role.Money);
             }
         }
     }
