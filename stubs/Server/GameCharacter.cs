@@ -185,6 +185,9 @@ namespace ServerStandIn
                 case ReqPunchHoleMessage m:
                     PunchHole(s, role, m);
                     return true;
+                case ReqComposeMessage m:
+                    Compose(s, role, m.BasePropIndex, m.type);
+                    return true;
                 case ReqRefinelevelUpMessage m:
                     RefineStar(s, role, m.ID);
                     return true;
@@ -841,6 +844,36 @@ namespace ServerStandIn
             }
             PushGems(s, item);
             Send(s, new ResPunchHoleMessage { type = type, result = 1 });
+        }
+
+        /// <summary>
+        /// Merges four pieces of goods MODELID into one of its q_UpLevelID, paying the new goods'
+        /// q_ComposeGold money a merge: once (type 1) or as often as the pieces allow (type 2).
+        /// Refused when there are fewer than four pieces, too little money or no room for the
+        /// result. The bag changes are pushed, then ResPunchHole type 4 (the compose window's answer).
+        /// </summary>
+        private void Compose(Session s, Role role, int modelId, int type)
+        {
+            System.Xml.Linq.XElement row = GoodsRow(modelId);
+            int next = DataTable.Int(row, "q_UpLevelID");
+            int merges = BagCount(role, modelId) / 4;
+            if (next <= 0 || GoodsRow(next) == null || merges == 0)
+            {
+                return;
+            }
+            if (type != 2)
+            {
+                merges = 1;
+            }
+            int cost = merges * DataTable.Int(GoodsRow(next), "q_ComposeGold");
+            if (role.Money < cost || !AddGoods(s, role, new List<(int, int)> { (next, merges) }))
+            {
+                return;
+            }
+            TakeGoods(s, role, modelId, 4 * merges);
+            role.Money -= cost;
+            PushMoney(s, role);
+            Send(s, new ResPunchHoleMessage { type = 4, result = 1 });
         }
 
         private static int FreeSlot(List<ItemAttribute> bag, int size)

@@ -414,5 +414,48 @@ namespace Game.Tests
                 Assert.Equal(850, role.Money);
             }
         }
+
+        // J26: the compose tab takes nine rubies from the bag; one merge, then merge all (one more), each paid; one ruby left is too few.
+        [Fact]
+        public void ComposeMergesRubies()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr26");
+                var role = run.RoleOf("chr26");
+                lock (run.Server.State)
+                {
+                    role.Money = 500;
+                    run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new List<(int, int)> { (40001, 9) });
+                }
+                const string Compose = Forge + "/05UICompose";
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_Ruby");
+                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
+                run.Click(Forge + "/CheckBoxList/Grid/Btn_Compose");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("Ruby");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("lable  label \"Flawless Ruby+2\"");
+                Assert.Contains("numlabel  label \"200\"", Block(run, "05UICompose"));
+                run.Click(Compose + "/Btn_ComposeOne");
+                run.WaitFor("lable  label \"Flawless Ruby+1\"");
+                Assert.Equal(300, role.Money);
+                Assert.Equal(5, role.Bag.Single(i => i.modelId == 40001).count);
+                Assert.Equal(1, role.Bag.Single(i => i.modelId == 40002).count);
+                run.Click(Compose + "/Btn_ComposeNum");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("lable  label \"Flawless Ruby+0\"");
+                Assert.Equal(100, role.Money);
+                Assert.Equal(1, role.Bag.Single(i => i.modelId == 40001).count);
+                Assert.Equal(2, role.Bag.Single(i => i.modelId == 40002).count);
+                Assert.DoesNotContain("Icon_Ruby\"", Block(run, "05UICompose/Btn_0"));
+                // One ruby left: the client says four are needed.
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("Name: Ruby");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("You need at least 4 of these to merge them.");
+            }
+        }
     }
 }
