@@ -191,6 +191,9 @@ namespace ServerStandIn
                 case ReqComposeMessage m:
                     Compose(s, role, m.BasePropIndex, m.type);
                     return true;
+                case ReqInheritanceMessage m:
+                    Inherit(s, role, m.goodsID1, m.goodsID2, m.costType);
+                    return true;
                 case ReqRefinelevelUpMessage m:
                     RefineStar(s, role, m.ID);
                     return true;
@@ -916,6 +919,83 @@ namespace ServerStandIn
             role.Money -= cost;
             PushMoney(s, role);
             Send(s, new ResPunchHoleMessage { type = 4, result = 1 });
+        }
+
+        /// <summary>
+        /// Moves the strengthen level of item FROMID onto item TOID of the same slot kind when it is
+        /// higher there. The q_inherit row of that level names the price of each way to pay
+        /// (COSTTYPE 1 diamonds, 2 gold: "kind,goods=count;...") and its odds ("kind_rate" in
+        /// 1/10000). The price is taken either way; on success the target gets the level and its
+        /// bonus, the source drops to 0, both pushed (ResStrengthenUp InheritanceSucess), and
+        /// ResInheritance says 1; on failure it says 0.
+        /// </summary>
+        private void Inherit(Session s, Role role, long fromId, long toId, int costType)
+        {
+            ItemAttribute from = FindOwnItem(role, fromId), to = FindOwnItem(role, toId);
+            int level = from != null ? StrengthenLevel(from) : 0;
+            if (to == null || from == to || level == 0 || StrengthenLevel(to) >= level
+                || GoodsTable.Get(from.modelId).EquipType != GoodsTable.Get(to.modelId).EquipType)
+            {
+                return;
+            }
+            System.Xml.Linq.XElement row = DataTable.Rows("xml_other_q_inherit", "q_inherit", "q_inherit").Find(e => DataTable.Int(e, "q_level") == level);
+            int price = 0, odds = 0;
+            foreach (string part in ((string)row?.Attribute("q_cost") ?? "").Split(';'))
+            {
+                string[] kind = part.Split(',');
+                string[] goods = kind.Length == 2 ? kind[1].Split('=') : new string[0];
+                if (goods.Length == 2 && kind[0] == costType.ToString())
+                {
+                    int.TryParse(goods[1], out price);
+                }
+            }
+            foreach (string part in ((string)row?.Attribute("q_rate") ?? "").Split(';'))
+            {
+                string[] kind = part.Split('_');
+                if (kind.Length == 2 && kind[0] == costType.ToString())
+                {
+                    int.TryParse(kind[1], out odds);
+                }
+            }
+            if (row == null || price == 0 || (costType == 1 ? role.Gold : role.Money) < price)
+            {
+                return;
+            }
+            if (costType == 1)
+            {
+                role.Gold -= price;
+            }
+            else
+            {
+                role.Money -= price;
+            }
+            PushMoney(s, role);
+            int dice;
+            lock (strengthenDice)
+            {
+                dice = strengthenDice.Next(10000);
+            }
+            if (dice >= odds)
+            {
+                Send(s, new ResInheritanceMessage { ret = 0 });
+                return;
+            }
+            foreach (ItemAttribute item in new[] { to, from })
+            {
+                int now = item == to ? level : 0;
+                item.addition.RemoveAll(a => a.flag == FLAG_STRENGTHEN);
+                ResStrengthenUpMessage res = new ResStrengthenUpMessage { ID = item.id, Reslut = new EquipmentUpData { type = EquipmentUpType.InheritanceSucess } };
+                if (now > 0)
+                {
+                    foreach (UpAddonItem a in StrengthenAddons(now, true))
+                    {
+                        item.addition.Add(new ItemAddition { type = a.type, flag = a.flag, minvalue = a.minvalue, maxvalue = a.maxvalue });
+                    }
+                    res.Reslut.updatalist.AddRange(StrengthenAddons(now, true));
+                }
+                Send(s, res);
+            }
+            Send(s, new ResInheritanceMessage { ret = 1 });
         }
 
         private static int FreeSlot(List<ItemAttribute> bag, int size)

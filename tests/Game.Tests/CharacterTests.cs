@@ -463,5 +463,57 @@ namespace Game.Tests
                 run.WaitFor("You need at least 4 of these to merge them.");
             }
         }
+
+        // J28: the sword strengthened once passes its level to a steel sword, paid with diamonds; the sword is left at 0.
+        [Fact]
+        public void InheritMovesStrengthLevel()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr28");
+                var role = run.RoleOf("chr28");
+                lock (run.Server.State)
+                {
+                    role.Money = 100;
+                    role.Gold = 20;
+                    run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new List<(int, int)> { (10002, 1) });
+                }
+                const string Transmit = Forge + "/07Transmit";
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_SteelSword");
+                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
+                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("\"Store\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("Label_Money  label \"100\"");
+                run.Click(Forge + "/01EquipStreng/Buttons/Btn_Start");
+                run.WaitFor("Label_StrengLv  label \"1\"");
+                run.Click(Forge + "/CheckBoxList/Grid/Btn_Transmit");
+                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("Name: Iron Sword+1");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("Success rate %: 95");
+                // Only items of the same kind below the sword's level are offered now: the steel sword.
+                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
+                Assert.Contains("Icon_SteelSword", Block(run, "PackageGrid/Box_PackageItem0"));
+                Assert.DoesNotContain("Icon_Sword\"", Block(run, "PackageGrid"));
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("Name: Steel Sword");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Click(Transmit + "/CheckGem");
+                run.WaitFor("Success rate %: 100");
+                run.Click(Transmit + "/Button_transmit");
+                run.Wait(1);
+                var sword = role.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_SWORD);
+                var steel = role.Bag.Single(i => i.modelId == 10002);
+                Assert.Equal(0, ServerStandIn.GameTcp.StrengthenLevel(sword));
+                Assert.Equal(1, ServerStandIn.GameTcp.StrengthenLevel(steel));
+                Assert.Equal(15, role.Gold);
+                Assert.Contains("Label  label \"1\"", Block(run, "07Transmit/ObjectRight"));
+                Assert.Contains("Label  label \"\"", Block(run, "07Transmit/ObjectLeft"));
+            }
+        }
     }
 }
