@@ -420,7 +420,7 @@ public class UIBuy : UIWindow
             Send(ProtobufSerializer.Instance.
             ProtobufSerToBytes<ReqShopBuyMessage>(msg, (int)msg.msgID));
         }
-        else if (ShopType == 12)
+        else if (ShopType == 12 || ShopType == (int)com.game.proto.ShopType.Essence || ShopType == (int)com.game.proto.ShopType.HonorValueShop)
         {
             ReqShopBuyMessage msg = new ReqShopBuyMessage();
             msg.shopType = ShopType;

@@ -439,6 +439,8 @@ namespace ServerStandIn
                 mapID = r.MapModelId, x = r.X, z = r.Z, dir_z = 1f, speed = r.Speed,
                 hp = r.Hp, maxHp = r.MaxHp, mp = r.Mp, maxMp = r.MaxMp, power = r.Power,
                 money = r.Money, gold = r.Gold, bindgold = r.BindGold, pkState = r.PkState,
+                exploit = r.Trade.Currency(MoneyType.Exploit), pEssence = r.Trade.Currency(MoneyType.Essence1), towerIntegral = r.Trade.Currency(MoneyType.TowerIntegral),
+                honorValue = r.Trade.Currency(MoneyType.HonorValue), luckyStar = r.Trade.Currency(MoneyType.LuckyStar), magicStone = r.Trade.Currency(MoneyType.MagicStone),
             };
         }
 

@@ -18,6 +18,14 @@ namespace ServerStandIn
         public bool AcceptsTeam = true;
         /// <summary>Ids of the roles that asked this role about a team (invited it, or asked to join its team), not yet answered.</summary>
         public readonly List<long> TeamAsks = new List<long>();
+        /// <summary>Shop currencies beyond coins and gems (exploit, essence, tower points, honour, lucky stars, magic stones), by MoneyType; GameTcp.AddCurrency changes them.</summary>
+        public readonly Dictionary<MoneyType, int> Currencies = new Dictionary<MoneyType, int>();
+
+        public int Currency(MoneyType type)
+        {
+            int value;
+            return Currencies.TryGetValue(type, out value) ? value : 0;
+        }
     }
 
     /// <summary>A team: its leader first among the members.</summary>
@@ -544,6 +552,13 @@ namespace ServerStandIn
         {
             { (int)ShopType.NpcShop, new[] { new Offer { ShopId = 1, Goods = 20001, Cost = MoneyType.Gold, Price = 10 }, new Offer { ShopId = 2, Goods = 20101, Cost = MoneyType.Gold, Price = 25 } } },
             { (int)ShopType.Shop, new[] { new Offer { ShopId = 1, Goods = 20101, Cost = MoneyType.Diamonds, Price = 5, Tab = 2 }, new Offer { ShopId = 2, Goods = 20001, Cost = MoneyType.BindDiamonds, Price = 2, Tab = 6 } } },
+            // The currency shops, each for its own currency (the guild shop, type 4, is the guild part's).
+            { (int)ShopType.ExploitShop, new[] { new Offer { ShopId = 1, Goods = 30001, Cost = MoneyType.Exploit, Price = 20 } } },
+            { (int)ShopType.Essence, new[] { new Offer { ShopId = 1, Goods = 30001, Cost = MoneyType.Essence1, Price = 10 }, new Offer { ShopId = 2, Goods = 20101, Cost = MoneyType.Essence1, Price = 4 } } },
+            { (int)ShopType.Integral, new[] { new Offer { ShopId = 1, Goods = 20101, Cost = MoneyType.TowerIntegral, Price = 5 } } },
+            { (int)ShopType.HonorValueShop, new[] { new Offer { ShopId = 1, Goods = 30001, Cost = MoneyType.HonorValue, Price = 15 } } },
+            { (int)ShopType.LuckyStarShop, new[] { new Offer { ShopId = 1, Goods = 20101, Cost = MoneyType.LuckyStar, Price = 1 } } },
+            { (int)ShopType.MagicStoneShop, new[] { new Offer { ShopId = 1, Goods = 30001, Cost = MoneyType.MagicStone, Price = 2 } } },
         };
 
         /// <summary>A shop sells at this part of its price when goods are sold to it.</summary>
@@ -580,7 +595,7 @@ namespace ServerStandIn
                 case MoneyType.Gold: return role.Money;
                 case MoneyType.Diamonds: return role.Gold;
                 case MoneyType.BindDiamonds: return role.BindGold;
-                default: return -1;
+                default: return CurrencyPushes.ContainsKey(cost) ? role.Trade.Currency(cost) : -1;
             }
         }
 
@@ -602,6 +617,36 @@ namespace ServerStandIn
                     role.BindGold += delta;
                     Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 1, bind = 1, currentMoney = role.BindGold });
                     break;
+                default:
+                    AddCurrency(s, role, cost, delta);
+                    break;
+            }
+        }
+
+        /// <summary>The message that tells the client the new amount of each shop currency (RoleTrade.Currencies).</summary>
+        private static readonly Dictionary<MoneyType, Func<int, object>> CurrencyPushes = new Dictionary<MoneyType, Func<int, object>>
+        {
+            { MoneyType.Exploit, v => new ResPlayerExploitChangeMessage { currentExploit = v } },
+            { MoneyType.Essence1, v => new ResPlayerEssenceChangeMessage { currentEssence = v } },
+            { MoneyType.TowerIntegral, v => new ResPlayerTowerintChangeMessage { towerint = v } },
+            { MoneyType.HonorValue, v => new ResPlayerHonorValueChangeMessage { honorValue = v } },
+            { MoneyType.LuckyStar, v => new ResPlayerLuckyStarChangeMessage { luckyStar = v } },
+            { MoneyType.MagicStone, v => new ResPlayerMagicStoneChangeMessage { currentMagicStone = v } },
+        };
+
+        /// <summary>Adds DELTA to one of the shop currencies of CurrencyPushes and tells the role's client (S, may be null) the new amount.</summary>
+        public void AddCurrency(Session s, Role role, MoneyType type, int delta)
+        {
+            Func<int, object> push;
+            if (!CurrencyPushes.TryGetValue(type, out push))
+            {
+                return;
+            }
+            int value = role.Trade.Currency(type) + delta;
+            role.Trade.Currencies[type] = value;
+            if (s != null)
+            {
+                Send(s, push(value));
             }
         }
 

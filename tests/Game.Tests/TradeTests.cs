@@ -179,6 +179,35 @@ namespace Game.Tests
             }
         }
         [Fact]
+        public void TheEssenceShopSellsForEssenceOnly()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("ess1");
+                ServerStandIn.Role me = run.RoleOf("ess1");
+                lock (run.Server.State) me.Trade.Currencies[com.game.proto.MoneyType.Essence1] = 25;
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
+                run.Click(Center + "/UIMainMenu/UI_01Character/CheckBox_ChaType/Btn_Currency");
+                run.WaitFor("TypeLabel  label \"Essence\"");
+                run.Click(Center + "/UIMainMenu/UI_01Character/UICurrency/Panel/Grid/CurrencyItem02/CurrencyItem02");
+                run.WaitFor("moneyIcon  sprite \"ZB_jinghua\"");
+                // Two strengthen stones at 10 essence each; a third is refused.
+                run.Click(Shop + "/ShopPanel/GoodsPanel/Grid/Shop_Item00/Btn_buy");
+                run.WaitFor("AllCostNum");
+                run.Click(Center + "/UIBuy/Btn_Add");
+                run.Click(Center + "/UIBuy/Btn_OK");
+                run.WaitFor("Purchase succeeded.");
+                run.Click(Shop + "/ShopPanel/GoodsPanel/Grid/Shop_Item00/Btn_buy");
+                run.Click(Center + "/UIBuy/Btn_OK");
+                run.Wait(1);
+                lock (run.Server.State)
+                {
+                    Assert.Equal(5, me.Trade.Currency(com.game.proto.MoneyType.Essence1));
+                    Assert.Equal(2, me.Bag.Where(i => i.modelId == 30001).Sum(i => i.count));
+                }
+            }
+        }
+        [Fact]
         public void MallSellsForTheRolesOwnGemsOnly()
         {
             using (var run = new ClientRun())
