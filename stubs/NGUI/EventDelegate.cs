@@ -1,6 +1,7 @@
 // Stand-in for NGUI's EventDelegate (no NGUI here): a callback in a widget's notification list
 // (onChange, onSubmit, onFinished).
 using System.Collections.Generic;
+using UnityEngine;
 
 public class EventDelegate
 {
@@ -10,6 +11,19 @@ public class EventDelegate
     public bool oneShot;
 
     public EventDelegate(Callback call) { mCallback = call; }
+
+    /// <summary>
+    /// A call of TARGET's method METHODNAME (no arguments, public or not), as the editor's
+    /// notification lists hold it; views name such a link as `PATH:Component.Method`.
+    /// </summary>
+    public EventDelegate(MonoBehaviour target, string methodName)
+    {
+        System.Reflection.MethodInfo m = null;
+        for (System.Type t = target.GetType(); t != null && m == null; t = t.BaseType)
+            m = t.GetMethod(methodName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly, null, System.Type.EmptyTypes, null);
+        if (m == null) throw new System.ArgumentException(target.GetType().Name + " has no method " + methodName + "()");
+        mCallback = () => { if (target != null && target.enabled) m.Invoke(target, null); };
+    }
 
     public void Execute() { if (mCallback != null) mCallback(); }
 

@@ -27,7 +27,8 @@ public static class UIInputDriver
     }
 
     /// <summary>
-    /// Typing TEXT into the UIInput at PATH: its value becomes TEXT (onChange runs). On a UIPopupList
+    /// Typing TEXT into the UIInput at PATH and confirming it: its value becomes TEXT (onChange runs),
+    /// then onSubmit runs. On a UIPopupList
     /// instead, TEXT becomes the selected value. Throws ArgumentException when there is no active
     /// object there, or it has neither.
     /// </summary>
@@ -35,7 +36,7 @@ public static class UIInputDriver
     {
         GameObject go = Find(path);
         UIInput input = go.GetComponent<UIInput>();
-        if (input != null) { input.value = text; return; }
+        if (input != null) { input.value = text; input.Submit(); return; }
         UIPopupList popup = go.GetComponent<UIPopupList>();
         if (popup != null) { popup.value = text; return; }
         throw new ArgumentException("type: the object at '" + path + "' has no UIInput or UIPopupList");

@@ -20,6 +20,8 @@ namespace ServerStandIn
         public readonly List<long> TeamAsks = new List<long>();
         /// <summary>Shop currencies beyond coins and gems (exploit, essence, tower points, honour, lucky stars, magic stones), by MoneyType; GameTcp.AddCurrency changes them.</summary>
         public readonly Dictionary<MoneyType, int> Currencies = new Dictionary<MoneyType, int>();
+        /// <summary>The auction sales the role took part in (as seller or buyer), oldest first.</summary>
+        public readonly List<AuctionLog> AuctionLogs = new List<AuctionLog>();
 
         public int Currency(MoneyType type)
         {
@@ -45,6 +47,7 @@ namespace ServerStandIn
             {
                 return false;
             }
+            ReturnExpiredLots();
             switch (msg)
             {
                 case ReqChatMessage m:
@@ -55,6 +58,13 @@ namespace ServerStandIn
                     return true;
                 case ReqMyAuctionsMessage _:
                     MyAuctions(s);
+                    return true;
+                case ReqMyAuctionHistorysMessage _:
+                    {
+                        ResMyAuctionHistorysMessage res = new ResMyAuctionHistorysMessage();
+                        res.logs.AddRange(s.Role.Trade.AuctionLogs);
+                        Send(s, res);
+                    }
                     return true;
                 case ReqPubAuctionMessage m:
                     PutUp(s, m.itemId, m.price);
@@ -146,6 +156,7 @@ namespace ServerStandIn
         /// <summary>What the client is told on entering a map: its mail box, relations and team.</summary>
         private void TradeOnEnterMap(Session s)
         {
+            ReturnExpiredLots();
             ResMailListMessage list = new ResMailListMessage();
             list.mailList.AddRange(s.Role.Trade.Mails);
             Send(s, list);
@@ -794,6 +805,25 @@ namespace ServerStandIn
             return new AuctionEntry { id = lot.Id, itemEntry = lot.Item, itemCount = lot.Item.count, itemPrice = lot.Price, expireTime = lot.Expire, owner = lot.Owner };
         }
 
+        /// <summary>The sender's name of the auction house's mails.</summary>
+        public const string AUCTION_HOUSE = "Auction House";
+
+        /// <summary>Lots whose time is up go back to their sellers by mail, goods attached.</summary>
+        private void ReturnExpiredLots()
+        {
+            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            foreach (AuctionLot lot in Auctions.FindAll(a => a.Expire <= now))
+            {
+                Auctions.Remove(lot);
+                Role seller = RoleById(lot.Owner);
+                if (seller != null)
+                {
+                    DeliverMail(seller, MAIL_SYSTEM, AUCTION_HOUSE, "Lot returned", "Your " + AuctionGoods(lot.Item.modelId).Value + " did not sell in time.",
+                        new List<MailGoods> { new MailGoods { goodsmodelid = lot.Item.modelId, goodsnum = lot.Item.count } });
+                }
+            }
+        }
+
         /// <summary>Puts SELLER's bag item ITEMID up for sale at PRICE gems each; the lot, or null (unknown item, bad price, too many lots).</summary>
         public AuctionLot PutUpForSale(Role seller, long itemId, int price)
         {
@@ -891,8 +921,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// Buys COUNT pieces of the lot holding item ITEMID (what the buy panel sends) for gems:
-        /// the buyer pays, gets the pieces in the bag, and the seller is paid; a lot sold out is
-        /// gone. Own lots, missing gems or a full bag refuse with a line in chat.
+        /// the buyer pays and gets the pieces by mail, the seller is paid (and told by mail), both
+        /// log the sale; a lot sold out is gone. Own lots or missing gems refuse with a line in chat.
         /// </summary>
         private void BuyAuction(Session s, long itemId, int count)
         {
@@ -909,11 +939,6 @@ namespace ServerStandIn
                 Tell(role, "You do not have enough gems.");
                 return;
             }
-            if (!GiveGoods(s, new List<MailGoods> { new MailGoods { goodsmodelid = lot.Item.modelId, goodsnum = count } }))
-            {
-                Tell(role, "Your bag is full.");
-                return;
-            }
             Pay(s, MoneyType.Diamonds, (int)-total);
             Role seller = RoleById(lot.Owner);
             if (seller != null)
@@ -924,6 +949,16 @@ namespace ServerStandIn
                 {
                     Send(sellerSession, new ResPlayerMoneyChangeMessage { moneyORMasonry = 1, bind = 0, currentMoney = seller.Gold });
                 }
+            }
+            AuctionLog log = new AuctionLog { itemModelId = lot.Item.modelId, itemCount1 = lot.Item.count, itemCount2 = lot.Item.count - count, itemPrice = lot.Price, owner = lot.Owner };
+            role.Trade.AuctionLogs.Add(log);
+            string goodsName = AuctionGoods(lot.Item.modelId).Value;
+            DeliverMail(role, MAIL_SYSTEM, AUCTION_HOUSE, "Auction purchase", "You bought " + count + " " + goodsName + " for " + total + " gems.",
+                new List<MailGoods> { new MailGoods { goodsmodelid = lot.Item.modelId, goodsnum = count } });
+            if (seller != null)
+            {
+                seller.Trade.AuctionLogs.Add(log);
+                DeliverMail(seller, MAIL_SYSTEM, AUCTION_HOUSE, "Lot sold", count + " " + goodsName + " sold for " + total + " gems.", null);
             }
             lot.Item.count -= count;
             if (lot.Item.count == 0)
@@ -963,7 +998,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// The ranking of TYPE (RANKTYPE) over every role of the server, best first: level (then
-        /// power), wealth (money) or power. Guild, arena and tower rankings are empty here.
+        /// power), wealth (money), power, arena place (ranked roles only) or tower floor cleared
+        /// (roles that cleared one); the guild ranking is over the guilds.
         /// </summary>
         private ResRankInfoMessage Ranking(int type)
         {
@@ -985,6 +1021,34 @@ namespace ServerStandIn
                 case RANKTYPE.RANK_FIGHTPOWER:
                     order = (a, b) => b.Power.CompareTo(a.Power);
                     break;
+                case RANKTYPE.RANK_ARENA:
+                    roles.RemoveAll(r => r.Activities.ArenaRank <= 0);
+                    order = (a, b) => a.Activities.ArenaRank.CompareTo(b.Activities.ArenaRank);
+                    break;
+                case RANKTYPE.RANK_TOWER:
+                    roles.RemoveAll(r => r.Activities.TowerCleared <= 0);
+                    order = (a, b) => b.Activities.TowerCleared.CompareTo(a.Activities.TowerCleared);
+                    break;
+                case RANKTYPE.RANK_FAMILY:
+                    {
+                        // Guilds by level, then members, then experience; ties keep the order of founding.
+                        List<Guild> guilds = new List<Guild>(state.Guilds.All);
+                        List<Guild> sortedGuilds = new List<Guild>(guilds);
+                        sortedGuilds.Sort((a, b) => a.Level != b.Level ? b.Level.CompareTo(a.Level)
+                            : a.Members.Count != b.Members.Count ? b.Members.Count.CompareTo(a.Members.Count)
+                            : a.Exp != b.Exp ? b.Exp.CompareTo(a.Exp) : guilds.IndexOf(a).CompareTo(guilds.IndexOf(b)));
+                        for (int i = 0; i < sortedGuilds.Count && i < RANK_SIZE; i++)
+                        {
+                            Guild g = sortedGuilds[i];
+                            GuildMember leader = g.Leader;
+                            res.q_SociatyRank.Add(new SociatyRank
+                            {
+                                Rank = i + 1, SociatyID = g.Id, SociatyName = g.Name, SociatyLevel = g.Level, SociatyRoleNum = g.Members.Count,
+                                PlayerID = leader != null ? leader.Role.Id : 0, PlayerName = leader != null ? leader.Role.Name : "", BattleIntegral = g.Exp,
+                            });
+                        }
+                    }
+                    return res;
                 default:
                     return res;
             }
@@ -1001,6 +1065,12 @@ namespace ServerStandIn
                         break;
                     case RANKTYPE.RANK_MONEY:
                         res.q_MoneyRank.Add(new MoneyRank { Rank = i + 1, PlayerID = r.Id, PlayerName = r.Name, PlayceOcc = r.Job, PlayerLevel = r.Level, FightingPower = r.Power, PlayerMoney = r.Money });
+                        break;
+                    case RANKTYPE.RANK_ARENA:
+                        res.q_AreanRank.Add(new AreanRank { Rank = r.Activities.ArenaRank, PlayerID = r.Id, PlayerName = r.Name, PlayceOcc = r.Job, PlayerLevel = r.Level, FightingPower = r.Power, PlayerMoney = r.Money });
+                        break;
+                    case RANKTYPE.RANK_TOWER:
+                        res.q_SweepRank.Add(new SweepRank { Rank = i + 1, PlayerID = r.Id, PlayerName = r.Name, PlayceOcc = r.Job, FightingPower = r.Power, TowerIntegral = r.Trade.Currency(MoneyType.TowerIntegral), PlayerFloor = r.Activities.TowerCleared });
                         break;
                     case RANKTYPE.RANK_FIGHTPOWER:
                         res.q_powerRank.Add(new PowerRank { Rank = i + 1, PlayerID = r.Id, PlayerName = r.Name, PlayceOcc = r.Job, PlayerLevel = r.Level, FightingPower = r.Power, PlayerMoney = r.Money });

@@ -7,7 +7,8 @@
 //   for a GameObject / Transform / Component field the value is a path relative to the view's
 //   root (`.` = the root itself, `/Root/a/b` = from a root of the same file); for a GameObject[]
 //   or List of them, paths separated by commas; for strings, numbers, bools and enums the literal
-//   (quote it if it has spaces).
+//   (quote it if it has spaces); for a notification list (NGUI's onChange, onSubmit ...) calls
+//   `PATH:Component.Method`, separated by commas.
 // - Lines starting with // are comments; blank lines are skipped.
 // All objects and fields are made first; then the roots wake (Awake/OnEnable in tree order).
 using System;
@@ -216,10 +217,34 @@ namespace UnityEngine
                     l.Add(Ref(s, part, ft.GetGenericArguments()[0], roots));
                 return l;
             }
+            if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && IsCallType(ft.GetGenericArguments()[0]))
+            {
+                IList l = (IList)Activator.CreateInstance(ft);
+                foreach (string part in s.value.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                    l.Add(Call(s, part, ft.GetGenericArguments()[0], roots));
+                return l;
+            }
             if (ft == typeof(string)) return s.value;
             if (ft.IsEnum) return Enum.Parse(ft, s.value, true);
             if (ft == typeof(bool)) return bool.Parse(s.value);
             return System.Convert.ChangeType(s.value, ft, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>A notification-list entry type (NGUI's EventDelegate): made from (MonoBehaviour target, string method).</summary>
+        private static bool IsCallType(Type t) { return t.GetConstructor(new[] { typeof(MonoBehaviour), typeof(string) }) != null; }
+
+        /// <summary>`PATH:Component.Method`: a call of that component's method on the object at PATH.</summary>
+        private static object Call(FieldSet s, string link, Type et, List<GameObject> roots)
+        {
+            int colon = link.LastIndexOf(':');
+            int dot = link.LastIndexOf('.');
+            if (colon < 0 || dot < colon) throw new Exception("a call is PATH:Component.Method, not " + link);
+            Type ct = FindComponentType(link.Substring(colon + 1, dot - colon - 1));
+            if (ct == null) throw new Exception("unknown component type in " + link);
+            MonoBehaviour target = Ref(s, link.Substring(0, colon), ct, roots) as MonoBehaviour;
+            if (target is null) throw new Exception(ct.Name + " is not a MonoBehaviour");
+            try { return Activator.CreateInstance(et, target, link.Substring(dot + 1)); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
         }
 
         private static bool IsRefType(Type t) { return t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t); }

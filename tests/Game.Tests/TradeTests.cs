@@ -299,7 +299,8 @@ namespace Game.Tests
                 run.Click(Auction + "/Right/Grid/item0");
                 run.Click(Center + "/UI_GoodsTips/UIGoodsInfo/Btn_SellAuction");
                 run.WaitFor("pricelabel  label \"3\"");
-                run.Click(Center + "/BuyAuctionPanel/Btn_add");
+                run.Type(Center + "/BuyAuctionPanel/Input", "2");
+                run.WaitFor("pricelabel  label \"6\"");
                 run.Click(Center + "/BuyAuctionPanel/Btn_Ok");
                 run.WaitFor("Buy for 6 gems?");
                 run.Click(Center + "/BuyAuctionPanel/BuyAuctionSure/Btn_Buy");
@@ -310,8 +311,48 @@ namespace Game.Tests
                     Assert.Equal(14, buyer.Gold);
                     Assert.Equal(6, seller.Gold);
                     Assert.Equal(3, run.Server.Tcp.Auctions.Single().Item.count);
-                    Assert.Contains(buyer.Bag, i => i.modelId == ServerStandIn.GameState.START_POTION && i.count == 2);
+                    // The goods come by mail; the sale is in both histories.
+                    Assert.Equal(2, buyer.Trade.Mails.Single().goodsList.Single().goodsnum);
+                    Assert.Single(seller.Trade.AuctionLogs);
                 }
+                run.Click(Auction + "/Buttons/Btn_Note");
+                screen = run.WaitFor("Label_total  label \"-6\"");
+                Assert.Contains("Label_Name  label \"Healing Potion\"", screen.Substring(screen.IndexOf("AuctionHistorys")));
+            }
+        }
+
+        [Fact]
+        public void AnUnsoldLotComesBackByMailAndItsGoodsAreTaken()
+        {
+            using (var run = new ClientRun())
+            {
+                var state = run.Server.State;
+                ServerStandIn.Role seller = state.AddRole(state.AddAccount("seller3", "pw"), "Brom", 1, 1, 5004);
+                var potions = seller.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_POTION);
+                // A lot whose time ran out while Brom was away.
+                run.Server.Tcp.PutUpForSale(seller, potions.id, 3).Expire = 0;
+                run.LogIn("seller3", "pw");
+                run.WaitFor("Gread_Maxserver");
+                run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
+                run.WaitFor("EnterGameUI");
+                run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
+                run.WaitFor("Label_Lv");
+
+                run.Wait(2);
+                run.Click(TopRight + "/MainBtn/Function/Btn_Email");
+                run.WaitFor("Lot returned");
+                run.Click(Mail + "/ReadEmailInfo/EmailPanel/Grid/EmailItem00");
+                run.WaitFor("did not sell in time");
+                Assert.Contains("NumLable  label \"5\"", run.Screen());
+                run.Click(Mail + "/ReadEmailInfo/ReadInfo/SystemRead/Btn_Get");
+                run.Wait(1);
+                lock (state)
+                {
+                    Assert.Empty(run.Server.Tcp.Auctions);
+                    Assert.Empty(seller.Trade.Mails.Single().goodsList);
+                    Assert.Equal(5, seller.Bag.Where(i => i.modelId == ServerStandIn.GameState.START_POTION).Sum(i => i.count));
+                }
+                Assert.DoesNotContain("NumLable  label \"5\"", run.Screen());
             }
         }
 
@@ -340,15 +381,17 @@ namespace Game.Tests
                 run.WaitFor("Sell at auction");
                 run.Click(Center + "/UI_GoodsTips/UIGoodsInfo/Btn_SellAuction");
                 run.WaitFor("pricelabel  label \"50\"");
+                run.Type(Center + "/UI_GoodsTips/AuctionPanel/Input", "12");
+                run.WaitFor("pricelabel  label \"60\"");
                 run.Click(Center + "/UI_GoodsTips/AuctionPanel/Btn_Ok");
                 run.WaitFor("Your item is up for auction.");
-                string screen = run.WaitFor("Label_PriceTotal  label \"Total:  50\"");
+                string screen = run.WaitFor("Label_PriceTotal  label \"Total:  60\"");
                 Assert.Contains("NumLabel  label \"5\"", screen);
                 lock (state)
                 {
                     Assert.Equal(5, seller.Money);
                     Assert.DoesNotContain(seller.Bag, i => i.id == potions.id);
-                    Assert.Equal(10, run.Server.Tcp.Auctions.Single().Price);
+                    Assert.Equal(12, run.Server.Tcp.Auctions.Single().Price);
                 }
                 run.Click(Sell + "/Left/Grid/Item00/OnSell/Btn_Down");
                 run.WaitFor("Your lot is back in your bag.");
