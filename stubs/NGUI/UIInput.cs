@@ -24,6 +24,9 @@ public class UIInput : MonoBehaviour
         }
     }
 
+    /// <summary>What confirming the field (Enter) does: runs onSubmit.</summary>
+    public void Submit() { EventDelegate.Execute(onSubmit); }
+
     void Awake() { FindLabel(); }
 
     void FindLabel()

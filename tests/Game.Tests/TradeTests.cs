@@ -141,6 +141,37 @@ namespace Game.Tests
             }
         }
         [Fact]
+        public void GuildArenaAndTowerRankingsListWhatTheServerKeeps()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("rank2");
+                ServerStandIn.Role dora = OtherPlayer(run, "Dora");
+                lock (run.Server.State)
+                {
+                    dora.Activities.ArenaRank = 1;
+                    dora.Activities.TowerCleared = 7;
+                    var guild = new ServerStandIn.Guild { Id = 1, Name = "Oakshield" };
+                    guild.Members.Add(new ServerStandIn.GuildMember { Role = dora, Job = ServerStandIn.GuildMember.LEADER });
+                    run.Server.State.Guilds.All.Add(guild);
+                }
+                const string Rank = Center + "/UIRankList(Clone)";
+                run.Click(TopRight + "/MainBtn/Function/Btn_Rank");
+                run.WaitFor("RankItem000");
+                run.Click(Rank + "/CheckSociaty");
+                string screen = run.WaitFor("Oakshield");
+                Assert.Contains("Dora", screen.Substring(screen.IndexOf("UIRankList")));
+                run.Click(Rank + "/CheckTower");
+                screen = run.WaitFor("label \"7\"");
+                Assert.Contains("Dora", screen.Substring(screen.IndexOf("UIRankList")));
+                run.Click(Rank + "/CheckArena");
+                run.Wait(1);
+                screen = run.Screen();
+                Assert.Contains("Dora", screen.Substring(screen.IndexOf("UIRankList")));
+                Assert.DoesNotContain("Oakshield", screen);
+            }
+        }
+        [Fact]
         public void PotionsBoughtInTheQuickShopWithCoinsOnly()
         {
             using (var run = new ClientRun())
