@@ -291,11 +291,10 @@ public class UIChatItem : UIWindow
             case ECHATTYPE.CHAT_BOTTOM:
                 uilab.text = chatData;
                 break;
-            // Camp messages set only the tag and colour and never write uilab.text, so the label
-            // keeps whatever text it had before this call.
             case ECHATTYPE.CHAT_CAMP:
                 tempStr = DataManager.Instance.GetString(700119);
                 preText = "FFFF00";
+                uilab.text = string.Format(formmatString, preText, tempStr, sName, vipGmLevelData, preText, chatData);
                 break;
             case ECHATTYPE.CHAT_TEAM:
                 tempStr = DataManager.Instance.GetString(710095);

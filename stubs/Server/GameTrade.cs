@@ -108,11 +108,50 @@ namespace ServerStandIn
                 case ReqSelectPlayerAttributeMessage m:
                     ViewPlayer(s, m);
                     return true;
+                case ReqShowGoodsMessage m:
+                    {
+                        // An item shown in chat: the shower's item as it is now (bag, worn or warehouse).
+                        Role owner = RoleById(m.playerID);
+                        ItemAttribute item = owner == null ? null
+                            : owner.Bag.Find(i => i.id == m.goodsID) ?? owner.Equips.Find(i => i.id == m.goodsID) ?? owner.Store.Find(i => i.id == m.goodsID);
+                        if (item == null)
+                        {
+                            Tell(s.Role, "That item is no longer there.");
+                        }
+                        else
+                        {
+                            Send(s, new ResShowGoodsMessage { equip = item });
+                        }
+                    }
+                    return true;
                 case ReqRankInfoMessage m:
                     Send(s, Ranking(m.RankType));
                     return true;
                 case ReqAddTeamRelationMessage m:
-                    AskTeam(s, m.playerID);
+                    AskTeam(s.Role, m.playerID);
+                    return true;
+                case ReqRoundPlayerTeamInfoMessage _:
+                    {
+                        // The players around (same map and line, in the game): those without a team
+                        // (teamType 0) and the leaders of teams (1).
+                        ResRoundPlayerTeamInfoMessage res = new ResRoundPlayerTeamInfoMessage();
+                        foreach (Account account in state.Accounts)
+                        {
+                            foreach (Role r in account.Roles)
+                            {
+                                if (r == s.Role || !InGame(r) || r.MapId != s.Role.MapId || r.Line != s.Role.Line
+                                    || (r.Trade.Team != null && r.Trade.Team.Leader != r.Id))
+                                {
+                                    continue;
+                                }
+                                res.roundPlayerTeamList.Add(new RoundPlayerTeam
+                                {
+                                    playerID = r.Id, playerName = r.Name, playerLv = r.Level, playerPower = r.Power, teamType = r.Trade.Team == null ? 0 : 1,
+                                });
+                            }
+                        }
+                        Send(s, res);
+                    }
                     return true;
                 case ReqInTeamAffirmMessage m:
                     AnswerTeam(s.Role, m.playerID, m.affirm == 1);
@@ -396,9 +435,8 @@ namespace ServerStandIn
         /// join that team. The one asked (the invited, or the other team's leader) answers; a role
         /// the server plays answers at once.
         /// </summary>
-        private void AskTeam(Session s, long targetId)
+        private void AskTeam(Role me, long targetId)
         {
-            Role me = s.Role;
             Role target = RoleById(targetId);
             if (target == null || target == me || !InGame(target))
             {
@@ -436,6 +474,15 @@ namespace ServerStandIn
             else
             {
                 AnswerTeam(asked, me.Id, asked.Trade.AcceptsTeam);
+            }
+        }
+
+        /// <summary>A role the server plays (FROM) asks TARGETID about a team, as AskTeam; for the other players of tests and runs.</summary>
+        public void AskTeamAsServer(Role from, long targetId)
+        {
+            lock (state)
+            {
+                AskTeam(from, targetId);
             }
         }
 
@@ -1087,7 +1134,7 @@ namespace ServerStandIn
 
         /// <summary>
         /// A chat line goes to the channel's listeners, the sender included: world to everyone in
-        /// the game, camp to the same country, team to the team, private to the named role (when it
+        /// the game, camp to the same country, guild to the guild's members, team to the team, private to the named role (when it
         /// is online; otherwise the sender gets a system line saying so).
         /// </summary>
         private void Chat(Session s, ReqChatMessage m)
@@ -1111,7 +1158,8 @@ namespace ServerStandIn
                     foreach (Session other in Sessions)
                     {
                         if (other.Role != null && (m.chatType == CHAT_WORLD || other == s
-                            || (m.chatType == CHAT_CAMP && other.Role.Country == from.Country)))
+                            || (m.chatType == CHAT_CAMP && other.Role.Country == from.Country)
+                            || (m.chatType == CHAT_GUILD && state.Guilds.Of(from.Id) != null && state.Guilds.Of(other.Role.Id) == state.Guilds.Of(from.Id))))
                         {
                             to.Add(other);
                         }

@@ -31,6 +31,34 @@ namespace Game.Tests
             }
         }
         [Fact]
+        public void CampChatCarriesAFaceAndAnItemLinkThatOpensTheItem()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chat2");
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Bottom)/BottomMain/Chat/Btn_Chat");
+                run.Click(Chat + "/Channel");
+                run.Click(Chat + "/ChannelsSelect/C_Camp");
+                run.Type(Chat + "/Input", "hi camp");
+                run.Click(Chat + "/Btn_Face");
+                run.Click(Chat + "/FacePanel/Grid/FaceItem01");
+                run.Click(Chat + "/Btn_SendMess");
+                string screen = run.WaitFor("[Camp]");
+                Assert.Contains("sprite \"Face_01\"", screen.Substring(screen.IndexOf("ChatList")));
+                run.Click(Chat + "/Btn_Close");
+                // The sword from the bag, shown in the chat; its link opens it.
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
+                run.Click(Center + "/UIMainMenu/UI_Package/PackageBox/PackageGrid/Box_PackageItem0");
+                run.Click(Center + "/UI_GoodsTips/UIGoodsInfo/Btn_Show");
+                run.Click(Center + "/UIMainMenu/Btn_CloseMenu");
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Bottom)/BottomMain/Chat/Btn_Chat");
+                run.WaitFor("[Iron Sword]");
+                run.Click(Chat + "/ChatList/Tabel/00/Btn_Goods");
+                screen = run.WaitFor("Name: Iron Sword");
+                Assert.Contains("UI_GoodsTips", screen);
+            }
+        }
+        [Fact]
         public void MailToOneselfArrivesIsReadAndDeleted()
         {
             using (var run = new ClientRun())
@@ -122,6 +150,28 @@ namespace Game.Tests
                     Assert.Null(cara.Trade.Team);
                 }
                 Assert.DoesNotContain("Cara", run.Screen());
+            }
+        }
+        [Fact]
+        public void AnInvitationFromAnotherPlayerIsAcceptedFromTheRequestButton()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("team2");
+                ServerStandIn.Role me = run.RoleOf("team2");
+                ServerStandIn.Role cara = OtherPlayer(run, "Cara");
+                run.Server.Tcp.AskTeamAsServer(cara, me.Id);
+                run.WaitFor("btn_TeamRequest");
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Bottom)/BottomMain/TableBottom/btn_TeamRequest");
+                run.WaitFor("Cara wants to team up with you. Accept?");
+                run.Click(TipOk);
+                run.Wait(1);
+                lock (run.Server.State)
+                {
+                    Assert.Equal(cara.Id, me.Trade.Team.Leader);
+                    Assert.Equal(new[] { cara.Id, me.Id }, me.Trade.Team.Members);
+                }
+                Assert.DoesNotContain("btn_TeamRequest", run.Screen());
             }
         }
         [Fact]
