@@ -275,6 +275,12 @@ namespace ServerStandIn
             {
                 DeliverMail(target, MAIL_PLAYER, s.Role.Name, m.mailTitle, m.mainInfo, null);
             }
+            else
+            {
+                // The client keeps the draft on a failure and says nothing itself.
+                Tell(s.Role, target == null ? "There is no player named " + m.targetName + "."
+                    : string.IsNullOrEmpty(m.mailTitle) ? "The mail needs a title." : target.Name + " does not take your mail.");
+            }
             Send(s, new ResRecordSendMailMessage { sendResult = ok });
         }
 
@@ -598,8 +604,10 @@ namespace ServerStandIn
             public MoneyType Cost;
             public int Price;
             public int Stock = -1;
-            /// <summary>The mall's tab (UIMall goodtype: 2 the everyday tab, 6 the bound-gem tab).</summary>
+            /// <summary>The mall's tab (UIMall goodtype: 1 honour, 2 everyday, 3 VIP, 4 fashion, 6 bound gems).</summary>
             public int Tab;
+            /// <summary>VIP level the buyer needs (the mall's VIP tab).</summary>
+            public int BuyVip;
         }
 
         /// <summary>
@@ -609,7 +617,9 @@ namespace ServerStandIn
         private static readonly Dictionary<int, Offer[]> Shops = new Dictionary<int, Offer[]>
         {
             { (int)ShopType.NpcShop, new[] { new Offer { ShopId = 1, Goods = 20001, Cost = MoneyType.Gold, Price = 10 }, new Offer { ShopId = 2, Goods = 20101, Cost = MoneyType.Gold, Price = 25 } } },
-            { (int)ShopType.Shop, new[] { new Offer { ShopId = 1, Goods = 20101, Cost = MoneyType.Diamonds, Price = 5, Tab = 2 }, new Offer { ShopId = 2, Goods = 20001, Cost = MoneyType.BindDiamonds, Price = 2, Tab = 6 } } },
+            { (int)ShopType.Shop, new[] { new Offer { ShopId = 1, Goods = 20101, Cost = MoneyType.Diamonds, Price = 5, Tab = 2 }, new Offer { ShopId = 2, Goods = 20001, Cost = MoneyType.BindDiamonds, Price = 2, Tab = 6 },
+                new Offer { ShopId = 3, Goods = 30001, Cost = MoneyType.Diamonds, Price = 20, Tab = 1 }, new Offer { ShopId = 4, Goods = 20101, Cost = MoneyType.Diamonds, Price = 3, Tab = 3, BuyVip = 1 },
+                new Offer { ShopId = 5, Goods = 40001, Cost = MoneyType.Diamonds, Price = 100, Tab = 4 } } },
             // The currency shops, each for its own currency (the guild shop, type 4, is the guild part's).
             { (int)ShopType.ExploitShop, new[] { new Offer { ShopId = 1, Goods = 30001, Cost = MoneyType.Exploit, Price = 20 } } },
             { (int)ShopType.Essence, new[] { new Offer { ShopId = 1, Goods = 30001, Cost = MoneyType.Essence1, Price = 10 }, new Offer { ShopId = 2, Goods = 20101, Cost = MoneyType.Essence1, Price = 4 } } },
@@ -624,7 +634,7 @@ namespace ServerStandIn
 
         private static ShopGoodsData GoodsData(Offer o)
         {
-            ShopGoodsData data = new ShopGoodsData { shopID = o.ShopId, shopIndex = o.Goods, costNumber = o.Stock, type = o.Tab };
+            ShopGoodsData data = new ShopGoodsData { shopID = o.ShopId, shopIndex = o.Goods, costNumber = o.Stock, type = o.Tab, buyVipLevel = o.BuyVip };
             data.payment.Add(new ShopPayment { cost = o.Cost, costValue = o.Price, oldCostValue = o.Price });
             return data;
         }
@@ -720,6 +730,11 @@ namespace ServerStandIn
             if (offer == null || m.shopCount < 1 || m.shopCount > 99 || offer.Stock == 0)
             {
                 Tell(s.Role, "That is not for sale.");
+                return;
+            }
+            if (VipLevel(s.Role) < offer.BuyVip)
+            {
+                Tell(s.Role, "That needs VIP " + offer.BuyVip + ".");
                 return;
             }
             long total = (long)offer.Price * m.shopCount;

@@ -325,6 +325,31 @@ namespace Game.Tests
             }
         }
         [Fact]
+        public void AFashionFromTheMallsFashionTabIsTriedOnAndBought()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("mall2");
+                ServerStandIn.Role me = run.RoleOf("mall2");
+                lock (run.Server.State) me.Gold = 100;
+                const string Mall = Center + "/UIMall";
+                run.Click(TopRight + "/Btn_001");
+                run.WaitFor("Quick Healing Draught");
+                run.Click(Mall + "/checktitle/CheckFashion");
+                run.WaitFor("Festival Robe");
+                run.Click(Mall + "/UIFashion/FashionPanel/Grid/MallItem00/Btn_Try");
+                run.Click(Mall + "/UIFashion/FashionPanel/Grid/MallItem00/Btn_Buy");
+                run.WaitFor("AllCostNum  label \"100\"");
+                run.Click(Center + "/UIBuy/Btn_OK");
+                run.WaitFor("Purchase succeeded.");
+                lock (run.Server.State)
+                {
+                    Assert.Equal(0, me.Gold);
+                    Assert.Contains(me.Bag, i => i.modelId == 40001);
+                }
+            }
+        }
+        [Fact]
         public void PlayerOfTheRankingIsViewed()
         {
             using (var run = new ClientRun())
