@@ -1,31 +1,37 @@
 // Stand-in for NGUI's EventDelegate (no NGUI here): a callback in a widget's notification list
-// (onChange, onSubmit, onFinished).
+// (onChange, onSubmit, onFinished), set by code or, as NGUI's editor does, by a view.
 using System.Collections.Generic;
-using UnityEngine;
 
 public class EventDelegate
 {
     public delegate void Callback();
 
     readonly Callback mCallback;
+    readonly UnityEngine.MonoBehaviour mTarget;
+    readonly string mMethodName;
+    readonly object[] mArgs;
     public bool oneShot;
 
     public EventDelegate(Callback call) { mCallback = call; }
 
     /// <summary>
-    /// A call of TARGET's method METHODNAME (no arguments, public or not), as the editor's
-    /// notification lists hold it; views name such a link as `PATH:Component.Method`.
+    /// A delegate set in the editor: calls METHODNAME of TARGET with ARGS (NGUI's target, method
+    /// name and parameters). Views write it `field=PATH:Method` or `field=PATH:Method(ARGPATH)`.
     /// </summary>
-    public EventDelegate(MonoBehaviour target, string methodName)
+    public EventDelegate(UnityEngine.MonoBehaviour target, string methodName, UnityEngine.Object[] args)
     {
-        System.Reflection.MethodInfo m = null;
-        for (System.Type t = target.GetType(); t != null && m == null; t = t.BaseType)
-            m = t.GetMethod(methodName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly, null, System.Type.EmptyTypes, null);
-        if (m == null) throw new System.ArgumentException(target.GetType().Name + " has no method " + methodName + "()");
-        mCallback = () => { if (target != null && target.enabled) m.Invoke(target, null); };
+        mTarget = target;
+        mMethodName = methodName;
+        mArgs = args;
     }
 
-    public void Execute() { if (mCallback != null) mCallback(); }
+    public void Execute()
+    {
+        if (mCallback != null) mCallback();
+        else if (mTarget != null)
+            mTarget.GetType().GetMethod(mMethodName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public
+                | System.Reflection.BindingFlags.NonPublic).Invoke(mTarget, mArgs);
+    }
 
     /// <summary>Runs every delegate in LIST; one-shot ones are removed after running.</summary>
     public static void Execute(List<EventDelegate> list)

@@ -629,9 +629,6 @@ namespace ServerStandIn
             { (int)ShopType.MagicStoneShop, new[] { new Offer { ShopId = 1, Goods = 30001, Cost = MoneyType.MagicStone, Price = 2 } } },
         };
 
-        /// <summary>A shop sells at this part of its price when goods are sold to it.</summary>
-        public const int SELL_DIVISOR = 2;
-
         private static ShopGoodsData GoodsData(Offer o)
         {
             ShopGoodsData data = new ShopGoodsData { shopID = o.ShopId, shopIndex = o.Goods, costNumber = o.Stock, type = o.Tab, buyVipLevel = o.BuyVip };
@@ -753,13 +750,14 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Sells bag items (shopID is the item's id here) to the shop for coins: half the coin price
-        /// the NPC shop asks for the goods, 1 for goods it does not sell.
+        /// Sells bag items (shopID is the item's id here) to the shop for coins: the goods'
+        /// q_sell_price a piece, as the sell panel adds it up (UIShop).
         /// </summary>
         private void ShopSell(Session s, ReqShopSaleMessage m)
         {
             Role role = s.Role;
             int earned = 0;
+            bool sold = false;
             foreach (SaleGoods sale in m.goodsList)
             {
                 ItemAttribute item = role.Bag.Find(i => i.id == sale.shopID);
@@ -768,8 +766,8 @@ namespace ServerStandIn
                     continue;
                 }
                 int count = sale.shopCount > 0 && sale.shopCount < item.count ? sale.shopCount : item.count;
-                Offer offer = Array.Find(Shops[(int)ShopType.NpcShop], o => o.Goods == item.modelId && o.Cost == MoneyType.Gold);
-                earned += count * Math.Max(1, offer != null ? offer.Price / SELL_DIVISOR : 1);
+                earned += count * GoodsTable.Get(item.modelId).SellPrice;
+                sold = true;
                 if (count == item.count)
                 {
                     role.Bag.Remove(item);
@@ -781,7 +779,7 @@ namespace ServerStandIn
                     Send(s, new ResAmountChangedMessage { bagType = 0, countChange = new AmountChanged { GoodID = item.id, Amount = item.count } });
                 }
             }
-            if (earned > 0)
+            if (sold)
             {
                 Pay(s, MoneyType.Gold, earned);
                 Send(s, new ResShopresMessage { buyOrSale = 2 });

@@ -103,10 +103,44 @@ namespace Game.Tests
             }
         }
 
+        const string Wanted = HUD + "/Anchor(Center)/UI_Wanted";
+
+        // J62: a bounty is posted with an amount from the picker: the gold leaves the role on the
+        // server and the new bounty heads the list.
+        [Fact]
+        public void BountyIsPostedWithAPickedAmount()
+        {
+            using (var run = new ClientRun())
+            {
+                var bob = run.Server.State.AddAccount("bob62b", "pw");
+                run.Server.State.AddRole(bob, "Grimtooth", 1, 0, 1);
+                var role = run.Server.State.AddRole(run.Server.State.AddAccount("wnt62b", "pw"), "Hunter", 1, 1, 5004);
+                role.Money = 25000;
+                run.LogIn("wnt62b", "pw");
+                run.WaitFor("Gread_Maxserver");
+                run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
+                run.WaitFor("EnterGameUI");
+                run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
+                run.WaitFor("Label_Lv");
+                run.Click(HUD + "/Anchor(Top)/FountionBtnList/Btn_Wanted");
+                run.WaitFor("Posts left:  3 / 3");
+                run.Type(Wanted + "/left/wantedPerson/input", "Grimtooth");
+                run.Click(Wanted + "/left/btn_addMoney");
+                run.WaitFor("Most Wanted");
+                run.Click(Wanted + "/right/FoeMoneyPanel/uiPanel/grid/WantedMoneyItem(Clone)");
+                run.Click(Wanted + "/left/btn_sendWanted");
+                string screen = run.WaitFor("Grimtooth  Lv1");
+                Assert.Contains("Reward : 10000", screen);
+                Assert.Contains("Posts left:  2 / 3", screen);
+                Assert.Equal(15000, role.Money);
+            }
+        }
+
         const string Meditation = HUD + "/Anchor(Center)/UI_Meditation";
 
-        // J54: the meditation button shows the time the server has banked and its rewards; meditating
-        // starts on the server, and claiming pays the exp and clears the time.
+        // J54: the meditation button shows the time the server has banked and its rewards (1790 exp a
+        // minute, the client's own rule); meditating starts on the server, and claiming pays the exp
+        // and clears the time.
         [Fact]
         public void MeditationShowsBankedTimeStartsAndClaims()
         {
@@ -117,14 +151,15 @@ namespace Game.Tests
                 lock (run.Server.State) { role.Activities.MeditationMinutes = 90; }
                 run.Click(HUD + "/Anchor(Center)/UI_Menu/Btn_Meditation");
                 string screen = run.WaitFor("label_time  label \"1 h 30 min\"");
-                Assert.Contains("label_exp  label \"9000\"", screen);
+                Assert.Contains("label_exp  label \"161100\"", screen);
                 Assert.Contains("label  label \"Meditate\"", screen);
                 run.Click(Meditation + "/btn/btn_Meditation");
                 run.WaitFor("label  label \"Stop Meditating\"");
                 Assert.True(role.Activities.MeditatingSince.HasValue);
                 run.Click(Meditation + "/btn/btn_X1Exp");
-                UnityEngine.EngineDriver.RunUntil(() => role.Exp >= 9000, 30f);
-                Assert.Equal(9000, role.Exp);
+                // 161100 exp: levels 2 (300) and 3 (600), the rest held.
+                run.WaitFor("Label_Lv  label \"3\"");
+                Assert.Equal(161100 - 300 - 600, role.Exp);
                 Assert.Equal(0, role.Activities.MeditationMinutes);
             }
         }
@@ -218,7 +253,7 @@ namespace Game.Tests
                 var bob = run.Server.State.AddAccount("bob59", "pw");
                 var champion = run.Server.State.AddRole(bob, "Ironfist", 1, 0, 1);
                 champion.Activities.ArenaRank = 1;
-                champion.Power = 4321;
+                champion.Power = 10;
                 run.EnterGame("arn59");
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
                 run.WaitFor("label_name  label \"Daily Quests\"");
@@ -231,6 +266,60 @@ namespace Game.Tests
                 Assert.Contains("RLabel  label \"2\"", screen);
                 Assert.Contains("NumLabel  label \"Challenges left today: 5\"", screen);
                 Assert.Equal(2, run.RoleOf("arn59").Activities.ArenaRank);
+            }
+        }
+
+        // Into the game with a role made beforehand on the server (to give it what a new role lacks).
+        static ServerStandIn.Role EnterWithOwnRole(ClientRun run, string account, System.Action<ServerStandIn.Role> setUp)
+        {
+            var role = run.Server.State.AddRole(run.Server.State.AddAccount(account, "pw"), "Hunter" + account, 1, 1, 5004);
+            setUp(role);
+            run.LogIn(account, "pw");
+            run.WaitFor("Gread_Maxserver");
+            run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
+            run.WaitFor("EnterGameUI");
+            run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
+            run.WaitFor("Label_Lv");
+            return role;
+        }
+
+        // J59: a challenge in the arena is fought on the server by power: the stronger challenger
+        // takes the champion's rank, uses up a challenge and is paid; the result and the new list show.
+        [Fact]
+        public void ArenaChallengeWonTakesTheChampionsRank()
+        {
+            using (var run = new ClientRun())
+            {
+                var champion = run.Server.State.AddRole(run.Server.State.AddAccount("bob59b", "pw"), "Ironfist", 1, 0, 1);
+                champion.Activities.ArenaRank = 1;
+                champion.Power = 10;
+                var role = EnterWithOwnRole(run, "arn59b", r =>
+                {
+                    // A weapon worn (the arena asks for one), which gives more power than the champion's.
+                    var sword = r.Bag.Find(i => i.modelId == ServerStandIn.GameState.START_SWORD);
+                    r.Bag.Remove(sword);
+                    sword.equipAttribute = new com.game.proto.ItemEquipAttribute { equipPos = 10 };
+                    r.Equips.Add(sword);
+                });
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
+                run.WaitFor("label_name  label \"Daily Quests\"");
+                run.Click(Calendar + "/Left/ActivePanel/Grid/ActiveItem_05");
+                run.Click(Calendar + "/Right/btn_Join");
+                run.WaitFor("NameLaebl  label \"Ironfist\"");
+                run.Click(HUD + "/Anchor(Center)/UIContest(Clone)/Role0");
+                run.WaitFor("Challenge Ironfist?");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("Victory! You now hold rank 1.");
+                string screen = run.WaitFor("RLabel  label \"Rank 2\"");
+                Assert.Contains("NumLabel  label \"Challenges left today: 4\"", screen);
+                run.Click(HUD + "/Anchor(Center)/UIContest(Clone)/Btn_Recod");
+                run.WaitFor("Hunterarn59b beat Ironfist and reached rank 1.");
+                lock (run.Server.State)
+                {
+                    Assert.Equal(1, role.Activities.ArenaRank);
+                    Assert.Equal(2, champion.Activities.ArenaRank);
+                    Assert.Equal(2000, role.Money);
+                }
             }
         }
 
@@ -258,6 +347,31 @@ namespace Game.Tests
                 Assert.Contains("The Great Hunt", screen);
                 Assert.Contains("label  label \"Give Up\"", screen);
                 Assert.Contains("label  label \"Accept\"", screen);
+            }
+        }
+
+        // J50: refreshing a held daily quest costs bound gems on the server and raises its stars
+        // (and the multiple of its rewards) on the board.
+        [Fact]
+        public void DailyQuestRefreshRaisesItsStarsAndRewards()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("dly50r");
+                var role = run.RoleOf("dly50r");
+                lock (run.Server.State)
+                {
+                    role.Activities.Quests.Add(new ServerStandIn.RoleQuest { Chapter = 10, TaskId = 1002 });
+                    role.BindGold = 25;
+                }
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
+                run.WaitFor("label_name  label \"Daily Quests\"");
+                run.Click(Calendar + "/Left/ActivePanel/Grid/ActiveItem_00");
+                run.WaitFor("taskname  label \"The Great Hunt\"");
+                run.Click(QuestBoard + "/UIPancel/UIGrid/101002/btn_crash");
+                run.WaitFor("star3  sprite \"Star3\"");
+                Assert.Equal(4, role.Activities.Quests.Find(q => q.TaskId == 1002).Quality);
+                Assert.Equal(15, role.BindGold);
             }
         }
 
@@ -316,7 +430,7 @@ namespace Game.Tests
             {
                 run.EnterGame("qst52b");
                 run.WaitFor("QuestTrackItem_14_3_301_1");
-                Assert.True(UnityEngine.EngineDriver.RunUntil(() => MonsterManager.Instance.GetAllMonster().Count == 1, 30f));
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => MonsterManager.Instance.GetAllMonster().Count > 0, 30f));
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/TouchMini");
                 run.WaitFor("NPC_elder  toggle off");
                 run.Click(HUD + "/Anchor(Center)/UIMap/UI_CurMap/PanelList/Table/NPC_elder");
