@@ -36,6 +36,12 @@ namespace ServerStandIn
         public readonly HashSet<int> LivenessClaimed = new HashSet<int>();
         /// <summary>Demon tower: floors cleared, and floors swept today.</summary>
         public int TowerCleared, TowerSwept;
+        /// <summary>Demon tower: the floor fought now (0 = not in the tower), the power a buff bought there adds,
+        /// and where the role goes back to when it leaves (map model id, x, z).</summary>
+        public int TowerFloor;
+        public int TowerBuffPower;
+        public int TowerReturnMap;
+        public float TowerReturnX, TowerReturnZ;
         /// <summary>Arena: place in the ranking (0 = not yet ranked), best place, duels fought today.</summary>
         public int ArenaRank, ArenaBest, ArenaFought;
         /// <summary>Arena: challenges bought today, and the duels fought, newest first.</summary>
@@ -139,6 +145,18 @@ namespace ServerStandIn
                     return true;
                 case ReqSweepZoneTowerMessage m:
                     SweepTowerFloor(s, m.towerFloor);
+                    return true;
+                case ReqEnterZoneMessage m when m.zoneModelid == TOWER_ZONE:
+                    EnterTower(s);
+                    return true;
+                case ReqOutZoneMessage _ when s.Role.Activities.TowerFloor > 0:
+                    LeaveTower(s);
+                    return true;
+                case ReqNextTowerMessage _:
+                    NextTowerFloor(s);
+                    return true;
+                case ReqSweepTowerBuffMessage m:
+                    BuyTowerBuff(s, m.costType);
                     return true;
                 case ReqArenaInfoMessage _:
                     Send(s, ArenaInfo(s.Role));
@@ -310,6 +328,232 @@ namespace ServerStandIn
             }
             RoleActivities a = role.Activities;
             return new ResSweepTowerInfoMessage { passNum = Math.Min(a.TowerCleared, TOWER_FLOORS) + 1, sweepedNum = a.TowerSwept, rankFirst = best };
+        }
+
+        /// <summary>
+        /// The demon tower's zone (q_activity row 5's q_Themap), entered through ReqEnterZoneMessage like a
+        /// dungeon but answered here (EnterTower), and its map (mapconfig MapID 50, MapZones 26 =
+        /// ROOM_USAGE_GODCEMETERY, the client's tower scene). Each role climbs in its own instance.
+        /// </summary>
+        public const int TOWER_ZONE = 901, TOWER_MAP = 50;
+        private const long TOWER_INSTANCE = 50000000;
+        private const float TOWER_X = 16f, TOWER_Z = 16f;
+        /// <summary>Power a bought tower buff adds (in per cent) until the role leaves the tower.</summary>
+        private const int TOWER_BUFF_PERCENT = 20;
+
+        /// <summary>A floor of q_zone_tower: first-clear and repeat rewards (every class), buff prices, monsters.</summary>
+        private class TowerRow
+        {
+            public int Floor, Monsters;
+            public List<(int, int)> FirstReward = new List<(int, int)>(), Reward = new List<(int, int)>();
+            public (int Goods, int Count) GoldBuff, GemBuff;
+        }
+
+        private static List<TowerRow> towerRows;
+
+        private static List<TowerRow> TowerRows()
+        {
+            if (towerRows != null)
+            {
+                return towerRows;
+            }
+            List<TowerRow> rows = new List<TowerRow>();
+            string path = GameState.FindUp(System.IO.Path.Combine("Assets", "StreamingAssets", "Android", "xml_other_q_zone_tower.unity3d", "q_zone_tower.xml"));
+            if (path != null)
+            {
+                foreach (System.Xml.Linq.XElement e in System.Xml.Linq.XDocument.Load(path).Root.Elements("q_zone_tower"))
+                {
+                    rows.Add(new TowerRow
+                    {
+                        Floor = (int?)e.Attribute("q_number") ?? 0, Monsters = (int?)e.Attribute("q_shuliang") ?? 1,
+                        FirstReward = ClassRewards((string)e.Attribute("q_award1")), Reward = ClassRewards((string)e.Attribute("q_award2")),
+                        GoldBuff = GoodsCount((string)e.Attribute("q_cost1")), GemBuff = GoodsCount((string)e.Attribute("q_cost2")),
+                    });
+                }
+            }
+            rows.Sort((x, y) => x.Floor.CompareTo(y.Floor));
+            return towerRows = rows;
+        }
+
+        /// <summary>"0,goods=count,goods=count" (0 = every class): the goods and counts.</summary>
+        private static List<(int, int)> ClassRewards(string text)
+        {
+            List<(int, int)> list = new List<(int, int)>();
+            string[] parts = (text ?? "").Split(',');
+            for (int i = 1; i < parts.Length; i++)
+            {
+                (int goods, int count) = GoodsCount(parts[i]);
+                if (goods != 0)
+                {
+                    list.Add((goods, count));
+                }
+            }
+            return list;
+        }
+
+        private static (int, int) GoodsCount(string text)
+        {
+            string[] kv = (text ?? "").Split('=');
+            int goods, count;
+            return kv.Length == 2 && int.TryParse(kv[0], out goods) && int.TryParse(kv[1], out count) ? (goods, count) : (0, 0);
+        }
+
+        private static long TowerInstance(Role role)
+        {
+            return TOWER_INSTANCE + role.Id;
+        }
+
+        /// <summary>Living monsters of the role's tower instance.</summary>
+        private int TowerMonstersLeft(Role role)
+        {
+            long instance = TowerInstance(role);
+            return monsters.FindAll(m => m.MapId == instance && !m.Dead).Count;
+        }
+
+        /// <summary>Challenges the floor after the last cleared one (the top floor again once all are cleared) in the role's own instance.</summary>
+        private void EnterTower(Session s)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            List<TowerRow> rows = TowerRows();
+            if (rows.Count == 0 || a.TowerFloor > 0)
+            {
+                Console.WriteLine("[tcp] the tower cannot be entered");
+                return;
+            }
+            a.TowerReturnMap = role.MapModelId;
+            a.TowerReturnX = role.X;
+            a.TowerReturnZ = role.Z;
+            a.TowerFloor = Math.Min(a.TowerCleared + 1, rows.Count);
+            role.MapId = TowerInstance(role);
+            role.MapModelId = TOWER_MAP;
+            role.X = TOWER_X;
+            role.Z = TOWER_Z;
+            SpawnTowerFloor(role);
+            s.InMap = false;
+            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+        }
+
+        /// <summary>The floor's monsters (q_shuliang wolves) on a ring round the tower's middle; they do not come back.</summary>
+        private void SpawnTowerFloor(Role role)
+        {
+            long instance = TowerInstance(role);
+            monsters.RemoveAll(m => m.MapId == instance);
+            TowerRow row = TowerRows()[role.Activities.TowerFloor - 1];
+            for (int i = 0; i < row.Monsters; i++)
+            {
+                double angle = 2 * Math.PI * i / row.Monsters;
+                SpawnMonster(instance, role.Line, WOLF, TOWER_X + 6f * (float)Math.Cos(angle), TOWER_Z + 6f * (float)Math.Sin(angle), false);
+            }
+        }
+
+        /// <summary>The room panel's monster count (ResZoneTimer) in the tower.</summary>
+        private void SendTowerCount(Session s)
+        {
+            Role role = s.Role;
+            Send(s, new ResZoneTimerMessage
+            {
+                zoneid = role.MapId, zoneModelid = TOWER_ZONE, monstrssum = TowerRows()[role.Activities.TowerFloor - 1].Monsters,
+                monstrsnum = TowerMonstersLeft(role), surplustime = 0,
+            });
+        }
+
+        /// <summary>
+        /// A kill (GameFight.OnMonsterKilled) in the role's tower instance: the count goes down; the last
+        /// monster clears the floor: the first clear pays q_award1, a repeat q_award2; the client hears its
+        /// new cleared count and the floor's result (UITowerReword).
+        /// </summary>
+        private void TowerOnMonsterKilled(Session s, Role role, WorldMonster m)
+        {
+            RoleActivities a = role.Activities;
+            if (s == null || a.TowerFloor == 0 || m.MapId != TowerInstance(role))
+            {
+                return;
+            }
+            SendTowerCount(s);
+            if (TowerMonstersLeft(role) > 0)
+            {
+                return;
+            }
+            TowerRow row = TowerRows()[a.TowerFloor - 1];
+            bool first = a.TowerFloor > a.TowerCleared;
+            a.TowerCleared = Math.Max(a.TowerCleared, a.TowerFloor);
+            AddGoods(s, role, first ? row.FirstReward : row.Reward);
+            Send(s, new ResUpTowerNumMessage { towerFloor = a.TowerCleared });
+            Send(s, new ResTowerEndRewordMessage { towerFloor = a.TowerFloor, bfirst = first });
+        }
+
+        /// <summary>After a cleared floor: the next one in the same instance, or out of the tower after the top floor.</summary>
+        private void NextTowerFloor(Session s)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            if (a.TowerFloor == 0 || TowerMonstersLeft(role) > 0)
+            {
+                Console.WriteLine("[tcp] no cleared tower floor to go on from");
+                return;
+            }
+            if (a.TowerFloor >= TowerRows().Count)
+            {
+                LeaveTower(s);
+                return;
+            }
+            a.TowerFloor++;
+            SpawnTowerFloor(role);
+            SendTowerCount(s);
+        }
+
+        /// <summary>Back to where the role entered the tower; its buff ends.</summary>
+        private void LeaveTower(Session s)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            monsters.RemoveAll(m => m.MapId == TowerInstance(role));
+            a.TowerFloor = 0;
+            if (a.TowerBuffPower > 0)
+            {
+                role.Power -= a.TowerBuffPower;
+                a.TowerBuffPower = 0;
+                PushAttributes(s, role);
+            }
+            role.MapId = a.TowerReturnMap;
+            role.MapModelId = a.TowerReturnMap;
+            role.X = a.TowerReturnX;
+            role.Z = a.TowerReturnZ;
+            s.InMap = false;
+            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+        }
+
+        /// <summary>The buff shop (UIBuyBuff): in the tower, once a climb, for the floor's gold (type 1) or gem (type 2) price: more power till the role leaves.</summary>
+        private void BuyTowerBuff(Session s, int costType)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            if (a.TowerFloor == 0 || a.TowerBuffPower > 0)
+            {
+                Console.WriteLine("[tcp] no tower buff to buy");
+                return;
+            }
+            TowerRow row = TowerRows()[a.TowerFloor - 1];
+            (int goods, int price) = costType == 2 ? row.GemBuff : row.GoldBuff;
+            bool gems = goods == 34053;
+            if ((gems ? role.Gold : role.Money) < price)
+            {
+                Console.WriteLine("[tcp] the tower buff is not paid");
+                return;
+            }
+            if (gems)
+            {
+                role.Gold -= price;
+            }
+            else
+            {
+                role.Money -= price;
+            }
+            a.TowerBuffPower = Math.Max(1, role.Power * TOWER_BUFF_PERCENT / 100);
+            role.Power += a.TowerBuffPower;
+            PushMoney(s, role);
+            PushAttributes(s, role);
         }
 
         /// <summary>Sweeps the next cleared floor not yet swept today, when the role can pay for it.</summary>
@@ -733,6 +977,10 @@ namespace ServerStandIn
             }
             Send(s, canTake);
             Send(s, FieldBosses());
+            if (a.TowerFloor > 0 && s.Role.MapModelId == TOWER_MAP)
+            {
+                SendTowerCount(s);
+            }
         }
 
         /// <summary>Every field boss and when it comes back (0 or past: it is up).</summary>

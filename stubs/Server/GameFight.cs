@@ -440,6 +440,7 @@ namespace ServerStandIn
             }
             DropLoot(s, role, m);
             CountQuestKill(s, role, m.ModelId);
+            TowerOnMonsterKilled(s, role, m);
         }
 
         /// <summary>Exp for the role, pushed to its client.</summary>
