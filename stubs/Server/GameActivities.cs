@@ -146,12 +146,6 @@ namespace ServerStandIn
                 case ReqSweepZoneTowerMessage m:
                     SweepTowerFloor(s, m.towerFloor);
                     return true;
-                case ReqEnterZoneMessage m when m.zoneModelid == TOWER_ZONE:
-                    EnterTower(s);
-                    return true;
-                case ReqOutZoneMessage _ when s.Role.Activities.TowerFloor > 0:
-                    LeaveTower(s);
-                    return true;
                 case ReqNextTowerMessage _:
                     NextTowerFloor(s);
                     return true;
@@ -237,6 +231,7 @@ namespace ServerStandIn
                 int gems = paid <= 0 ? 0 : AlchemyGems[Math.Min(paid, AlchemyGems.Length) - 1];
                 if (role.Gold < gems)
                 {
+                    Send(s, new ResAlertMessage { index = TIP_NO_GEMS });
                     return;
                 }
                 role.Gold -= gems;
@@ -396,6 +391,24 @@ namespace ServerStandIn
             string[] kv = (text ?? "").Split('=');
             int goods, count;
             return kv.Length == 2 && int.TryParse(kv[0], out goods) && int.TryParse(kv[1], out count) ? (goods, count) : (0, 0);
+        }
+
+        /// <summary>
+        /// The tower's branch of the zone requests, called first by the dungeon handler (GameDungeons.HandleDungeons):
+        /// entering the tower's zone and leaving it while in the tower; false for every other zone request.
+        /// </summary>
+        private bool TowerZoneRequest(Session s, object msg)
+        {
+            switch (msg)
+            {
+                case ReqEnterZoneMessage m when m.zoneModelid == TOWER_ZONE:
+                    EnterTower(s);
+                    return true;
+                case ReqOutZoneMessage _ when s.Role.Activities.TowerFloor > 0:
+                    LeaveTower(s);
+                    return true;
+            }
+            return false;
         }
 
         private static long TowerInstance(Role role)
@@ -841,6 +854,7 @@ namespace ServerStandIn
             int gems = type == 4 ? (minutes + 9) / 10 * MEDITATION_X4_GEMS : 0;
             if (role.Money < gold || role.Gold < gems)
             {
+                Send(s, new ResAlertMessage { index = role.Money < gold ? TIP_NO_COINS : TIP_NO_GEMS });
                 return;
             }
             role.Money -= gold;

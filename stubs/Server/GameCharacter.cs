@@ -15,6 +15,8 @@ namespace ServerStandIn
             public int Max = 1;
             public int EquipType;
             public int Quality;
+            /// <summary>Coins the shop pays a piece (q_sell_price).</summary>
+            public int SellPrice;
         }
 
         private static Dictionary<int, Row> rows;
@@ -48,12 +50,13 @@ namespace ServerStandIn
                         {
                             continue;
                         }
-                        int max, equipType, quality;
+                        int max, equipType, quality, sellPrice;
                         map[id] = new Row
                         {
                             Quality = int.TryParse((string)e.Attribute("q_quality"), out quality) ? quality : 0,
                             Max = int.TryParse((string)e.Attribute("q_max"), out max) && max > 0 ? max : 1,
                             EquipType = int.TryParse((string)e.Attribute("q_Equiptype"), out equipType) ? equipType : 0,
+                            SellPrice = int.TryParse((string)e.Attribute("q_sell_price"), out sellPrice) ? sellPrice : 0,
                         };
                     }
                 }
@@ -182,6 +185,9 @@ namespace ServerStandIn
                 case ReqRefineMakeSureMessage m:
                     RefineKeep(s, role, m.ID);
                     return true;
+                case ReqRefinelevelUpMessage m:
+                    RefineStar(s, role, m.ID);
+                    return true;
             }
             return false;
         }
@@ -251,6 +257,7 @@ namespace ServerStandIn
             {
                 EquipID = item.id, EquipPosType = pos, Status = old != null ? 1 : 2, AddBackPackPos = grid, RemoveBackPackPos = -1,
             });
+            PushAttributes(s, role);
         }
 
         /// <summary>Takes a worn item off into bag slot GRID when it is free, else the first free slot (status 3).</summary>
@@ -276,6 +283,7 @@ namespace ServerStandIn
             {
                 EquipID = item.id, EquipPosType = item.equipAttribute != null ? item.equipAttribute.equipPos : 0, Status = 3, RemoveBackPackPos = grid,
             });
+            PushAttributes(s, role);
         }
 
         /// <summary>Tidies a bag: stacks of the same goods merge up to their q_max, then all sort by goods id into slots 0, 1, 2...</summary>
@@ -331,34 +339,67 @@ namespace ServerStandIn
 
         /// <summary>
         /// Moves NUM pieces (0 = the whole stack) of item GOODSID from one bag to another: the
-        /// source stack shrinks or goes, and the pieces land in the first free slot of the target.
+        /// source stack shrinks or goes, the pieces join stacks of the same goods in the target
+        /// (GamePush.cs CanJoin) and the rest lands in the first free slot of the target.
         /// </summary>
         private void MoveItem(Session s, Role role, List<ItemAttribute> from, int fromType, List<ItemAttribute> to, int toType, int toSize, long goodsId, int num, long npcId)
         {
             ItemAttribute item = from.Find(i => i.id == goodsId);
-            int grid = FreeSlot(to, toSize);
-            if (item == null || grid < 0)
+            if (item == null)
             {
                 return;
             }
-            if (num <= 0 || num >= item.count)
+            int moving = num <= 0 || num >= item.count ? item.count : num;
+            int max = GoodsTable.Get(item.modelId).Max;
+            List<ItemAttribute> stacks = item.equipAttribute == null ? to.FindAll(i => CanJoin(i, item.modelId, item.bind, max)) : new List<ItemAttribute>();
+            int room = 0;
+            stacks.ForEach(i => room += max - i.count);
+            int grid = FreeSlot(to, toSize);
+            if (room < moving && grid < 0)
+            {
+                return;
+            }
+            ResAddBackpackMessage add = new ResAddBackpackMessage { playerid = role.Id, bagType = toType, npcId = npcId, NotShow = 1 };
+            int left = moving;
+            foreach (ItemAttribute stack in stacks)
+            {
+                int joined = Math.Min(max - stack.count, left);
+                if (joined <= 0)
+                {
+                    break;
+                }
+                stack.count += joined;
+                left -= joined;
+                add.countChange.Add(new AmountChanged { GoodID = stack.id, Amount = stack.count });
+            }
+            bool whole = moving == item.count;
+            if (whole)
             {
                 from.Remove(item);
                 Send(s, new ResRemoveBackpackMessage { bagType = fromType, GoodID = item.id, npcId = npcId });
-                item.gridId = grid;
-                item.equipAttribute = null;
             }
             else
             {
-                item.count -= num;
+                item.count -= moving;
                 Send(s, new ResAmountChangedMessage { bagType = fromType, NotShow = 1, countChange = new AmountChanged { GoodID = item.id, Amount = item.count } });
-                ItemAttribute part = state.NewItem(item.modelId, num, grid);
-                part.bind = item.bind;
-                item = part;
             }
-            to.Add(item);
-            ResAddBackpackMessage add = new ResAddBackpackMessage { playerid = role.Id, bagType = toType, npcId = npcId, NotShow = 1 };
-            add.GoodList.Add(item);
+            if (left > 0)
+            {
+                ItemAttribute piece = item;
+                if (whole)
+                {
+                    piece.count = left;
+                    piece.gridId = grid;
+                    piece.equipAttribute = null;
+                }
+                else
+                {
+                    piece = state.NewItem(item.modelId, left, grid);
+                    piece.bind = item.bind;
+                }
+                to.Add(piece);
+                add.GoodList.Add(piece);
+            }
             Send(s, add);
         }
 
@@ -513,6 +554,10 @@ namespace ServerStandIn
                 res.Reslut.type = EquipmentUpType.IsFalied;
             }
             Send(s, res);
+            if (role.Equips.Contains(item))
+            {
+                PushAttributes(s, role);
+            }
         }
 
         /// <summary>Refining: the flag of refine addons, the luck addon (EGAP_LUCKY_VAL) and its top, the money and diamond price of a roll.</summary>
@@ -577,7 +622,7 @@ namespace ServerStandIn
                 item.addition.Add(luck);
             }
             luck.minvalue = Math.Min(REFINE_LUCK_MAX, luck.minvalue + 10);
-            int top = 10 * GoodsTable.Get(item.modelId).Quality;
+            int top = RefineTop(item);
             int low = Math.Max(1, top * luck.minvalue / REFINE_LUCK_MAX);
             int value;
             lock (strengthenDice)
@@ -586,6 +631,8 @@ namespace ServerStandIn
             }
             List<UpAddonItem> roll = new List<UpAddonItem> { new UpAddonItem { type = ADDON_ATTACK, flag = FLAG_REFINE, minvalue = value, maxvalue = value, value2 = top } };
             refineRolls[item.id] = roll;
+            // The new luck first (the window redraws from it), then the roll.
+            Send(s, new ResObjInRefineMessage { ID = item.id, type = 0, curAddonItem = RefineLuck(item) });
             ResStrengthenUpMessage res = new ResStrengthenUpMessage { ID = item.id, Reslut = new EquipmentUpData { type = EquipmentUpType.RefineUp } };
             res.Reslut.updatalist.AddRange(roll);
             Send(s, res);
@@ -610,6 +657,65 @@ namespace ServerStandIn
             res.Reslut.updatalist.Add(RefineLuck(item));
             res.Reslut.updatalist.AddRange(roll);
             Send(s, res);
+        }
+
+        /// <summary>The highest refine star.</summary>
+        private const int REFINE_STARS = 5;
+
+        /// <summary>The top of a refine roll: 10 a quality level, and 10 more a star (stars: randMaxVal of the luck addon).</summary>
+        private static int RefineTop(ItemAttribute item)
+        {
+            ItemAddition luck = item.addition.Find(x => x.type == ADDON_LUCK && x.flag == FLAG_REFINE);
+            return 10 * GoodsTable.Get(item.modelId).Quality + 10 * (luck != null ? luck.randMaxVal : 0);
+        }
+
+        /// <summary>The item's kept refine addons, each with the roll top TOP (value2, the "Max" the window shows).</summary>
+        private static List<UpAddonItem> RefineAddons(ItemAttribute item, int top)
+        {
+            List<UpAddonItem> list = new List<UpAddonItem>();
+            foreach (ItemAddition a in item.addition.FindAll(x => x.flag == FLAG_REFINE && x.type != ADDON_LUCK))
+            {
+                list.Add(new UpAddonItem { type = a.type, flag = a.flag, minvalue = a.minvalue, maxvalue = a.maxvalue, value2 = top });
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// Buys the item's next refine star (up to 5) for REFINE_STAR_GEMS diamonds, whatever level
+        /// the request names (the window forgets its stars when it redraws): each star raises the
+        /// roll top by 10. The answer (ResRefinelevelUp) shows the notice, then the luck addon with
+        /// the new star count draws the new star (ResObjInRefine type 2).
+        /// </summary>
+        private void RefineStar(Session s, Role role, long id)
+        {
+            ItemAttribute item = RefinableItem(role, id);
+            if (item == null || role.Gold < REFINE_STAR_GEMS)
+            {
+                return;
+            }
+            ItemAddition luck = item.addition.Find(x => x.type == ADDON_LUCK && x.flag == FLAG_REFINE);
+            if (luck == null)
+            {
+                luck = new ItemAddition { type = ADDON_LUCK, flag = FLAG_REFINE, maxvalue = REFINE_LUCK_MAX };
+                item.addition.Add(luck);
+            }
+            if (luck.randMaxVal >= REFINE_STARS)
+            {
+                return;
+            }
+            role.Gold -= REFINE_STAR_GEMS;
+            PushMoney(s, role);
+            ResRefinelevelUpMessage res = new ResRefinelevelUpMessage { ID = item.id, luckMax = REFINE_LUCK_MAX, GemNums = REFINE_GEMS };
+            res.OldAddon.AddRange(RefineAddons(item, RefineTop(item)));
+            luck.randMaxVal++;
+            res.UpLevel = luck.randMaxVal;
+            foreach (ItemAddition a in item.addition.FindAll(x => x.flag == FLAG_REFINE && x.type != ADDON_LUCK))
+            {
+                a.value2 = RefineTop(item);
+            }
+            res.NewAddon.AddRange(RefineAddons(item, RefineTop(item)));
+            Send(s, res);
+            Send(s, new ResObjInRefineMessage { ID = item.id, type = 2, curAddonItem = RefineLuck(item) });
         }
 
         private static int FreeSlot(List<ItemAttribute> bag, int size)

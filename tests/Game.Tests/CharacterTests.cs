@@ -80,6 +80,47 @@ namespace Game.Tests
                 Assert.DoesNotContain("Icon_Sword", Block(run, "UI_Package/Box_PackageItem0"));
                 Assert.Contains(role.Equips, e => e.modelId == ServerStandIn.GameState.START_SWORD && e.equipAttribute.equipPos == 10);
                 Assert.DoesNotContain(role.Bag, i => i.modelId == ServerStandIn.GameState.START_SWORD);
+
+                // The menu's close button gives the HUD back, and its bag button works again.
+                run.Click(Menu + "/Btn_CloseMenu");
+                Assert.DoesNotContain("UIMainMenu", run.Screen());
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_Potion");
+            }
+        }
+
+        // J18: a worn sword's slot opens its tip, whose Take off puts it back in the bag; the fashion toggle is kept by the server.
+        [Fact]
+        public void EquipSlotTakesSwordOff()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr18b");
+                var role = run.RoleOf("chr18b");
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
+                run.WaitFor("Icon_Sword");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("\"Put on\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Wait(1);
+                run.Click(Character + "/UI_CharacterEquip/EquipBox_Group/Box_Equip_Weapon");
+                run.WaitFor("\"Take off\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Wait(1);
+                Assert.DoesNotContain("Icon_Sword", Block(run, "Box_Equip_Weapon"));
+                Assert.Empty(role.Equips);
+                var sword = role.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_SWORD);
+                Assert.Contains("Icon_Sword", Block(run, "UI_Package/Box_PackageItem" + sword.gridId));
+                run.Click(Character + "/UI_CharacterEquip/BShowFinish");
+                run.Wait(1);
+                Assert.Contains("toggle off", Line(run, "BShowFinish"));
+                Assert.False(role.Items.ShowFashion);
+                run.Click(Character + "/UI_CharacterEquip/BShowFinish");
+                run.Wait(1);
+                Assert.Contains("toggle on", Line(run, "BShowFinish"));
+                Assert.True(role.Items.ShowFashion);
+                run.Click(Character + "/CheckBox_ChaType/Btn_DetailInfo");
+                run.WaitFor("Label_Camp  label \"100%\"");
             }
         }
 
@@ -119,6 +160,35 @@ namespace Game.Tests
                 Assert.Equal(4, role.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_POTION).count);
             }
         }
+        // J20: the first locked bag slot starts its countdown, then opens at once for diamonds; opening four more needs more than is left.
+        [Fact]
+        public void BagOpensLockedSlots()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr20c");
+                var role = run.RoleOf("chr20c");
+                lock (run.Server.State) role.Gold = 20;
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Label_Capacity  label \"3/48\"");
+                Assert.Contains("Pack_locked", Block(run, "PackageGrid/Box_PackageItem48"));
+                run.Click(Grid + "/Box_PackageItem48");
+                run.WaitFor("num  label \"00:2");
+                Assert.True(role.Items.BagUnlockEnd > 0);
+                run.Click(Grid + "/Box_PackageItem48");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("Label_Capacity  label \"3/49\"");
+                Assert.Equal(49, role.Items.BagOpen);
+                Assert.Equal(15, role.Gold);
+                Assert.DoesNotContain("Pack_locked", Block(run, "PackageGrid/Box_PackageItem48"));
+                // Slots 49-52 cost 10+15+20+25 diamonds: the client refuses and nothing opens.
+                run.Click(Grid + "/Box_PackageItem52");
+                run.Wait(1);
+                Assert.Equal(49, role.Items.BagOpen);
+                Assert.Contains("Pack_locked", Block(run, "PackageGrid/Box_PackageItem49"));
+            }
+        }
+
             // J21: the bag's warehouse button opens the warehouse; an item goes in from its bag tip and comes out from its warehouse tip.
         [Fact]
         public void WarehouseStoresAndReturnsItem()
@@ -260,6 +330,44 @@ namespace Game.Tests
                 var bonus = sword.addition.Single(a => a.type == 404 && a.flag == 2);
                 Assert.Contains("Attack:+" + bonus.minvalue, Block(run, "03EquipRefine/ArributeOld/LabelOld"));
                 Assert.Contains("LabelNew  label \"\"", Block(run, "03EquipRefine/ArributeNew"));
+            }
+        }
+
+        // J24: each roll raises the luck the window shows; a star costs 100 diamonds and the next one is refused with 50 left.
+        [Fact]
+        public void RefineRaisesLuckAndBuysStar()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr24b");
+                var role = run.RoleOf("chr24b");
+                lock (run.Server.State) { role.Money = 100; role.Gold = 150; }
+                const string Refine = Forge + "/03EquipRefine";
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_Sword");
+                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
+                run.Click(Forge + "/CheckBoxList/Grid/Btn_Refine");
+                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
+                run.WaitFor("Icon_Sword");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("\"Store\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("LabelLucky  label \"0/100\"");
+                run.Click(Refine + "/Btn_Refine");
+                run.WaitFor("LabelNew  label \"Attack:+");
+                Assert.Contains("LabelLucky  label \"10/100\"", run.Screen());
+                run.Click(Refine + "/BtnAddStart");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("start0");
+                Assert.Contains("Label_Gem  label \"50\"", run.Screen());
+                var sword = role.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_SWORD);
+                Assert.Equal(1, sword.addition.Single(a => a.type == 7 && a.flag == 2).randMaxVal);
+                Assert.DoesNotContain("start1", Block(run, "03EquipRefine/Startgroup"));
+                run.Click(Refine + "/BtnAddStart");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.Wait(1);
+                Assert.Equal(50, role.Gold);
+                Assert.DoesNotContain("start1", Block(run, "03EquipRefine/Startgroup"));
             }
         }
     }

@@ -87,6 +87,99 @@ namespace Game.Tests
                 }
             }
         }
+        /// <summary>J65: the leader takes an applicant in, promotes him, levels the guild up and kicks him.</summary>
+        [Fact]
+        public void LeaderTakesAnApplicantPromotesLevelsUpAndKicks()
+        {
+            using (var run = new ClientRun())
+            {
+                ServerStandIn.Role bobby;
+                lock (run.Server.State)
+                {
+                    bobby = run.Server.State.AddRole(run.Server.State.AddAccount("bob", "pw"), "Bobby", 1, 1, 1);
+                }
+                run.EnterGame("acc1");
+                OpenGuild(run);
+                run.WaitFor("Create a guild");
+                CreateGuild(run, "Lions");
+                run.WaitFor("name  label \"Lions\"");
+                Guild lions;
+                lock (run.Server.State)
+                {
+                    lions = run.Server.State.Guilds.FindByName("Lions");
+                    lions.Applicants.Add(bobby);
+                    lions.Money = 100000;
+                }
+
+                run.Click(Manage + "/BtnCheck_/2Checkbox_Member");
+                run.Click(Manage + "/TradeMember/ButtonBottom/Checkbox_Audit");
+                run.WaitFor("Label_Name  label \"Bobby\"");
+                run.Click(Manage + "/TradeAudit/AuditPanel/Grid/ItemTradeAudit(Clone)/Btn_OK");
+                run.Click(Manage + "/TradeAudit/Audit_Back");
+                run.WaitFor("Member_01_1");
+                run.Click(Manage + "/TradeMember/MemberPanel/Grid/Member_01_1");
+                run.Click(Manage + "/TradeMember/ButtonRight/btn_uppos");
+                run.WaitFor("Label_Job  label \"Elder\"");
+
+                run.Click(Manage + "/BtnCheck_/1Checkbox_Info");
+                run.Click(Manage + "/TradeInfo/Information/Btn_Updata");
+                run.WaitFor("Level 3: up to 40 members");
+                lock (run.Server.State)
+                {
+                    Assert.Equal(2, lions.Level);
+                    Assert.Equal(GuildMember.ELDER, lions.Member(bobby.Id).Job);
+                }
+
+                run.Click(Manage + "/BtnCheck_/2Checkbox_Member");
+                run.Click(Manage + "/TradeMember/MemberPanel/Grid/Member_01_1");
+                run.Click(Manage + "/TradeMember/ButtonRight/btn_kick");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.Wait(1);
+                run.Click(Manage + "/BtnCheck_/1Checkbox_Info");
+                run.WaitFor("member  label \"1/30\"");
+                lock (run.Server.State)
+                {
+                    Assert.Null(lions.Member(bobby.Id));
+                }
+            }
+        }
+
+        /// <summary>J66: the guild buff is claimed, a locked activity names its level, the leader raises the treasury.</summary>
+        [Fact]
+        public void LeaderClaimsTheBuffAndRaisesTheTreasury()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("acc1");
+                OpenGuild(run);
+                run.WaitFor("Create a guild");
+                CreateGuild(run, "Lions");
+                run.WaitFor("name  label \"Lions\"");
+                Guild lions;
+                lock (run.Server.State)
+                {
+                    lions = run.Server.State.Guilds.FindByName("Lions");
+                    lions.Money = 30000;
+                }
+                run.Click(Manage + "/TradeInfo/TradeBuff/Btn_GetBuff");
+                run.WaitFor("label  label \"Buff claimed today\"");
+                run.Click(Manage + "/TradeInfo/TradeActivities/Panel/Gurid/ActivitiesItem2");
+                run.WaitFor("The guild opens this at level 2.");
+
+                run.Click(Manage + "/BtnCheck_/3Checkbox_Building");
+                run.Click(Manage + "/TradeBuilding/Building/Btn_building0");
+                run.WaitFor("name  label \"Treasury 1 level\"");
+                run.Click(Manage + "/TradeBuilding/Btn_BuildingUp");
+                run.WaitFor("name  label \"Treasury 2 level\"");
+                lock (run.Server.State)
+                {
+                    Assert.Equal(2, lions.Buildings[1]);
+                    Assert.Equal(20000, lions.Money);
+                    Assert.True(lions.Members[0].BuffClaimed);
+                }
+            }
+        }
+
         [Fact]
         public void MemberDonatesGoldToTheGuildFunds()
         {
@@ -116,31 +209,48 @@ namespace Game.Tests
             }
         }
     
-        /// <summary>J72: the mount window opens from the HUD and a star-up try fills the star bar.</summary>
+        /// <summary>
+        /// J72: auto star-up runs try after try while the fodder lasts, each paid in gold and
+        /// fodder; an incomplete collection set is not activated.
+        /// </summary>
         [Fact]
-        public void MountStarUpFillsTheStarBar()
+        public void MountAutoStarUpRunsWhileTheFodderLasts()
         {
             using (var run = new ClientRun())
             {
-                run.EnterGame("acc1");
                 ServerStandIn.Role me;
                 lock (run.Server.State)
                 {
-                    me = run.RoleOf("acc1");
+                    me = run.Server.State.AddRole(run.Server.State.AddAccount("mount1", "pw"), "Rider", 1, 1, 5004);
                     me.Money = 1000;
+                    me.Bag.Add(run.Server.State.NewItem(34061, 3, 5));
                 }
+                run.LogIn("mount1", "pw");
+                run.WaitFor("Gread_Maxserver");
+                run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
+                run.WaitFor("EnterGameUI");
+                run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
+                run.WaitFor("Label_Lv");
                 const string Mount = Hud + "/Anchor(Center)/UIMount";
                 // The HUD button opens the window only once the server's mount has arrived.
                 Assert.True(UnityEngine.EngineDriver.RunUntil(() => UnitySingleton<DataManager>.Instance.CurMountList.ID > 0, 30f));
                 run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_PetInfo");
-                run.WaitFor("expvalue  label \"0/10\"");
-                run.Click(Mount + "/MountUp/Buttons/Btn_LevelUp");
-                run.WaitFor("expvalue  label \"2/10\"");
+                run.WaitFor("num  label \"3/1\"");
+                run.Click(Mount + "/MountUp/Buttons/Btn_Direct");
+                run.WaitFor("You do not have enough items for a star-up.");
+                Assert.Contains("expvalue  label \"6/10\"", run.Screen());
                 lock (run.Server.State)
                 {
-                    Assert.Equal(2, run.Server.State.Guilds.MountOf(me.Id).StarValue);
-                    Assert.Equal(900, me.Money);
+                    Assert.Equal(6, run.Server.State.Guilds.MountOf(me.Id).StarValue);
+                    Assert.Equal(700, me.Money);
+                    Assert.DoesNotContain(me.Bag, i => i.modelId == 34061);
                 }
+
+                run.Click(Mount + "/Top/Btn_MountCollect");
+                run.WaitFor("Attack:+60");
+                run.Click(Mount + "/MoutCollection/Panel/Grid/Item_001/Btn_Active");
+                run.WaitFor("Collect every mount of this set first.");
+                lock (run.Server.State) Assert.Empty(run.Server.State.Guilds.MountOf(me.Id).Collections);
             }
         }
 }
