@@ -525,7 +525,6 @@ namespace ServerStandIn
             a.TowerFloor = 0;
             if (a.TowerBuffPower > 0)
             {
-                role.Power -= a.TowerBuffPower;
                 a.TowerBuffPower = 0;
                 PushAttributes(s, role);
             }
@@ -564,7 +563,6 @@ namespace ServerStandIn
                 role.Money -= price;
             }
             a.TowerBuffPower = Math.Max(1, role.Power * TOWER_BUFF_PERCENT / 100);
-            role.Power += a.TowerBuffPower;
             PushMoney(s, role);
             PushAttributes(s, role);
         }

@@ -82,7 +82,7 @@ namespace ServerStandIn
 
         /// <summary>
         /// Attack: the attack addons (ADDON_ATTACK, e.g. of strengthening) of the worn items.
-        /// Power: 10 a level, 10 a worn item and the top attack.
+        /// Power: 10 a level, 10 a worn item and the top attack, plus a demon tower blessing (GameActivities).
         /// </summary>
         private static ResPlayerAttributeMessage AttributesOf(Role role)
         {
@@ -98,7 +98,7 @@ namespace ServerStandIn
                     }
                 }
             }
-            role.Power = 10 * role.Level + 10 * role.Equips.Count + attackMax;
+            role.Power = 10 * role.Level + 10 * role.Equips.Count + attackMax + role.Activities.TowerBuffPower;
             ResPlayerAttributeMessage ability = new ResPlayerAttributeMessage { reason = 0, ability = new PlayerAbilityAttribute() };
             ability.ability.HpMax = (int)role.MaxHp;
             ability.ability.MpMax = (int)role.MaxMp;

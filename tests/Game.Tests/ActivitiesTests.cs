@@ -243,6 +243,44 @@ namespace Game.Tests
             }
         }
 
+        // J58: challenging the demon tower leads into its first floor with its wolves counted; a
+        // blessing bought there with gold raises the role's power on the server; leaving goes back to
+        // the field. (Clearing a floor needs the fights of J10.)
+        [Fact]
+        public void DemonTowerIsEnteredBlessedAndLeft()
+        {
+            using (var run = new ClientRun())
+            {
+                var role = EnterWithOwnRole(run, "twr58b", r =>
+                {
+                    r.Money = 150;
+                });
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
+                run.WaitFor("label_name  label \"Daily Quests\"");
+                run.Click(Calendar + "/Left/ActivePanel/Grid/ActiveItem_04");
+                run.Click(Calendar + "/Right/btn_Join");
+                run.WaitFor("MyNumLabel  label \"Floor 0\"");
+                run.Click(HUD + "/Anchor(Center)/UIBrushTower(Clone)/Btn_Dekaron");
+                run.WaitFor("Label_MapName  label \"Demon Tower");
+                run.WaitFor("NumLab  label \"Monsters left：6\"");
+                int power = role.Power;
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_009");
+                run.WaitFor("100 gold or 10 gems");
+                run.Click(HUD + "/Anchor(Center)/UIBuyBuff(Clone)/Btn_GoldBuy");
+                run.Wait(1);
+                lock (run.Server.State)
+                {
+                    Assert.Equal(50, role.Money);
+                    Assert.Equal(power + System.Math.Max(1, power / 5), role.Power);
+                }
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_010");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("Label_MapName  label \"Green Valley\"");
+                Assert.Equal(0, role.Activities.TowerFloor);
+                Assert.Equal(power, role.Power);
+            }
+        }
+
         // J59: the arena opens from the calendar with the role's place in the server's ranking and
         // the champions ranked above it.
         [Fact]
@@ -292,15 +330,14 @@ namespace Game.Tests
             {
                 var champion = run.Server.State.AddRole(run.Server.State.AddAccount("bob59b", "pw"), "Ironfist", 1, 0, 1);
                 champion.Activities.ArenaRank = 1;
-                champion.Power = 4321;
+                champion.Power = 15;
                 var role = EnterWithOwnRole(run, "arn59b", r =>
                 {
-                    // A weapon worn (the arena asks for one) and more power than the champion.
+                    // A weapon worn (the arena asks for one): power 20 (level and sword), above the champion's.
                     var sword = r.Bag.Find(i => i.modelId == ServerStandIn.GameState.START_SWORD);
                     r.Bag.Remove(sword);
                     sword.equipAttribute = new com.game.proto.ItemEquipAttribute { equipPos = 10 };
                     r.Equips.Add(sword);
-                    r.Power = 5000;
                 });
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
                 run.WaitFor("label_name  label \"Daily Quests\"");
