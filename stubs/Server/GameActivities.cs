@@ -29,6 +29,10 @@ namespace ServerStandIn
         public readonly HashSet<int> Done = new HashSet<int>();
         /// <summary>Times joined today per activity (q_activity q_id).</summary>
         public readonly Dictionary<int, int> Joined = new Dictionary<int, int>();
+        /// <summary>The day (UTC) Joined counts; at the next day's first look they turn into the missed joins.</summary>
+        public DateTime Day = DateTime.UtcNow.Date;
+        /// <summary>Call back: joins of each activity the role missed the day before, not yet recovered.</summary>
+        public readonly Dictionary<int, int> Missed = new Dictionary<int, int>();
         /// <summary>Meditation: minutes banked (not yet claimed), and since when the role meditates (null when not).</summary>
         public int MeditationMinutes;
         public DateTime? MeditatingSince;
@@ -134,6 +138,12 @@ namespace ServerStandIn
                 case ReqGetMeditationRawardMessage m:
                     ClaimMeditation(s, m.type);
                     return true;
+                case ReqActiveCallBackInfoMessage _:
+                    Send(s, CallBackInfo(s.Role));
+                    return true;
+                case ReqActiveCallBackMessage m:
+                    CallBack(s, m.activeId, m.type);
+                    return true;
                 case ReqDynsMessage m:
                     Send(s, Liveness(s.Role, m.dnyType));
                     return true;
@@ -195,6 +205,7 @@ namespace ServerStandIn
         /// </summary>
         private static ResActivitiesCountsMessage ActivityCounts(Role role, bool fromServer, int only = 0)
         {
+            TurnDay(role.Activities);
             ResActivitiesCountsMessage res = new ResActivitiesCountsMessage { isServerSend = fromServer };
             foreach (KeyValuePair<int, int> kv in ActivityMax)
             {
@@ -218,6 +229,7 @@ namespace ServerStandIn
                 Console.WriteLine("[tcp] no activity " + id);
                 return;
             }
+            TurnDay(s.Role.Activities);
             s.Role.Activities.Joined.TryGetValue(id, out joined);
             if (joined >= max)
             {
@@ -244,6 +256,95 @@ namespace ServerStandIn
             }
             role.Activities.Joined[id] = joined + 1;
             Send(s, ActivityCounts(role, true, id));
+        }
+
+        /// <summary>
+        /// Activities whose missed joins can be called back (q_activity q_findzy 1): per join the rewards, and
+        /// the price of type 1 (gold, three quarters of the rewards) and of type 2 (gems, all of them), in the
+        /// client's "0,goods=n;1,goods=n;2,goods=n" form (UICallBackActionInfo.SetList).
+        /// </summary>
+        private static readonly Dictionary<int, string> CallBackNeeds = new Dictionary<int, string>
+        {
+            { ALCHEMY, "0,34052=300;1,34050=500;2,34053=2" },
+            { 3, "0,34052=500,34050=300;1,34050=1000;2,34053=5" },
+        };
+
+        /// <summary>A new day: what the role left undone yesterday becomes its missed joins (nothing when it last played earlier).</summary>
+        private static void TurnDay(RoleActivities a)
+        {
+            DateTime today = DateTime.UtcNow.Date;
+            if (a.Day >= today)
+            {
+                return;
+            }
+            a.Missed.Clear();
+            if (a.Day == today.AddDays(-1))
+            {
+                foreach (int id in CallBackNeeds.Keys)
+                {
+                    int joined;
+                    a.Joined.TryGetValue(id, out joined);
+                    if (ActivityMax[id] > joined)
+                    {
+                        a.Missed[id] = ActivityMax[id] - joined;
+                    }
+                }
+            }
+            a.Joined.Clear();
+            a.Day = today;
+        }
+
+        /// <summary>The call-back tab: each activity's missed joins, whether they can still be recovered (type 1) and the prices.</summary>
+        private static ResActiveCallBackInfoMessage CallBackInfo(Role role)
+        {
+            RoleActivities a = role.Activities;
+            TurnDay(a);
+            ResActiveCallBackInfoMessage res = new ResActiveCallBackInfoMessage();
+            foreach (KeyValuePair<int, string> kv in CallBackNeeds)
+            {
+                int missed;
+                a.Missed.TryGetValue(kv.Key, out missed);
+                res.CallBackInfoList.Add(new CallBackInfo { activeId = kv.Key, activeTimes = missed, type = missed > 0 ? 1 : 2, needs = kv.Value });
+            }
+            return res;
+        }
+
+        /// <summary>Recovers an activity's missed joins: type 1 pays gold for three quarters of the rewards, type 2 gems for all.</summary>
+        private void CallBack(Session s, int id, int type)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            TurnDay(a);
+            int missed;
+            string needs;
+            if (!CallBackNeeds.TryGetValue(id, out needs) || !a.Missed.TryGetValue(id, out missed) || missed <= 0 || (type != 1 && type != 2))
+            {
+                Console.WriteLine("[tcp] nothing of activity " + id + " to call back");
+                return;
+            }
+            string[] parts = needs.Split(';');
+            List<(int, int)> rewards = ClassRewards(parts[0]);
+            (int goods, int price) = ClassRewards(parts[type])[0];
+            price *= missed;
+            bool gems = goods == 34053;
+            if ((gems ? role.Gold : role.Money) < price)
+            {
+                Console.WriteLine("[tcp] call back of activity " + id + " is not paid");
+                return;
+            }
+            if (gems)
+            {
+                role.Gold -= price;
+            }
+            else
+            {
+                role.Money -= price;
+            }
+            a.Missed.Remove(id);
+            List<(int, int)> paid = rewards.ConvertAll(r => (r.Item1, type == 1 ? r.Item2 * missed * 3 / 4 : r.Item2 * missed));
+            AddGoods(s, role, paid);
+            PushMoney(s, role);
+            Send(s, new ResActiveCallBackMessage { activeId = id });
         }
 
         /// <summary>Liveness tasks (q_liveness): id, points, times needed, and how often the role did it today.</summary>

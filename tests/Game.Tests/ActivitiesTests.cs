@@ -194,6 +194,38 @@ namespace Game.Tests
             }
         }
 
+        const string CallBack = HUD + "/Anchor(Center)/UI_Activity/UICallBackAction/UIPancel/UIGrid";
+
+        // J51: the call-back tab lists what the role missed yesterday by the server's record; paying
+        // gold recovers three quarters of the missed rewards, and the row turns grey.
+        [Fact]
+        public void MissedWolfDenRunsAreCalledBackForGold()
+        {
+            using (var run = new ClientRun())
+            {
+                var role = EnterWithOwnRole(run, "cbk51", r =>
+                {
+                    // Yesterday it ran the Wolf Den (2 a day) not once.
+                    r.Activities.Day = System.DateTime.UtcNow.Date.AddDays(-1);
+                    r.Money = 2500;
+                });
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
+                run.WaitFor("label_name  label \"Daily Quests\"");
+                run.Click(HUD + "/Anchor(Center)/UI_Activity/UIButtons/Btn_CallBackAction");
+                string screen = run.WaitFor("eventname  label \"Wolf Den\"");
+                Assert.Contains("eventtimes  label \"Missed yesterday: 2\"", screen);
+                run.Click(CallBack + "/Action3/btn_callbackgold");
+                run.WaitFor("Pay 2000 Gold to recover what you missed?");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("Recovered 750 exp.");
+                lock (run.Server.State)
+                {
+                    Assert.Equal(2500 - 2000 + 450, role.Money);
+                    Assert.False(role.Activities.Missed.ContainsKey(3));
+                }
+            }
+        }
+
         // J56: the field boss activity lists the bosses with the state the server pushed: one up,
         // one back in about an hour.
         [Fact]
