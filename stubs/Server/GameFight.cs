@@ -480,6 +480,7 @@ namespace ServerStandIn
             DropLoot(s, role, m);
             CountQuestKill(s, role, m.ModelId);
             DungeonKill(s, role, m);
+            TowerOnMonsterKilled(s, role, m);
         }
 
         /// <summary>
