@@ -99,7 +99,7 @@ namespace ServerStandIn
                 case ReqShopDataMessage m:
                     ShopData(s, (int)m.shopType);
                     return true;
-                case ReqShopBuyMessage m:
+                case ReqShopBuyMessage m when m.shopType != (int)ShopType.GuildShop:
                     ShopBuy(s, m);
                     return true;
                 case ReqShopSaleMessage m:
@@ -617,6 +617,8 @@ namespace ServerStandIn
         private static readonly Dictionary<int, Offer[]> Shops = new Dictionary<int, Offer[]>
         {
             { (int)ShopType.NpcShop, new[] { new Offer { ShopId = 1, Goods = 20001, Cost = MoneyType.Gold, Price = 10 }, new Offer { ShopId = 2, Goods = 20101, Cost = MoneyType.Gold, Price = 25 } } },
+            // The guild shop sells for guild contribution; its purchases are GameGuild's (GuildShopBuy).
+            { (int)ShopType.GuildShop, new[] { new Offer { ShopId = 1, Goods = 20101, Cost = MoneyType.Contribute, Price = 20 }, new Offer { ShopId = 2, Goods = 20001, Cost = MoneyType.Contribute, Price = 5 } } },
             { (int)ShopType.Shop, new[] { new Offer { ShopId = 1, Goods = 20101, Cost = MoneyType.Diamonds, Price = 5, Tab = 2 }, new Offer { ShopId = 2, Goods = 20001, Cost = MoneyType.BindDiamonds, Price = 2, Tab = 6 },
                 new Offer { ShopId = 3, Goods = 30001, Cost = MoneyType.Diamonds, Price = 20, Tab = 1 }, new Offer { ShopId = 4, Goods = 20101, Cost = MoneyType.Diamonds, Price = 3, Tab = 3, BuyVip = 1 },
                 new Offer { ShopId = 5, Goods = 45001, Cost = MoneyType.Diamonds, Price = 100, Tab = 4 } } },
