@@ -165,7 +165,7 @@ namespace ServerStandIn
                     MoveItem(s, role, role.Bag, 0, role.Store, m.bagType, STORE_SIZE, m.goodsId, m.num, m.npcId);
                     return true;
                 case ReqBackpackOutStoreMessage m:
-                    MoveItem(s, role, role.Store, m.bagType, role.Bag, 0, BAG_SIZE, m.goodsId, m.num, m.npcId);
+                    MoveItem(s, role, m.bagType == BAG_WAREHOUSE ? role.Rewards.Warehouse : role.Store, m.bagType, role.Bag, 0, BAG_SIZE, m.goodsId, m.num, m.npcId);
                     return true;
                 case ReqStrengthenUpInfoMessage m:
                     StrengthenInfo(s, role, m.ID);
@@ -281,7 +281,7 @@ namespace ServerStandIn
         /// <summary>Tidies a bag: stacks of the same goods merge up to their q_max, then all sort by goods id into slots 0, 1, 2...</summary>
         private static void ClearUp(Role role, int bagType)
         {
-            List<ItemAttribute> bag = bagType == 0 ? role.Bag : bagType == 1 || bagType == 3 ? role.Store : null;
+            List<ItemAttribute> bag = bagType == 0 ? role.Bag : bagType == 1 || bagType == 3 ? role.Store : bagType == BAG_WAREHOUSE ? role.Rewards.Warehouse : null;
             if (bag == null)
             {
                 return;

@@ -31,6 +31,8 @@ namespace ServerStandIn
         public readonly HashSet<int> Promotions = new HashSet<int>();
         /// <summary>Recharge orders made for the role. Nothing here ever pays one: the payment stand-in answers unpaid.</summary>
         public readonly List<RechargeOrder> Orders = new List<RechargeOrder>();
+        /// <summary>The lucky draw's prize warehouse (bag type 2, UISmallStage): one item a prize, until taken out.</summary>
+        public readonly List<com.game.proto.ItemAttribute> Warehouse = new List<com.game.proto.ItemAttribute>();
     }
 
     /// <summary>An order made for a pay package (ReqRecharge); Paid stays false unless a payment arrives.</summary>
@@ -54,7 +56,7 @@ namespace ServerStandIn
         /// <summary>Gift codes the game hands out (in game, ReqCdkReward): code to rewards "modelId=count,...".</summary>
         private static readonly Dictionary<string, string> GiftCodes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
         {
-            { "WELCOME2026", "20001=10,20101=2" },
+            { "WELCOME2026", "20001=10,20101=2,34053=50" },
             { "VALLEYFEST", "20101=5" },
         };
 
@@ -126,6 +128,9 @@ namespace ServerStandIn
                     return true;
                 case ReqLuckturnTableMessage m:
                     LuckyDraw(s, m.count);
+                    return true;
+                case ReqBackpackOutStoreAllMessage m when m.bagType == BAG_WAREHOUSE:
+                    TakeAllFromWarehouse(s);
                     return true;
             }
             return false;
@@ -665,9 +670,14 @@ namespace ServerStandIn
             return info;
         }
 
+        /// <summary>Slots of the prize warehouse (UISmallStage: 18 pages of 24).</summary>
+        public const int WAREHOUSE_SIZE = 18 * 24;
+        /// <summary>Bag type of the prize warehouse (PLAYER_EXTEND_ID.PEI_QUESTPACKET).</summary>
+        public const int BAG_WAREHOUSE = 2;
+
         /// <summary>
         /// COUNT draws cost their diamonds; each gives one prize of the wheel at random, into the
-        /// bag. Without the diamonds (or room in the bag) nothing is drawn.
+        /// prize warehouse. Without the diamonds (or room in the warehouse) nothing is drawn.
         /// </summary>
         private void LuckyDraw(Session s, int count)
         {
@@ -684,11 +694,22 @@ namespace ServerStandIn
             }
             var wheel = LuckTopPrizes.Concat(LuckSlots).ToArray();
             List<(int, int)> prizes = Enumerable.Range(0, count).Select(_ => wheel[luck.Next(wheel.Length)]).Select(g => (g.Model, g.Count)).ToList();
-            if (!GiveGoods(role, prizes))
+            List<ItemAttribute> warehouse = RewardsOf(role).Warehouse;
+            List<int> free = Enumerable.Range(0, WAREHOUSE_SIZE).Where(g => !warehouse.Exists(i => i.gridId == g)).Take(prizes.Count).ToList();
+            if (free.Count < prizes.Count)
             {
                 Send(s, new ResAlertMessage { index = TIP_BAG_FULL });
                 return;
             }
+            ResAddBackpackMessage stored = new ResAddBackpackMessage { playerid = role.Id, bagType = BAG_WAREHOUSE };
+            for (int i = 0; i < prizes.Count; i++)
+            {
+                ItemAttribute item = state.NewItem(prizes[i].Item1, prizes[i].Item2, free[i]);
+                item.createTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                warehouse.Add(item);
+                stored.GoodList.Add(item);
+            }
+            Send(s, stored);
             role.Gold -= draw.Cost;
             Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 1, bind = 0, currentMoney = role.Gold });
             ResLuckturnTableMessage res = new ResLuckturnTableMessage { count = count };
@@ -697,6 +718,26 @@ namespace ServerStandIn
                 res.goodsInfos1.Add(new LuckturnGoodsInfo { goodsmodelid = model, goodscount = n });
             }
             Send(s, res);
+        }
+
+        /// <summary>"Get all" of the prize warehouse: everything moves into the bag (joining stacks), or nothing when the bag lacks room.</summary>
+        private void TakeAllFromWarehouse(Session s)
+        {
+            List<ItemAttribute> warehouse = RewardsOf(s.Role).Warehouse;
+            if (warehouse.Count == 0)
+            {
+                return;
+            }
+            if (!AddGoods(s, s.Role, warehouse.Select(i => (i.modelId, i.count)).ToList()))
+            {
+                Send(s, new ResAlertMessage { index = TIP_BAG_FULL });
+                return;
+            }
+            foreach (ItemAttribute item in warehouse)
+            {
+                Send(s, new ResRemoveBackpackMessage { bagType = BAG_WAREHOUSE, GoodID = item.id });
+            }
+            warehouse.Clear();
         }
     }
 }

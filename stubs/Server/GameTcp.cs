@@ -452,7 +452,7 @@ namespace ServerStandIn
         private static ResBackpackListMessage Backpack(Role r, int bagType)
         {
             ResBackpackListMessage res = new ResBackpackListMessage { playerid = r.Id, bagType = bagType, MaxStorageNumber = BAG_SIZE };
-            res.GoodList.AddRange(bagType == 0 ? r.Bag : bagType == 1 || bagType == 3 ? r.Store : new List<ItemAttribute>());
+            res.GoodList.AddRange(bagType == 0 ? r.Bag : bagType == 1 || bagType == 3 ? r.Store : bagType == BAG_WAREHOUSE ? r.Rewards.Warehouse : new List<ItemAttribute>());
             return res;
         }
 

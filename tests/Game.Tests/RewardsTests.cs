@@ -241,9 +241,9 @@ namespace Game.Tests
                 Assert.Empty(run.RoleOf("promo1").Rewards.Promotions);
             }
         }
-            /// <summary>J79: a turn of the lucky wheel costs its diamonds and puts the prize in the bag; without diamonds nothing turns.</summary>
+            /// <summary>J79: a turn of the lucky wheel costs its diamonds and puts the prize in the prize warehouse, whose "get all" moves it to the bag; without diamonds nothing turns.</summary>
         [Fact]
-        public void LuckyDrawCostsDiamondsAndGivesAPrize()
+        public void LuckyDrawPrizeGoesThroughTheWarehouse()
         {
             using (var run = new ClientRun())
             {
@@ -257,12 +257,25 @@ namespace Game.Tests
                 run.Click(Center + "/UIChargeAction/Right/LuckyDraw/Point/Btn_one");
                 run.WaitFor("You won ");
                 Assert.Equal(10, run.RoleOf("luck1").Gold);
-                Assert.True(run.RoleOf("luck1").Bag.Sum(i => i.count) > items);
-                int after = run.RoleOf("luck1").Bag.Sum(i => i.count);
+                int prize;
+                lock (run.Server.State) prize = run.RoleOf("luck1").Rewards.Warehouse.Single().count;
+                Assert.Equal(items, run.RoleOf("luck1").Bag.Sum(i => i.count));
                 run.Click(Center + "/UIChargeAction/Right/LuckyDraw/Point/Btn_one");
                 run.WaitFor("You do not have enough diamonds.");
                 Assert.Equal(10, run.RoleOf("luck1").Gold);
-                Assert.Equal(after, run.RoleOf("luck1").Bag.Sum(i => i.count));
+
+                run.Click(Center + "/UIChargeAction/Right/LuckyDraw/Btn_goldstore");
+                run.WaitFor("label  label \"1/18\"");
+                Assert.Contains("num  label \"" + prize + "\"", run.Screen());
+                run.Click(Center + "/UISmallStage/Bottom/Btn_GetAll");
+                run.Wait(1);
+                lock (run.Server.State)
+                {
+                    Assert.Empty(run.RoleOf("luck1").Rewards.Warehouse);
+                    Assert.Equal(items + prize, run.RoleOf("luck1").Bag.Sum(i => i.count));
+                }
+                string warehouse = run.Screen().Substring(run.Screen().IndexOf("UISmallStage"));
+                Assert.DoesNotContain("level2", warehouse.Substring(0, warehouse.IndexOf("Bottom")));
             }
         }
 
