@@ -1,9 +1,10 @@
 /// <summary>
-/// Language string ids of the VIP bill button. Not pinned by the client code.
+/// Language string ids of the first-recharge button (UIChargeAction): go and recharge, claim,
+/// claimed. Not pinned by the client code; the texts are in the rewards language bundle.
 /// </summary>
 public enum TextNumber
 {
-    VIPUpBillGet = 0,
-    VIPUpBillLingQu = 0,
-    VIPUpBillShouQu = 0,
+    VIPUpBillGet = 998100,
+    VIPUpBillLingQu = 998101,
+    VIPUpBillShouQu = 998102,
 }

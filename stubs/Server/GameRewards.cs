@@ -33,6 +33,8 @@ namespace ServerStandIn
         public readonly List<RechargeOrder> Orders = new List<RechargeOrder>();
         /// <summary>The lucky draw's prize warehouse (bag type 2, UISmallStage): one item a prize, until taken out.</summary>
         public readonly List<com.game.proto.ItemAttribute> Warehouse = new List<com.game.proto.ItemAttribute>();
+        /// <summary>Festival exchanges made, by festival entry id.</summary>
+        public readonly Dictionary<int, int> FestivalExchanges = new Dictionary<int, int>();
     }
 
     /// <summary>An order made for a pay package (ReqRecharge); Paid stays false unless a payment arrives.</summary>
@@ -128,6 +130,9 @@ namespace ServerStandIn
                     return true;
                 case ReqLuckturnTableMessage m:
                     LuckyDraw(s, m.count);
+                    return true;
+                case ReqFestivalMessage m:
+                    FestivalExchange(s, m.q_id);
                     return true;
                 case ReqBackpackOutStoreAllMessage m when m.bagType == BAG_WAREHOUSE:
                     TakeAllFromWarehouse(s);
@@ -501,7 +506,18 @@ namespace ServerStandIn
         {
             (101, BUSINESS_FIRST_PAY, "First recharge gift", "0,20001=10,20101=5"),
             (102, BUSINESS_LUCK_DRAW, "Lucky draw", ""),
+            (103, BUSINESS_FESTIVAL, "Festival exchange", ""),
         };
+        private const int BUSINESS_FESTIVAL = 17;
+
+        /// <summary>The festival exchanges (flist): id, goods asked "modelId=count,..." (one of each), goods given "job,modelId=count".</summary>
+        private static readonly (int Id, string Demand, string After)[] FestivalRows =
+        {
+            (1, "20001=1,20101=1", "0,34061=3"),
+        };
+        /// <summary>Exchanges a role may make of each festival entry (q_xhxianzhicishu).</summary>
+        private const int FESTIVAL_TIMES = 5;
+        private const int TIP_FESTIVAL_DONE = 998110;
         /// <summary>Promotions claimed, by id (kept with the role's rewards).</summary>
         private static HashSet<int> ClaimedPromotions(Role role)
         {
@@ -570,7 +586,12 @@ namespace ServerStandIn
                     q_timeend = 1,
                     q_showaward = "",
                     q_award = p.Award,
+                    q_xhxianzhicishu = p.Type == BUSINESS_FESTIVAL ? FESTIVAL_TIMES : 0,
                 });
+            }
+            foreach (var f in FestivalRows)
+            {
+                res.flist.Add(new FestivalInfos { q_id = f.Id, q_type = BUSINESS_FESTIVAL, q_goodsDemand = f.Demand, q_goodsAfter = f.After });
             }
             foreach (var p in PayPackages)
             {
@@ -738,6 +759,42 @@ namespace ServerStandIn
                 Send(s, new ResRemoveBackpackMessage { bagType = BAG_WAREHOUSE, GoodID = item.id });
             }
             warehouse.Clear();
+        }
+
+        /// <summary>
+        /// A festival exchange: one of each asked goods leaves the bag and the entry's goods come in,
+        /// up to FESTIVAL_TIMES a role. Lacking goods or exchanges, nothing changes.
+        /// </summary>
+        private void FestivalExchange(Session s, int id)
+        {
+            Role role = s.Role;
+            int i = Array.FindIndex(FestivalRows, f => f.Id == id);
+            if (i < 0)
+            {
+                return;
+            }
+            RoleRewards r = RewardsOf(role);
+            r.FestivalExchanges.TryGetValue(id, out int done);
+            List<int> demand = FestivalRows[i].Demand.Split(',').Select(d => int.Parse(d.Split('=')[0])).ToList();
+            if (done >= FESTIVAL_TIMES)
+            {
+                Send(s, new ResAlertMessage { index = TIP_FESTIVAL_DONE });
+                return;
+            }
+            if (demand.Any(model => !role.Bag.Exists(b => b.modelId == model && b.count > 0)))
+            {
+                return;
+            }
+            foreach (int model in demand)
+            {
+                TakeFromStack(s, role, role.Bag.First(b => b.modelId == model && b.count > 0), 1);
+            }
+            if (!GiveGoods(role, GoodsForJob(FestivalRows[i].After, role.Job)))
+            {
+                Send(s, new ResAlertMessage { index = TIP_BAG_FULL });
+                return;
+            }
+            r.FestivalExchanges[id] = done + 1;
         }
     }
 }
