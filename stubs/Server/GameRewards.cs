@@ -124,6 +124,10 @@ namespace ServerStandIn
                     return true;
                 case ReqGetBusinessInfosMessage _:
                     Send(s, BusinessState(role));
+                    Send(s, TeamBuyState(role));
+                    return true;
+                case ReqTeamBuyMessage m:
+                    TeamBuy(s, m.bID);
                     return true;
                 case ReqGetAwardMessage m:
                     ClaimPromotion(s, m.hID);
@@ -507,7 +511,25 @@ namespace ServerStandIn
             (101, BUSINESS_FIRST_PAY, "First recharge gift", "0,20001=10,20101=5"),
             (102, BUSINESS_LUCK_DRAW, "Lucky draw", ""),
             (103, BUSINESS_FESTIVAL, "Festival exchange", ""),
+            (104, BUSINESS_TEAM_BUY, "Team buy", ""),
         };
+        private const int BUSINESS_TEAM_BUY = 13;
+        /// <summary>Goods list kind of a team buy (nlist q_type, MONEYCATEGORY.PAYTYPE_JIANRUCANYU).</summary>
+        private const int TEAM_BUY_LIST = 19;
+
+        /// <summary>
+        /// The team buys (nlist): id, goods and count, the price without a team ("34053=diamonds"),
+        /// buys a role may make, and the tiers "buyers,34053=price;..." (five): the more roles have
+        /// bought, the less a buy costs.
+        /// </summary>
+        private static readonly (int Id, int Goods, int Count, string Price, int Times, string Tiers)[] TeamBuys =
+        {
+            (1, 34061, 5, "34053=25", 3, "1,34053=20;3,34053=18;5,34053=15;10,34053=12;20,34053=10"),
+        };
+        private const int TIP_TEAM_BUY_DONE = 998111;
+        /// <summary>Buys made of each team buy, by all roles and by each role.</summary>
+        private readonly Dictionary<int, int> teamBuyTotals = new Dictionary<int, int>();
+        private readonly Dictionary<(int, long), int> teamBuyMine = new Dictionary<(int, long), int>();
         private const int BUSINESS_FESTIVAL = 17;
 
         /// <summary>The festival exchanges (flist): id, goods asked "modelId=count,..." (one of each), goods given "job,modelId=count".</summary>
@@ -587,6 +609,14 @@ namespace ServerStandIn
                     q_showaward = "",
                     q_award = p.Award,
                     q_xhxianzhicishu = p.Type == BUSINESS_FESTIVAL ? FESTIVAL_TIMES : 0,
+                });
+            }
+            foreach (var t in TeamBuys)
+            {
+                res.nlist.Add(new OriginalGpurchaseInfos
+                {
+                    q_id = t.Id, q_type = TEAM_BUY_LIST, q_goods = t.Goods, q_goodsnumber = t.Count,
+                    q_price = t.Price, q_number = t.Times, q_headcount = t.Tiers,
                 });
             }
             foreach (var f in FestivalRows)
@@ -795,6 +825,90 @@ namespace ServerStandIn
                 return;
             }
             r.FestivalExchanges[id] = done + 1;
+        }
+
+        private TeamBuyInfo TeamBuyOf(int id, Role role)
+        {
+            teamBuyTotals.TryGetValue(id, out int total);
+            int mine = 0;
+            if (role != null)
+            {
+                teamBuyMine.TryGetValue((id, role.Id), out mine);
+            }
+            return new TeamBuyInfo { bID = id, zCount = total, playerID = role != null ? role.Id : 0, bCount = mine };
+        }
+
+        /// <summary>How many have bought each team buy, and how many of them ROLE bought.</summary>
+        private ResTeamBuyingMessage TeamBuyState(Role role)
+        {
+            ResTeamBuyingMessage res = new ResTeamBuyingMessage();
+            foreach (var t in TeamBuys)
+            {
+                res.infos.Add(TeamBuyOf(t.Id, role));
+            }
+            return res;
+        }
+
+        /// <summary>The diamonds a buy costs now: the price of the highest tier the buyers so far have reached, else the price without a team.</summary>
+        private int TeamBuyPrice(int i)
+        {
+            teamBuyTotals.TryGetValue(TeamBuys[i].Id, out int total);
+            int price = int.Parse(TeamBuys[i].Price.Split('=')[1]);
+            foreach (string tier in TeamBuys[i].Tiers.Split(';'))
+            {
+                string[] f = tier.Split(',');
+                if (total >= int.Parse(f[0]))
+                {
+                    price = int.Parse(f[1].Split('=')[1]);
+                }
+            }
+            return price;
+        }
+
+        /// <summary>
+        /// A team buy: the role pays the current price in diamonds and gets the goods, up to the
+        /// buy's times; every role in the game hears the new count of buyers (its own count only
+        /// the buyer).
+        /// </summary>
+        private void TeamBuy(Session s, int id)
+        {
+            Role role = s.Role;
+            int i = Array.FindIndex(TeamBuys, t => t.Id == id);
+            if (i < 0)
+            {
+                return;
+            }
+            teamBuyMine.TryGetValue((id, role.Id), out int mine);
+            if (mine >= TeamBuys[i].Times)
+            {
+                Send(s, new ResAlertMessage { index = TIP_TEAM_BUY_DONE });
+                return;
+            }
+            int price = TeamBuyPrice(i);
+            if (role.Gold < price)
+            {
+                Send(s, new ResAlertMessage { index = TIP_NO_DIAMONDS });
+                return;
+            }
+            if (!GiveGoods(role, new List<(int, int)> { (TeamBuys[i].Goods, TeamBuys[i].Count) }))
+            {
+                Send(s, new ResAlertMessage { index = TIP_BAG_FULL });
+                return;
+            }
+            role.Gold -= price;
+            PushMoney(s, role);
+            teamBuyMine[(id, role.Id)] = mine + 1;
+            teamBuyTotals.TryGetValue(id, out int total);
+            teamBuyTotals[id] = total + 1;
+            foreach (Session other in Sessions)
+            {
+                if (other.InMap && other.Role != null)
+                {
+                    ResTeamBuyingMessage res = new ResTeamBuyingMessage();
+                    res.infos.Add(other == s ? TeamBuyOf(id, role) : TeamBuyOf(id, null));
+                    Send(other, res);
+                }
+            }
         }
     }
 }

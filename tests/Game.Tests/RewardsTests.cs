@@ -243,6 +243,7 @@ namespace Game.Tests
                 string screen = run.WaitFor("First recharge gift");
                 Assert.Contains("good  sprite \"Icon_Potion\"", screen);
                 Assert.Contains("namelabel  label \"10\"", screen);
+                Assert.Contains("namelabel  label \"Recharge\"", screen);
                 run.Click(Center + "/UIChargeAction/Right/Frist/Btn_FristPay");
                 run.WaitFor("UIPay");
                 Assert.Contains("$0.99", run.Screen());
@@ -309,6 +310,34 @@ namespace Game.Tests
                 run.WaitFor("iLucky prize for lucky42: code ");
                 run.Wait(1);
                 Assert.Equal(0, Count(run, "lot1", 34105));
+            }
+        }
+
+        /// <summary>J78: the festival exchange swaps one of each asked goods for its goods; a team buy costs diamonds and lowers the price for the next buyer.</summary>
+        [Fact]
+        public void FestivalExchangeAndTeamBuy()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("promo2");
+                lock (run.Server.State) run.RoleOf("promo2").Gold = 100;
+                int potions = Count(run, "promo2", 20001);
+                run.Click(TopRight + "/Bnt_Group/Btn_002");
+                run.WaitFor("Festival exchange");
+                run.Click(Center + "/UIChargeAction/Left/ActivePanel/Grid/Activeitem17");
+                run.WaitFor("Icon_Fodder");
+                run.Click(Center + "/UIChargeAction/Right/Festival/ConvertBtn");
+                run.Wait(1);
+                Assert.Equal(potions - 1, Count(run, "promo2", 20001));
+                Assert.Equal(3, Count(run, "promo2", 34061));
+
+                run.Click(Center + "/UIChargeAction/Left/ActivePanel/Grid/Activeitem13");
+                run.WaitFor("BuyNum  label \"0/3\"");
+                run.Click(Center + "/UIChargeAction/Right/GroupBuy/Btn_Buy");
+                run.WaitFor("BuyNum  label \"1/3\"");
+                Assert.Contains("MoneyLabel  label \"20\"", run.Screen());
+                Assert.Equal(75, run.RoleOf("promo2").Gold);
+                Assert.Equal(8, Count(run, "promo2", 34061));
             }
         }
     }
