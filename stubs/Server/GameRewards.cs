@@ -502,6 +502,8 @@ namespace ServerStandIn
             (201, 99, 60, "diamonds_60", "0,20001=1"),
             (202, 499, 330, "diamonds_330", "0,20001=5"),
         };
+        /// <summary>Period (Helper.MaZZ "[year][month][day][weekday][hh:mm-hh:mm]") of the pay packages in the promotions list: not before 2099.</summary>
+        private const string PAY_PACKAGE_PERIOD = "[2099][1][1][*][00:00-23:59]";
         private const int BUSINESS_PAY = 2, BUSINESS_FIRST_PAY = 1, BUSINESS_LUCK_DRAW = 18;
         private const int TIP_PAY_FIRST = 799035;
 
@@ -634,9 +636,11 @@ namespace ServerStandIn
                     q_icon = "",
                     q_money = p.Money,
                     q_diamond = p.Diamonds,
-                    // No time limit ("-1"); q_timeend keeps the package shown.
+                    // A pay package is no promotion: the promotions list (UIChargeAction.ShowLeft) shows
+                    // an entry whose q_time1 period has opened, and this one opens only in 2099, so
+                    // the list leaves it out; q_timeend keeps it in the tables the pay window reads.
                     q_time = "-1",
-                    q_time1 = "-1",
+                    q_time1 = PAY_PACKAGE_PERIOD,
                     q_guoqitime = "",
                     q_timeend = 1,
                     q_showaward = "",

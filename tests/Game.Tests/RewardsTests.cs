@@ -244,6 +244,7 @@ namespace Game.Tests
                 Assert.Contains("good  sprite \"Icon_Potion\"", screen);
                 Assert.Contains("namelabel  label \"10\"", screen);
                 Assert.Contains("namelabel  label \"Recharge\"", screen);
+                Assert.DoesNotContain("Activeitem02", screen);
                 run.Click(Center + "/UIChargeAction/Right/Frist/Btn_FristPay");
                 run.WaitFor("UIPay");
                 Assert.Contains("$0.99", run.Screen());
