@@ -210,11 +210,12 @@ namespace Game.Tests
         }
     
         /// <summary>
-        /// J72: auto star-up runs try after try while the fodder lasts, each paid in gold and
-        /// fodder; an incomplete collection set is not activated.
+        /// J72: the HUD button rides the mount and gets off again; auto star-up runs try after try
+        /// while the fodder lasts, each paid in gold and fodder; an incomplete collection set is
+        /// not activated.
         /// </summary>
         [Fact]
-        public void MountAutoStarUpRunsWhileTheFodderLasts()
+        public void MountRidesAndAutoStarUpRunsWhileTheFodderLasts()
         {
             using (var run = new ClientRun())
             {
@@ -234,6 +235,13 @@ namespace Game.Tests
                 const string Mount = Hud + "/Anchor(Center)/UIMount";
                 // The HUD button opens the window only once the server's mount has arrived.
                 Assert.True(UnityEngine.EngineDriver.RunUntil(() => UnitySingleton<DataManager>.Instance.CurMountList.ID > 0, 30f));
+                run.Click(Hud + "/Anchor(BottomRight)/PlaneToRight/Btn_Mount");
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => UnitySingleton<PlayerManager>.Instance.GetMainPlayer().RState == RoleState.State_Mount, 10f));
+                lock (run.Server.State) Assert.True(run.Server.State.Guilds.MountOf(me.Id).Riding);
+                run.Click(Hud + "/Anchor(BottomRight)/PlaneToRight/Btn_Mount");
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => UnitySingleton<PlayerManager>.Instance.GetMainPlayer().RState != RoleState.State_Mount, 10f));
+                lock (run.Server.State) Assert.False(run.Server.State.Guilds.MountOf(me.Id).Riding);
+
                 run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_PetInfo");
                 run.WaitFor("num  label \"3/1\"");
                 run.Click(Mount + "/MountUp/Buttons/Btn_Direct");
