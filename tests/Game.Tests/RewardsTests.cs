@@ -243,15 +243,17 @@ namespace Game.Tests
                 string screen = run.WaitFor("First recharge gift");
                 Assert.Contains("good  sprite \"Icon_Potion\"", screen);
                 Assert.Contains("namelabel  label \"10\"", screen);
+                Assert.Contains("namelabel  label \"Recharge\"", screen);
+                Assert.DoesNotContain("Activeitem02", screen);
                 run.Click(Center + "/UIChargeAction/Right/Frist/Btn_FristPay");
                 run.WaitFor("UIPay");
                 Assert.Contains("$0.99", run.Screen());
                 Assert.Empty(run.RoleOf("promo1").Rewards.Promotions);
             }
         }
-            /// <summary>J79: a turn of the lucky wheel costs its diamonds and puts the prize in the bag; without diamonds nothing turns.</summary>
+            /// <summary>J79: a turn of the lucky wheel costs its diamonds and puts the prize in the prize warehouse, whose "get all" moves it to the bag; without diamonds nothing turns.</summary>
         [Fact]
-        public void LuckyDrawCostsDiamondsAndGivesAPrize()
+        public void LuckyDrawPrizeGoesThroughTheWarehouse()
         {
             using (var run = new ClientRun())
             {
@@ -265,12 +267,25 @@ namespace Game.Tests
                 run.Click(Center + "/UIChargeAction/Right/LuckyDraw/Point/Btn_one");
                 run.WaitFor("You won ");
                 Assert.Equal(10, run.RoleOf("luck1").Gold);
-                Assert.True(run.RoleOf("luck1").Bag.Sum(i => i.count) > items);
-                int after = run.RoleOf("luck1").Bag.Sum(i => i.count);
+                int prize;
+                lock (run.Server.State) prize = run.RoleOf("luck1").Rewards.Warehouse.Single().count;
+                Assert.Equal(items, run.RoleOf("luck1").Bag.Sum(i => i.count));
                 run.Click(Center + "/UIChargeAction/Right/LuckyDraw/Point/Btn_one");
                 run.WaitFor("You do not have enough diamonds.");
                 Assert.Equal(10, run.RoleOf("luck1").Gold);
-                Assert.Equal(after, run.RoleOf("luck1").Bag.Sum(i => i.count));
+
+                run.Click(Center + "/UIChargeAction/Right/LuckyDraw/Btn_goldstore");
+                run.WaitFor("label  label \"1/18\"");
+                Assert.Contains("num  label \"" + prize + "\"", run.Screen());
+                run.Click(Center + "/UISmallStage/Bottom/Btn_GetAll");
+                run.Wait(1);
+                lock (run.Server.State)
+                {
+                    Assert.Empty(run.RoleOf("luck1").Rewards.Warehouse);
+                    Assert.Equal(items + prize, run.RoleOf("luck1").Bag.Sum(i => i.count));
+                }
+                string warehouse = run.Screen().Substring(run.Screen().IndexOf("UISmallStage"));
+                Assert.DoesNotContain("level2", warehouse.Substring(0, warehouse.IndexOf("Bottom")));
             }
         }
 
@@ -296,6 +311,34 @@ namespace Game.Tests
                 run.WaitFor("iLucky prize for lucky42: code ");
                 run.Wait(1);
                 Assert.Equal(0, Count(run, "lot1", 34105));
+            }
+        }
+
+        /// <summary>J78: the festival exchange swaps one of each asked goods for its goods; a team buy costs diamonds and lowers the price for the next buyer.</summary>
+        [Fact]
+        public void FestivalExchangeAndTeamBuy()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("promo2");
+                lock (run.Server.State) run.RoleOf("promo2").Gold = 100;
+                int potions = Count(run, "promo2", 20001);
+                run.Click(TopRight + "/Bnt_Group/Btn_002");
+                run.WaitFor("Festival exchange");
+                run.Click(Center + "/UIChargeAction/Left/ActivePanel/Grid/Activeitem17");
+                run.WaitFor("Icon_Fodder");
+                run.Click(Center + "/UIChargeAction/Right/Festival/ConvertBtn");
+                run.Wait(1);
+                Assert.Equal(potions - 1, Count(run, "promo2", 20001));
+                Assert.Equal(3, Count(run, "promo2", 34061));
+
+                run.Click(Center + "/UIChargeAction/Left/ActivePanel/Grid/Activeitem13");
+                run.WaitFor("BuyNum  label \"0/3\"");
+                run.Click(Center + "/UIChargeAction/Right/GroupBuy/Btn_Buy");
+                run.WaitFor("BuyNum  label \"1/3\"");
+                Assert.Contains("MoneyLabel  label \"20\"", run.Screen());
+                Assert.Equal(75, run.RoleOf("promo2").Gold);
+                Assert.Equal(8, Count(run, "promo2", 34061));
             }
         }
     }
