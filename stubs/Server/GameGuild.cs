@@ -25,6 +25,10 @@ namespace ServerStandIn
         /// <summary>Today's prayers (kinds 1-3): prayed, and its reward claimed.</summary>
         public readonly bool[] Prayed = new bool[GuildBook.PRAYERS.Length];
         public readonly bool[] PrayClaimed = new bool[GuildBook.PRAYERS.Length];
+        /// <summary>Money tree: waterings today, when the next one may come (ms since 1970), the full tree's reward claimed.</summary>
+        public int Waterings;
+        public long WaterCooling;
+        public bool TreeClaimed;
         /// <summary>The member claimed the guild buff today.</summary>
         public bool BuffClaimed;
         /// <summary>Today's five cards of the draw-card game: goods drawn at each position (0 = face down) and how many.</summary>
@@ -220,6 +224,16 @@ namespace ServerStandIn
             (GameState.START_SWORD, 1), (GameState.START_POTION, 1), (GameState.START_POTION, 2), (GameState.START_QUICK_POTION, 1), (GameState.START_POTION, 3),
             (GameState.START_QUICK_POTION, 2), (GameState.START_POTION, 4), (GameState.START_QUICK_POTION, 3), (GameState.START_POTION, 5), (GameState.START_QUICK_POTION, 4),
         };
+        /// <summary>
+        /// Money tree (a level-3 activity): waterings a member makes a day (which fill its tree),
+        /// the wait after one, the gold one gives, the diamonds that skip the wait, and the gold of
+        /// the full tree.
+        /// </summary>
+        public const int TREE_WATERINGS = 3;
+        public const int TREE_COOLING_MS = 10000;
+        public const int TREE_GOLD = 500;
+        public const int TREE_SKIP_GEMS = 5;
+        public const int TREE_FULL_GOLD = 3000;
         /// <summary>Cards of the draw-card game, and the goods (q_goods id, count) a card may show.</summary>
         public const int CARDS = 5;
         public static readonly (int, int)[] CardGoods = { (GameState.START_POTION, 1), (GameState.START_POTION, 3), (GameState.START_QUICK_POTION, 1), (GameState.START_QUICK_POTION, 2) };
@@ -442,6 +456,9 @@ namespace ServerStandIn
                     return true;
                 case ReqGuildCharacterHouseMessage m:
                     HouseDraw(s, mine, m.type);
+                    return true;
+                case ReqGuildMoneyTreeMessage m:
+                    MoneyTree(s, mine, m.type);
                     return true;
                 case ReqGuildBuffMessage _:
                     ClaimBuff(s, mine);
@@ -1106,6 +1123,59 @@ namespace ServerStandIn
             SendToMembers(g, new ResGuildCharacterHouseMessage { number = g.HouseDraws, playerName = winner.Role.Name, goodsindex = goods, goodsnumber = count });
         }
 
+        /// <summary>
+        /// The money tree: type 1 waters it (gold for the member, a wait before the next), type 2
+        /// skips the wait for diamonds, type 3 takes the gold of the full tree once a day. The
+        /// reply (type 1 after a watering) carries the tree.
+        /// </summary>
+        private void MoneyTree(Session s, Guild g, int type)
+        {
+            GuildMember me = g != null ? g.Member(s.Role.Id) : null;
+            if (me == null || g.Level < GuildBook.TopLevel)
+            {
+                return;
+            }
+            Role role = s.Role;
+            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            int replyType = 0;
+            if (type == 1 && me.Waterings < GuildBook.TREE_WATERINGS && me.WaterCooling <= now)
+            {
+                me.Waterings++;
+                me.WaterCooling = me.Waterings < GuildBook.TREE_WATERINGS ? now + GuildBook.TREE_COOLING_MS : 0;
+                role.Money += GuildBook.TREE_GOLD;
+                PushMoney(s, role);
+                replyType = 1;
+            }
+            else if (type == 2 && me.WaterCooling > now)
+            {
+                if (role.Gold < GuildBook.TREE_SKIP_GEMS)
+                {
+                    Send(s, new ResAlertMessage { index = GUILD_NOT_ENOUGH });
+                    return;
+                }
+                role.Gold -= GuildBook.TREE_SKIP_GEMS;
+                me.WaterCooling = 0;
+                PushMoney(s, role);
+            }
+            else if (type == 3 && me.Waterings >= GuildBook.TREE_WATERINGS && !me.TreeClaimed)
+            {
+                me.TreeClaimed = true;
+                role.Money += GuildBook.TREE_FULL_GOLD;
+                PushMoney(s, role);
+            }
+            Send(s, new ResGuildMoneyTreeMessage { type = replyType, MoneyTree = Tree(me) });
+        }
+
+        private static TradeMoneyTree Tree(GuildMember me)
+        {
+            return new TradeMoneyTree
+            {
+                WaterNum = me.Waterings, WaterVaule = me.Waterings, MaxWaterNum = GuildBook.TREE_WATERINGS,
+                CoolingTime = me.WaterCooling, RewardGold = GuildBook.TREE_GOLD, StoneNum = GuildBook.TREE_SKIP_GEMS,
+                IsGetReward = me.TreeClaimed ? 1 : 0,
+            };
+        }
+
         /// <summary>A member claims the guild buff once a day (ResGuildBuff greys the button).</summary>
         private void ClaimBuff(Session s, Guild g)
         {
@@ -1329,6 +1399,7 @@ namespace ServerStandIn
             if (me != null)
             {
                 res.baseInfo.Pray = Prayers(me);
+                res.baseInfo.Moneytree = Tree(me);
             }
             res.memberList.AddRange(Members(g));
             return res;

@@ -144,7 +144,7 @@ namespace Game.Tests
             }
         }
 
-        /// <summary>J66: the guild buff is claimed, a locked activity names its level, a card is drawn, a prayer is made and rewarded, the leader raises the treasury.</summary>
+        /// <summary>J66: the guild buff is claimed, a locked activity names its level, a card is drawn, a prayer is made and rewarded, the tree is watered, the leader raises the treasury.</summary>
         [Fact]
         public void LeaderClaimsTheBuffAndRaisesTheTreasury()
         {
@@ -159,7 +159,7 @@ namespace Game.Tests
                 lock (run.Server.State)
                 {
                     lions = run.Server.State.Guilds.FindByName("Lions");
-                    lions.Money = 30000;
+                    lions.Money = 330000;
                     run.RoleOf("acc1").Money = 1000;
                 }
                 run.Click(Manage + "/TradeInfo/TradeBuff/Btn_GetBuff");
@@ -180,6 +180,17 @@ namespace Game.Tests
                 run.WaitFor("You received:");
                 run.Click(Manage + "/PrayPanel/Btn_PrayCanel");
 
+                // Two level-ups open the money tree; watering it pays gold.
+                run.Click(Manage + "/TradeInfo/Information/Btn_Updata");
+                run.WaitFor("Level 3: up to 40 members");
+                run.Click(Manage + "/TradeInfo/Information/Btn_Updata");
+                run.WaitFor("nextlv  label \"Highest level reached\"");
+                run.Click(Manage + "/TradeInfo/TradeActivities/Panel/Gurid/ActivitiesItem1");
+                run.WaitFor("waternum  label \"0/3\"");
+                run.Click(Manage + "/MoneyTree/Btn_WaterTree");
+                run.WaitFor("waternum  label \"1/3\"");
+                run.Click(Manage + "/MoneyTree/Btn_TreeCanel");
+
                 run.Click(Manage + "/BtnCheck_/3Checkbox_Building");
                 run.Click(Manage + "/TradeBuilding/Building/Btn_building0");
                 run.WaitFor("name  label \"Treasury 1 level\"");
@@ -192,7 +203,7 @@ namespace Game.Tests
                     Assert.True(lions.Members[0].BuffClaimed);
                     Assert.NotEqual(0, lions.Members[0].Cards[2]);
                     Assert.True(lions.Members[0].PrayClaimed[0]);
-                    Assert.Equal(0, run.RoleOf("acc1").Money);
+                    Assert.Equal(GuildBook.TREE_GOLD, run.RoleOf("acc1").Money);
                 }
             }
         }
