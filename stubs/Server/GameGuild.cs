@@ -1400,6 +1400,11 @@ namespace ServerStandIn
             {
                 res.baseInfo.Pray = Prayers(me);
                 res.baseInfo.Moneytree = Tree(me);
+                res.baseInfo.DrawCard = new TradeDrawCard();
+                for (int i = 0; i < GuildBook.CARDS; i++)
+                {
+                    res.baseInfo.DrawCard.CardList.Add(new Card { CardPos = i + 1, CardIndex = me.Cards[i], Cardnum = me.CardCounts[i] });
+                }
             }
             res.memberList.AddRange(Members(g));
             return res;
