@@ -899,7 +899,16 @@ namespace ServerStandIn
             }
             g.Applicants.Remove(applicant);
             SendToOfficers(g, Applicants(2, applicant));
-            if (!agreed || state.Guilds.Of(applicant.Id) != null)
+            if (!agreed)
+            {
+                // Turned down: the applicant's guild list no longer shows it applied.
+                foreach (Session other in Sessions.FindAll(o => o.Role == applicant))
+                {
+                    Send(other, new ResGuildRemoveJoinMessage { guildId = g.Id });
+                }
+                return;
+            }
+            if (state.Guilds.Of(applicant.Id) != null)
             {
                 return;
             }
