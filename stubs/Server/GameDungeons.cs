@@ -76,7 +76,7 @@ namespace ServerStandIn
                 case ReqEnterZoneMessage m:
                     EnterZone(s, s.Role, m.zoneModelid);
                     return true;
-                case ReqOutZoneMessage _:
+                case ReqOutZoneMessage _ when s.Role.MapModelId != GuildBook.GUILD_MAP_MODEL:
                     if (s.Role.Dungeons.Zone != 0)
                     {
                         LeaveZone(s, s.Role);

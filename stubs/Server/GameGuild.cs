@@ -51,6 +51,9 @@ namespace ServerStandIn
         public readonly List<Role> Applicants = new List<Role>();
         /// <summary>Building type (1-6, the guild window's Btn_building0-5) to its level; all start built at level 1.</summary>
         public readonly SortedDictionary<int, int> Buildings = new SortedDictionary<int, int> { { 1, 1 }, { 2, 1 }, { 3, 1 }, { 4, 1 }, { 5, 1 }, { 6, 1 } };
+        /// <summary>Guild bosses (q_guildboss q_BOSSid) called today, and the one of them standing in the territory (its monster).</summary>
+        public readonly HashSet<int> BossesCalled = new HashSet<int>();
+        public WorldMonster Boss;
         /// <summary>Heirloom-house draws made today.</summary>
         public int HouseDraws;
         /// <summary>Roles invited and not yet answered (role ids).</summary>
@@ -234,6 +237,18 @@ namespace ServerStandIn
         public const int TREE_GOLD = 500;
         public const int TREE_SKIP_GEMS = 5;
         public const int TREE_FULL_GOLD = 3000;
+        /// <summary>
+        /// The guild territory (q_zone 401, map model 60, SCENETYPE.ROOM_GUILD_BOSS): one instance a
+        /// guild (map id GUILD_MAP_BASE + guild id), where the leader calls the guild's bosses
+        /// (q_guildboss: monster id and the guild funds a call costs), each once a day.
+        /// </summary>
+        public const int GUILD_ZONE = 401;
+        public const int GUILD_MAP_MODEL = 60;
+        public const long GUILD_MAP_BASE = 6000000;
+        public static readonly (int Boss, long Cost)[] GuildBosses = { (30101, 2000), (30102, 5000) };
+        public const float BOSS_X = 16f, BOSS_Z = 16f;
+        /// <summary>Where each role stood before it entered its guild's territory (role id to map id, model, x, z).</summary>
+        public readonly Dictionary<long, (long, int, float, float)> TerritoryBack = new Dictionary<long, (long, int, float, float)>();
         /// <summary>Cards of the draw-card game, and the goods (q_goods id, count) a card may show.</summary>
         public const int CARDS = 5;
         public static readonly (int, int)[] CardGoods = { (GameState.START_POTION, 1), (GameState.START_POTION, 3), (GameState.START_QUICK_POTION, 1), (GameState.START_QUICK_POTION, 2) };
@@ -332,6 +347,7 @@ namespace ServerStandIn
         public const int GUILD_BUFF_CLAIMED = 997007;
         public const int GUILD_HOUSE_FUNDS = 997008;
         public const int GUILD_HOUSE_USED = 997009;
+        public const int GUILD_BOSS_FUNDS = 997011;
 
         /// <summary>Answers MSG when it is one of this part's requests; false leaves it to the others.</summary>
         private bool HandleGuild(Session s, object msg)
@@ -459,6 +475,22 @@ namespace ServerStandIn
                     return true;
                 case ReqGuildMoneyTreeMessage m:
                     MoneyTree(s, mine, m.type);
+                    return true;
+                case ReqEnterGuildZoneMessage m:
+                    EnterTerritory(s, mine, m.zoneModelId);
+                    return true;
+                case ReqOutZoneMessage _:
+                    // Only reaches here from the guild territory (GameDungeons answers it in its dungeons).
+                    LeaveTerritory(s);
+                    return true;
+                case ReqShowBossListMessage _:
+                    if (mine != null)
+                    {
+                        Send(s, BossList(mine));
+                    }
+                    return true;
+                case ReqCallBossMessage m:
+                    CallBoss(s, mine, m.bossModelId);
                     return true;
                 case ReqGuildBuffMessage _:
                     ClaimBuff(s, mine);
@@ -1183,6 +1215,75 @@ namespace ServerStandIn
                 CoolingTime = me.WaterCooling, RewardGold = GuildBook.TREE_GOLD, StoneNum = GuildBook.TREE_SKIP_GEMS,
                 IsGetReward = me.TreeClaimed ? 1 : 0,
             };
+        }
+
+        /// <summary>A member goes to its guild's territory (the guild zone's map), leaving its place to come back to.</summary>
+        private void EnterTerritory(Session s, Guild g, int zone)
+        {
+            Role role = s.Role;
+            if (g == null || zone != GuildBook.GUILD_ZONE || role.MapModelId == GuildBook.GUILD_MAP_MODEL || role.Dungeons.Zone != 0)
+            {
+                return;
+            }
+            state.Guilds.TerritoryBack[role.Id] = (role.MapId, role.MapModelId, role.X, role.Z);
+            role.MapId = GuildBook.GUILD_MAP_BASE + g.Id;
+            role.MapModelId = GuildBook.GUILD_MAP_MODEL;
+            role.X = GameState.START_X;
+            role.Z = GameState.START_Z;
+            s.InMap = false;
+            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+        }
+
+        /// <summary>Back from the territory to where the role stood before.</summary>
+        private void LeaveTerritory(Session s)
+        {
+            Role role = s.Role;
+            (long, int, float, float) back;
+            if (role.MapModelId != GuildBook.GUILD_MAP_MODEL || !state.Guilds.TerritoryBack.TryGetValue(role.Id, out back))
+            {
+                return;
+            }
+            state.Guilds.TerritoryBack.Remove(role.Id);
+            (role.MapId, role.MapModelId, role.X, role.Z) = back;
+            s.InMap = false;
+            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+        }
+
+        /// <summary>The guild's bosses and their state (Guildboss.BossState: 0 fighting, 1 killed, 2 may be called).</summary>
+        private ResShowBossListMessage BossList(Guild g)
+        {
+            ResShowBossListMessage res = new ResShowBossListMessage();
+            foreach ((int boss, long cost) in GuildBook.GuildBosses)
+            {
+                int st = !g.BossesCalled.Contains(boss) ? 2 : g.Boss != null && g.Boss.ModelId == boss && !g.Boss.Dead ? 0 : 1;
+                res.BossInfo.Add(new BossInfo { boosid = boss, state = st });
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// The leader, in the territory, calls boss BOSSID (once a day, for its cost from the guild
+        /// funds, while no other stands): it appears in the territory for the members there to fight.
+        /// </summary>
+        private void CallBoss(Session s, Guild g, int bossId)
+        {
+            GuildMember me = g != null ? g.Member(s.Role.Id) : null;
+            int i = Array.FindIndex(GuildBook.GuildBosses, b => b.Boss == bossId);
+            if (me == null || i < 0 || me.Job != GuildMember.LEADER || s.Role.MapId != GuildBook.GUILD_MAP_BASE + g.Id
+                || g.BossesCalled.Contains(bossId) || g.Boss != null && !g.Boss.Dead)
+            {
+                return;
+            }
+            long cost = GuildBook.GuildBosses[i].Cost;
+            if (g.Money < cost)
+            {
+                Send(s, new ResAlertMessage { index = GUILD_BOSS_FUNDS });
+                return;
+            }
+            g.Money -= cost;
+            g.BossesCalled.Add(bossId);
+            g.Boss = SpawnMonster(s.Role.MapId, s.Role.Line, bossId, GuildBook.BOSS_X, GuildBook.BOSS_Z, false);
+            SendToMembers(g, BossList(g));
         }
 
         /// <summary>A member claims the guild buff once a day (ResGuildBuff greys the button).</summary>

@@ -275,7 +275,13 @@ namespace Game.Tests
                 }
 
                 // The heirloom house: the leader draws for the top contributor (himself).
-                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Center)/UIMainMenu/Btn_CloseMenu");
+                // The territory's buttons come once its scene is set up.
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() =>
+                {
+                    UnityEngine.GameObject hud = UnityEngine.GameObject.Find("MainUI");
+                    UnityEngine.Transform call = hud != null ? hud.transform.Find("Camera/Anchor/Panel/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_011") : null;
+                    return call != null && call.gameObject.activeInHierarchy;
+                }, 30f));
                 OpenGuild(run);
                 run.Click(Manage + "/TradeInfo/TradeActivities/Panel/Gurid/ActivitiesItem5");
                 run.WaitFor("BeginLabel  label \"Distribute0/3\"");
@@ -284,6 +290,57 @@ namespace Game.Tests
                 lock (run.Server.State)
                 {
                     Assert.Equal(3000, run.Server.State.Guilds.FindByName("Ravens").Money);
+                }
+            }
+        }
+
+        /// <summary>J69: the leader enters the guild territory, calls a boss for guild funds, and leaves.</summary>
+        [Fact]
+        public void LeaderCallsAGuildBossInTheTerritory()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("acc1");
+                OpenGuild(run);
+                run.WaitFor("Create a guild");
+                CreateGuild(run, "Lions");
+                run.WaitFor("name  label \"Lions\"");
+                Guild lions;
+                lock (run.Server.State)
+                {
+                    lions = run.Server.State.Guilds.FindByName("Lions");
+                    lions.Money = 3000;
+                }
+                run.Click(Manage + "/TradeInfo/TradeActivities/Panel/Gurid/ActivitiesItem0");
+                run.WaitFor("The guild's own ground");
+                run.Click(Manage + "/GuildBoss/Btn_GuildBossYes");
+                run.WaitFor("Label_MapName  label \"Guild Territory\"");
+                Assert.Equal(SCENETYPE.ROOM_GUILD_BOSS, SceneManager.Instance.CurSceneType);
+                // The territory's buttons come once its scene is set up.
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() =>
+                {
+                    UnityEngine.GameObject hud = UnityEngine.GameObject.Find("MainUI");
+                    UnityEngine.Transform call = hud != null ? hud.transform.Find("Camera/Anchor/Panel/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_011") : null;
+                    return call != null && call.gameObject.activeInHierarchy;
+                }, 30f));
+                const string Call = "MainUI/Camera/Anchor/Panel/Anchor(Center)/UIGuildBossCall";
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_011");
+                run.WaitFor("GuildBossItem_00");
+                run.Click(Call + "/uipanel/uigrid/GuildBossItem_00");
+                run.Click(Call + "/btn_ok");
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => MonsterManager.Instance.GetAllMonster().Count > 0, 30f));
+                lock (run.Server.State)
+                {
+                    Assert.Equal(30101, lions.Boss.ModelId);
+                    Assert.Equal(1000, lions.Money);
+                }
+
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_010");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("Label_MapName  label \"Green Valley\"");
+                lock (run.Server.State)
+                {
+                    Assert.Equal(1, run.RoleOf("acc1").MapModelId);
                 }
             }
         }
