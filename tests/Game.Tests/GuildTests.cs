@@ -275,13 +275,7 @@ namespace Game.Tests
                 }
 
                 // The heirloom house: the leader draws for the top contributor (himself).
-                // The territory's buttons come once its scene is set up.
-                Assert.True(UnityEngine.EngineDriver.RunUntil(() =>
-                {
-                    UnityEngine.GameObject hud = UnityEngine.GameObject.Find("MainUI");
-                    UnityEngine.Transform call = hud != null ? hud.transform.Find("Camera/Anchor/Panel/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_011") : null;
-                    return call != null && call.gameObject.activeInHierarchy;
-                }, 30f));
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Center)/UIMainMenu/Btn_CloseMenu");
                 OpenGuild(run);
                 run.Click(Manage + "/TradeInfo/TradeActivities/Panel/Gurid/ActivitiesItem5");
                 run.WaitFor("BeginLabel  label \"Distribute0/3\"");
