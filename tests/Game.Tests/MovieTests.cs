@@ -30,7 +30,7 @@ namespace Game.Tests
             using (var run = EnterWithRoleOn("mona", "Mona", 2))
             {
                 string screen = run.WaitFor(Skip);
-                Assert.Contains("Label_MapName  label \"Ember Gorge\"", screen);
+                Assert.Contains("Label_MapName  label \"Ember Gorge (Line 1)\"", screen);
                 run.Click("MainUI/Camera/Anchor/Panel/" + Skip);
                 screen = run.Screen();
                 Assert.DoesNotContain(Skip, screen);
@@ -44,7 +44,7 @@ namespace Game.Tests
         {
             using (var run = EnterWithRoleOn("nils", "Nils", 1))
             {
-                run.WaitFor("Label_MapName  label \"Green Valley\"");
+                run.WaitFor("Label_MapName  label \"Green Valley (Line 1)\"");
                 run.Wait(2f);
                 Assert.DoesNotContain(Skip, run.Screen());
             }

@@ -32,7 +32,7 @@ namespace Game.Tests
             {
                 run.EnterGame("acc1");
                 var role = run.RoleOf("acc1");
-                string screen = run.WaitFor("Label_MapName  label \"Green Valley\"");
+                string screen = run.WaitFor("Label_MapName  label \"Green Valley (Line 1)\"");
                 Assert.Contains("Label_Name  label \"" + role.Name + "\"", screen);
                 Assert.Contains("Label_Lv  label \"1\"", screen);
                 Assert.Contains("label_hp  label \"100/100\"", screen);
@@ -143,11 +143,11 @@ namespace Game.Tests
             using (var run = EnterOnMap("acc2", "Wanda", 2))
             {
                 var role = run.RoleOf("acc2");
-                run.WaitFor("Label_MapName  label \"Ember Gorge\"");
+                run.WaitFor("Label_MapName  label \"Ember Gorge (Line 1)\"");
                 run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/MainBtn/Function/Btn_ReturnCity");
                 run.WaitFor("Go back to town?");
                 run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
-                run.WaitFor("Label_MapName  label \"Green Valley\"");
+                run.WaitFor("Label_MapName  label \"Green Valley (Line 1)\"");
                 Assert.Equal(ServerStandIn.GameState.MAP_ID, role.MapId);
                 Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.Sessions.Single().InMap, 10f));
             }
@@ -190,7 +190,7 @@ namespace Game.Tests
                 run.Click(Hud + "/Anchor(Center)/UIMap/UI_WorldMap/minmap/Btn_CostTransmit");
                 run.WaitFor("Fly there for 10 coins?");
                 run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
-                string screen = run.WaitFor("Label_MapName  label \"Ember Gorge\"");
+                string screen = run.WaitFor("Label_MapName  label \"Ember Gorge (Line 1)\"");
                 Assert.DoesNotContain("UI_WorldMap", screen);
                 Assert.Equal(2, role.MapId);
                 Assert.Equal(coins - ServerStandIn.GameTcp.FLY_COINS, role.Money);
