@@ -1,0 +1,199 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>J10 fighting with skills and loot, J11 auto-fight, J13 death among monsters, J52 quest delivery, J60 team loot roll.</summary>
+    public class FightTests
+    {
+        const string Hud = "MainUI/Camera/Anchor/Panel";
+        const string Center = Hud + "/Anchor(Center)";
+        const string Skill = Center + "/UIMainMenu/UI_06Skill/UISkill";
+        const string Skills = Hud + "/Anchor(BottomRight)/Skills";
+        const string Roll = Center + "/UI_Roll/rollList/rollItem00";
+
+        /// <summary>A new role in the game with the welcome guide (which stops the joystick) skipped and its sword put on from the bag.</summary>
+        static ClientRun EnterArmed(string account)
+        {
+            var run = new ClientRun();
+            run.EnterGame(account);
+            run.WaitFor("GuideStart");
+            run.Click(Center + "/UIGuide/Btn_Skeep");
+            run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+            run.WaitFor("Icon_Sword");
+            run.Click(Center + "/UIMainMenu/UI_Package/PackageBox/PackageGrid/Box_PackageItem0");
+            run.WaitFor("\"Put on\"");
+            run.Click(Center + "/UI_GoodsTips/UIGoodsInfo/Bottom/Buttons/Btn_2");
+            Assert.True(EngineDriver.RunUntil(() => PlayerManager.Instance.GetMainPlayer().GetEquipment(10) != null, 10f));
+            run.Click(Center + "/UIMainMenu/Btn_CloseMenu");
+            return run;
+        }
+
+        /// <summary>What the host's drag does: holds the HUD joystick X, Y from its centre for SECONDS.</summary>
+        static void Drag(float x, float y, float seconds)
+        {
+            GameObject stick = UIInputDriver.Find("Btn_MoveTouch/Btn_Dir");
+            stick.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+            EngineDriver.SetTouches(new Touch { position = Vector2.zero, phase = TouchPhase.Began });
+            EngineDriver.RunFrames(1);
+            EngineDriver.SetTouches(new Touch { position = new Vector2(x, y), phase = TouchPhase.Moved });
+            EngineDriver.RunSeconds(seconds);
+            EngineDriver.SetTouches();
+            stick.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+            EngineDriver.RunFrames(2);
+        }
+
+        static int Potions(ServerStandIn.Role role)
+        {
+            return role.Bag.Where(i => i.modelId == ServerStandIn.GameState.START_POTION).Sum(i => i.count);
+        }
+
+        // J10: a learned skill put on the bar kills a wolf in two blows (its HP on screen falls),
+        // its drop goes into the bag and the quest tracker counts the kill.
+        [Fact]
+        public void ALearnedSkillKillsAWolfWhoseDropIsPickedUp()
+        {
+            using (var run = EnterArmed("fgt10"))
+            {
+                var role = run.RoleOf("fgt10");
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_SkillInfo");
+                run.WaitFor("\"Learn\"");
+                run.Click(Skill + "/Skill_Detail/Btn_LevelUp");
+                run.WaitFor("Lab  label \"Level up\"");
+                run.Click(Skill + "/Skill_Detail/Btn_Equip");
+                run.Click(Skill + "/SkillEquip/Equip_Skill2");
+                run.Click(Skill + "/SkillEquip/Btn_SureEquip");
+                run.Click(Center + "/UIMainMenu/Btn_CloseMenu");
+                run.WaitFor("Sprit_Icon  sprite \"Skill_1002\"");
+                Drag(100, 70, 2);
+                run.Click(Skills + "/Item_Skill2");
+                run.WaitFor("HpLabel  label \"30\"");
+                run.Wait(3.2f);
+                run.Click(Skills + "/Item_Skill2");
+                run.WaitFor("Slay wolves(1/3)");
+                Assert.True(EngineDriver.RunUntil(() => { lock (run.Server.State) return Potions(role) == 6; }, 10f));
+                Assert.Equal(30, role.Exp);
+                Assert.Empty(run.Server.Tcp.Drops);
+            }
+        }
+
+        // J11: with the sword on, the HUD's Auto button fights the map's wolves on its own.
+        [Fact]
+        public void AutoFightKillsWolvesOnItsOwn()
+        {
+            using (var run = EnterArmed("fgt11"))
+            {
+                var role = run.RoleOf("fgt11");
+                run.Click(Hud + "/Anchor(BottomRight)/PlaneToRight/Btn_AutoFight");
+                run.WaitFor("Label  label \"Stop\"");
+                run.WaitFor("Slay wolves(1/3)");
+                Assert.True(role.Exp >= 30);
+                Assert.Contains(run.Server.Tcp.Monsters, m => m.Dead);
+            }
+        }
+
+        // J13: a weak role walking among the wolves is slain, sees the death window and revives
+        // where it fell for its gems.
+        [Fact]
+        public void WolvesSlayARoleThatRevivesOnTheSpot()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("fgt13");
+                var role = run.RoleOf("fgt13");
+                run.WaitFor("GuideStart");
+                run.Click(Center + "/UIGuide/Btn_Skeep");
+                lock (run.Server.State)
+                {
+                    role.Hp = 10;
+                    role.Gold = ServerStandIn.GameTcp.REVIVE_GEMS;
+                }
+                Drag(100, 70, 2.4f);
+                run.WaitFor("You have fallen.");
+                run.Click(Center + "/UI_DeathTip/btn_nowRelive");
+                string screen = run.WaitFor("label_hp  label \"100/100\"");
+                Assert.DoesNotContain("You have fallen.", screen);
+                Assert.Equal(0, role.Gold);
+                Assert.True(role.X > ServerStandIn.GameState.START_X + 5);
+            }
+        }
+
+        // J52: a quest whose kill is counted is delivered to the elder: his talk lists it, its
+        // Done button hands it in, the tracker drops it and its rewards are paid.
+        [Fact]
+        public void AKillQuestIsDeliveredToTheElder()
+        {
+            using (var run = new ClientRun())
+            {
+                ServerStandIn.Role role;
+                lock (run.Server.State)
+                {
+                    role = run.Server.State.AddRole(run.Server.State.AddAccount("fgt52", "pw"), "Hunter", 1, 1, 5004);
+                    role.Activities.QuestsGiven = true;
+                    role.Activities.Quests.Add(new ServerStandIn.RoleQuest { Chapter = 1, TaskId = 101 });
+                    var errand = new ServerStandIn.RoleQuest { Chapter = 2, TaskId = 201, State = 1 };
+                    errand.Progress[30001] = 1;
+                    role.Activities.Quests.Add(errand);
+                }
+                run.LogIn("fgt52", "pw");
+                run.WaitFor("Gread_Maxserver");
+                run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
+                run.WaitFor("EnterGameUI");
+                run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
+                run.WaitFor("A Hunter's Errand\\nReport to Elder Rowan to hand it in");
+                Assert.True(EngineDriver.RunUntil(() => MonsterManager.Instance.InMonsterList(900001), 30f));
+                run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/TouchMini");
+                run.WaitFor("NPC_elder  toggle off");
+                run.Click(Center + "/UIMap/UI_CurMap/PanelList/Table/NPC_elder");
+                string screen = run.WaitFor("Label  label \"A Hunter's Errand\"");
+                string[] lines = screen.Split('\n');
+                int at = System.Array.FindIndex(lines, l => l.Contains("Label  label \"A Hunter's Errand\""));
+                string link = lines.Take(at).Last(l => l.Contains("NPCSelecLink")).Trim();
+                run.Click(Center + "/UI_07TaskNPC/TaskMenu_01/Task_Group/UiGrid/" + link);
+                run.WaitFor("Label  label \"Done\"");
+                run.Click(Center + "/UI_07TaskNPC/TaskMenu_02/Btn_OK");
+                Assert.True(EngineDriver.RunUntil(() => !run.Screen().Contains("QuestTrackItem_06_2_201_1"), 10f));
+                Assert.Contains(2201, role.Activities.Done);
+                Assert.Equal(30, role.Money);
+                Assert.Equal(50, role.Exp);
+            }
+        }
+
+        // J60: a kill in a team is rolled for: the roll window shows the drop, Roll answers it and
+        // the highest roll of the two members takes the goods.
+        [Fact]
+        public void ATeamRollsForTheDropOfAKill()
+        {
+            using (var run = EnterArmed("fgt60"))
+            {
+                var me = run.RoleOf("fgt60");
+                ServerStandIn.Role cara;
+                lock (run.Server.State)
+                {
+                    cara = run.Server.State.AddRole(run.Server.State.AddAccount("acc-Cara", "pw"), "Cara", 1, 1, 1);
+                    cara.Trade.Online = true;
+                    var team = new ServerStandIn.Team { Id = 60, Leader = me.Id };
+                    team.Members.Add(me.Id);
+                    team.Members.Add(cara.Id);
+                    me.Trade.Team = team;
+                    cara.Trade.Team = team;
+                }
+                run.Click(Hud + "/Anchor(BottomRight)/PlaneToRight/Btn_AutoFight");
+                string screen = run.WaitFor("rollItem00");
+                run.Click(Hud + "/Anchor(BottomRight)/PlaneToRight/Btn_AutoFight");
+                Assert.Contains("label_name  label \"Healing Potion\"", screen);
+                run.Click(Roll + "/btn_roll");
+                Assert.True(EngineDriver.RunUntil(() => !run.Screen().Contains("rollItem00"), 10f));
+                var roll = run.Server.Tcp.Rolls.First();
+                Assert.True(EngineDriver.RunUntil(() => { lock (run.Server.State) return roll.Winner != 0; }, 10f));
+                lock (run.Server.State)
+                {
+                    Assert.Equal(roll.Rolls.Values.Max(), roll.Rolls[roll.Winner]);
+                    Assert.Equal(5 + 1, Potions(roll.Winner == me.Id ? me : cara));
+                    Assert.Equal(5, Potions(roll.Winner == me.Id ? cara : me));
+                }
+            }
+        }
+    }
+}
