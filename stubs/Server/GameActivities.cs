@@ -14,6 +14,9 @@ namespace ServerStandIn
         public int State;
         /// <summary>Progress per condition model (monster or goods id).</summary>
         public readonly Dictionary<int, int> Progress = new Dictionary<int, int>();
+        /// <summary>Daily quests: stars (quality, 1-5) and the multiple of their rewards, raised by a refresh.</summary>
+        public int Quality = DAILY_QUALITY, Multiple = 1;
+        public const int DAILY_QUALITY = 3;
     }
 
     /// <summary>A role's quests and activity state.</summary>
@@ -26,6 +29,10 @@ namespace ServerStandIn
         public readonly HashSet<int> Done = new HashSet<int>();
         /// <summary>Times joined today per activity (q_activity q_id).</summary>
         public readonly Dictionary<int, int> Joined = new Dictionary<int, int>();
+        /// <summary>The day (UTC) Joined counts; at the next day's first look they turn into the missed joins.</summary>
+        public DateTime Day = DateTime.UtcNow.Date;
+        /// <summary>Call back: joins of each activity the role missed the day before, not yet recovered.</summary>
+        public readonly Dictionary<int, int> Missed = new Dictionary<int, int>();
         /// <summary>Meditation: minutes banked (not yet claimed), and since when the role meditates (null when not).</summary>
         public int MeditationMinutes;
         public DateTime? MeditatingSince;
@@ -33,8 +40,17 @@ namespace ServerStandIn
         public readonly HashSet<int> LivenessClaimed = new HashSet<int>();
         /// <summary>Demon tower: floors cleared, and floors swept today.</summary>
         public int TowerCleared, TowerSwept;
+        /// <summary>Demon tower: the floor fought now (0 = not in the tower), the power a buff bought there adds,
+        /// and where the role goes back to when it leaves (map model id, x, z).</summary>
+        public int TowerFloor;
+        public int TowerBuffPower;
+        public int TowerReturnMap;
+        public float TowerReturnX, TowerReturnZ;
         /// <summary>Arena: place in the ranking (0 = not yet ranked), best place, duels fought today.</summary>
         public int ArenaRank, ArenaBest, ArenaFought;
+        /// <summary>Arena: challenges bought today, and the duels fought, newest first.</summary>
+        public int ArenaBought;
+        public readonly List<ArenaHistoryInfo> ArenaHistory = new List<ArenaHistoryInfo>();
         /// <summary>Daily quests accepted today.</summary>
         public int DailyAccepted;
         /// <summary>Dungeons cleared (q_zone q_id) and the best stars earned in each.</summary>
@@ -73,6 +89,8 @@ namespace ServerStandIn
             // Daily (activity) quests, offered on the calendar's quest board.
             new QuestDef { Chapter = 10, TaskId = 1001, Type = QUEST_ACTIVITY, Name = 996150, Desc = 996152, Target = 996003, Monster = WOLF, Count = 4, Exp = 300, Gold = 150 },
             new QuestDef { Chapter = 10, TaskId = 1002, Type = QUEST_ACTIVITY, Name = 996151, Desc = 996153, Target = 996003, Monster = WOLF, Count = 8, Exp = 600, Gold = 300 },
+            // Guild quests, offered to guild members in the guild window (GameGuild.cs).
+            new QuestDef { Chapter = 20, TaskId = 2001, Type = QUEST_GUILD, Name = 997100, Desc = 997101, Target = 996003, Monster = WOLF, Count = 3, Exp = 250, Gold = 120 },
         };
 
         private static QuestDef QuestOf(int chapter, int taskId)
@@ -122,6 +140,12 @@ namespace ServerStandIn
                 case ReqGetMeditationRawardMessage m:
                     ClaimMeditation(s, m.type);
                     return true;
+                case ReqActiveCallBackInfoMessage _:
+                    Send(s, CallBackInfo(s.Role));
+                    return true;
+                case ReqActiveCallBackMessage m:
+                    CallBack(s, m.activeId, m.type);
+                    return true;
                 case ReqDynsMessage m:
                     Send(s, Liveness(s.Role, m.dnyType));
                     return true;
@@ -134,18 +158,36 @@ namespace ServerStandIn
                 case ReqSweepZoneTowerMessage m:
                     SweepTowerFloor(s, m.towerFloor);
                     return true;
+                case ReqNextTowerMessage _:
+                    NextTowerFloor(s);
+                    return true;
+                case ReqSweepTowerBuffMessage m:
+                    BuyTowerBuff(s, m.costType);
+                    return true;
                 case ReqArenaInfoMessage _:
                     Send(s, ArenaInfo(s.Role));
                     return true;
+                case ReqArenaPKMessage m:
+                    ArenaFight(s, m.playerID, m.arenaLevel);
+                    return true;
+                case ReqBuyAreanTimesMessage _:
+                    BuyArenaFight(s);
+                    return true;
+                case ReqAreanOutMessage _:
+                    // Duels are decided at once (ArenaFight): the role never stands in an arena room, so
+                    // there is nothing to leave.
+                    return true;
                 case ReqDailyTasksMessage _:
                     Send(s, DailyQuests(s.Role));
+                    return true;
+                case ReqDailyTasksRefreshMessage m:
+                    RefreshDailyQuest(s, m);
                     return true;
                 case ReqZoneStarsMessage _:
                     Send(s, ZoneStars(s.Role));
                     return true;
                 case ReqGuildTasksMessage _:
-                    // The quest log asks for guild quests each time it opens; this server has none.
-                    Send(s, new ResTaskListMessage());
+                    Send(s, GuildQuests(s.Role));
                     return true;
             }
             return false;
@@ -164,6 +206,7 @@ namespace ServerStandIn
         /// </summary>
         private static ResActivitiesCountsMessage ActivityCounts(Role role, bool fromServer, int only = 0)
         {
+            TurnDay(role.Activities);
             ResActivitiesCountsMessage res = new ResActivitiesCountsMessage { isServerSend = fromServer };
             foreach (KeyValuePair<int, int> kv in ActivityMax)
             {
@@ -187,6 +230,7 @@ namespace ServerStandIn
                 Console.WriteLine("[tcp] no activity " + id);
                 return;
             }
+            TurnDay(s.Role.Activities);
             s.Role.Activities.Joined.TryGetValue(id, out joined);
             if (joined >= max)
             {
@@ -200,6 +244,7 @@ namespace ServerStandIn
                 int gems = paid <= 0 ? 0 : AlchemyGems[Math.Min(paid, AlchemyGems.Length) - 1];
                 if (role.Gold < gems)
                 {
+                    Send(s, new ResAlertMessage { index = TIP_NO_GEMS });
                     return;
                 }
                 role.Gold -= gems;
@@ -212,6 +257,95 @@ namespace ServerStandIn
             }
             role.Activities.Joined[id] = joined + 1;
             Send(s, ActivityCounts(role, true, id));
+        }
+
+        /// <summary>
+        /// Activities whose missed joins can be called back (q_activity q_findzy 1): per join the rewards, and
+        /// the price of type 1 (gold, three quarters of the rewards) and of type 2 (gems, all of them), in the
+        /// client's "0,goods=n;1,goods=n;2,goods=n" form (UICallBackActionInfo.SetList).
+        /// </summary>
+        private static readonly Dictionary<int, string> CallBackNeeds = new Dictionary<int, string>
+        {
+            { ALCHEMY, "0,34052=300;1,34050=500;2,34053=2" },
+            { 3, "0,34052=500,34050=300;1,34050=1000;2,34053=5" },
+        };
+
+        /// <summary>A new day: what the role left undone yesterday becomes its missed joins (nothing when it last played earlier).</summary>
+        private static void TurnDay(RoleActivities a)
+        {
+            DateTime today = DateTime.UtcNow.Date;
+            if (a.Day >= today)
+            {
+                return;
+            }
+            a.Missed.Clear();
+            if (a.Day == today.AddDays(-1))
+            {
+                foreach (int id in CallBackNeeds.Keys)
+                {
+                    int joined;
+                    a.Joined.TryGetValue(id, out joined);
+                    if (ActivityMax[id] > joined)
+                    {
+                        a.Missed[id] = ActivityMax[id] - joined;
+                    }
+                }
+            }
+            a.Joined.Clear();
+            a.Day = today;
+        }
+
+        /// <summary>The call-back tab: each activity's missed joins, whether they can still be recovered (type 1) and the prices.</summary>
+        private static ResActiveCallBackInfoMessage CallBackInfo(Role role)
+        {
+            RoleActivities a = role.Activities;
+            TurnDay(a);
+            ResActiveCallBackInfoMessage res = new ResActiveCallBackInfoMessage();
+            foreach (KeyValuePair<int, string> kv in CallBackNeeds)
+            {
+                int missed;
+                a.Missed.TryGetValue(kv.Key, out missed);
+                res.CallBackInfoList.Add(new CallBackInfo { activeId = kv.Key, activeTimes = missed, type = missed > 0 ? 1 : 2, needs = kv.Value });
+            }
+            return res;
+        }
+
+        /// <summary>Recovers an activity's missed joins: type 1 pays gold for three quarters of the rewards, type 2 gems for all.</summary>
+        private void CallBack(Session s, int id, int type)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            TurnDay(a);
+            int missed;
+            string needs;
+            if (!CallBackNeeds.TryGetValue(id, out needs) || !a.Missed.TryGetValue(id, out missed) || missed <= 0 || (type != 1 && type != 2))
+            {
+                Console.WriteLine("[tcp] nothing of activity " + id + " to call back");
+                return;
+            }
+            string[] parts = needs.Split(';');
+            List<(int, int)> rewards = ClassRewards(parts[0]);
+            (int goods, int price) = ClassRewards(parts[type])[0];
+            price *= missed;
+            bool gems = goods == 34053;
+            if ((gems ? role.Gold : role.Money) < price)
+            {
+                Console.WriteLine("[tcp] call back of activity " + id + " is not paid");
+                return;
+            }
+            if (gems)
+            {
+                role.Gold -= price;
+            }
+            else
+            {
+                role.Money -= price;
+            }
+            a.Missed.Remove(id);
+            List<(int, int)> paid = rewards.ConvertAll(r => (r.Item1, type == 1 ? r.Item2 * missed * 3 / 4 : r.Item2 * missed));
+            AddGoods(s, role, paid);
+            PushMoney(s, role);
+            Send(s, new ResActiveCallBackMessage { activeId = id });
         }
 
         /// <summary>Liveness tasks (q_liveness): id, points, times needed, and how often the role did it today.</summary>
@@ -293,6 +427,248 @@ namespace ServerStandIn
             return new ResSweepTowerInfoMessage { passNum = Math.Min(a.TowerCleared, TOWER_FLOORS) + 1, sweepedNum = a.TowerSwept, rankFirst = best };
         }
 
+        /// <summary>
+        /// The demon tower's zone (q_activity row 5's q_Themap), entered through ReqEnterZoneMessage like a
+        /// dungeon but answered here (EnterTower), and its map (mapconfig MapID 50, MapZones 26 =
+        /// ROOM_USAGE_GODCEMETERY, the client's tower scene). Each role climbs in its own instance.
+        /// </summary>
+        public const int TOWER_ZONE = 901, TOWER_MAP = 50;
+        private const long TOWER_INSTANCE = 50000000;
+        private const float TOWER_X = 16f, TOWER_Z = 16f;
+        /// <summary>Power a bought tower buff adds (in per cent) until the role leaves the tower.</summary>
+        private const int TOWER_BUFF_PERCENT = 20;
+
+        /// <summary>A floor of q_zone_tower: first-clear and repeat rewards (every class), buff prices, monsters.</summary>
+        private class TowerRow
+        {
+            public int Floor, Monsters;
+            public List<(int, int)> FirstReward = new List<(int, int)>(), Reward = new List<(int, int)>();
+            public (int Goods, int Count) GoldBuff, GemBuff;
+        }
+
+        private static List<TowerRow> towerRows;
+
+        private static List<TowerRow> TowerRows()
+        {
+            if (towerRows != null)
+            {
+                return towerRows;
+            }
+            List<TowerRow> rows = new List<TowerRow>();
+            string path = GameState.FindUp(System.IO.Path.Combine("Assets", "StreamingAssets", "Android", "xml_other_q_zone_tower.unity3d", "q_zone_tower.xml"));
+            if (path != null)
+            {
+                foreach (System.Xml.Linq.XElement e in System.Xml.Linq.XDocument.Load(path).Root.Elements("q_zone_tower"))
+                {
+                    rows.Add(new TowerRow
+                    {
+                        Floor = (int?)e.Attribute("q_number") ?? 0, Monsters = (int?)e.Attribute("q_shuliang") ?? 1,
+                        FirstReward = ClassRewards((string)e.Attribute("q_award1")), Reward = ClassRewards((string)e.Attribute("q_award2")),
+                        GoldBuff = GoodsCount((string)e.Attribute("q_cost1")), GemBuff = GoodsCount((string)e.Attribute("q_cost2")),
+                    });
+                }
+            }
+            rows.Sort((x, y) => x.Floor.CompareTo(y.Floor));
+            return towerRows = rows;
+        }
+
+        /// <summary>"0,goods=count,goods=count" (0 = every class): the goods and counts.</summary>
+        private static List<(int, int)> ClassRewards(string text)
+        {
+            List<(int, int)> list = new List<(int, int)>();
+            string[] parts = (text ?? "").Split(',');
+            for (int i = 1; i < parts.Length; i++)
+            {
+                (int goods, int count) = GoodsCount(parts[i]);
+                if (goods != 0)
+                {
+                    list.Add((goods, count));
+                }
+            }
+            return list;
+        }
+
+        private static (int, int) GoodsCount(string text)
+        {
+            string[] kv = (text ?? "").Split('=');
+            int goods, count;
+            return kv.Length == 2 && int.TryParse(kv[0], out goods) && int.TryParse(kv[1], out count) ? (goods, count) : (0, 0);
+        }
+
+        /// <summary>
+        /// The tower's branch of the zone requests, called first by the dungeon handler (GameDungeons.HandleDungeons):
+        /// entering the tower's zone and leaving it while in the tower; false for every other zone request.
+        /// </summary>
+        private bool TowerZoneRequest(Session s, object msg)
+        {
+            switch (msg)
+            {
+                case ReqEnterZoneMessage m when m.zoneModelid == TOWER_ZONE:
+                    EnterTower(s);
+                    return true;
+                case ReqOutZoneMessage _ when s.Role.Activities.TowerFloor > 0:
+                    LeaveTower(s);
+                    return true;
+            }
+            return false;
+        }
+
+        private static long TowerInstance(Role role)
+        {
+            return TOWER_INSTANCE + role.Id;
+        }
+
+        /// <summary>Living monsters of the role's tower instance.</summary>
+        private int TowerMonstersLeft(Role role)
+        {
+            long instance = TowerInstance(role);
+            return monsters.FindAll(m => m.MapId == instance && !m.Dead).Count;
+        }
+
+        /// <summary>Challenges the floor after the last cleared one (the top floor again once all are cleared) in the role's own instance.</summary>
+        private void EnterTower(Session s)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            List<TowerRow> rows = TowerRows();
+            if (rows.Count == 0 || a.TowerFloor > 0)
+            {
+                Console.WriteLine("[tcp] the tower cannot be entered");
+                return;
+            }
+            a.TowerReturnMap = role.MapModelId;
+            a.TowerReturnX = role.X;
+            a.TowerReturnZ = role.Z;
+            a.TowerFloor = Math.Min(a.TowerCleared + 1, rows.Count);
+            role.MapId = TowerInstance(role);
+            role.MapModelId = TOWER_MAP;
+            role.X = TOWER_X;
+            role.Z = TOWER_Z;
+            SpawnTowerFloor(role);
+            s.InMap = false;
+            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+        }
+
+        /// <summary>The floor's monsters (q_shuliang wolves) on a ring round the tower's middle; they do not come back.</summary>
+        private void SpawnTowerFloor(Role role)
+        {
+            long instance = TowerInstance(role);
+            monsters.RemoveAll(m => m.MapId == instance);
+            TowerRow row = TowerRows()[role.Activities.TowerFloor - 1];
+            for (int i = 0; i < row.Monsters; i++)
+            {
+                double angle = 2 * Math.PI * i / row.Monsters;
+                SpawnMonster(instance, role.Line, WOLF, TOWER_X + 6f * (float)Math.Cos(angle), TOWER_Z + 6f * (float)Math.Sin(angle), false);
+            }
+        }
+
+        /// <summary>The room panel's monster count (ResZoneTimer) in the tower.</summary>
+        private void SendTowerCount(Session s)
+        {
+            Role role = s.Role;
+            Send(s, new ResZoneTimerMessage
+            {
+                zoneid = role.MapId, zoneModelid = TOWER_ZONE, monstrssum = TowerRows()[role.Activities.TowerFloor - 1].Monsters,
+                monstrsnum = TowerMonstersLeft(role), surplustime = 0,
+            });
+        }
+
+        /// <summary>
+        /// A kill (GameFight.OnMonsterKilled) in the role's tower instance: the count goes down; the last
+        /// monster clears the floor: the first clear pays q_award1, a repeat q_award2; the client hears its
+        /// new cleared count and the floor's result (UITowerReword).
+        /// </summary>
+        private void TowerOnMonsterKilled(Session s, Role role, WorldMonster m)
+        {
+            RoleActivities a = role.Activities;
+            if (s == null || a.TowerFloor == 0 || m.MapId != TowerInstance(role))
+            {
+                return;
+            }
+            SendTowerCount(s);
+            if (TowerMonstersLeft(role) > 0)
+            {
+                return;
+            }
+            TowerRow row = TowerRows()[a.TowerFloor - 1];
+            bool first = a.TowerFloor > a.TowerCleared;
+            a.TowerCleared = Math.Max(a.TowerCleared, a.TowerFloor);
+            AddGoods(s, role, first ? row.FirstReward : row.Reward);
+            Send(s, new ResUpTowerNumMessage { towerFloor = a.TowerCleared });
+            Send(s, new ResTowerEndRewordMessage { towerFloor = a.TowerFloor, bfirst = first });
+        }
+
+        /// <summary>After a cleared floor: the next one in the same instance, or out of the tower after the top floor.</summary>
+        private void NextTowerFloor(Session s)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            if (a.TowerFloor == 0 || TowerMonstersLeft(role) > 0)
+            {
+                Console.WriteLine("[tcp] no cleared tower floor to go on from");
+                return;
+            }
+            if (a.TowerFloor >= TowerRows().Count)
+            {
+                LeaveTower(s);
+                return;
+            }
+            a.TowerFloor++;
+            SpawnTowerFloor(role);
+            SendTowerCount(s);
+        }
+
+        /// <summary>Back to where the role entered the tower; its buff ends.</summary>
+        private void LeaveTower(Session s)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            monsters.RemoveAll(m => m.MapId == TowerInstance(role));
+            a.TowerFloor = 0;
+            if (a.TowerBuffPower > 0)
+            {
+                a.TowerBuffPower = 0;
+                PushAttributes(s, role);
+            }
+            role.MapId = a.TowerReturnMap;
+            role.MapModelId = a.TowerReturnMap;
+            role.X = a.TowerReturnX;
+            role.Z = a.TowerReturnZ;
+            s.InMap = false;
+            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+        }
+
+        /// <summary>The buff shop (UIBuyBuff): in the tower, once a climb, for the floor's gold (type 1) or gem (type 2) price: more power till the role leaves.</summary>
+        private void BuyTowerBuff(Session s, int costType)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            if (a.TowerFloor == 0 || a.TowerBuffPower > 0)
+            {
+                Console.WriteLine("[tcp] no tower buff to buy");
+                return;
+            }
+            TowerRow row = TowerRows()[a.TowerFloor - 1];
+            (int goods, int price) = costType == 2 ? row.GemBuff : row.GoldBuff;
+            bool gems = goods == 34053;
+            if ((gems ? role.Gold : role.Money) < price)
+            {
+                Console.WriteLine("[tcp] the tower buff is not paid");
+                return;
+            }
+            if (gems)
+            {
+                role.Gold -= price;
+            }
+            else
+            {
+                role.Money -= price;
+            }
+            a.TowerBuffPower = Math.Max(1, role.Power * TOWER_BUFF_PERCENT / 100);
+            PushMoney(s, role);
+            PushAttributes(s, role);
+        }
+
         /// <summary>Sweeps the next cleared floor not yet swept today, when the role can pay for it.</summary>
         private void SweepTowerFloor(Session s, int floor)
         {
@@ -340,8 +716,10 @@ namespace ServerStandIn
             ResArenaInfoMessage res = new ResArenaInfoMessage
             {
                 CurRank = role.Activities.ArenaRank, MaxRank = role.Activities.ArenaBest,
-                LastFightNum = role.Activities.ArenaFought, FightMaxNum = ARENA_FIGHTS,
+                LastFightNum = role.Activities.ArenaFought, FightMaxNum = ARENA_FIGHTS + role.Activities.ArenaBought,
+                vipFightNum = role.Activities.ArenaBought, vipFightMaxNum = ARENA_BUYS,
             };
+            res.HistoryInfo.AddRange(role.Activities.ArenaHistory);
             for (int i = from; i < ranked.Count && res.PlayerList.Count < 4; i++)
             {
                 Role r = ranked[i];
@@ -355,6 +733,69 @@ namespace ServerStandIn
                 }
             }
             return res;
+        }
+
+        /// <summary>Challenges a role may buy a day, and their price in gems; a duel's gold for a win and a loss.</summary>
+        private const int ARENA_BUYS = 2, ARENA_BUY_GEMS = 10, ARENA_WIN_GOLD = 2000, ARENA_LOSS_GOLD = 500;
+        /// <summary>Duels kept in a role's record.</summary>
+        private const int ARENA_HISTORY = 10;
+
+        /// <summary>
+        /// A challenge of the role ranked ARENALEVEL (id PLAYERID), decided at once by the server's rule: the
+        /// challenger wins when its power is at least the defender's. A win over a better-ranked role swaps
+        /// their ranks. The duel uses up a challenge and pays gold; the result and the new list follow.
+        /// </summary>
+        private void ArenaFight(Session s, long playerId, int arenaLevel)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            Role foe = null;
+            foreach (Account account in state.Accounts)
+            {
+                foe = foe ?? account.Roles.Find(r => r.Id == playerId && r != role && r.Activities.ArenaRank > 0);
+            }
+            if (foe == null || a.ArenaRank == 0 || foe.Activities.ArenaRank != arenaLevel || a.ArenaFought >= ARENA_FIGHTS + a.ArenaBought)
+            {
+                Console.WriteLine("[tcp] arena challenge of " + playerId + " refused");
+                return;
+            }
+            bool won = role.Power >= foe.Power;
+            a.ArenaFought++;
+            if (won && foe.Activities.ArenaRank < a.ArenaRank)
+            {
+                foe.Activities.ArenaRank = a.ArenaRank;
+                a.ArenaRank = arenaLevel;
+                a.ArenaBest = Math.Min(a.ArenaBest, a.ArenaRank);
+            }
+            a.ArenaHistory.Insert(0, new ArenaHistoryInfo { ResultType = won ? 1 : 2, PlayerName = foe.Name, RankNum = a.ArenaRank });
+            if (a.ArenaHistory.Count > ARENA_HISTORY)
+            {
+                a.ArenaHistory.RemoveAt(ARENA_HISTORY);
+            }
+            int gold = won ? ARENA_WIN_GOLD : ARENA_LOSS_GOLD;
+            role.Money += gold;
+            PushMoney(s, role);
+            ResAreanEndMessage end = new ResAreanEndMessage { ResultType = won ? 1 : 2, CurRank = a.ArenaRank };
+            end.Reward.Add(new RewardGoods { goodsModelId = 34050, goodsNum = gold });
+            Send(s, end);
+            Send(s, ArenaInfo(role));
+        }
+
+        /// <summary>Buys one more challenge today for gems, while the day's purchases last.</summary>
+        private void BuyArenaFight(Session s)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            if (a.ArenaBought >= ARENA_BUYS || role.Gold < ARENA_BUY_GEMS)
+            {
+                Console.WriteLine("[tcp] arena challenge cannot be bought");
+                return;
+            }
+            role.Gold -= ARENA_BUY_GEMS;
+            a.ArenaBought++;
+            PushMoney(s, role);
+            // LastFightNum carries the day's new number of challenges (UIContest.ChangeCurFightNum).
+            Send(s, new ResBuyAreanTimesMessage { LastFightNum = ARENA_FIGHTS + a.ArenaBought, buyCount = a.ArenaBought });
         }
 
         /// <summary>Daily quests a role may accept a day (q_activity 1 q_jionMax).</summary>
@@ -384,6 +825,31 @@ namespace ServerStandIn
             return res;
         }
 
+        /// <summary>A daily quest's refresh: 10 bound gems (type 1; VIP 10's type 3 is free) for one star more, up to 5; the multiple is stars - 2.</summary>
+        private const int DAILY_REFRESH_BIND_GEMS = 10, DAILY_MAX_QUALITY = 5;
+
+        /// <summary>Refreshes a held daily quest: charges, raises its stars and multiple and sends them back.</summary>
+        private void RefreshDailyQuest(Session s, ReqDailyTasksRefreshMessage m)
+        {
+            Role role = s.Role;
+            RoleQuest rq = role.Activities.Quests.Find(r => r.Chapter == m.q_chapter && r.TaskId == m.q_taskid);
+            QuestDef q = rq == null ? null : QuestOf(rq.Chapter, rq.TaskId);
+            int cost = m.q_RefreshType == 1 ? DAILY_REFRESH_BIND_GEMS : 0;
+            if (q == null || q.Type != QUEST_ACTIVITY || rq.Quality >= DAILY_MAX_QUALITY || role.BindGold < cost)
+            {
+                Console.WriteLine("[tcp] daily quest " + m.q_chapter + "/" + m.q_taskid + " cannot be refreshed");
+                return;
+            }
+            if (cost > 0)
+            {
+                role.BindGold -= cost;
+                PushMoney(s, role);
+            }
+            rq.Quality++;
+            rq.Multiple = rq.Quality - 2;
+            Send(s, new ResDailyTasksRefreshMessage { q_chapter = rq.Chapter, q_taskid = rq.TaskId, q_quality = rq.Quality, q_multiple = rq.Multiple });
+        }
+
         /// <summary>The dungeon list's stars: the best the role has earned in each dungeon it cleared.</summary>
         private static ResZoneStarsMessage ZoneStars(Role role)
         {
@@ -395,20 +861,50 @@ namespace ServerStandIn
             return res;
         }
 
-        /// <summary>Meditation (q_meditation): 12 hours at most; per minute exp 100 x level and 2 experience points (34051);
-        /// x2 costs 100 gold a minute, x4 5 gems per started 10 minutes.</summary>
+        /// <summary>Meditation (q_meditation): 12 hours at most, counted in whole ticks of q_intervaltime seconds, as the
+        /// client counts them (Player.Update); x2 costs 100 gold a minute, x4 5 gems per started 10 minutes.</summary>
         private const int MEDITATION_MAX_MINUTES = 720, MEDITATION_X2_GOLD = 100, MEDITATION_X4_GEMS = 5;
         private const int RES_START_MEDITATION = 845101, RES_STOP_MEDITATION = 845102, RES_MEDITATION_REWARD = 845103;
+        private static int meditationInterval;
 
-        /// <summary>Minutes banked plus those of the meditation going on.</summary>
+        /// <summary>Seconds of one meditation tick: q_meditation's q_intervaltime (60 when the table is missing).</summary>
+        private static int MeditationInterval()
+        {
+            if (meditationInterval == 0)
+            {
+                string path = GameState.FindUp(System.IO.Path.Combine("Assets", "StreamingAssets", "Android", "xml_other_q_meditation.unity3d", "q_meditation.xml"));
+                System.Xml.Linq.XElement row = path == null ? null : System.Xml.Linq.XDocument.Load(path).Root.Element("q_meditation");
+                meditationInterval = Math.Max(1, row == null ? 60 : (int?)row.Attribute("q_intervaltime") ?? 60);
+            }
+            return meditationInterval;
+        }
+
+        /// <summary>Minutes banked plus the whole ticks of the meditation going on.</summary>
         private static int MeditationMinutes(RoleActivities a)
         {
             int minutes = a.MeditationMinutes;
             if (a.MeditatingSince.HasValue)
             {
-                minutes += (int)(DateTime.UtcNow - a.MeditatingSince.Value).TotalMinutes;
+                int interval = MeditationInterval();
+                minutes += (int)(DateTime.UtcNow - a.MeditatingSince.Value).TotalSeconds / interval * interval / 60;
             }
             return Math.Min(minutes, MEDITATION_MAX_MINUTES);
+        }
+
+        /// <summary>
+        /// Exp for MINUTES of meditation, the client's rule (UIMeditation.GetExpReward): with the peak-level
+        /// function open (the data limits no function) 1790 a minute below peak level 40, else peak level x 50.
+        /// </summary>
+        private static long MeditationExp(Role role, int minutes)
+        {
+            int peak = role.Items.PeakLevel;
+            return (long)(peak < 40 ? 1790 : peak * 50) * minutes;
+        }
+
+        /// <summary>Experience points (34051) for MINUTES, the client's rule (UIMeditation.GetLiLianReward).</summary>
+        private static int MeditationPoints(Role role, int minutes)
+        {
+            return (int)((role.Level + 0.01f * role.Level) * 0.15f * minutes);
         }
 
         /// <summary>The meditation window's data: the time meditated (minutes) and the rewards it has earned.</summary>
@@ -416,8 +912,8 @@ namespace ServerStandIn
         {
             int minutes = MeditationMinutes(role.Activities);
             ResMeditationTimersMessage res = new ResMeditationTimersMessage { meditationType = 1, timers = minutes };
-            res.rewards.Add(new RewardGoods_M { goodsModelId = 34052, goodsNum = (long)minutes * 100 * role.Level });
-            res.rewards.Add(new RewardGoods_M { goodsModelId = 34051, goodsNum = minutes * 2 });
+            res.rewards.Add(new RewardGoods_M { goodsModelId = 34052, goodsNum = MeditationExp(role, minutes) });
+            res.rewards.Add(new RewardGoods_M { goodsModelId = 34051, goodsNum = MeditationPoints(role, minutes) });
             return res;
         }
 
@@ -458,11 +954,12 @@ namespace ServerStandIn
             int gems = type == 4 ? (minutes + 9) / 10 * MEDITATION_X4_GEMS : 0;
             if (role.Money < gold || role.Gold < gems)
             {
+                Send(s, new ResAlertMessage { index = role.Money < gold ? TIP_NO_COINS : TIP_NO_GEMS });
                 return;
             }
             role.Money -= gold;
             role.Gold -= gems;
-            PushExp(s, role, (long)minutes * 100 * role.Level * type);
+            PushExp(s, role, MeditationExp(role, minutes) * type);
             a.MeditationMinutes = 0;
             if (a.MeditatingSince.HasValue)
             {
@@ -483,6 +980,8 @@ namespace ServerStandIn
         private const int BOUNTY_PAGE = 6;
         /// <summary>Bounties a role may post a day (q_bounty q_frequency).</summary>
         private const int BOUNTY_POSTS = 3;
+        /// <summary>The least reward in gold and in gems (q_bounty's first q_award and q_award2 amounts).</summary>
+        private const int BOUNTY_MIN_GOLD = 10000, BOUNTY_MIN_GEMS = 10;
 
         /// <summary>Page PAGE (from 1; 0 asks for the first) of the wanted list; finCount is how many bounties the role has posted.</summary>
         private ResBountyMessage BountyPage(Role role, int page)
@@ -502,7 +1001,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// Posts a bounty on a role by name, paid in gold (type 1) or gems (type 2): res 0 and the
-        /// first page, or an error code (1 no such role, 2 not enough money, 3 no posts left, 4 oneself).
+        /// first page, or an error code (1 no such role, 2 not enough money, 3 no posts left, 4 oneself,
+        /// 5 the target is already wanted, 6 less than the least amount offered).
         /// </summary>
         private void PostBounty(Session s, ReqPubBountyMessage m)
         {
@@ -524,6 +1024,14 @@ namespace ServerStandIn
             else if (state.Bounties.FindAll(b => b.pubPlayerId == role.Id).Count >= BOUNTY_POSTS)
             {
                 res = 3;
+            }
+            else if (state.Bounties.Exists(b => b.targetPlayerId == target.Id && string.IsNullOrEmpty(b.finPlayerName)))
+            {
+                res = 5;
+            }
+            else if (m.awardCount < (m.awardType == 2 ? BOUNTY_MIN_GEMS : BOUNTY_MIN_GOLD))
+            {
+                res = 6;
             }
             if (res != 0)
             {
@@ -583,6 +1091,10 @@ namespace ServerStandIn
             }
             Send(s, canTake);
             Send(s, FieldBosses());
+            if (a.TowerFloor > 0 && s.Role.MapModelId == TOWER_MAP)
+            {
+                SendTowerCount(s);
+            }
         }
 
         /// <summary>Every field boss and when it comes back (0 or past: it is up).</summary>
@@ -627,8 +1139,8 @@ namespace ServerStandIn
             if (q.Type == QUEST_ACTIVITY)
             {
                 // The board shows stars for the quality and the rewards times the multiple.
-                model.q_quality = 3;
-                model.q_multiple = 1;
+                model.q_quality = rq == null ? RoleQuest.DAILY_QUALITY : rq.Quality;
+                model.q_multiple = rq == null ? 1 : rq.Multiple;
             }
             if (q.Monster != 0)
             {

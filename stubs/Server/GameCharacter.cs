@@ -15,6 +15,8 @@ namespace ServerStandIn
             public int Max = 1;
             public int EquipType;
             public int Quality;
+            /// <summary>Coins the shop pays a piece (q_sell_price).</summary>
+            public int SellPrice;
         }
 
         private static Dictionary<int, Row> rows;
@@ -48,12 +50,13 @@ namespace ServerStandIn
                         {
                             continue;
                         }
-                        int max, equipType, quality;
+                        int max, equipType, quality, sellPrice;
                         map[id] = new Row
                         {
                             Quality = int.TryParse((string)e.Attribute("q_quality"), out quality) ? quality : 0,
                             Max = int.TryParse((string)e.Attribute("q_max"), out max) && max > 0 ? max : 1,
                             EquipType = int.TryParse((string)e.Attribute("q_Equiptype"), out equipType) ? equipType : 0,
+                            SellPrice = int.TryParse((string)e.Attribute("q_sell_price"), out sellPrice) ? sellPrice : 0,
                         };
                     }
                 }
@@ -165,7 +168,7 @@ namespace ServerStandIn
                     MoveItem(s, role, role.Bag, 0, role.Store, m.bagType, STORE_SIZE, m.goodsId, m.num, m.npcId);
                     return true;
                 case ReqBackpackOutStoreMessage m:
-                    MoveItem(s, role, role.Store, m.bagType, role.Bag, 0, BAG_SIZE, m.goodsId, m.num, m.npcId);
+                    MoveItem(s, role, m.bagType == BAG_WAREHOUSE ? role.Rewards.Warehouse : role.Store, m.bagType, role.Bag, 0, BAG_SIZE, m.goodsId, m.num, m.npcId);
                     return true;
                 case ReqStrengthenUpInfoMessage m:
                     StrengthenInfo(s, role, m.ID);
@@ -181,6 +184,18 @@ namespace ServerStandIn
                     return true;
                 case ReqRefineMakeSureMessage m:
                     RefineKeep(s, role, m.ID);
+                    return true;
+                case ReqPunchHoleMessage m:
+                    PunchHole(s, role, m);
+                    return true;
+                case ReqComposeMessage m:
+                    Compose(s, role, m.BasePropIndex, m.type);
+                    return true;
+                case ReqInheritanceMessage m:
+                    Inherit(s, role, m.goodsID1, m.goodsID2, m.costType);
+                    return true;
+                case ReqRefinelevelUpMessage m:
+                    RefineStar(s, role, m.ID);
                     return true;
             }
             return false;
@@ -251,6 +266,7 @@ namespace ServerStandIn
             {
                 EquipID = item.id, EquipPosType = pos, Status = old != null ? 1 : 2, AddBackPackPos = grid, RemoveBackPackPos = -1,
             });
+            PushAttributes(s, role);
         }
 
         /// <summary>Takes a worn item off into bag slot GRID when it is free, else the first free slot (status 3).</summary>
@@ -276,12 +292,13 @@ namespace ServerStandIn
             {
                 EquipID = item.id, EquipPosType = item.equipAttribute != null ? item.equipAttribute.equipPos : 0, Status = 3, RemoveBackPackPos = grid,
             });
+            PushAttributes(s, role);
         }
 
         /// <summary>Tidies a bag: stacks of the same goods merge up to their q_max, then all sort by goods id into slots 0, 1, 2...</summary>
         private static void ClearUp(Role role, int bagType)
         {
-            List<ItemAttribute> bag = bagType == 0 ? role.Bag : bagType == 1 || bagType == 3 ? role.Store : null;
+            List<ItemAttribute> bag = bagType == 0 ? role.Bag : bagType == 1 || bagType == 3 ? role.Store : bagType == BAG_WAREHOUSE ? role.Rewards.Warehouse : null;
             if (bag == null)
             {
                 return;
@@ -331,34 +348,67 @@ namespace ServerStandIn
 
         /// <summary>
         /// Moves NUM pieces (0 = the whole stack) of item GOODSID from one bag to another: the
-        /// source stack shrinks or goes, and the pieces land in the first free slot of the target.
+        /// source stack shrinks or goes, the pieces join stacks of the same goods in the target
+        /// (GamePush.cs CanJoin) and the rest lands in the first free slot of the target.
         /// </summary>
         private void MoveItem(Session s, Role role, List<ItemAttribute> from, int fromType, List<ItemAttribute> to, int toType, int toSize, long goodsId, int num, long npcId)
         {
             ItemAttribute item = from.Find(i => i.id == goodsId);
-            int grid = FreeSlot(to, toSize);
-            if (item == null || grid < 0)
+            if (item == null)
             {
                 return;
             }
-            if (num <= 0 || num >= item.count)
+            int moving = num <= 0 || num >= item.count ? item.count : num;
+            int max = GoodsTable.Get(item.modelId).Max;
+            List<ItemAttribute> stacks = item.equipAttribute == null ? to.FindAll(i => CanJoin(i, item.modelId, item.bind, max)) : new List<ItemAttribute>();
+            int room = 0;
+            stacks.ForEach(i => room += max - i.count);
+            int grid = FreeSlot(to, toSize);
+            if (room < moving && grid < 0)
+            {
+                return;
+            }
+            ResAddBackpackMessage add = new ResAddBackpackMessage { playerid = role.Id, bagType = toType, npcId = npcId, NotShow = 1 };
+            int left = moving;
+            foreach (ItemAttribute stack in stacks)
+            {
+                int joined = Math.Min(max - stack.count, left);
+                if (joined <= 0)
+                {
+                    break;
+                }
+                stack.count += joined;
+                left -= joined;
+                add.countChange.Add(new AmountChanged { GoodID = stack.id, Amount = stack.count });
+            }
+            bool whole = moving == item.count;
+            if (whole)
             {
                 from.Remove(item);
                 Send(s, new ResRemoveBackpackMessage { bagType = fromType, GoodID = item.id, npcId = npcId });
-                item.gridId = grid;
-                item.equipAttribute = null;
             }
             else
             {
-                item.count -= num;
+                item.count -= moving;
                 Send(s, new ResAmountChangedMessage { bagType = fromType, NotShow = 1, countChange = new AmountChanged { GoodID = item.id, Amount = item.count } });
-                ItemAttribute part = state.NewItem(item.modelId, num, grid);
-                part.bind = item.bind;
-                item = part;
             }
-            to.Add(item);
-            ResAddBackpackMessage add = new ResAddBackpackMessage { playerid = role.Id, bagType = toType, npcId = npcId, NotShow = 1 };
-            add.GoodList.Add(item);
+            if (left > 0)
+            {
+                ItemAttribute piece = item;
+                if (whole)
+                {
+                    piece.count = left;
+                    piece.gridId = grid;
+                    piece.equipAttribute = null;
+                }
+                else
+                {
+                    piece = state.NewItem(item.modelId, left, grid);
+                    piece.bind = item.bind;
+                }
+                to.Add(piece);
+                add.GoodList.Add(piece);
+            }
             Send(s, add);
         }
 
@@ -513,6 +563,10 @@ namespace ServerStandIn
                 res.Reslut.type = EquipmentUpType.IsFalied;
             }
             Send(s, res);
+            if (role.Equips.Contains(item))
+            {
+                PushAttributes(s, role);
+            }
         }
 
         /// <summary>Refining: the flag of refine addons, the luck addon (EGAP_LUCKY_VAL) and its top, the money and diamond price of a roll.</summary>
@@ -577,7 +631,7 @@ namespace ServerStandIn
                 item.addition.Add(luck);
             }
             luck.minvalue = Math.Min(REFINE_LUCK_MAX, luck.minvalue + 10);
-            int top = 10 * GoodsTable.Get(item.modelId).Quality;
+            int top = RefineTop(item);
             int low = Math.Max(1, top * luck.minvalue / REFINE_LUCK_MAX);
             int value;
             lock (strengthenDice)
@@ -586,6 +640,8 @@ namespace ServerStandIn
             }
             List<UpAddonItem> roll = new List<UpAddonItem> { new UpAddonItem { type = ADDON_ATTACK, flag = FLAG_REFINE, minvalue = value, maxvalue = value, value2 = top } };
             refineRolls[item.id] = roll;
+            // The new luck first (the window redraws from it), then the roll.
+            Send(s, new ResObjInRefineMessage { ID = item.id, type = 0, curAddonItem = RefineLuck(item) });
             ResStrengthenUpMessage res = new ResStrengthenUpMessage { ID = item.id, Reslut = new EquipmentUpData { type = EquipmentUpType.RefineUp } };
             res.Reslut.updatalist.AddRange(roll);
             Send(s, res);
@@ -610,6 +666,336 @@ namespace ServerStandIn
             res.Reslut.updatalist.Add(RefineLuck(item));
             res.Reslut.updatalist.AddRange(roll);
             Send(s, res);
+        }
+
+        /// <summary>The highest refine star.</summary>
+        private const int REFINE_STARS = 5;
+
+        /// <summary>The top of a refine roll: 10 a quality level, and 10 more a star (stars: randMaxVal of the luck addon).</summary>
+        private static int RefineTop(ItemAttribute item)
+        {
+            ItemAddition luck = item.addition.Find(x => x.type == ADDON_LUCK && x.flag == FLAG_REFINE);
+            return 10 * GoodsTable.Get(item.modelId).Quality + 10 * (luck != null ? luck.randMaxVal : 0);
+        }
+
+        /// <summary>The item's kept refine addons, each with the roll top TOP (value2, the "Max" the window shows).</summary>
+        private static List<UpAddonItem> RefineAddons(ItemAttribute item, int top)
+        {
+            List<UpAddonItem> list = new List<UpAddonItem>();
+            foreach (ItemAddition a in item.addition.FindAll(x => x.flag == FLAG_REFINE && x.type != ADDON_LUCK))
+            {
+                list.Add(new UpAddonItem { type = a.type, flag = a.flag, minvalue = a.minvalue, maxvalue = a.maxvalue, value2 = top });
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// Buys the item's next refine star (up to 5) for REFINE_STAR_GEMS diamonds, whatever level
+        /// the request names (the window forgets its stars when it redraws): each star raises the
+        /// roll top by 10. The answer (ResRefinelevelUp) shows the notice, then the luck addon with
+        /// the new star count draws the new star (ResObjInRefine type 2).
+        /// </summary>
+        private void RefineStar(Session s, Role role, long id)
+        {
+            ItemAttribute item = RefinableItem(role, id);
+            if (item == null || role.Gold < REFINE_STAR_GEMS)
+            {
+                return;
+            }
+            ItemAddition luck = item.addition.Find(x => x.type == ADDON_LUCK && x.flag == FLAG_REFINE);
+            if (luck == null)
+            {
+                luck = new ItemAddition { type = ADDON_LUCK, flag = FLAG_REFINE, maxvalue = REFINE_LUCK_MAX };
+                item.addition.Add(luck);
+            }
+            if (luck.randMaxVal >= REFINE_STARS)
+            {
+                return;
+            }
+            role.Gold -= REFINE_STAR_GEMS;
+            PushMoney(s, role);
+            ResRefinelevelUpMessage res = new ResRefinelevelUpMessage { ID = item.id, luckMax = REFINE_LUCK_MAX, GemNums = REFINE_GEMS };
+            res.OldAddon.AddRange(RefineAddons(item, RefineTop(item)));
+            luck.randMaxVal++;
+            res.UpLevel = luck.randMaxVal;
+            foreach (ItemAddition a in item.addition.FindAll(x => x.flag == FLAG_REFINE && x.type != ADDON_LUCK))
+            {
+                a.value2 = RefineTop(item);
+            }
+            res.NewAddon.AddRange(RefineAddons(item, RefineTop(item)));
+            Send(s, res);
+            Send(s, new ResObjInRefineMessage { ID = item.id, type = 2, curAddonItem = RefineLuck(item) });
+        }
+
+        /// <summary>Gem addons (flag 3, EGAP_INLAY_*): holes the item has (min), holes open (min), the gem in hole 1..5 (value1).</summary>
+        private const int FLAG_GEM = 3, ADDON_MAX_HOLE = 120, ADDON_OPEN_HOLE = 121, ADDON_HOLE_1 = 122;
+
+        /// <summary>The goods row of MODELID in goods_basic (the columns GoodsTable does not keep).</summary>
+        public static System.Xml.Linq.XElement GoodsRow(int modelId)
+        {
+            return DataTable.Rows("xml_goods_goods_basic", "goods_basic", "q_goods").Find(e => DataTable.Int(e, "q_id") == modelId);
+        }
+
+        /// <summary>The hole rows of q_goodsinlay: row i opens the hole after i open ones.</summary>
+        private static List<System.Xml.Linq.XElement> HoleCosts()
+        {
+            return DataTable.Rows("xml_other_q_goodsinlay", "q_goodsinlay", "q_goodsinlay");
+        }
+
+        /// <summary>A new item: equipment gets as many gem holes (all closed) as q_goodsinlay has rows.</summary>
+        public static ItemAttribute WithGemHoles(ItemAttribute item)
+        {
+            if (GoodsTable.Get(item.modelId).EquipType > 0 && HoleCosts().Count > 0)
+            {
+                item.addition.Add(new ItemAddition { type = ADDON_MAX_HOLE, flag = FLAG_GEM, minvalue = HoleCosts().Count, maxvalue = HoleCosts().Count });
+            }
+            return item;
+        }
+
+        private static int GemAddon(ItemAttribute item, int type, bool value1)
+        {
+            ItemAddition a = item.addition.Find(x => x.type == type && x.flag == FLAG_GEM);
+            return a == null ? 0 : value1 ? a.value1 : a.minvalue;
+        }
+
+        /// <summary>Pieces of goods MODELID in the bag.</summary>
+        private static int BagCount(Role role, int modelId)
+        {
+            int owned = 0;
+            foreach (ItemAttribute i in role.Bag)
+            {
+                if (i.modelId == modelId)
+                {
+                    owned += i.count;
+                }
+            }
+            return owned;
+        }
+
+        /// <summary>Takes COUNT pieces of goods MODELID out of the bag's stacks (the caller checked there are enough).</summary>
+        private void TakeGoods(Session s, Role role, int modelId, int count)
+        {
+            while (count > 0)
+            {
+                ItemAttribute stack = role.Bag.Find(i => i.modelId == modelId);
+                int used = Math.Min(count, stack.count);
+                TakeFromStack(s, role, stack, used);
+                count -= used;
+            }
+        }
+
+        /// <summary>Tells the client the item's gem addons as they are now (ResStrengthenUp InlayStone replaces them all).</summary>
+        private void PushGems(Session s, ItemAttribute item)
+        {
+            ResStrengthenUpMessage res = new ResStrengthenUpMessage { ID = item.id, Reslut = new EquipmentUpData { type = EquipmentUpType.InlayStone } };
+            foreach (ItemAddition a in item.addition.FindAll(x => x.flag == FLAG_GEM))
+            {
+                res.Reslut.updatalist.Add(new UpAddonItem { type = a.type, flag = a.flag, minvalue = a.minvalue, maxvalue = a.maxvalue, value1 = a.value1 });
+            }
+            Send(s, res);
+        }
+
+        /// <summary>
+        /// The inlay window's requests on a bag or worn item. Type 1 opens the next hole for the
+        /// strengthen stones its q_goodsinlay row names, type 11 for that row's diamonds. Type 2
+        /// sets gem STONEID from the bag into open hole HOLEPOS (1-based) for the gem's
+        /// q_InlayCost money; a gem of the same q_StoneType may not be set twice. Type 3 takes the
+        /// gem in HOLEPOS back into the bag for its q_UnInlayGold money. Each success pushes the
+        /// item's gem addons, then ResPunchHole with the type done (11 answers as 1); a request the
+        /// role cannot pay or that breaks a rule is refused silently.
+        /// </summary>
+        private void PunchHole(Session s, Role role, ReqPunchHoleMessage m)
+        {
+            ItemAttribute item = FindOwnItem(role, m.ID);
+            int max = item != null ? GemAddon(item, ADDON_MAX_HOLE, false) : 0;
+            if (max == 0)
+            {
+                return;
+            }
+            int open = GemAddon(item, ADDON_OPEN_HOLE, false);
+            int type = m.type;
+            if (type == 1 || type == 11)
+            {
+                if (open >= max || open >= HoleCosts().Count)
+                {
+                    return;
+                }
+                System.Xml.Linq.XElement cost = HoleCosts()[open];
+                int stuff = DataTable.Int(cost, "q_goods"), num = DataTable.Int(cost, "q_num"), gems = DataTable.Int(cost, "q_diamond");
+                if (type == 1)
+                {
+                    if (BagCount(role, stuff) < num)
+                    {
+                        return;
+                    }
+                    TakeGoods(s, role, stuff, num);
+                }
+                else
+                {
+                    if (role.Gold < gems)
+                    {
+                        return;
+                    }
+                    role.Gold -= gems;
+                    PushMoney(s, role);
+                }
+                item.addition.RemoveAll(x => x.type == ADDON_OPEN_HOLE && x.flag == FLAG_GEM);
+                item.addition.Add(new ItemAddition { type = ADDON_OPEN_HOLE, flag = FLAG_GEM, minvalue = open + 1, maxvalue = max });
+                type = 1;
+            }
+            else if (type == 2)
+            {
+                ItemAttribute gem = role.Bag.Find(i => i.id == m.StoneID);
+                System.Xml.Linq.XElement row = gem != null ? GoodsRow(gem.modelId) : null;
+                if (row == null || DataTable.Int(row, "q_UseType") != 6 || m.HolePos < 1 || m.HolePos > open
+                    || GemAddon(item, ADDON_HOLE_1 + m.HolePos - 1, true) != 0 || role.Money < DataTable.Int(row, "q_InlayCost"))
+                {
+                    return;
+                }
+                int kind = DataTable.Int(row, "q_StoneType");
+                for (int hole = 0; hole < open; hole++)
+                {
+                    int other = GemAddon(item, ADDON_HOLE_1 + hole, true);
+                    if (other != 0 && DataTable.Int(GoodsRow(other), "q_StoneType") == kind)
+                    {
+                        return;
+                    }
+                }
+                role.Money -= DataTable.Int(row, "q_InlayCost");
+                PushMoney(s, role);
+                TakeFromStack(s, role, gem, 1);
+                item.addition.Add(new ItemAddition { type = ADDON_HOLE_1 + m.HolePos - 1, flag = FLAG_GEM, value1 = gem.modelId });
+            }
+            else if (type == 3)
+            {
+                int modelId = m.HolePos >= 1 && m.HolePos <= open ? GemAddon(item, ADDON_HOLE_1 + m.HolePos - 1, true) : 0;
+                System.Xml.Linq.XElement row = modelId != 0 ? GoodsRow(modelId) : null;
+                if (row == null || role.Money < DataTable.Int(row, "q_UnInlayGold"))
+                {
+                    return;
+                }
+                List<(int, int)> back = new List<(int, int)> { (modelId, 1) };
+                if (!AddGoods(s, role, back))
+                {
+                    return;
+                }
+                role.Money -= DataTable.Int(row, "q_UnInlayGold");
+                PushMoney(s, role);
+                item.addition.RemoveAll(x => x.type == ADDON_HOLE_1 + m.HolePos - 1 && x.flag == FLAG_GEM);
+            }
+            else
+            {
+                return;
+            }
+            PushGems(s, item);
+            Send(s, new ResPunchHoleMessage { type = type, result = 1 });
+        }
+
+        /// <summary>
+        /// Merges four pieces of goods MODELID into one of its q_UpLevelID, paying the new goods'
+        /// q_ComposeGold money a merge: once (type 1) or as often as the pieces allow (type 2).
+        /// Refused when there are fewer than four pieces, too little money or no room for the
+        /// result. The bag changes are pushed, then ResPunchHole type 4 (the compose window's answer).
+        /// </summary>
+        private void Compose(Session s, Role role, int modelId, int type)
+        {
+            System.Xml.Linq.XElement row = GoodsRow(modelId);
+            int next = DataTable.Int(row, "q_UpLevelID");
+            int merges = BagCount(role, modelId) / 4;
+            if (next <= 0 || GoodsRow(next) == null || merges == 0)
+            {
+                return;
+            }
+            if (type != 2)
+            {
+                merges = 1;
+            }
+            int cost = merges * DataTable.Int(GoodsRow(next), "q_ComposeGold");
+            if (role.Money < cost || !AddGoods(s, role, new List<(int, int)> { (next, merges) }))
+            {
+                return;
+            }
+            TakeGoods(s, role, modelId, 4 * merges);
+            role.Money -= cost;
+            PushMoney(s, role);
+            Send(s, new ResPunchHoleMessage { type = 4, result = 1 });
+        }
+
+        /// <summary>
+        /// Moves the strengthen level of item FROMID onto item TOID of the same slot kind when it is
+        /// higher there. The q_inherit row of that level names the price of each way to pay
+        /// (COSTTYPE 1 diamonds, 2 gold: "kind,goods=count;...") and its odds ("kind_rate" in
+        /// 1/10000). The price is taken either way; on success the target gets the level and its
+        /// bonus, the source drops to 0, both pushed (ResStrengthenUp InheritanceSucess), and
+        /// ResInheritance says 1; on failure it says 0.
+        /// </summary>
+        private void Inherit(Session s, Role role, long fromId, long toId, int costType)
+        {
+            ItemAttribute from = FindOwnItem(role, fromId), to = FindOwnItem(role, toId);
+            int level = from != null ? StrengthenLevel(from) : 0;
+            if (to == null || from == to || level == 0 || StrengthenLevel(to) >= level
+                || GoodsTable.Get(from.modelId).EquipType != GoodsTable.Get(to.modelId).EquipType)
+            {
+                return;
+            }
+            System.Xml.Linq.XElement row = DataTable.Rows("xml_other_q_inherit", "q_inherit", "q_inherit").Find(e => DataTable.Int(e, "q_level") == level);
+            int price = 0, odds = 0;
+            foreach (string part in ((string)row?.Attribute("q_cost") ?? "").Split(';'))
+            {
+                string[] kind = part.Split(',');
+                string[] goods = kind.Length == 2 ? kind[1].Split('=') : new string[0];
+                if (goods.Length == 2 && kind[0] == costType.ToString())
+                {
+                    int.TryParse(goods[1], out price);
+                }
+            }
+            foreach (string part in ((string)row?.Attribute("q_rate") ?? "").Split(';'))
+            {
+                string[] kind = part.Split('_');
+                if (kind.Length == 2 && kind[0] == costType.ToString())
+                {
+                    int.TryParse(kind[1], out odds);
+                }
+            }
+            if (row == null || price == 0 || (costType == 1 ? role.Gold : role.Money) < price)
+            {
+                return;
+            }
+            if (costType == 1)
+            {
+                role.Gold -= price;
+            }
+            else
+            {
+                role.Money -= price;
+            }
+            PushMoney(s, role);
+            int dice;
+            lock (strengthenDice)
+            {
+                dice = strengthenDice.Next(10000);
+            }
+            if (dice >= odds)
+            {
+                Send(s, new ResInheritanceMessage { ret = 0 });
+                return;
+            }
+            foreach (ItemAttribute item in new[] { to, from })
+            {
+                int now = item == to ? level : 0;
+                item.addition.RemoveAll(a => a.flag == FLAG_STRENGTHEN);
+                ResStrengthenUpMessage res = new ResStrengthenUpMessage { ID = item.id, Reslut = new EquipmentUpData { type = EquipmentUpType.InheritanceSucess } };
+                if (now > 0)
+                {
+                    foreach (UpAddonItem a in StrengthenAddons(now, true))
+                    {
+                        item.addition.Add(new ItemAddition { type = a.type, flag = a.flag, minvalue = a.minvalue, maxvalue = a.maxvalue });
+                    }
+                    res.Reslut.updatalist.AddRange(StrengthenAddons(now, true));
+                }
+                Send(s, res);
+            }
+            Send(s, new ResInheritanceMessage { ret = 1 });
         }
 
         private static int FreeSlot(List<ItemAttribute> bag, int size)

@@ -479,6 +479,8 @@ namespace ServerStandIn
             }
             DropLoot(s, role, m);
             CountQuestKill(s, role, m.ModelId);
+            DungeonKill(s, role, m);
+            TowerOnMonsterKilled(s, role, m);
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using ServerStandIn;
 using Xunit;
@@ -80,6 +81,47 @@ namespace Game.Tests
                 Assert.DoesNotContain("Icon_Sword", Block(run, "UI_Package/Box_PackageItem0"));
                 Assert.Contains(role.Equips, e => e.modelId == ServerStandIn.GameState.START_SWORD && e.equipAttribute.equipPos == 10);
                 Assert.DoesNotContain(role.Bag, i => i.modelId == ServerStandIn.GameState.START_SWORD);
+
+                // The menu's close button gives the HUD back, and its bag button works again.
+                run.Click(Menu + "/Btn_CloseMenu");
+                Assert.DoesNotContain("UIMainMenu", run.Screen());
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_Potion");
+            }
+        }
+
+        // J18: a worn sword's slot opens its tip, whose Take off puts it back in the bag; the fashion toggle is kept by the server.
+        [Fact]
+        public void EquipSlotTakesSwordOff()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr18b");
+                var role = run.RoleOf("chr18b");
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
+                run.WaitFor("Icon_Sword");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("\"Put on\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Wait(1);
+                run.Click(Character + "/UI_CharacterEquip/EquipBox_Group/Box_Equip_Weapon");
+                run.WaitFor("\"Take off\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Wait(1);
+                Assert.DoesNotContain("Icon_Sword", Block(run, "Box_Equip_Weapon"));
+                Assert.Empty(role.Equips);
+                var sword = role.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_SWORD);
+                Assert.Contains("Icon_Sword", Block(run, "UI_Package/Box_PackageItem" + sword.gridId));
+                run.Click(Character + "/UI_CharacterEquip/BShowFinish");
+                run.Wait(1);
+                Assert.Contains("toggle off", Line(run, "BShowFinish"));
+                Assert.False(role.Items.ShowFashion);
+                run.Click(Character + "/UI_CharacterEquip/BShowFinish");
+                run.Wait(1);
+                Assert.Contains("toggle on", Line(run, "BShowFinish"));
+                Assert.True(role.Items.ShowFashion);
+                run.Click(Character + "/CheckBox_ChaType/Btn_DetailInfo");
+                run.WaitFor("Label_Camp  label \"100%\"");
             }
         }
 
@@ -119,6 +161,35 @@ namespace Game.Tests
                 Assert.Equal(4, role.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_POTION).count);
             }
         }
+        // J20: the first locked bag slot starts its countdown, then opens at once for diamonds; opening four more needs more than is left.
+        [Fact]
+        public void BagOpensLockedSlots()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr20c");
+                var role = run.RoleOf("chr20c");
+                lock (run.Server.State) role.Gold = 20;
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Label_Capacity  label \"3/48\"");
+                Assert.Contains("Pack_locked", Block(run, "PackageGrid/Box_PackageItem48"));
+                run.Click(Grid + "/Box_PackageItem48");
+                run.WaitFor("num  label \"00:2");
+                Assert.True(role.Items.BagUnlockEnd > 0);
+                run.Click(Grid + "/Box_PackageItem48");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("Label_Capacity  label \"3/49\"");
+                Assert.Equal(49, role.Items.BagOpen);
+                Assert.Equal(15, role.Gold);
+                Assert.DoesNotContain("Pack_locked", Block(run, "PackageGrid/Box_PackageItem48"));
+                // Slots 49-52 cost 10+15+20+25 diamonds: the client refuses and nothing opens.
+                run.Click(Grid + "/Box_PackageItem52");
+                run.Wait(1);
+                Assert.Equal(49, role.Items.BagOpen);
+                Assert.Contains("Pack_locked", Block(run, "PackageGrid/Box_PackageItem49"));
+            }
+        }
+
             // J21: the bag's warehouse button opens the warehouse; an item goes in from its bag tip and comes out from its warehouse tip.
         [Fact]
         public void WarehouseStoresAndReturnsItem()
@@ -260,6 +331,188 @@ namespace Game.Tests
                 var bonus = sword.addition.Single(a => a.type == 404 && a.flag == 2);
                 Assert.Contains("Attack:+" + bonus.minvalue, Block(run, "03EquipRefine/ArributeOld/LabelOld"));
                 Assert.Contains("LabelNew  label \"\"", Block(run, "03EquipRefine/ArributeNew"));
+            }
+        }
+
+        // J24: each roll raises the luck the window shows; a star costs 100 diamonds and the next one is refused with 50 left.
+        [Fact]
+        public void RefineRaisesLuckAndBuysStar()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr24b");
+                var role = run.RoleOf("chr24b");
+                lock (run.Server.State) { role.Money = 100; role.Gold = 150; }
+                const string Refine = Forge + "/03EquipRefine";
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_Sword");
+                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
+                run.Click(Forge + "/CheckBoxList/Grid/Btn_Refine");
+                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
+                run.WaitFor("Icon_Sword");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("\"Store\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("LabelLucky  label \"0/100\"");
+                run.Click(Refine + "/Btn_Refine");
+                run.WaitFor("LabelNew  label \"Attack:+");
+                Assert.Contains("LabelLucky  label \"10/100\"", run.Screen());
+                run.Click(Refine + "/BtnAddStart");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("start0");
+                Assert.Contains("Label_Gem  label \"50\"", run.Screen());
+                var sword = role.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_SWORD);
+                Assert.Equal(1, sword.addition.Single(a => a.type == 7 && a.flag == 2).randMaxVal);
+                Assert.DoesNotContain("start1", Block(run, "03EquipRefine/Startgroup"));
+                run.Click(Refine + "/BtnAddStart");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.Wait(1);
+                Assert.Equal(50, role.Gold);
+                Assert.DoesNotContain("start1", Block(run, "03EquipRefine/Startgroup"));
+            }
+        }
+
+        // J25: the HUD's inlay button opens the inlay tab; the sword goes in, a hole is opened with a stone, a ruby is set, a second ruby is refused, the ruby comes out again.
+        [Fact]
+        public void InlaySetsAndRemovesGem()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr25");
+                var role = run.RoleOf("chr25");
+                lock (run.Server.State)
+                {
+                    role.Money = 1000;
+                    run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new List<(int, int)> { (30001, 1), (40001, 2) });
+                }
+                const string Inlay = Forge + "/04UIInlay";
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_StrengthenInfo");
+                run.WaitFor("Icon_Ruby");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("Iron Sword");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("numlabel  label \"1/1\"");
+                run.Click(Inlay + "/Btn_Bore");
+                run.WaitFor("numlabel  label \"0/2\"");
+                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
+                var ruby = role.Bag.Single(i => i.modelId == 40001);
+                run.Click(Grid + "/Box_PackageItem" + ruby.gridId);
+                run.WaitFor("Ruby");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("lable  label \"Ruby\"");
+                Assert.Contains("Icon_Ruby", Block(run, "04UIInlay/Btn_0"));
+                Assert.Equal(900, role.Money);
+                Assert.Equal(1, role.Bag.Single(i => i.modelId == 40001).count);
+                Assert.DoesNotContain(role.Bag, i => i.modelId == 30001);
+                // A second ruby: the client refuses a gem of a kind already inlaid.
+                run.Click(Grid + "/Box_PackageItem" + ruby.gridId);
+                run.WaitFor("Ruby");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("A gem of that kind is already inlaid.");
+                run.Click(Inlay + "/Btn_0");
+                run.WaitFor("Label  label \"Remove\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.Wait(1);
+                Assert.DoesNotContain("Icon_Ruby", Block(run, "04UIInlay/Btn_0"));
+                Assert.Equal(2, role.Bag.Single(i => i.modelId == 40001).count);
+                Assert.Equal(850, role.Money);
+            }
+        }
+
+        // J26: the compose tab takes nine rubies from the bag; one merge, then merge all (one more), each paid; one ruby left is too few.
+        [Fact]
+        public void ComposeMergesRubies()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr26");
+                var role = run.RoleOf("chr26");
+                lock (run.Server.State)
+                {
+                    role.Money = 500;
+                    run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new List<(int, int)> { (40001, 9) });
+                }
+                const string Compose = Forge + "/05UICompose";
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_Ruby");
+                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
+                run.Click(Forge + "/CheckBoxList/Grid/Btn_Compose");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("Ruby");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("lable  label \"Flawless Ruby+2\"");
+                Assert.Contains("numlabel  label \"200\"", Block(run, "05UICompose"));
+                run.Click(Compose + "/Btn_ComposeOne");
+                run.WaitFor("lable  label \"Flawless Ruby+1\"");
+                Assert.Equal(300, role.Money);
+                Assert.Equal(5, role.Bag.Single(i => i.modelId == 40001).count);
+                Assert.Equal(1, role.Bag.Single(i => i.modelId == 40002).count);
+                run.Click(Compose + "/Btn_ComposeNum");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("lable  label \"Flawless Ruby+0\"");
+                Assert.Equal(100, role.Money);
+                Assert.Equal(1, role.Bag.Single(i => i.modelId == 40001).count);
+                Assert.Equal(2, role.Bag.Single(i => i.modelId == 40002).count);
+                Assert.DoesNotContain("Icon_Ruby\"", Block(run, "05UICompose/Btn_0"));
+                // One ruby left: the client says four are needed.
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("Name: Ruby");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("You need at least 4 of these to merge them.");
+            }
+        }
+
+        // J28: the sword strengthened once passes its level to a steel sword, paid with diamonds; the sword is left at 0.
+        [Fact]
+        public void InheritMovesStrengthLevel()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr28");
+                var role = run.RoleOf("chr28");
+                lock (run.Server.State)
+                {
+                    role.Money = 100;
+                    role.Gold = 20;
+                    run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new List<(int, int)> { (10002, 1) });
+                }
+                const string Transmit = Forge + "/07Transmit";
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_SteelSword");
+                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
+                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("\"Store\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("Label_Money  label \"100\"");
+                run.Click(Forge + "/01EquipStreng/Buttons/Btn_Start");
+                run.WaitFor("Label_StrengLv  label \"1\"");
+                run.Click(Forge + "/CheckBoxList/Grid/Btn_Transmit");
+                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("Name: Iron Sword+1");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("Success rate %: 95");
+                // Only items of the same kind below the sword's level are offered now: the steel sword.
+                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
+                Assert.Contains("Icon_SteelSword", Block(run, "PackageGrid/Box_PackageItem0"));
+                Assert.DoesNotContain("Icon_Sword\"", Block(run, "PackageGrid"));
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("Name: Steel Sword");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Click(Transmit + "/CheckGem");
+                run.WaitFor("Success rate %: 100");
+                run.Click(Transmit + "/Button_transmit");
+                run.Wait(1);
+                var sword = role.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_SWORD);
+                var steel = role.Bag.Single(i => i.modelId == 10002);
+                Assert.Equal(0, ServerStandIn.GameTcp.StrengthenLevel(sword));
+                Assert.Equal(1, ServerStandIn.GameTcp.StrengthenLevel(steel));
+                Assert.Equal(15, role.Gold);
+                Assert.Contains("Label  label \"1\"", Block(run, "07Transmit/ObjectRight"));
+                Assert.Contains("Label  label \"\"", Block(run, "07Transmit/ObjectLeft"));
             }
         }
     }
