@@ -18,6 +18,16 @@ namespace ServerStandIn
         public bool AcceptsTeam = true;
         /// <summary>Ids of the roles that asked this role about a team (invited it, or asked to join its team), not yet answered.</summary>
         public readonly List<long> TeamAsks = new List<long>();
+        /// <summary>Shop currencies beyond coins and gems (exploit, essence, tower points, honour, lucky stars, magic stones), by MoneyType; GameTcp.AddCurrency changes them.</summary>
+        public readonly Dictionary<MoneyType, int> Currencies = new Dictionary<MoneyType, int>();
+        /// <summary>The auction sales the role took part in (as seller or buyer), oldest first.</summary>
+        public readonly List<AuctionLog> AuctionLogs = new List<AuctionLog>();
+
+        public int Currency(MoneyType type)
+        {
+            int value;
+            return Currencies.TryGetValue(type, out value) ? value : 0;
+        }
     }
 
     /// <summary>A team: its leader first among the members.</summary>
@@ -37,6 +47,7 @@ namespace ServerStandIn
             {
                 return false;
             }
+            ReturnExpiredLots();
             switch (msg)
             {
                 case ReqChatMessage m:
@@ -47,6 +58,13 @@ namespace ServerStandIn
                     return true;
                 case ReqMyAuctionsMessage _:
                     MyAuctions(s);
+                    return true;
+                case ReqMyAuctionHistorysMessage _:
+                    {
+                        ResMyAuctionHistorysMessage res = new ResMyAuctionHistorysMessage();
+                        res.logs.AddRange(s.Role.Trade.AuctionLogs);
+                        Send(s, res);
+                    }
                     return true;
                 case ReqPubAuctionMessage m:
                     PutUp(s, m.itemId, m.price);
@@ -81,7 +99,7 @@ namespace ServerStandIn
                 case ReqShopDataMessage m:
                     ShopData(s, (int)m.shopType);
                     return true;
-                case ReqShopBuyMessage m:
+                case ReqShopBuyMessage m when m.shopType != (int)ShopType.GuildShop:
                     ShopBuy(s, m);
                     return true;
                 case ReqShopSaleMessage m:
@@ -90,11 +108,50 @@ namespace ServerStandIn
                 case ReqSelectPlayerAttributeMessage m:
                     ViewPlayer(s, m);
                     return true;
+                case ReqShowGoodsMessage m:
+                    {
+                        // An item shown in chat: the shower's item as it is now (bag, worn or warehouse).
+                        Role owner = RoleById(m.playerID);
+                        ItemAttribute item = owner == null ? null
+                            : owner.Bag.Find(i => i.id == m.goodsID) ?? owner.Equips.Find(i => i.id == m.goodsID) ?? owner.Store.Find(i => i.id == m.goodsID);
+                        if (item == null)
+                        {
+                            Tell(s.Role, "That item is no longer there.");
+                        }
+                        else
+                        {
+                            Send(s, new ResShowGoodsMessage { equip = item });
+                        }
+                    }
+                    return true;
                 case ReqRankInfoMessage m:
                     Send(s, Ranking(m.RankType));
                     return true;
                 case ReqAddTeamRelationMessage m:
-                    AskTeam(s, m.playerID);
+                    AskTeam(s.Role, m.playerID);
+                    return true;
+                case ReqRoundPlayerTeamInfoMessage _:
+                    {
+                        // The players around (same map and line, in the game): those without a team
+                        // (teamType 0) and the leaders of teams (1).
+                        ResRoundPlayerTeamInfoMessage res = new ResRoundPlayerTeamInfoMessage();
+                        foreach (Account account in state.Accounts)
+                        {
+                            foreach (Role r in account.Roles)
+                            {
+                                if (r == s.Role || !InGame(r) || r.MapId != s.Role.MapId || r.Line != s.Role.Line
+                                    || (r.Trade.Team != null && r.Trade.Team.Leader != r.Id))
+                                {
+                                    continue;
+                                }
+                                res.roundPlayerTeamList.Add(new RoundPlayerTeam
+                                {
+                                    playerID = r.Id, playerName = r.Name, playerLv = r.Level, playerPower = r.Power, teamType = r.Trade.Team == null ? 0 : 1,
+                                });
+                            }
+                        }
+                        Send(s, res);
+                    }
                     return true;
                 case ReqInTeamAffirmMessage m:
                     AnswerTeam(s.Role, m.playerID, m.affirm == 1);
@@ -138,6 +195,7 @@ namespace ServerStandIn
         /// <summary>What the client is told on entering a map: its mail box, relations and team.</summary>
         private void TradeOnEnterMap(Session s)
         {
+            ReturnExpiredLots();
             ResMailListMessage list = new ResMailListMessage();
             list.mailList.AddRange(s.Role.Trade.Mails);
             Send(s, list);
@@ -216,6 +274,12 @@ namespace ServerStandIn
             if (ok)
             {
                 DeliverMail(target, MAIL_PLAYER, s.Role.Name, m.mailTitle, m.mainInfo, null);
+            }
+            else
+            {
+                // The client keeps the draft on a failure and says nothing itself.
+                Tell(s.Role, target == null ? "There is no player named " + m.targetName + "."
+                    : string.IsNullOrEmpty(m.mailTitle) ? "The mail needs a title." : target.Name + " does not take your mail.");
             }
             Send(s, new ResRecordSendMailMessage { sendResult = ok });
         }
@@ -377,9 +441,8 @@ namespace ServerStandIn
         /// join that team. The one asked (the invited, or the other team's leader) answers; a role
         /// the server plays answers at once.
         /// </summary>
-        private void AskTeam(Session s, long targetId)
+        private void AskTeam(Role me, long targetId)
         {
-            Role me = s.Role;
             Role target = RoleById(targetId);
             if (target == null || target == me || !InGame(target))
             {
@@ -417,6 +480,15 @@ namespace ServerStandIn
             else
             {
                 AnswerTeam(asked, me.Id, asked.Trade.AcceptsTeam);
+            }
+        }
+
+        /// <summary>A role the server plays (FROM) asks TARGETID about a team, as AskTeam; for the other players of tests and runs.</summary>
+        public void AskTeamAsServer(Role from, long targetId)
+        {
+            lock (state)
+            {
+                AskTeam(from, targetId);
             }
         }
 
@@ -532,8 +604,10 @@ namespace ServerStandIn
             public MoneyType Cost;
             public int Price;
             public int Stock = -1;
-            /// <summary>The mall's tab (UIMall goodtype: 2 the everyday tab, 6 the bound-gem tab).</summary>
+            /// <summary>The mall's tab (UIMall goodtype: 1 honour, 2 everyday, 3 VIP, 4 fashion, 6 bound gems).</summary>
             public int Tab;
+            /// <summary>VIP level the buyer needs (the mall's VIP tab).</summary>
+            public int BuyVip;
         }
 
         /// <summary>
@@ -543,12 +617,23 @@ namespace ServerStandIn
         private static readonly Dictionary<int, Offer[]> Shops = new Dictionary<int, Offer[]>
         {
             { (int)ShopType.NpcShop, new[] { new Offer { ShopId = 1, Goods = 20001, Cost = MoneyType.Gold, Price = 10 }, new Offer { ShopId = 2, Goods = 20101, Cost = MoneyType.Gold, Price = 25 } } },
-            { (int)ShopType.Shop, new[] { new Offer { ShopId = 1, Goods = 20101, Cost = MoneyType.Diamonds, Price = 5, Tab = 2 }, new Offer { ShopId = 2, Goods = 20001, Cost = MoneyType.BindDiamonds, Price = 2, Tab = 6 } } },
+            // The guild shop sells for guild contribution; its purchases are GameGuild's (GuildShopBuy).
+            { (int)ShopType.GuildShop, new[] { new Offer { ShopId = 1, Goods = 20101, Cost = MoneyType.Contribute, Price = 20 }, new Offer { ShopId = 2, Goods = 20001, Cost = MoneyType.Contribute, Price = 5 } } },
+            { (int)ShopType.Shop, new[] { new Offer { ShopId = 1, Goods = 20101, Cost = MoneyType.Diamonds, Price = 5, Tab = 2 }, new Offer { ShopId = 2, Goods = 20001, Cost = MoneyType.BindDiamonds, Price = 2, Tab = 6 },
+                new Offer { ShopId = 3, Goods = 30001, Cost = MoneyType.Diamonds, Price = 20, Tab = 1 }, new Offer { ShopId = 4, Goods = 20101, Cost = MoneyType.Diamonds, Price = 3, Tab = 3, BuyVip = 1 },
+                new Offer { ShopId = 5, Goods = 45001, Cost = MoneyType.Diamonds, Price = 100, Tab = 4 } } },
+            // The currency shops, each for its own currency (the guild shop, type 4, is the guild part's).
+            { (int)ShopType.ExploitShop, new[] { new Offer { ShopId = 1, Goods = 30001, Cost = MoneyType.Exploit, Price = 20 } } },
+            { (int)ShopType.Essence, new[] { new Offer { ShopId = 1, Goods = 30001, Cost = MoneyType.Essence1, Price = 10 }, new Offer { ShopId = 2, Goods = 20101, Cost = MoneyType.Essence1, Price = 4 } } },
+            { (int)ShopType.Integral, new[] { new Offer { ShopId = 1, Goods = 20101, Cost = MoneyType.TowerIntegral, Price = 5 } } },
+            { (int)ShopType.HonorValueShop, new[] { new Offer { ShopId = 1, Goods = 30001, Cost = MoneyType.HonorValue, Price = 15 } } },
+            { (int)ShopType.LuckyStarShop, new[] { new Offer { ShopId = 1, Goods = 20101, Cost = MoneyType.LuckyStar, Price = 1 } } },
+            { (int)ShopType.MagicStoneShop, new[] { new Offer { ShopId = 1, Goods = 30001, Cost = MoneyType.MagicStone, Price = 2 } } },
         };
 
         private static ShopGoodsData GoodsData(Offer o)
         {
-            ShopGoodsData data = new ShopGoodsData { shopID = o.ShopId, shopIndex = o.Goods, costNumber = o.Stock, type = o.Tab };
+            ShopGoodsData data = new ShopGoodsData { shopID = o.ShopId, shopIndex = o.Goods, costNumber = o.Stock, type = o.Tab, buyVipLevel = o.BuyVip };
             data.payment.Add(new ShopPayment { cost = o.Cost, costValue = o.Price, oldCostValue = o.Price });
             return data;
         }
@@ -577,7 +662,7 @@ namespace ServerStandIn
                 case MoneyType.Gold: return role.Money;
                 case MoneyType.Diamonds: return role.Gold;
                 case MoneyType.BindDiamonds: return role.BindGold;
-                default: return -1;
+                default: return CurrencyPushes.ContainsKey(cost) ? role.Trade.Currency(cost) : -1;
             }
         }
 
@@ -599,6 +684,36 @@ namespace ServerStandIn
                     role.BindGold += delta;
                     Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 1, bind = 1, currentMoney = role.BindGold });
                     break;
+                default:
+                    AddCurrency(s, role, cost, delta);
+                    break;
+            }
+        }
+
+        /// <summary>The message that tells the client the new amount of each shop currency (RoleTrade.Currencies).</summary>
+        private static readonly Dictionary<MoneyType, Func<int, object>> CurrencyPushes = new Dictionary<MoneyType, Func<int, object>>
+        {
+            { MoneyType.Exploit, v => new ResPlayerExploitChangeMessage { currentExploit = v } },
+            { MoneyType.Essence1, v => new ResPlayerEssenceChangeMessage { currentEssence = v } },
+            { MoneyType.TowerIntegral, v => new ResPlayerTowerintChangeMessage { towerint = v } },
+            { MoneyType.HonorValue, v => new ResPlayerHonorValueChangeMessage { honorValue = v } },
+            { MoneyType.LuckyStar, v => new ResPlayerLuckyStarChangeMessage { luckyStar = v } },
+            { MoneyType.MagicStone, v => new ResPlayerMagicStoneChangeMessage { currentMagicStone = v } },
+        };
+
+        /// <summary>Adds DELTA to one of the shop currencies of CurrencyPushes and tells the role's client (S, may be null) the new amount.</summary>
+        public void AddCurrency(Session s, Role role, MoneyType type, int delta)
+        {
+            Func<int, object> push;
+            if (!CurrencyPushes.TryGetValue(type, out push))
+            {
+                return;
+            }
+            int value = role.Trade.Currency(type) + delta;
+            role.Trade.Currencies[type] = value;
+            if (s != null)
+            {
+                Send(s, push(value));
             }
         }
 
@@ -614,6 +729,11 @@ namespace ServerStandIn
             if (offer == null || m.shopCount < 1 || m.shopCount > 99 || offer.Stock == 0)
             {
                 Tell(s.Role, "That is not for sale.");
+                return;
+            }
+            if (VipLevel(s.Role) < offer.BuyVip)
+            {
+                Tell(s.Role, "That needs VIP " + offer.BuyVip + ".");
                 return;
             }
             long total = (long)offer.Price * m.shopCount;
@@ -747,6 +867,25 @@ namespace ServerStandIn
             return new AuctionEntry { id = lot.Id, itemEntry = lot.Item, itemCount = lot.Item.count, itemPrice = lot.Price, expireTime = lot.Expire, owner = lot.Owner };
         }
 
+        /// <summary>The sender's name of the auction house's mails.</summary>
+        public const string AUCTION_HOUSE = "Auction House";
+
+        /// <summary>Lots whose time is up go back to their sellers by mail, goods attached.</summary>
+        private void ReturnExpiredLots()
+        {
+            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            foreach (AuctionLot lot in Auctions.FindAll(a => a.Expire <= now))
+            {
+                Auctions.Remove(lot);
+                Role seller = RoleById(lot.Owner);
+                if (seller != null)
+                {
+                    DeliverMail(seller, MAIL_SYSTEM, AUCTION_HOUSE, "Lot returned", "Your " + AuctionGoods(lot.Item.modelId).Value + " did not sell in time.",
+                        new List<MailGoods> { new MailGoods { goodsmodelid = lot.Item.modelId, goodsnum = lot.Item.count } });
+                }
+            }
+        }
+
         /// <summary>Puts SELLER's bag item ITEMID up for sale at PRICE gems each; the lot, or null (unknown item, bad price, too many lots).</summary>
         public AuctionLot PutUpForSale(Role seller, long itemId, int price)
         {
@@ -844,8 +983,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// Buys COUNT pieces of the lot holding item ITEMID (what the buy panel sends) for gems:
-        /// the buyer pays, gets the pieces in the bag, and the seller is paid; a lot sold out is
-        /// gone. Own lots, missing gems or a full bag refuse with a line in chat.
+        /// the buyer pays and gets the pieces by mail, the seller is paid (and told by mail), both
+        /// log the sale; a lot sold out is gone. Own lots or missing gems refuse with a line in chat.
         /// </summary>
         private void BuyAuction(Session s, long itemId, int count)
         {
@@ -862,11 +1001,6 @@ namespace ServerStandIn
                 Tell(role, "You do not have enough gems.");
                 return;
             }
-            if (!GiveGoods(s, new List<MailGoods> { new MailGoods { goodsmodelid = lot.Item.modelId, goodsnum = count } }))
-            {
-                Tell(role, "Your bag is full.");
-                return;
-            }
             Pay(s, MoneyType.Diamonds, (int)-total);
             Role seller = RoleById(lot.Owner);
             if (seller != null)
@@ -877,6 +1011,16 @@ namespace ServerStandIn
                 {
                     Send(sellerSession, new ResPlayerMoneyChangeMessage { moneyORMasonry = 1, bind = 0, currentMoney = seller.Gold });
                 }
+            }
+            AuctionLog log = new AuctionLog { itemModelId = lot.Item.modelId, itemCount1 = lot.Item.count, itemCount2 = lot.Item.count - count, itemPrice = lot.Price, owner = lot.Owner };
+            role.Trade.AuctionLogs.Add(log);
+            string goodsName = AuctionGoods(lot.Item.modelId).Value;
+            DeliverMail(role, MAIL_SYSTEM, AUCTION_HOUSE, "Auction purchase", "You bought " + count + " " + goodsName + " for " + total + " gems.",
+                new List<MailGoods> { new MailGoods { goodsmodelid = lot.Item.modelId, goodsnum = count } });
+            if (seller != null)
+            {
+                seller.Trade.AuctionLogs.Add(log);
+                DeliverMail(seller, MAIL_SYSTEM, AUCTION_HOUSE, "Lot sold", count + " " + goodsName + " sold for " + total + " gems.", null);
             }
             lot.Item.count -= count;
             if (lot.Item.count == 0)
@@ -916,7 +1060,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// The ranking of TYPE (RANKTYPE) over every role of the server, best first: level (then
-        /// power), wealth (money) or power. Guild, arena and tower rankings are empty here.
+        /// power), wealth (money), power, arena place (ranked roles only) or tower floor cleared
+        /// (roles that cleared one); the guild ranking is over the guilds.
         /// </summary>
         private ResRankInfoMessage Ranking(int type)
         {
@@ -938,6 +1083,34 @@ namespace ServerStandIn
                 case RANKTYPE.RANK_FIGHTPOWER:
                     order = (a, b) => b.Power.CompareTo(a.Power);
                     break;
+                case RANKTYPE.RANK_ARENA:
+                    roles.RemoveAll(r => r.Activities.ArenaRank <= 0);
+                    order = (a, b) => a.Activities.ArenaRank.CompareTo(b.Activities.ArenaRank);
+                    break;
+                case RANKTYPE.RANK_TOWER:
+                    roles.RemoveAll(r => r.Activities.TowerCleared <= 0);
+                    order = (a, b) => b.Activities.TowerCleared.CompareTo(a.Activities.TowerCleared);
+                    break;
+                case RANKTYPE.RANK_FAMILY:
+                    {
+                        // Guilds by level, then members, then experience; ties keep the order of founding.
+                        List<Guild> guilds = new List<Guild>(state.Guilds.All);
+                        List<Guild> sortedGuilds = new List<Guild>(guilds);
+                        sortedGuilds.Sort((a, b) => a.Level != b.Level ? b.Level.CompareTo(a.Level)
+                            : a.Members.Count != b.Members.Count ? b.Members.Count.CompareTo(a.Members.Count)
+                            : a.Exp != b.Exp ? b.Exp.CompareTo(a.Exp) : guilds.IndexOf(a).CompareTo(guilds.IndexOf(b)));
+                        for (int i = 0; i < sortedGuilds.Count && i < RANK_SIZE; i++)
+                        {
+                            Guild g = sortedGuilds[i];
+                            GuildMember leader = g.Leader;
+                            res.q_SociatyRank.Add(new SociatyRank
+                            {
+                                Rank = i + 1, SociatyID = g.Id, SociatyName = g.Name, SociatyLevel = g.Level, SociatyRoleNum = g.Members.Count,
+                                PlayerID = leader != null ? leader.Role.Id : 0, PlayerName = leader != null ? leader.Role.Name : "", BattleIntegral = g.Exp,
+                            });
+                        }
+                    }
+                    return res;
                 default:
                     return res;
             }
@@ -955,6 +1128,12 @@ namespace ServerStandIn
                     case RANKTYPE.RANK_MONEY:
                         res.q_MoneyRank.Add(new MoneyRank { Rank = i + 1, PlayerID = r.Id, PlayerName = r.Name, PlayceOcc = r.Job, PlayerLevel = r.Level, FightingPower = r.Power, PlayerMoney = r.Money });
                         break;
+                    case RANKTYPE.RANK_ARENA:
+                        res.q_AreanRank.Add(new AreanRank { Rank = r.Activities.ArenaRank, PlayerID = r.Id, PlayerName = r.Name, PlayceOcc = r.Job, PlayerLevel = r.Level, FightingPower = r.Power, PlayerMoney = r.Money });
+                        break;
+                    case RANKTYPE.RANK_TOWER:
+                        res.q_SweepRank.Add(new SweepRank { Rank = i + 1, PlayerID = r.Id, PlayerName = r.Name, PlayceOcc = r.Job, FightingPower = r.Power, TowerIntegral = r.Trade.Currency(MoneyType.TowerIntegral), PlayerFloor = r.Activities.TowerCleared });
+                        break;
                     case RANKTYPE.RANK_FIGHTPOWER:
                         res.q_powerRank.Add(new PowerRank { Rank = i + 1, PlayerID = r.Id, PlayerName = r.Name, PlayceOcc = r.Job, PlayerLevel = r.Level, FightingPower = r.Power, PlayerMoney = r.Money });
                         break;
@@ -970,7 +1149,7 @@ namespace ServerStandIn
 
         /// <summary>
         /// A chat line goes to the channel's listeners, the sender included: world to everyone in
-        /// the game, camp to the same country, team to the team, private to the named role (when it
+        /// the game, camp to the same country, guild to the guild's members, team to the team, private to the named role (when it
         /// is online; otherwise the sender gets a system line saying so).
         /// </summary>
         private void Chat(Session s, ReqChatMessage m)
@@ -994,7 +1173,8 @@ namespace ServerStandIn
                     foreach (Session other in Sessions)
                     {
                         if (other.Role != null && (m.chatType == CHAT_WORLD || other == s
-                            || (m.chatType == CHAT_CAMP && other.Role.Country == from.Country)))
+                            || (m.chatType == CHAT_CAMP && other.Role.Country == from.Country)
+                            || (m.chatType == CHAT_GUILD && state.Guilds.Of(from.Id) != null && state.Guilds.Of(other.Role.Id) == state.Guilds.Of(from.Id))))
                         {
                             to.Add(other);
                         }

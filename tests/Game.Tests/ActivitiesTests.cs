@@ -194,6 +194,38 @@ namespace Game.Tests
             }
         }
 
+        const string CallBack = HUD + "/Anchor(Center)/UI_Activity/UICallBackAction/UIPancel/UIGrid";
+
+        // J51: the call-back tab lists what the role missed yesterday by the server's record; paying
+        // gold recovers three quarters of the missed rewards, and the row turns grey.
+        [Fact]
+        public void MissedWolfDenRunsAreCalledBackForGold()
+        {
+            using (var run = new ClientRun())
+            {
+                var role = EnterWithOwnRole(run, "cbk51", r =>
+                {
+                    // Yesterday it ran the Wolf Den (2 a day) not once.
+                    r.Activities.Day = System.DateTime.UtcNow.Date.AddDays(-1);
+                    r.Money = 2500;
+                });
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
+                run.WaitFor("label_name  label \"Daily Quests\"");
+                run.Click(HUD + "/Anchor(Center)/UI_Activity/UIButtons/Btn_CallBackAction");
+                string screen = run.WaitFor("eventname  label \"Wolf Den\"");
+                Assert.Contains("eventtimes  label \"Missed yesterday: 2\"", screen);
+                run.Click(CallBack + "/Action3/btn_callbackgold");
+                run.WaitFor("Pay 2000 Gold to recover what you missed?");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("Recovered 750 exp.");
+                lock (run.Server.State)
+                {
+                    Assert.Equal(2500 - 2000 + 450, role.Money);
+                    Assert.False(role.Activities.Missed.ContainsKey(3));
+                }
+            }
+        }
+
         // J56: the field boss activity lists the bosses with the state the server pushed: one up,
         // one back in about an hour.
         [Fact]
@@ -240,6 +272,44 @@ namespace Game.Tests
                 run.WaitFor("SweepNum  label \"2/2\"");
                 Assert.Equal(2, role.Activities.TowerSwept);
                 Assert.Equal(1300, role.Money);
+            }
+        }
+
+        // J58: challenging the demon tower leads into its first floor with its wolves counted; a
+        // blessing bought there with gold raises the role's power on the server; leaving goes back to
+        // the field. (Clearing a floor needs the fights of J10.)
+        [Fact]
+        public void DemonTowerIsEnteredBlessedAndLeft()
+        {
+            using (var run = new ClientRun())
+            {
+                var role = EnterWithOwnRole(run, "twr58b", r =>
+                {
+                    r.Money = 150;
+                });
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
+                run.WaitFor("label_name  label \"Daily Quests\"");
+                run.Click(Calendar + "/Left/ActivePanel/Grid/ActiveItem_04");
+                run.Click(Calendar + "/Right/btn_Join");
+                run.WaitFor("MyNumLabel  label \"Floor 0\"");
+                run.Click(HUD + "/Anchor(Center)/UIBrushTower(Clone)/Btn_Dekaron");
+                run.WaitFor("Label_MapName  label \"Demon Tower");
+                run.WaitFor("NumLab  label \"Monsters left：6\"");
+                int power = role.Power;
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_009");
+                run.WaitFor("100 gold or 10 gems");
+                run.Click(HUD + "/Anchor(Center)/UIBuyBuff(Clone)/Btn_GoldBuy");
+                run.Wait(1);
+                lock (run.Server.State)
+                {
+                    Assert.Equal(50, role.Money);
+                    Assert.Equal(power + System.Math.Max(1, power / 5), role.Power);
+                }
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_010");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("Label_MapName  label \"Green Valley\"");
+                Assert.Equal(0, role.Activities.TowerFloor);
+                Assert.Equal(power, role.Power);
             }
         }
 
@@ -430,12 +500,12 @@ namespace Game.Tests
             {
                 run.EnterGame("qst52b");
                 run.WaitFor("QuestTrackItem_14_3_301_1");
-                Assert.True(UnityEngine.EngineDriver.RunUntil(() => MonsterManager.Instance.GetAllMonster().Count > 0, 30f));
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => MonsterManager.Instance.InMonsterList(900001), 30f));
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/TouchMini");
                 run.WaitFor("NPC_elder  toggle off");
                 run.Click(HUD + "/Anchor(Center)/UIMap/UI_CurMap/PanelList/Table/NPC_elder");
                 run.WaitFor("Label  label \"Thinning the Pack\"");
-                run.Click(HUD + "/Anchor(Center)/UI_07TaskNPC/TaskMenu_01/Task_Group/UiGrid/NPCSelecLink2");
+                run.Click(HUD + "/Anchor(Center)/UI_07TaskNPC/TaskMenu_01/Task_Group/UiGrid/NPCSelecLink4");
                 string screen = run.WaitFor("The pack has grown too large. Hunt five wolves.");
                 Assert.Contains("Label  label \"Accept\"", screen);
                 run.Click(HUD + "/Anchor(Center)/UI_07TaskNPC/TaskMenu_02/Btn_OK");

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using ServerStandIn;
 using Xunit;
@@ -368,6 +369,150 @@ namespace Game.Tests
                 run.Wait(1);
                 Assert.Equal(50, role.Gold);
                 Assert.DoesNotContain("start1", Block(run, "03EquipRefine/Startgroup"));
+            }
+        }
+
+        // J25: the HUD's inlay button opens the inlay tab; the sword goes in, a hole is opened with a stone, a ruby is set, a second ruby is refused, the ruby comes out again.
+        [Fact]
+        public void InlaySetsAndRemovesGem()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr25");
+                var role = run.RoleOf("chr25");
+                lock (run.Server.State)
+                {
+                    role.Money = 1000;
+                    run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new List<(int, int)> { (30001, 1), (40001, 2) });
+                }
+                const string Inlay = Forge + "/04UIInlay";
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_StrengthenInfo");
+                run.WaitFor("Icon_Ruby");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("Iron Sword");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("numlabel  label \"1/1\"");
+                run.Click(Inlay + "/Btn_Bore");
+                run.WaitFor("numlabel  label \"0/2\"");
+                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
+                var ruby = role.Bag.Single(i => i.modelId == 40001);
+                run.Click(Grid + "/Box_PackageItem" + ruby.gridId);
+                run.WaitFor("Ruby");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("lable  label \"Ruby\"");
+                Assert.Contains("Icon_Ruby", Block(run, "04UIInlay/Btn_0"));
+                Assert.Equal(900, role.Money);
+                Assert.Equal(1, role.Bag.Single(i => i.modelId == 40001).count);
+                Assert.DoesNotContain(role.Bag, i => i.modelId == 30001);
+                // A second ruby: the client refuses a gem of a kind already inlaid.
+                run.Click(Grid + "/Box_PackageItem" + ruby.gridId);
+                run.WaitFor("Ruby");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("A gem of that kind is already inlaid.");
+                run.Click(Inlay + "/Btn_0");
+                run.WaitFor("Label  label \"Remove\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.Wait(1);
+                Assert.DoesNotContain("Icon_Ruby", Block(run, "04UIInlay/Btn_0"));
+                Assert.Equal(2, role.Bag.Single(i => i.modelId == 40001).count);
+                Assert.Equal(850, role.Money);
+            }
+        }
+
+        // J26: the compose tab takes nine rubies from the bag; one merge, then merge all (one more), each paid; one ruby left is too few.
+        [Fact]
+        public void ComposeMergesRubies()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr26");
+                var role = run.RoleOf("chr26");
+                lock (run.Server.State)
+                {
+                    role.Money = 500;
+                    run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new List<(int, int)> { (40001, 9) });
+                }
+                const string Compose = Forge + "/05UICompose";
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_Ruby");
+                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
+                run.Click(Forge + "/CheckBoxList/Grid/Btn_Compose");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("Ruby");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("lable  label \"Flawless Ruby+2\"");
+                Assert.Contains("numlabel  label \"200\"", Block(run, "05UICompose"));
+                run.Click(Compose + "/Btn_ComposeOne");
+                run.WaitFor("lable  label \"Flawless Ruby+1\"");
+                Assert.Equal(300, role.Money);
+                Assert.Equal(5, role.Bag.Single(i => i.modelId == 40001).count);
+                Assert.Equal(1, role.Bag.Single(i => i.modelId == 40002).count);
+                run.Click(Compose + "/Btn_ComposeNum");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("lable  label \"Flawless Ruby+0\"");
+                Assert.Equal(100, role.Money);
+                Assert.Equal(1, role.Bag.Single(i => i.modelId == 40001).count);
+                Assert.Equal(2, role.Bag.Single(i => i.modelId == 40002).count);
+                Assert.DoesNotContain("Icon_Ruby\"", Block(run, "05UICompose/Btn_0"));
+                // One ruby left: the client says four are needed.
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("Name: Ruby");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("You need at least 4 of these to merge them.");
+            }
+        }
+
+        // J28: the sword strengthened once passes its level to a steel sword, paid with diamonds; the sword is left at 0.
+        [Fact]
+        public void InheritMovesStrengthLevel()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr28");
+                var role = run.RoleOf("chr28");
+                lock (run.Server.State)
+                {
+                    role.Money = 100;
+                    role.Gold = 20;
+                    run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new List<(int, int)> { (10002, 1) });
+                }
+                const string Transmit = Forge + "/07Transmit";
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_SteelSword");
+                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
+                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("\"Store\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("Label_Money  label \"100\"");
+                run.Click(Forge + "/01EquipStreng/Buttons/Btn_Start");
+                run.WaitFor("Label_StrengLv  label \"1\"");
+                run.Click(Forge + "/CheckBoxList/Grid/Btn_Transmit");
+                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("Name: Iron Sword+1");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("Success rate %: 95");
+                // Only items of the same kind below the sword's level are offered now: the steel sword.
+                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
+                Assert.Contains("Icon_SteelSword", Block(run, "PackageGrid/Box_PackageItem0"));
+                Assert.DoesNotContain("Icon_Sword\"", Block(run, "PackageGrid"));
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("Name: Steel Sword");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Click(Transmit + "/CheckGem");
+                run.WaitFor("Success rate %: 100");
+                run.Click(Transmit + "/Button_transmit");
+                run.Wait(1);
+                var sword = role.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_SWORD);
+                var steel = role.Bag.Single(i => i.modelId == 10002);
+                Assert.Equal(0, ServerStandIn.GameTcp.StrengthenLevel(sword));
+                Assert.Equal(1, ServerStandIn.GameTcp.StrengthenLevel(steel));
+                Assert.Equal(15, role.Gold);
+                Assert.Contains("Label  label \"1\"", Block(run, "07Transmit/ObjectRight"));
+                Assert.Contains("Label  label \"\"", Block(run, "07Transmit/ObjectLeft"));
             }
         }
     }
