@@ -50,6 +50,46 @@ namespace ServerStandIn
             new WorldNpc { Id = 900001, ModelId = 40001, MapId = GameState.MAP_ID, X = 11f, Z = 11f, Services = new[] { new[] { 2, 993103 }, new[] { 5, 993104 }, new[] { 3, 993230, 2 }, new[] { 1, 0 } } },
         };
 
+        /// <summary>A portal: where it stands (the client's maptransmitinfo) and where it leads, beside the other map's portal back.</summary>
+        public sealed class Portal
+        {
+            public long Id;
+            public int MapId;
+            public float X, Z;
+            public int ToMap;
+            public float ToX, ToZ;
+        }
+
+        /// <summary>Distance from a portal within which a role goes through it.</summary>
+        public const float PORTAL_REACH = 2f;
+
+        /// <summary>The portals between Green Valley and Ember Gorge.</summary>
+        public static readonly List<Portal> Portals = new List<Portal>
+        {
+            new Portal { Id = 910001, MapId = 1, X = 28f, Z = 28f, ToMap = 2, ToX = 8f, ToZ = 8f },
+            new Portal { Id = 910002, MapId = 2, X = 4f, Z = 4f, ToMap = 1, ToX = 24f, ToZ = 24f },
+        };
+
+        /// <summary>
+        /// A role that has walked (GameFight's Moved) to a portal of its open map, or asks to use one
+        /// within reach (ReqUseTransfe, its id), goes through: to the other map, beside its portal back.
+        /// </summary>
+        private void UsePortal(Session s, Role role, long portalId)
+        {
+            Portal portal = Portals.Find(p => p.MapId == role.MapId && (portalId == 0 || p.Id == portalId)
+                && Math.Abs(p.X - role.X) <= PORTAL_REACH && Math.Abs(p.Z - role.Z) <= PORTAL_REACH);
+            if (portal == null || !s.InMap || role.Hp == 0)
+            {
+                return;
+            }
+            role.MapId = portal.ToMap;
+            role.MapModelId = portal.ToMap;
+            role.X = portal.ToX;
+            role.Z = portal.ToZ;
+            s.InMap = false;
+            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+        }
+
         /// <summary>Puts the NPCs of the role's map into the objects around it sent on entering the map.</summary>
         private static void NpcsOnEnterMap(Role role, ResRoundObjectsMessage round)
         {
@@ -210,6 +250,9 @@ namespace ServerStandIn
                     return true;
                 case ReqUseFlyMessage m:
                     Fly(s, s.Role, m);
+                    return true;
+                case ReqUseTransfeMessage m:
+                    UsePortal(s, s.Role, m.tranId);
                     return true;
             }
             return false;

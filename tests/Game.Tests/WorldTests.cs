@@ -197,6 +197,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheWorldMapWalksThroughThePortalToAnotherMap()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("acc1");
+                var role = run.RoleOf("acc1");
+                run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/TouchMini");
+                run.Click(Hud + "/Anchor(Center)/UIMap/Btn_World");
+                run.Click(Hud + "/Anchor(Center)/UIMap/UI_WorldMap/mapPanel/map2");
+                run.Click(Hud + "/Anchor(Center)/UIMap/UI_WorldMap/minmap/Btn_FindWay");
+                run.WaitFor("Label_MapName  label \"Ember Gorge\"");
+                Assert.Equal(2, role.MapId);
+                Assert.Equal(ServerStandIn.GameTcp.Portals[0].ToX, role.X);
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.Sessions.Single().InMap, 30f));
+                // Map 2's boss intro runs 20 s; it is left to end before the client is torn down.
+                run.Wait(21);
+            }
+        }
+
+        [Fact]
         public void TheWorldMapFliesToAnotherMapForCoins()
         {
             using (var run = new ClientRun())
