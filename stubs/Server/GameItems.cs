@@ -126,6 +126,9 @@ namespace ServerStandIn
                 case ReqUnlockBoxMessage m when m.bagType == 0:
                     UnlockBagSlot(s, m.ExpandType, m.ExpandPosIndex);
                     return true;
+                case ReqChangeMainModelMessage m:
+                    ChangeLook(s, m.modelId);
+                    return true;
                 case ReqReputationInfoMessage _:
                     Send(s, ReputationList(s.Role));
                     return true;
@@ -386,6 +389,28 @@ namespace ServerStandIn
             items.BagOpen = index + 1;
             items.BagUnlockEnd = 0;
             Send(s, new ResUnlockBoxSucessMessage { bagType = 0, PosIndex = index });
+        }
+
+        /// <summary>
+        /// Takes the look MODELID when the changejob table lists it for the role's class: the role
+        /// and every role on its map see the new model (ResChangeMainModel).
+        /// </summary>
+        private void ChangeLook(Session s, int modelId)
+        {
+            Role role = s.Role;
+            bool listed = DataTable.Rows("xml_other_changejob", "ChangeJob", "JobItem")
+                .Exists(e => DataTable.Int(e, "modelid") == modelId && DataTable.Int(e, "occtype") == role.Job);
+            if (!listed || modelId == role.CharacterModelId)
+            {
+                Console.WriteLine("[tcp] look " + modelId + " refused for class " + role.Job);
+                return;
+            }
+            role.CharacterModelId = modelId;
+            ResChangeMainModelMessage res = new ResChangeMainModelMessage { playerId = role.Id, modelId = modelId };
+            foreach (Session other in SameMap(s))
+            {
+                Send(other, res);
+            }
         }
     }
 }

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>J36 currencies, J37 titles, J38 achievements.</summary>
+    /// <summary>J33 transformation, J36 currencies, J37 titles, J38 achievements.</summary>
     public class ItemsTests
     {
         const string Center = "MainUI/Camera/Anchor/Panel/Anchor(Center)";
@@ -167,6 +167,33 @@ namespace Game.Tests
                 run.Click(Guide + "/left/grid/item2");
                 screen = run.WaitFor("place  label \"Sold in the essence shop.\"");
                 Assert.Contains("Box_PackageItem1", screen);
+            }
+        }
+
+        // J33: the character window's transformation tab pages to the veteran look and takes it, then goes back to the starting look.
+        [Fact]
+        public void TheTransformationTabTakesTheVeteranLook()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("look33");
+                var role = run.RoleOf("look33");
+                int start = role.CharacterModelId;
+                const string Character = Center + "/UIMainMenu/UI_01Character";
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
+                run.Click(Character + "/CheckBox_ChaType/Btn_Designation");
+                run.WaitFor("TitleLabel  label \"Recruit\"");
+                run.Click(Character + "/UI_LevelUp/Btn_Right");
+                run.WaitFor("TitleLabel  label \"Veteran\"");
+                Assert.Contains("Attack:+20", run.Screen());
+                run.Click(Character + "/UI_LevelUp/Btn_Check");
+                run.WaitFor("Your look has changed.");
+                Assert.Equal(start + 1, role.CharacterModelId);
+                run.Click(Character + "/UI_LevelUp/Btn_Left");
+                run.WaitFor("TitleLabel  label \"Recruit\"");
+                run.Click(Character + "/UI_LevelUp/Btn_Check");
+                run.Wait(1);
+                Assert.Equal(start, role.CharacterModelId);
             }
         }
     }
