@@ -67,6 +67,10 @@ namespace ServerStandIn
         /// <summary>Answers MSG when it is one of the dungeon requests; false leaves it to the others.</summary>
         private bool HandleDungeons(Session s, object msg)
         {
+            if (TowerZoneRequest(s, msg))
+            {
+                return true;
+            }
             switch (msg)
             {
                 case ReqEnterZoneMessage m:

@@ -22,8 +22,14 @@ namespace ServerStandIn
         public long StoneToday;
         public int GoldTimes;
         public int StoneTimes;
+        /// <summary>Today's prayers (kinds 1-3): prayed, and its reward claimed.</summary>
+        public readonly bool[] Prayed = new bool[GuildBook.PRAYERS.Length];
+        public readonly bool[] PrayClaimed = new bool[GuildBook.PRAYERS.Length];
         /// <summary>The member claimed the guild buff today.</summary>
         public bool BuffClaimed;
+        /// <summary>Today's five cards of the draw-card game: goods drawn at each position (0 = face down) and how many.</summary>
+        public readonly int[] Cards = new int[GuildBook.CARDS];
+        public readonly int[] CardCounts = new int[GuildBook.CARDS];
     }
 
     /// <summary>A guild of the game server: its members and the roles that applied to join.</summary>
@@ -197,6 +203,15 @@ namespace ServerStandIn
         /// <summary>Highest building level (q_guildbuilding rows), and the guild funds one building level costs per current level.</summary>
         public const int BUILDING_MAX_LEVEL = 5;
         public const long BUILDING_COST = 10000;
+        /// <summary>
+        /// Prayers of the pray panel (kind = index + 1): the price (kind 3 in diamonds, the others
+        /// in gold coins), the contribution it earns, and the potions its reward gives.
+        /// </summary>
+        public static readonly (int price, int contribution, int potions)[] PRAYERS = { (1000, 10, 1), (5000, 60, 2), (20, 300, 3) };
+        /// <summary>Cards of the draw-card game, and the goods (q_goods id, count) a card may show.</summary>
+        public const int CARDS = 5;
+        public static readonly (int, int)[] CardGoods = { (GameState.START_POTION, 1), (GameState.START_POTION, 3), (GameState.START_QUICK_POTION, 1), (GameState.START_QUICK_POTION, 2) };
+        public readonly Random Dice = new Random();
         /// <summary>Name length limit in bytes, as the client checks it (UITradeList.SendCreateTrade).</summary>
         public const int NAME_BYTES = 16;
         /// <summary>Donations of each kind a member may make a day (q_guild q_moneydonate / q_diamonddonate).</summary>
@@ -311,7 +326,7 @@ namespace ServerStandIn
                 case ReqGuildBaseInfoMessage _:
                     if (mine != null)
                     {
-                        Send(s, GuildBaseInfo(mine));
+                        Send(s, GuildBaseInfo(mine, role));
                     }
                     return true;
                 case ReqGuildCreateMessage m:
@@ -395,6 +410,16 @@ namespace ServerStandIn
                 case ReqGuildBuildMessage m:
                     Build(s, mine, m.buildingtype, m.type);
                     return true;
+                case ReqGuildDrawCardMessage m:
+                    DrawCard(s, mine, m.pos);
+                    return true;
+                case ReqGuildPrayMessage m:
+                    Pray(s, mine, m.type, m.type == 1 ? m.Praytype : m.Rewardtype);
+                    return true;
+                case ReqShopBuyMessage m:
+                    // Only the guild shop's purchases come here (GameTrade leaves them).
+                    GuildShopBuy(s, mine, m.shopID, m.shopCount);
+                    return true;
                 case ReqGuildBuffMessage _:
                     ClaimBuff(s, mine);
                     return true;
@@ -418,6 +443,34 @@ namespace ServerStandIn
                     return true;
             }
             return false;
+        }
+
+        /// <summary>EQuestType of guild quests (QUESTTYPE_TRADE).</summary>
+        private const int QUEST_GUILD = 3;
+
+        /// <summary>The guild quest list: those ROLE holds and, in a guild, those it may still take.</summary>
+        private ResTaskListMessage GuildQuests(Role role)
+        {
+            RoleActivities a = role.Activities;
+            ResTaskListMessage res = new ResTaskListMessage();
+            bool member = state.Guilds.Of(role.Id) != null;
+            foreach (QuestDef q in Quests)
+            {
+                if (q.Type != QUEST_GUILD)
+                {
+                    continue;
+                }
+                RoleQuest rq = a.Quests.Find(r => r.Chapter == q.Chapter && r.TaskId == q.TaskId);
+                if (rq != null)
+                {
+                    res.guildTasks.Add(TaskOf(q, rq));
+                }
+                else if (member && !a.Done.Contains(q.Chapter * 1000 + q.TaskId))
+                {
+                    res.guildTasksCanRecv.Add(TaskOf(q, null));
+                }
+            }
+            return res;
         }
 
         /// <summary>On entering a map and when asked (ReqMountInfo) the client gets its mount (ResMountInfoMessage type 0: the full load).</summary>
@@ -687,7 +740,7 @@ namespace ServerStandIn
             res.memberList.AddRange(Members(g));
             Send(s, res);
             // The creation reply fills the member list after drawing it; the full guild data redraws.
-            Send(s, GuildBaseInfo(g));
+            Send(s, GuildBaseInfo(g, s.Role));
         }
 
         /// <summary>
@@ -829,7 +882,7 @@ namespace ServerStandIn
                 if (other.Role == role)
                 {
                     Send(other, GuildInfo(role, g));
-                    Send(other, GuildBaseInfo(g));
+                    Send(other, GuildBaseInfo(g, other.Role));
                 }
                 else
                 {
@@ -950,9 +1003,37 @@ namespace ServerStandIn
             // The guild data first (funds), then the building, which the open building view redraws.
             foreach (Session other in MemberSessions(g))
             {
-                Send(other, GuildBaseInfo(g));
+                Send(other, GuildBaseInfo(g, other.Role));
                 Send(other, new ResGuildBuildMessage { type = type, Building = Building(g, buildingType) });
             }
+        }
+
+        /// <summary>A member buys COUNT of a guild shop offer with its contribution; the goods go into the bag.</summary>
+        private void GuildShopBuy(Session s, Guild g, int shopId, int count)
+        {
+            GuildMember me = g != null ? g.Member(s.Role.Id) : null;
+            Offer offer = Array.Find(Shops[(int)ShopType.GuildShop], o => o.ShopId == shopId);
+            if (me == null || offer == null || count < 1 || count > 99)
+            {
+                return;
+            }
+            long total = (long)offer.Price * count;
+            if (me.Contribute < total)
+            {
+                Send(s, new ResAlertMessage { index = GUILD_NOT_ENOUGH });
+                return;
+            }
+            if (!AddGoods(s, s.Role, new List<(int, int)> { (offer.Goods, count) }))
+            {
+                return;
+            }
+            me.Contribute -= total;
+            Send(s, new ResGuildContributeMessage
+            {
+                memberId = s.Role.Id, guildgold = g.Money, myContribute = me.Contribute, myContributeMax = me.Contribute,
+                myContributegoldToday = me.GoldToday, myContributestoneToday = me.StoneToday,
+            });
+            Send(s, new ResShopresMessage { buyOrSale = 1 });
         }
 
         /// <summary>A member claims the guild buff once a day (ResGuildBuff greys the button).</summary>
@@ -970,6 +1051,121 @@ namespace ServerStandIn
             }
             me.BuffClaimed = true;
             Send(s, new ResGuildBuffMessage());
+        }
+
+        /// <summary>
+        /// A member turns card POS (1-5) of today's draw: it shows goods picked at random from
+        /// GuildBook.CardGoods, which go into the bag. A card turns once a day.
+        /// </summary>
+        private void DrawCard(Session s, Guild g, int pos)
+        {
+            GuildMember me = g != null ? g.Member(s.Role.Id) : null;
+            if (me == null || pos < 1 || pos > GuildBook.CARDS || me.Cards[pos - 1] != 0)
+            {
+                return;
+            }
+            (int goods, int count) = GuildBook.CardGoods[state.Guilds.Dice.Next(GuildBook.CardGoods.Length)];
+            if (!AddGoods(s, s.Role, new List<(int, int)> { (goods, count) }))
+            {
+                return;
+            }
+            me.Cards[pos - 1] = goods;
+            me.CardCounts[pos - 1] = count;
+            Send(s, new ResGuildDrawCardMessage { pos = pos, goodindex = goods, goodsnumber = count });
+        }
+
+        /// <summary>
+        /// Type 1: the member prays KIND once a day, paying its price and earning contribution;
+        /// type 2: claims the reward of a prayer made (potions, and with the shrine above level 1
+        /// quick potions as the building's bonus). The reply lists what may still be prayed and claimed.
+        /// </summary>
+        private void Pray(Session s, Guild g, int type, int kind)
+        {
+            GuildMember me = g != null ? g.Member(s.Role.Id) : null;
+            if (me == null || kind < 1 || kind > GuildBook.PRAYERS.Length)
+            {
+                return;
+            }
+            Role role = s.Role;
+            int i = kind - 1;
+            var prayer = GuildBook.PRAYERS[i];
+            ResGuildPrayMessage res = new ResGuildPrayMessage();
+            if (type == 1 && !me.Prayed[i])
+            {
+                if ((kind == 3 ? role.Gold : role.Money) < prayer.price)
+                {
+                    Send(s, new ResAlertMessage { index = GUILD_NOT_ENOUGH });
+                    return;
+                }
+                if (kind == 3)
+                {
+                    role.Gold -= prayer.price;
+                }
+                else
+                {
+                    role.Money -= prayer.price;
+                }
+                me.Prayed[i] = true;
+                me.Contribute += prayer.contribution;
+                PushMoney(s, role);
+                SendToMembers(g, new ResGuildContributeMessage
+                {
+                    memberId = role.Id, guildgold = g.Money, myContribute = me.Contribute, myContributeMax = me.Contribute,
+                    myContributegoldToday = me.GoldToday, myContributestoneToday = me.StoneToday,
+                });
+            }
+            else if (type == 2 && me.Prayed[i] && !me.PrayClaimed[i])
+            {
+                List<(int, int)> goods = new List<(int, int)> { (GameState.START_POTION, prayer.potions) };
+                int bonus = g.Buildings[3] - 1;
+                if (bonus > 0)
+                {
+                    goods.Add((GameState.START_QUICK_POTION, bonus));
+                }
+                if (!AddGoods(s, role, goods))
+                {
+                    return;
+                }
+                me.PrayClaimed[i] = true;
+                res.GetReward.Add(new GuildRawardGoods { goodindex = GameState.START_POTION, goodsnumber = prayer.potions });
+                if (bonus > 0)
+                {
+                    res.GetRewardByBuilding.Add(new GuildRawardGoods { goodindex = GameState.START_QUICK_POTION, goodsnumber = bonus });
+                }
+            }
+            else
+            {
+                return;
+            }
+            for (int k = 0; k < GuildBook.PRAYERS.Length; k++)
+            {
+                if (!me.Prayed[k])
+                {
+                    res.canPrayIndex.Add(k + 1);
+                }
+                else if (!me.PrayClaimed[k])
+                {
+                    res.canRewardIndex.Add(k + 1);
+                }
+            }
+            Send(s, res);
+        }
+
+        /// <summary>The member's pray panel: each prayer's price, contribution and whether it was made or its reward is waiting.</summary>
+        private static TradePray Prayers(GuildMember me)
+        {
+            TradePray pray = new TradePray();
+            for (int k = 0; k < GuildBook.PRAYERS.Length; k++)
+            {
+                var prayer = GuildBook.PRAYERS[k];
+                pray.PrayList.Add(new TradePrayItem
+                {
+                    PrayType = k + 1, Gold = prayer.price, Contribution = prayer.contribution,
+                    Stone = k == 2 ? prayer.price : 0, IsPray = me.Prayed[k] ? 1 : 0,
+                });
+                pray.PrayRewardList.Add(new PrayRewardItem { PrayType = k + 1, PrayIndex = k + 1, IsReward = me.Prayed[k] && !me.PrayClaimed[k] ? 0 : 1 });
+            }
+            return pray;
         }
 
         private static TradeBuilding Building(Guild g, int type)
@@ -1055,9 +1251,15 @@ namespace ServerStandIn
             return res;
         }
 
-        private ResGuildBaseInfoMessage GuildBaseInfo(Guild g)
+        /// <summary>The whole guild as VIEWER sees it (its own prayers).</summary>
+        private ResGuildBaseInfoMessage GuildBaseInfo(Guild g, Role viewer)
         {
             ResGuildBaseInfoMessage res = new ResGuildBaseInfoMessage { baseInfo = BaseInfo(g) };
+            GuildMember me = g.Member(viewer.Id);
+            if (me != null)
+            {
+                res.baseInfo.Pray = Prayers(me);
+            }
             res.memberList.AddRange(Members(g));
             return res;
         }

@@ -31,6 +31,10 @@ namespace ServerStandIn
         public readonly HashSet<int> Promotions = new HashSet<int>();
         /// <summary>Recharge orders made for the role. Nothing here ever pays one: the payment stand-in answers unpaid.</summary>
         public readonly List<RechargeOrder> Orders = new List<RechargeOrder>();
+        /// <summary>The lucky draw's prize warehouse (bag type 2, UISmallStage): one item a prize, until taken out.</summary>
+        public readonly List<com.game.proto.ItemAttribute> Warehouse = new List<com.game.proto.ItemAttribute>();
+        /// <summary>Festival exchanges made, by festival entry id.</summary>
+        public readonly Dictionary<int, int> FestivalExchanges = new Dictionary<int, int>();
     }
 
     /// <summary>An order made for a pay package (ReqRecharge); Paid stays false unless a payment arrives.</summary>
@@ -54,7 +58,7 @@ namespace ServerStandIn
         /// <summary>Gift codes the game hands out (in game, ReqCdkReward): code to rewards "modelId=count,...".</summary>
         private static readonly Dictionary<string, string> GiftCodes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
         {
-            { "WELCOME2026", "20001=10,20101=2" },
+            { "WELCOME2026", "20001=10,20101=2,34053=50" },
             { "VALLEYFEST", "20101=5" },
         };
 
@@ -120,12 +124,22 @@ namespace ServerStandIn
                     return true;
                 case ReqGetBusinessInfosMessage _:
                     Send(s, BusinessState(role));
+                    Send(s, TeamBuyState(role));
+                    return true;
+                case ReqTeamBuyMessage m:
+                    TeamBuy(s, m.bID);
                     return true;
                 case ReqGetAwardMessage m:
                     ClaimPromotion(s, m.hID);
                     return true;
                 case ReqLuckturnTableMessage m:
                     LuckyDraw(s, m.count);
+                    return true;
+                case ReqFestivalMessage m:
+                    FestivalExchange(s, m.q_id);
+                    return true;
+                case ReqBackpackOutStoreAllMessage m when m.bagType == BAG_WAREHOUSE:
+                    TakeAllFromWarehouse(s);
                     return true;
             }
             return false;
@@ -488,6 +502,8 @@ namespace ServerStandIn
             (201, 99, 60, "diamonds_60", "0,20001=1"),
             (202, 499, 330, "diamonds_330", "0,20001=5"),
         };
+        /// <summary>Period (Helper.MaZZ "[year][month][day][weekday][hh:mm-hh:mm]") of the pay packages in the promotions list: not before 2099.</summary>
+        private const string PAY_PACKAGE_PERIOD = "[2099][1][1][*][00:00-23:59]";
         private const int BUSINESS_PAY = 2, BUSINESS_FIRST_PAY = 1, BUSINESS_LUCK_DRAW = 18;
         private const int TIP_PAY_FIRST = 799035;
 
@@ -496,7 +512,36 @@ namespace ServerStandIn
         {
             (101, BUSINESS_FIRST_PAY, "First recharge gift", "0,20001=10,20101=5"),
             (102, BUSINESS_LUCK_DRAW, "Lucky draw", ""),
+            (103, BUSINESS_FESTIVAL, "Festival exchange", ""),
+            (104, BUSINESS_TEAM_BUY, "Team buy", ""),
         };
+        private const int BUSINESS_TEAM_BUY = 13;
+        /// <summary>Goods list kind of a team buy (nlist q_type, MONEYCATEGORY.PAYTYPE_JIANRUCANYU).</summary>
+        private const int TEAM_BUY_LIST = 19;
+
+        /// <summary>
+        /// The team buys (nlist): id, goods and count, the price without a team ("34053=diamonds"),
+        /// buys a role may make, and the tiers "buyers,34053=price;..." (five): the more roles have
+        /// bought, the less a buy costs.
+        /// </summary>
+        private static readonly (int Id, int Goods, int Count, string Price, int Times, string Tiers)[] TeamBuys =
+        {
+            (1, 34061, 5, "34053=25", 3, "1,34053=20;3,34053=18;5,34053=15;10,34053=12;20,34053=10"),
+        };
+        private const int TIP_TEAM_BUY_DONE = 998111;
+        /// <summary>Buys made of each team buy, by all roles and by each role.</summary>
+        private readonly Dictionary<int, int> teamBuyTotals = new Dictionary<int, int>();
+        private readonly Dictionary<(int, long), int> teamBuyMine = new Dictionary<(int, long), int>();
+        private const int BUSINESS_FESTIVAL = 17;
+
+        /// <summary>The festival exchanges (flist): id, goods asked "modelId=count,..." (one of each), goods given "job,modelId=count".</summary>
+        private static readonly (int Id, string Demand, string After)[] FestivalRows =
+        {
+            (1, "20001=1,20101=1", "0,34061=3"),
+        };
+        /// <summary>Exchanges a role may make of each festival entry (q_xhxianzhicishu).</summary>
+        private const int FESTIVAL_TIMES = 5;
+        private const int TIP_FESTIVAL_DONE = 998110;
         /// <summary>Promotions claimed, by id (kept with the role's rewards).</summary>
         private static HashSet<int> ClaimedPromotions(Role role)
         {
@@ -565,7 +610,20 @@ namespace ServerStandIn
                     q_timeend = 1,
                     q_showaward = "",
                     q_award = p.Award,
+                    q_xhxianzhicishu = p.Type == BUSINESS_FESTIVAL ? FESTIVAL_TIMES : 0,
                 });
+            }
+            foreach (var t in TeamBuys)
+            {
+                res.nlist.Add(new OriginalGpurchaseInfos
+                {
+                    q_id = t.Id, q_type = TEAM_BUY_LIST, q_goods = t.Goods, q_goodsnumber = t.Count,
+                    q_price = t.Price, q_number = t.Times, q_headcount = t.Tiers,
+                });
+            }
+            foreach (var f in FestivalRows)
+            {
+                res.flist.Add(new FestivalInfos { q_id = f.Id, q_type = BUSINESS_FESTIVAL, q_goodsDemand = f.Demand, q_goodsAfter = f.After });
             }
             foreach (var p in PayPackages)
             {
@@ -578,9 +636,11 @@ namespace ServerStandIn
                     q_icon = "",
                     q_money = p.Money,
                     q_diamond = p.Diamonds,
-                    // No time limit ("-1"); q_timeend keeps the package shown.
+                    // A pay package is no promotion: the promotions list (UIChargeAction.ShowLeft) shows
+                    // an entry whose q_time1 period has opened, and this one opens only in 2099, so
+                    // the list leaves it out; q_timeend keeps it in the tables the pay window reads.
                     q_time = "-1",
-                    q_time1 = "-1",
+                    q_time1 = PAY_PACKAGE_PERIOD,
                     q_guoqitime = "",
                     q_timeend = 1,
                     q_showaward = "",
@@ -665,9 +725,14 @@ namespace ServerStandIn
             return info;
         }
 
+        /// <summary>Slots of the prize warehouse (UISmallStage: 18 pages of 24).</summary>
+        public const int WAREHOUSE_SIZE = 18 * 24;
+        /// <summary>Bag type of the prize warehouse (PLAYER_EXTEND_ID.PEI_QUESTPACKET).</summary>
+        public const int BAG_WAREHOUSE = 2;
+
         /// <summary>
         /// COUNT draws cost their diamonds; each gives one prize of the wheel at random, into the
-        /// bag. Without the diamonds (or room in the bag) nothing is drawn.
+        /// prize warehouse. Without the diamonds (or room in the warehouse) nothing is drawn.
         /// </summary>
         private void LuckyDraw(Session s, int count)
         {
@@ -684,11 +749,22 @@ namespace ServerStandIn
             }
             var wheel = LuckTopPrizes.Concat(LuckSlots).ToArray();
             List<(int, int)> prizes = Enumerable.Range(0, count).Select(_ => wheel[luck.Next(wheel.Length)]).Select(g => (g.Model, g.Count)).ToList();
-            if (!GiveGoods(role, prizes))
+            List<ItemAttribute> warehouse = RewardsOf(role).Warehouse;
+            List<int> free = Enumerable.Range(0, WAREHOUSE_SIZE).Where(g => !warehouse.Exists(i => i.gridId == g)).Take(prizes.Count).ToList();
+            if (free.Count < prizes.Count)
             {
                 Send(s, new ResAlertMessage { index = TIP_BAG_FULL });
                 return;
             }
+            ResAddBackpackMessage stored = new ResAddBackpackMessage { playerid = role.Id, bagType = BAG_WAREHOUSE };
+            for (int i = 0; i < prizes.Count; i++)
+            {
+                ItemAttribute item = state.NewItem(prizes[i].Item1, prizes[i].Item2, free[i]);
+                item.createTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                warehouse.Add(item);
+                stored.GoodList.Add(item);
+            }
+            Send(s, stored);
             role.Gold -= draw.Cost;
             Send(s, new ResPlayerMoneyChangeMessage { moneyORMasonry = 1, bind = 0, currentMoney = role.Gold });
             ResLuckturnTableMessage res = new ResLuckturnTableMessage { count = count };
@@ -697,6 +773,146 @@ namespace ServerStandIn
                 res.goodsInfos1.Add(new LuckturnGoodsInfo { goodsmodelid = model, goodscount = n });
             }
             Send(s, res);
+        }
+
+        /// <summary>"Get all" of the prize warehouse: everything moves into the bag (joining stacks), or nothing when the bag lacks room.</summary>
+        private void TakeAllFromWarehouse(Session s)
+        {
+            List<ItemAttribute> warehouse = RewardsOf(s.Role).Warehouse;
+            if (warehouse.Count == 0)
+            {
+                return;
+            }
+            if (!AddGoods(s, s.Role, warehouse.Select(i => (i.modelId, i.count)).ToList()))
+            {
+                Send(s, new ResAlertMessage { index = TIP_BAG_FULL });
+                return;
+            }
+            foreach (ItemAttribute item in warehouse)
+            {
+                Send(s, new ResRemoveBackpackMessage { bagType = BAG_WAREHOUSE, GoodID = item.id });
+            }
+            warehouse.Clear();
+        }
+
+        /// <summary>
+        /// A festival exchange: one of each asked goods leaves the bag and the entry's goods come in,
+        /// up to FESTIVAL_TIMES a role. Lacking goods or exchanges, nothing changes.
+        /// </summary>
+        private void FestivalExchange(Session s, int id)
+        {
+            Role role = s.Role;
+            int i = Array.FindIndex(FestivalRows, f => f.Id == id);
+            if (i < 0)
+            {
+                return;
+            }
+            RoleRewards r = RewardsOf(role);
+            r.FestivalExchanges.TryGetValue(id, out int done);
+            List<int> demand = FestivalRows[i].Demand.Split(',').Select(d => int.Parse(d.Split('=')[0])).ToList();
+            if (done >= FESTIVAL_TIMES)
+            {
+                Send(s, new ResAlertMessage { index = TIP_FESTIVAL_DONE });
+                return;
+            }
+            if (demand.Any(model => !role.Bag.Exists(b => b.modelId == model && b.count > 0)))
+            {
+                return;
+            }
+            foreach (int model in demand)
+            {
+                TakeFromStack(s, role, role.Bag.First(b => b.modelId == model && b.count > 0), 1);
+            }
+            if (!GiveGoods(role, GoodsForJob(FestivalRows[i].After, role.Job)))
+            {
+                Send(s, new ResAlertMessage { index = TIP_BAG_FULL });
+                return;
+            }
+            r.FestivalExchanges[id] = done + 1;
+        }
+
+        private TeamBuyInfo TeamBuyOf(int id, Role role)
+        {
+            teamBuyTotals.TryGetValue(id, out int total);
+            int mine = 0;
+            if (role != null)
+            {
+                teamBuyMine.TryGetValue((id, role.Id), out mine);
+            }
+            return new TeamBuyInfo { bID = id, zCount = total, playerID = role != null ? role.Id : 0, bCount = mine };
+        }
+
+        /// <summary>How many have bought each team buy, and how many of them ROLE bought.</summary>
+        private ResTeamBuyingMessage TeamBuyState(Role role)
+        {
+            ResTeamBuyingMessage res = new ResTeamBuyingMessage();
+            foreach (var t in TeamBuys)
+            {
+                res.infos.Add(TeamBuyOf(t.Id, role));
+            }
+            return res;
+        }
+
+        /// <summary>The diamonds a buy costs now: the price of the highest tier the buyers so far have reached, else the price without a team.</summary>
+        private int TeamBuyPrice(int i)
+        {
+            teamBuyTotals.TryGetValue(TeamBuys[i].Id, out int total);
+            int price = int.Parse(TeamBuys[i].Price.Split('=')[1]);
+            foreach (string tier in TeamBuys[i].Tiers.Split(';'))
+            {
+                string[] f = tier.Split(',');
+                if (total >= int.Parse(f[0]))
+                {
+                    price = int.Parse(f[1].Split('=')[1]);
+                }
+            }
+            return price;
+        }
+
+        /// <summary>
+        /// A team buy: the role pays the current price in diamonds and gets the goods, up to the
+        /// buy's times; every role in the game hears the new count of buyers (its own count only
+        /// the buyer).
+        /// </summary>
+        private void TeamBuy(Session s, int id)
+        {
+            Role role = s.Role;
+            int i = Array.FindIndex(TeamBuys, t => t.Id == id);
+            if (i < 0)
+            {
+                return;
+            }
+            teamBuyMine.TryGetValue((id, role.Id), out int mine);
+            if (mine >= TeamBuys[i].Times)
+            {
+                Send(s, new ResAlertMessage { index = TIP_TEAM_BUY_DONE });
+                return;
+            }
+            int price = TeamBuyPrice(i);
+            if (role.Gold < price)
+            {
+                Send(s, new ResAlertMessage { index = TIP_NO_DIAMONDS });
+                return;
+            }
+            if (!GiveGoods(role, new List<(int, int)> { (TeamBuys[i].Goods, TeamBuys[i].Count) }))
+            {
+                Send(s, new ResAlertMessage { index = TIP_BAG_FULL });
+                return;
+            }
+            role.Gold -= price;
+            PushMoney(s, role);
+            teamBuyMine[(id, role.Id)] = mine + 1;
+            teamBuyTotals.TryGetValue(id, out int total);
+            teamBuyTotals[id] = total + 1;
+            foreach (Session other in Sessions)
+            {
+                if (other.InMap && other.Role != null)
+                {
+                    ResTeamBuyingMessage res = new ResTeamBuyingMessage();
+                    res.infos.Add(other == s ? TeamBuyOf(id, role) : TeamBuyOf(id, null));
+                    Send(other, res);
+                }
+            }
         }
     }
 }

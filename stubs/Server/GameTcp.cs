@@ -378,6 +378,7 @@ namespace ServerStandIn
             NpcsOnEnterMap(role, round);
             MonstersOnEnterMap(role, round);
             Send(s, round);
+            DefaultSkills(role);
             ResLearnedSkillMessage skills = new ResLearnedSkillMessage();
             foreach (KeyValuePair<int, int> kv in role.Skills)
             {
@@ -444,6 +445,8 @@ namespace ServerStandIn
                 mapID = r.MapModelId, x = r.X, z = r.Z, dir_z = 1f, speed = r.Speed,
                 hp = r.Hp, maxHp = r.MaxHp, mp = r.Mp, maxMp = r.MaxMp, power = r.Stamina,
                 money = r.Money, gold = r.Gold, bindgold = r.BindGold, pkState = r.PkState,
+                exploit = r.Trade.Currency(MoneyType.Exploit), pEssence = r.Trade.Currency(MoneyType.Essence1), towerIntegral = r.Trade.Currency(MoneyType.TowerIntegral),
+                honorValue = r.Trade.Currency(MoneyType.HonorValue), luckyStar = r.Trade.Currency(MoneyType.LuckyStar), magicStone = r.Trade.Currency(MoneyType.MagicStone),
             };
         }
 
@@ -461,7 +464,7 @@ namespace ServerStandIn
         private static ResBackpackListMessage Backpack(Role r, int bagType)
         {
             ResBackpackListMessage res = new ResBackpackListMessage { playerid = r.Id, bagType = bagType, MaxStorageNumber = bagType == 0 ? r.Items.BagOpen : BAG_SIZE, UnlockRemainTime = bagType == 0 ? r.Items.BagUnlockEnd : 0 };
-            res.GoodList.AddRange(bagType == 0 ? r.Bag : bagType == 1 || bagType == 3 ? r.Store : new List<ItemAttribute>());
+            res.GoodList.AddRange(bagType == 0 ? r.Bag : bagType == 1 || bagType == 3 ? r.Store : bagType == BAG_WAREHOUSE ? r.Rewards.Warehouse : new List<ItemAttribute>());
             return res;
         }
 

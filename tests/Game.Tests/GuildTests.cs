@@ -144,7 +144,7 @@ namespace Game.Tests
             }
         }
 
-        /// <summary>J66: the guild buff is claimed, a locked activity names its level, the leader raises the treasury.</summary>
+        /// <summary>J66: the guild buff is claimed, a locked activity names its level, a card is drawn, a prayer is made and rewarded, the leader raises the treasury.</summary>
         [Fact]
         public void LeaderClaimsTheBuffAndRaisesTheTreasury()
         {
@@ -160,11 +160,25 @@ namespace Game.Tests
                 {
                     lions = run.Server.State.Guilds.FindByName("Lions");
                     lions.Money = 30000;
+                    run.RoleOf("acc1").Money = 1000;
                 }
                 run.Click(Manage + "/TradeInfo/TradeBuff/Btn_GetBuff");
                 run.WaitFor("label  label \"Buff claimed today\"");
                 run.Click(Manage + "/TradeInfo/TradeActivities/Panel/Gurid/ActivitiesItem2");
                 run.WaitFor("The guild opens this at level 2.");
+
+                run.Click(Manage + "/TradeInfo/TradeActivities/Panel/Gurid/ActivitiesItem4");
+                run.Click(Manage + "/LuckDraw/CardList/Card2");
+                run.WaitFor(" * ");
+                run.Click(Manage + "/LuckDraw/Btn_DrawCanel");
+
+                run.Click(Manage + "/TradeInfo/TradeActivities/Panel/Gurid/ActivitiesItem3");
+                run.WaitFor("value1  label \"1000\"");
+                run.Click(Manage + "/PrayPanel/pray1");
+                run.Wait(1);
+                run.Click(Manage + "/PrayPanel/Btn_PrayGetEarn1");
+                run.WaitFor("You received:");
+                run.Click(Manage + "/PrayPanel/Btn_PrayCanel");
 
                 run.Click(Manage + "/BtnCheck_/3Checkbox_Building");
                 run.Click(Manage + "/TradeBuilding/Building/Btn_building0");
@@ -176,6 +190,76 @@ namespace Game.Tests
                     Assert.Equal(2, lions.Buildings[1]);
                     Assert.Equal(20000, lions.Money);
                     Assert.True(lions.Members[0].BuffClaimed);
+                    Assert.NotEqual(0, lions.Members[0].Cards[2]);
+                    Assert.True(lions.Members[0].PrayClaimed[0]);
+                    Assert.Equal(0, run.RoleOf("acc1").Money);
+                }
+            }
+        }
+
+        /// <summary>J67: a member takes the guild quest from the guild window and gives it up again.</summary>
+        [Fact]
+        public void MemberTakesAndGivesUpAGuildQuest()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("acc1");
+                OpenGuild(run);
+                run.WaitFor("Create a guild");
+                CreateGuild(run, "Lions");
+                run.WaitFor("name  label \"Lions\"");
+                const string Row = Manage + "/TradeQuest/Panel/Grid/202001";
+                run.Click(Manage + "/BtnCheck_/5Checkbox_Quest");
+                run.WaitFor("Wolves at the Guild Gate");
+                run.Click(Row + "/btn_Join");
+                run.WaitFor("label  label \"Give Up\"");
+                lock (run.Server.State)
+                {
+                    Assert.Contains(run.RoleOf("acc1").Activities.Quests, q => q.TaskId == 2001);
+                }
+                run.Click(Row + "/btn_Join");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                // Given up, the row goes; the quest is offered again the next time the tab opens.
+                UnityEngine.EngineDriver.RunUntil(() => !run.Screen().Contains("Wolves at the Guild Gate"), 30f);
+                run.Click(Manage + "/BtnCheck_/1Checkbox_Info");
+                run.Click(Manage + "/BtnCheck_/5Checkbox_Quest");
+                run.WaitFor("label  label \"Accept\"");
+                lock (run.Server.State)
+                {
+                    Assert.DoesNotContain(run.RoleOf("acc1").Activities.Quests, q => q.TaskId == 2001);
+                }
+            }
+        }
+
+        /// <summary>J68: the guild shop opens at level 2 and sells for contribution.</summary>
+        [Fact]
+        public void GuildShopSellsForContribution()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("acc1");
+                OpenGuild(run);
+                run.WaitFor("Create a guild");
+                CreateGuild(run, "Ravens");
+                run.WaitFor("name  label \"Ravens\"");
+                lock (run.Server.State)
+                {
+                    Guild ravens = run.Server.State.Guilds.FindByName("Ravens");
+                    ravens.Money = 100000;
+                    ravens.Members[0].Contribute = 30;
+                }
+                run.Click(Manage + "/TradeInfo/Information/Btn_Updata");
+                run.WaitFor("Level 3: up to 40 members");
+                run.Click(Manage + "/TradeInfo/TradeActivities/Panel/Gurid/ActivitiesItem2");
+                run.WaitFor("Healing Potion");
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Center)/UIMainMenu/UIShop/ShopPanel/GoodsPanel/Grid/Shop_Item00/Btn_buy");
+                run.WaitFor("AllCostNum");
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Center)/UIBuy/Btn_OK");
+                run.Wait(1);
+                lock (run.Server.State)
+                {
+                    Assert.Equal(10, run.Server.State.Guilds.FindByName("Ravens").Members[0].Contribute);
+                    Assert.Contains(run.RoleOf("acc1").Bag, i => i.modelId == 20101 && i.count > 3);
                 }
             }
         }
@@ -210,11 +294,12 @@ namespace Game.Tests
         }
     
         /// <summary>
-        /// J72: auto star-up runs try after try while the fodder lasts, each paid in gold and
-        /// fodder; an incomplete collection set is not activated.
+        /// J72: the HUD button rides the mount and gets off again; auto star-up runs try after try
+        /// while the fodder lasts, each paid in gold and fodder; an incomplete collection set is
+        /// not activated.
         /// </summary>
         [Fact]
-        public void MountAutoStarUpRunsWhileTheFodderLasts()
+        public void MountRidesAndAutoStarUpRunsWhileTheFodderLasts()
         {
             using (var run = new ClientRun())
             {
@@ -234,6 +319,13 @@ namespace Game.Tests
                 const string Mount = Hud + "/Anchor(Center)/UIMount";
                 // The HUD button opens the window only once the server's mount has arrived.
                 Assert.True(UnityEngine.EngineDriver.RunUntil(() => UnitySingleton<DataManager>.Instance.CurMountList.ID > 0, 30f));
+                run.Click(Hud + "/Anchor(BottomRight)/PlaneToRight/Btn_Mount");
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => UnitySingleton<PlayerManager>.Instance.GetMainPlayer().RState == RoleState.State_Mount, 10f));
+                lock (run.Server.State) Assert.True(run.Server.State.Guilds.MountOf(me.Id).Riding);
+                run.Click(Hud + "/Anchor(BottomRight)/PlaneToRight/Btn_Mount");
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => UnitySingleton<PlayerManager>.Instance.GetMainPlayer().RState != RoleState.State_Mount, 10f));
+                lock (run.Server.State) Assert.False(run.Server.State.Guilds.MountOf(me.Id).Riding);
+
                 run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_PetInfo");
                 run.WaitFor("num  label \"3/1\"");
                 run.Click(Mount + "/MountUp/Buttons/Btn_Direct");

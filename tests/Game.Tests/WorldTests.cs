@@ -158,7 +158,7 @@ namespace Game.Tests
             {
                 run.EnterGame("acc1");
                 // The map is up once the objects around the role (the elder) stand in it.
-                Assert.True(UnityEngine.EngineDriver.RunUntil(() => MonsterManager.Instance.GetAllMonster().Count == 1, 30f));
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => MonsterManager.Instance.InMonsterList(900001), 30f));
                 run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/TouchMini");
                 run.WaitFor("NPC_elder  toggle off");
                 // The elder stands by the start point: choosing him in the list walks no further and talks to him.
@@ -171,6 +171,32 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheElderKeepsTheDepotAndSendsTravellersToEmberGorge()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("acc1");
+                var role = run.RoleOf("acc1");
+                const string Links = Hud + "/Anchor(Center)/UI_07TaskNPC/TaskMenu_01/Task_Group/UiGrid/";
+                run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/TouchMini");
+                run.Click(Hud + "/Anchor(Center)/UIMap/UI_CurMap/PanelList/Table/NPC_elder");
+                run.WaitFor("Open my depot");
+                run.Click(Links + "NPCSelecLink2");
+                run.WaitFor("UI_Storage");
+                run.Click(Hud + "/Anchor(Center)/UIMainMenu/Btn_CloseMenu");
+                run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/TouchMini");
+                run.Click(Hud + "/Anchor(Center)/UIMap/UI_CurMap/PanelList/Table/NPC_elder");
+                run.WaitFor("Take me to Ember Gorge");
+                run.Click(Links + "NPCSelecLink3");
+                run.WaitFor("Label_MapName  label \"Ember Gorge\"");
+                Assert.Equal(2, role.MapId);
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.Sessions.Single().InMap, 30f));
+                // Map 2's boss intro runs 20 s; it is left to end before the client is torn down.
+                run.Wait(21);
+            }
+        }
+
+        [Fact]
         public void TheWorldMapFliesToAnotherMapForCoins()
         {
             using (var run = new ClientRun())
@@ -179,7 +205,7 @@ namespace Game.Tests
                 var role = run.RoleOf("acc1");
                 int coins;
                 lock (run.Server.State) { role.Money += ServerStandIn.GameTcp.FLY_COINS; coins = role.Money; }
-                Assert.True(UnityEngine.EngineDriver.RunUntil(() => MonsterManager.Instance.GetAllMonster().Count == 1, 30f));
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => MonsterManager.Instance.InMonsterList(900001), 30f));
                 run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/TouchMini");
                 run.WaitFor("NPC_elder  toggle off");
                 run.Click(Hud + "/Anchor(Center)/UIMap/Btn_World");
