@@ -126,6 +126,9 @@ namespace ServerStandIn
                 case ReqUnlockBoxMessage m when m.bagType == 0:
                     UnlockBagSlot(s, m.ExpandType, m.ExpandPosIndex);
                     return true;
+                case ReqEssenceMessage m:
+                    Decompose(s, m.equipid);
+                    return true;
                 case ReqChangeMainModelMessage m:
                     ChangeLook(s, m.modelId);
                     return true;
@@ -410,6 +413,36 @@ namespace ServerStandIn
             foreach (Session other in SameMap(s))
             {
                 Send(other, res);
+            }
+        }
+
+        /// <summary>Essence a decomposed item gives: 10 a quality level.</summary>
+        public const int ESSENCE_PER_QUALITY = 10;
+
+        /// <summary>
+        /// Decomposes the bag items IDS that their goods allow (q_resolve 1) and that hold no gem:
+        /// each leaves the bag and gives ESSENCE_PER_QUALITY essence a quality level, told to the
+        /// client as the new essence (the shop of GameTrade.cs spends it).
+        /// </summary>
+        private void Decompose(Session s, List<long> ids)
+        {
+            Role role = s.Role;
+            int gained = 0;
+            foreach (long id in ids)
+            {
+                ItemAttribute item = role.Bag.Find(i => i.id == id);
+                System.Xml.Linq.XElement row = item != null ? GoodsRow(item.modelId) : null;
+                if (row == null || DataTable.Int(row, "q_resolve") != 1 || item.addition.Exists(a => a.flag == 3 && a.type >= 122 && a.type <= 126 && a.value1 != 0))
+                {
+                    continue;
+                }
+                role.Bag.Remove(item);
+                Send(s, new ResRemoveBackpackMessage { bagType = 0, GoodID = item.id });
+                gained += ESSENCE_PER_QUALITY * Math.Max(1, DataTable.Int(row, "q_quality"));
+            }
+            if (gained > 0)
+            {
+                AddCurrency(s, role, MoneyType.Essence1, gained);
             }
         }
     }

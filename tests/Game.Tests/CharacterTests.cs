@@ -387,17 +387,18 @@ namespace Game.Tests
                 }
                 const string Inlay = Forge + "/04UIInlay";
                 run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_StrengthenInfo");
-                run.WaitFor("Icon_Ruby");
+                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
+                run.WaitFor("Icon_Sword");
                 run.Click(Grid + "/Box_PackageItem0");
                 run.WaitFor("Iron Sword");
                 run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
                 run.WaitFor("numlabel  label \"1/1\"");
                 run.Click(Inlay + "/Btn_Bore");
                 run.WaitFor("numlabel  label \"0/2\"");
-                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
-                var ruby = role.Bag.Single(i => i.modelId == 40001);
-                run.Click(Grid + "/Box_PackageItem" + ruby.gridId);
-                run.WaitFor("Ruby");
+                run.Click(Menu + "/UI_Package/CheckType/Btn_MagicStone");
+                run.WaitFor("Icon_Ruby");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("A gem that adds attack");
                 run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
                 run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
                 run.WaitFor("lable  label \"Ruby\"");
@@ -406,8 +407,8 @@ namespace Game.Tests
                 Assert.Equal(1, role.Bag.Single(i => i.modelId == 40001).count);
                 Assert.DoesNotContain(role.Bag, i => i.modelId == 30001);
                 // A second ruby: the client refuses a gem of a kind already inlaid.
-                run.Click(Grid + "/Box_PackageItem" + ruby.gridId);
-                run.WaitFor("Ruby");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("A gem that adds attack");
                 run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
                 run.WaitFor("A gem of that kind is already inlaid.");
                 run.Click(Inlay + "/Btn_0");
@@ -440,7 +441,7 @@ namespace Game.Tests
                 run.Click(Menu + "/CheckBox_Menu/Check_Forge");
                 run.Click(Forge + "/CheckBoxList/Grid/Btn_Compose");
                 run.Click(Grid + "/Box_PackageItem0");
-                run.WaitFor("Ruby");
+                run.WaitFor("A gem that adds attack");
                 run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
                 run.WaitFor("lable  label \"Flawless Ruby+2\"");
                 Assert.Contains("numlabel  label \"200\"", Block(run, "05UICompose"));
@@ -513,6 +514,37 @@ namespace Game.Tests
                 Assert.Equal(15, role.Gold);
                 Assert.Contains("Label  label \"1\"", Block(run, "07Transmit/ObjectRight"));
                 Assert.Contains("Label  label \"\"", Block(run, "07Transmit/ObjectLeft"));
+            }
+        }
+
+        // J27: the decompose tab refuses an empty run, then breaks both swords down into essence.
+        [Fact]
+        public void DecomposeTurnsSwordsIntoEssence()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr27");
+                var role = run.RoleOf("chr27");
+                lock (run.Server.State)
+                {
+                    run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new List<(int, int)> { (10002, 1) });
+                }
+                const string Reslove = Forge + "/06UIReslove";
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_SteelSword");
+                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
+                run.Click(Forge + "/CheckBoxList/Grid/Btn_Reslove");
+                run.WaitFor("numlabel  label \"0\"");
+                run.Click(Reslove + "/Btn_Reslove");
+                run.WaitFor("Put in the equipment to decompose first.");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.Click(Grid + "/Box_PackageItem1");
+                Assert.Contains("Icon_SteelSword", Block(run, "06UIReslove/Box_PackageItem1"));
+                run.Click(Reslove + "/Btn_Reslove");
+                run.WaitFor("numlabel  label \"50\"");
+                Assert.DoesNotContain(role.Bag, i => i.modelId == ServerStandIn.GameState.START_SWORD || i.modelId == 10002);
+                Assert.Equal(50, role.Trade.Currency(com.game.proto.MoneyType.Essence1));
+                Assert.DoesNotContain("Icon_SteelSword", Block(run, "06UIReslove"));
             }
         }
     }
