@@ -24,6 +24,8 @@ namespace ServerStandIn
         /// <summary>Open bag slots (slots 0 .. BagOpen-1) and when the timed opening of the next one ends (ms since 1970; 0: not started).</summary>
         public int BagOpen = GameTcp.BAG_SIZE;
         public long BagUnlockEnd;
+        /// <summary>The goods whose look the worn weapon takes (illusion); 0: its own.</summary>
+        public int WeaponIllusion;
         /// <summary>The show-fashion setting of the character window (ReqSetShowFashion, no reply).</summary>
         public bool ShowFashion;
     }
@@ -128,6 +130,12 @@ namespace ServerStandIn
                     return true;
                 case ReqEssenceMessage m:
                     Decompose(s, m.equipid);
+                    return true;
+                case ReqPlayerItemIllusionMessage m:
+                    Illusion(s, m.equipItem1, m.equipItem2);
+                    return true;
+                case ReqPlayerRetItemIllusionMessage m:
+                    CancelIllusion(s, m.equipItem1);
                     return true;
                 case ReqChangeMainModelMessage m:
                     ChangeLook(s, m.modelId);
@@ -443,6 +451,51 @@ namespace ServerStandIn
             if (gained > 0)
             {
                 AddCurrency(s, role, MoneyType.Essence1, gained);
+            }
+        }
+
+        /// <summary>
+        /// Gives the worn weapon WEAPONID the look of bag item LOOKID, a weapon of the same slot
+        /// whose goods allow it (q_canmagc 1) and the role's class (q_job): the role pays
+        /// q_magccostmoney money, the look item is used up, and every role on the map sees the
+        /// weapon with that look (ResPlayerItemIllusion, the look's goods id).
+        /// </summary>
+        private void Illusion(Session s, long weaponId, long lookId)
+        {
+            Role role = s.Role;
+            ItemAttribute weapon = role.Equips.Find(e => e.id == weaponId);
+            ItemAttribute look = role.Bag.Find(i => i.id == lookId);
+            System.Xml.Linq.XElement row = look != null ? GoodsRow(look.modelId) : null;
+            if (weapon == null || row == null || DataTable.Int(row, "q_canmagc") != 1 || DataTable.Int(row, "q_job") != role.Job
+                || GoodsTable.Get(look.modelId).EquipType != GoodsTable.Get(weapon.modelId).EquipType || role.Money < DataTable.Int(row, "q_magccostmoney"))
+            {
+                Console.WriteLine("[tcp] illusion of " + weaponId + " with " + lookId + " refused");
+                return;
+            }
+            role.Money -= DataTable.Int(row, "q_magccostmoney");
+            PushMoney(s, role);
+            role.Bag.Remove(look);
+            Send(s, new ResRemoveBackpackMessage { bagType = 0, GoodID = look.id });
+            role.Items.WeaponIllusion = look.modelId;
+            foreach (Session other in SameMap(s))
+            {
+                Send(other, new ResPlayerItemIllusionMessage { playerId = role.Id, equipItem2 = look.modelId });
+            }
+        }
+
+        /// <summary>Takes the illusion off the worn weapon WEAPONID; the map sees its own look again (by its goods id, as the client keeps it).</summary>
+        private void CancelIllusion(Session s, long weaponId)
+        {
+            Role role = s.Role;
+            ItemAttribute weapon = role.Equips.Find(e => e.id == weaponId);
+            if (weapon == null || role.Items.WeaponIllusion == 0)
+            {
+                return;
+            }
+            role.Items.WeaponIllusion = 0;
+            foreach (Session other in SameMap(s))
+            {
+                Send(other, new ResPlayerRetItemIllusionMessage { playerId = role.Id, equipItem1 = weapon.modelId });
             }
         }
     }

@@ -547,5 +547,53 @@ namespace Game.Tests
                 Assert.DoesNotContain("Icon_SteelSword", Block(run, "06UIReslove"));
             }
         }
+
+        // J30: the steel sword's tip offers its look to the worn weapon (refused while none is worn); the iron sword takes it, then the illusion comes off again.
+        [Fact]
+        public void IllusionGivesWeaponAnotherLook()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr30");
+                var role = run.RoleOf("chr30");
+                lock (run.Server.State)
+                {
+                    role.Money = 200;
+                    run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new List<(int, int)> { (10002, 1) });
+                }
+                const string Magc = Tips + "/UIMagicChange";
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
+                run.WaitFor("Icon_SteelSword");
+                var steel = role.Bag.Single(i => i.modelId == 10002);
+                run.Click(Grid + "/Box_PackageItem" + steel.gridId);
+                run.WaitFor("Label  label \"Illusion\"");
+                run.Click(Tips + "/UIGoodsInfo/Btn_MagChange");
+                run.WaitFor("Put on a weapon");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_Close");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("\"Put on\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("Icon_Sword", 5);
+                run.Wait(1);
+                run.Click(Grid + "/Box_PackageItem" + steel.gridId);
+                run.WaitFor("Label  label \"Illusion\"");
+                run.Click(Tips + "/UIGoodsInfo/Btn_MagChange");
+                run.WaitFor("Give Iron Sword the look of Steel Sword?");
+                Assert.Contains("MoneyLabel  label \"100\"", Block(run, "UIMagicChange"));
+                run.Click(Magc + "/Btn_OK");
+                run.Wait(1);
+                Assert.Equal(10002, role.Items.WeaponIllusion);
+                Assert.Equal(100, role.Money);
+                Assert.DoesNotContain(role.Bag, i => i.modelId == 10002);
+                run.Click(Character + "/UI_CharacterEquip/EquipBox_Group/Box_Equip_Weapon");
+                run.WaitFor("MagcLabel  label \"Look: Steel Sword\"");
+                run.Click(Tips + "/UIGoodsInfo/Btn_MagChange");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.Wait(1);
+                Assert.Equal(0, role.Items.WeaponIllusion);
+                run.Click(Character + "/UI_CharacterEquip/EquipBox_Group/Box_Equip_Weapon");
+                run.WaitFor("MagcLabel  label \"Look: its own\"");
+            }
+        }
     }
 }
