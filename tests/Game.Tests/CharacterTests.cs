@@ -595,5 +595,34 @@ namespace Game.Tests
                 run.WaitFor("MagcLabel  label \"Look: its own\"");
             }
         }
+
+        // J29: the gem-transfer tab opens with both slots empty and gold chosen; the window has no action of its own.
+        [Fact]
+        public void GemTransferTabShowsEmptySlots()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr29");
+                var role = run.RoleOf("chr29");
+                lock (run.Server.State)
+                {
+                    run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new List<(int, int)> { (40001, 2) });
+                }
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_Ruby");
+                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
+                run.Click(Forge + "/CheckBoxList/Grid/Btn_Stoneadd");
+                run.WaitFor("08StoneAdd");
+                string tab = Block(run, "08StoneAdd");
+                Assert.Contains("CheckCom  toggle on", tab);
+                Assert.Contains("CheckGem  toggle off", tab);
+                Assert.DoesNotContain("SpriteIcon", tab);
+                // Its package view lists the gems only.
+                string bag = Block(run, "UI_Package/PackageGrid");
+                Assert.Contains("Icon_Ruby", Block(run, "PackageGrid/Box_PackageItem0"));
+                Assert.DoesNotContain("Icon_Sword", bag);
+                Assert.DoesNotContain("Icon_Potion", bag);
+            }
+        }
     }
 }
