@@ -51,6 +51,8 @@ namespace ServerStandIn
         /// <summary>Arena: challenges bought today, and the duels fought, newest first.</summary>
         public int ArenaBought;
         public readonly List<ArenaHistoryInfo> ArenaHistory = new List<ArenaHistoryInfo>();
+        /// <summary>Worships of the champion's statue today.</summary>
+        public int Worshipped;
         /// <summary>Daily quests accepted today.</summary>
         public int DailyAccepted;
         /// <summary>Dungeons cleared (q_zone q_id) and the best stars earned in each.</summary>
@@ -137,6 +139,9 @@ namespace ServerStandIn
                     return true;
                 case ReqGetMeditationRawardMessage m:
                     ClaimMeditation(s, m.type);
+                    return true;
+                case ReqWorshipMessage m:
+                    Worship(s, m.NpcID, m.type);
                     return true;
                 case ReqActiveCallBackInfoMessage _:
                     Send(s, CallBackInfo(s.Role));
@@ -345,6 +350,73 @@ namespace ServerStandIn
             AddGoods(s, role, paid);
             PushMoney(s, role);
             Send(s, new ResActiveCallBackMessage { activeId = id });
+        }
+
+        /// <summary>Worships a day; the gold (type 1) and gem (type 2) prices and the exp each pays.</summary>
+        private const int WORSHIP_MAX = 3, WORSHIP_GOLD = 1000, WORSHIP_GEMS = 10, WORSHIP_GOLD_EXP = 500, WORSHIP_GEMS_EXP = 3000;
+
+        /// <summary>The champion the statue shows: the role of the highest power (then level) other than ROLE; null for none.</summary>
+        private Role Champion(Role role)
+        {
+            Role best = null;
+            foreach (Account account in state.Accounts)
+            {
+                foreach (Role r in account.Roles)
+                {
+                    if (r != role && (best == null || r.Power > best.Power || r.Power == best.Power && r.Level > best.Level))
+                    {
+                        best = r;
+                    }
+                }
+            }
+            return best;
+        }
+
+        /// <summary>
+        /// The statue's service (NPC service 8, GameWorld.ClickNpc): the champion, the prices ("goods=n,goods=n")
+        /// and the worships left today (costnum) of the day's WORSHIP_MAX.
+        /// </summary>
+        private void WorshipInfo(Session s, Role role, long npcId)
+        {
+            Role champion = Champion(role);
+            if (champion == null)
+            {
+                Console.WriteLine("[tcp] no champion to worship");
+                return;
+            }
+            Send(s, new ResPlayerWorshipInfoMessage
+            {
+                playerID = champion.Id, playerName = champion.Name, playerlevel = champion.Level, playerjob = champion.Job,
+                playerPowerVale = champion.Power, modelId = champion.CharacterModelId, weaponModelId = 0, npcId = npcId,
+                cost = "34050=" + WORSHIP_GOLD + ",34053=" + WORSHIP_GEMS, costnum = WORSHIP_MAX - role.Activities.Worshipped, maxnum = WORSHIP_MAX,
+            });
+        }
+
+        /// <summary>Worships at the statue NPCID (within reach) while worships are left: pays gold or gems, gains exp.</summary>
+        private void Worship(Session s, long npcId, int type)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            WorldNpc statue = Npcs.Find(n => n.Id == npcId && n.MapId == role.MapId && Array.Exists(n.Services, x => x[0] == (int)NPCServiceType.Statue));
+            bool gems = type == 2;
+            if (statue == null || Math.Abs(statue.X - role.X) > 6f || Math.Abs(statue.Z - role.Z) > 6f || a.Worshipped >= WORSHIP_MAX
+                || (type != 1 && type != 2) || (gems ? role.Gold < WORSHIP_GEMS : role.Money < WORSHIP_GOLD) || Champion(role) == null)
+            {
+                Console.WriteLine("[tcp] worship refused");
+                return;
+            }
+            if (gems)
+            {
+                role.Gold -= WORSHIP_GEMS;
+            }
+            else
+            {
+                role.Money -= WORSHIP_GOLD;
+            }
+            a.Worshipped++;
+            PushMoney(s, role);
+            PushExp(s, role, gems ? WORSHIP_GEMS_EXP : WORSHIP_GOLD_EXP);
+            Send(s, new ResWorshipUpInfoMessage { costnum = WORSHIP_MAX - a.Worshipped });
         }
 
         /// <summary>Liveness tasks (q_liveness): id, points, times needed, and how often the role did it today.</summary>

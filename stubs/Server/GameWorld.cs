@@ -48,6 +48,8 @@ namespace ServerStandIn
         public static readonly List<WorldNpc> Npcs = new List<WorldNpc>
         {
             new WorldNpc { Id = 900001, ModelId = 40001, MapId = GameState.MAP_ID, X = 11f, Z = 11f, Services = new[] { new[] { 2, 993103 }, new[] { 1, 0 } } },
+            // The champion's statue (model 40002) by the start point: worship (service 8, GameActivities.WorshipInfo).
+            new WorldNpc { Id = 900002, ModelId = 40002, MapId = GameState.MAP_ID, X = 9f, Z = 9f, Services = new[] { new[] { (int)NPCServiceType.Statue, 996305 } } },
         };
 
         /// <summary>Puts the NPCs of the role's map into the objects around it sent on entering the map.</summary>
@@ -96,6 +98,10 @@ namespace ServerStandIn
             else if (m.typeID == (int)NPCServiceType.Shop && Array.Exists(npc.Services, x => x[0] == m.typeID))
             {
                 ShopData(s, (int)ShopType.NpcShop);
+            }
+            else if (m.typeID == (int)NPCServiceType.Statue && Array.Exists(npc.Services, x => x[0] == m.typeID))
+            {
+                WorshipInfo(s, role, npc.Id);
             }
         }
 

@@ -226,6 +226,37 @@ namespace Game.Tests
             }
         }
 
+        // J63: the champion's statue by the start point offers worship of the strongest role; worshipping
+        // with gold uses up one of the day's worships on the server and pays exp.
+        [Fact]
+        public void ChampionIsWorshippedAtTheStatue()
+        {
+            using (var run = new ClientRun())
+            {
+                var champion = run.Server.State.AddRole(run.Server.State.AddAccount("bob63", "pw"), "Ironfist", 1, 0, 1);
+                champion.Power = 900;
+                champion.Level = 3;
+                var role = EnterWithOwnRole(run, "wsp63", r => r.Money = 1500);
+                run.WaitFor("Label_MapName  label \"Green Valley\"");
+                run.Wait(2);
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/TouchMini");
+                run.WaitFor("NPC_statue  toggle off");
+                run.Click(HUD + "/Anchor(Center)/UIMap/UI_CurMap/PanelList/Table/NPC_statue");
+                run.WaitFor("Worship the champion");
+                run.Click(HUD + "/Anchor(Center)/UI_07TaskNPC/TaskMenu_01/Task_Group/UiGrid/NPCSelecLink1");
+                string screen = run.WaitFor("NameLabel  label \"Ironfist\"");
+                Assert.Contains("WorshipNum  label \"Worshipped today: 0/3\"", screen);
+                Assert.Contains("AttackLabel  label \"900\"", screen);
+                run.Click(HUD + "/Anchor(Center)/UIWorship(Clone)/Btn_Gold");
+                run.WaitFor("WorshipNum  label \"Worshipped today: 1/3\"");
+                lock (run.Server.State)
+                {
+                    Assert.Equal(500, role.Money);
+                    Assert.Equal(1, role.Activities.Worshipped);
+                }
+            }
+        }
+
         // J56: the field boss activity lists the bosses with the state the server pushed: one up,
         // one back in about an hour.
         [Fact]
