@@ -85,12 +85,14 @@ namespace ServerStandIn
 
         private static readonly QuestDef[] Quests =
         {
-            new QuestDef { Chapter = 1, TaskId = 101, Type = QUEST_MAIN, Name = 996001, Desc = 996002, Target = 996003, Monster = WOLF, Count = 3, Exp = 200, Gold = 100, Start = true },
-            new QuestDef { Chapter = 2, TaskId = 201, Type = QUEST_BRANCH, Name = 996005, Desc = 996006, Target = 996003, Monster = WOLF, Count = 1, Exp = 50, Gold = 30, Start = true },
+            new QuestDef { Chapter = 1, TaskId = 101, Type = QUEST_MAIN, Name = 996001, Desc = 996002, Target = 996003, Monster = WOLF, Count = 3, Exp = 200, Gold = 100, Start = true, Npc = ELDER },
+            new QuestDef { Chapter = 2, TaskId = 201, Type = QUEST_BRANCH, Name = 996005, Desc = 996006, Target = 996003, Monster = WOLF, Count = 1, Exp = 50, Gold = 30, Start = true, Npc = ELDER },
             new QuestDef { Chapter = 3, TaskId = 301, Type = QUEST_BRANCH, Name = 996007, Desc = 996008, Target = 996003, Monster = WOLF, Count = 5, Exp = 120, Gold = 60, Npc = ELDER },
             // Daily (activity) quests, offered on the calendar's quest board.
             new QuestDef { Chapter = 10, TaskId = 1001, Type = QUEST_ACTIVITY, Name = 996150, Desc = 996152, Target = 996003, Monster = WOLF, Count = 4, Exp = 300, Gold = 150 },
             new QuestDef { Chapter = 10, TaskId = 1002, Type = QUEST_ACTIVITY, Name = 996151, Desc = 996153, Target = 996003, Monster = WOLF, Count = 8, Exp = 600, Gold = 300 },
+            // Guild quests, offered to guild members in the guild window (GameGuild.cs).
+            new QuestDef { Chapter = 20, TaskId = 2001, Type = QUEST_GUILD, Name = 997100, Desc = 997101, Target = 996003, Monster = WOLF, Count = 3, Exp = 250, Gold = 120 },
         };
 
         private static QuestDef QuestOf(int chapter, int taskId)
@@ -190,8 +192,7 @@ namespace ServerStandIn
                     Send(s, ZoneStars(s.Role));
                     return true;
                 case ReqGuildTasksMessage _:
-                    // The quest log asks for guild quests each time it opens; this server has none.
-                    Send(s, new ResTaskListMessage());
+                    Send(s, GuildQuests(s.Role));
                     return true;
             }
             return false;

@@ -163,7 +163,7 @@ namespace ServerStandIn
         {
             lock (this)
             {
-                return new com.game.proto.ItemAttribute { id = nextItemID++, type = 500, modelId = modelId, count = count, gridId = gridId };
+                return GameTcp.WithGemHoles(new com.game.proto.ItemAttribute { id = nextItemID++, type = 500, modelId = modelId, count = count, gridId = gridId });
             }
         }
 

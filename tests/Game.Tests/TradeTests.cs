@@ -31,6 +31,34 @@ namespace Game.Tests
             }
         }
         [Fact]
+        public void CampChatCarriesAFaceAndAnItemLinkThatOpensTheItem()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chat2");
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Bottom)/BottomMain/Chat/Btn_Chat");
+                run.Click(Chat + "/Channel");
+                run.Click(Chat + "/ChannelsSelect/C_Camp");
+                run.Type(Chat + "/Input", "hi camp");
+                run.Click(Chat + "/Btn_Face");
+                run.Click(Chat + "/FacePanel/Grid/FaceItem01");
+                run.Click(Chat + "/Btn_SendMess");
+                string screen = run.WaitFor("[Camp]");
+                Assert.Contains("sprite \"Face_01\"", screen.Substring(screen.IndexOf("ChatList")));
+                run.Click(Chat + "/Btn_Close");
+                // The sword from the bag, shown in the chat; its link opens it.
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
+                run.Click(Center + "/UIMainMenu/UI_Package/PackageBox/PackageGrid/Box_PackageItem0");
+                run.Click(Center + "/UI_GoodsTips/UIGoodsInfo/Btn_Show");
+                run.Click(Center + "/UIMainMenu/Btn_CloseMenu");
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Bottom)/BottomMain/Chat/Btn_Chat");
+                run.WaitFor("[Iron Sword]");
+                run.Click(Chat + "/ChatList/Tabel/00/Btn_Goods");
+                screen = run.WaitFor("Name: Iron Sword");
+                Assert.Contains("UI_GoodsTips", screen);
+            }
+        }
+        [Fact]
         public void MailToOneselfArrivesIsReadAndDeleted()
         {
             using (var run = new ClientRun())
@@ -125,6 +153,28 @@ namespace Game.Tests
             }
         }
         [Fact]
+        public void AnInvitationFromAnotherPlayerIsAcceptedFromTheRequestButton()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("team2");
+                ServerStandIn.Role me = run.RoleOf("team2");
+                ServerStandIn.Role cara = OtherPlayer(run, "Cara");
+                run.Server.Tcp.AskTeamAsServer(cara, me.Id);
+                run.WaitFor("btn_TeamRequest");
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Bottom)/BottomMain/TableBottom/btn_TeamRequest");
+                run.WaitFor("Cara wants to team up with you. Accept?");
+                run.Click(TipOk);
+                run.Wait(1);
+                lock (run.Server.State)
+                {
+                    Assert.Equal(cara.Id, me.Trade.Team.Leader);
+                    Assert.Equal(new[] { cara.Id, me.Id }, me.Trade.Team.Members);
+                }
+                Assert.DoesNotContain("btn_TeamRequest", run.Screen());
+            }
+        }
+        [Fact]
         public void LevelRankingListsEveryRoleHighestFirst()
         {
             using (var run = new ClientRun())
@@ -138,6 +188,37 @@ namespace Game.Tests
                 string list = screen.Substring(screen.IndexOf("UIRankList"));
                 Assert.True(list.IndexOf("Dora") < list.IndexOf(me.Name), list);
                 Assert.Contains("SelfRankLabel  label \"2\"", list);
+            }
+        }
+        [Fact]
+        public void GuildArenaAndTowerRankingsListWhatTheServerKeeps()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("rank2");
+                ServerStandIn.Role dora = OtherPlayer(run, "Dora");
+                lock (run.Server.State)
+                {
+                    dora.Activities.ArenaRank = 1;
+                    dora.Activities.TowerCleared = 7;
+                    var guild = new ServerStandIn.Guild { Id = 1, Name = "Oakshield" };
+                    guild.Members.Add(new ServerStandIn.GuildMember { Role = dora, Job = ServerStandIn.GuildMember.LEADER });
+                    run.Server.State.Guilds.All.Add(guild);
+                }
+                const string Rank = Center + "/UIRankList(Clone)";
+                run.Click(TopRight + "/MainBtn/Function/Btn_Rank");
+                run.WaitFor("RankItem000");
+                run.Click(Rank + "/CheckSociaty");
+                string screen = run.WaitFor("Oakshield");
+                Assert.Contains("Dora", screen.Substring(screen.IndexOf("UIRankList")));
+                run.Click(Rank + "/CheckTower");
+                screen = run.WaitFor("label \"7\"");
+                Assert.Contains("Dora", screen.Substring(screen.IndexOf("UIRankList")));
+                run.Click(Rank + "/CheckArena");
+                run.Wait(1);
+                screen = run.Screen();
+                Assert.Contains("Dora", screen.Substring(screen.IndexOf("UIRankList")));
+                Assert.DoesNotContain("Oakshield", screen);
             }
         }
         [Fact]
@@ -179,6 +260,35 @@ namespace Game.Tests
             }
         }
         [Fact]
+        public void TheEssenceShopSellsForEssenceOnly()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("ess1");
+                ServerStandIn.Role me = run.RoleOf("ess1");
+                lock (run.Server.State) me.Trade.Currencies[com.game.proto.MoneyType.Essence1] = 25;
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
+                run.Click(Center + "/UIMainMenu/UI_01Character/CheckBox_ChaType/Btn_Currency");
+                run.WaitFor("TypeLabel  label \"Essence\"");
+                run.Click(Center + "/UIMainMenu/UI_01Character/UICurrency/Panel/Grid/CurrencyItem02/CurrencyItem02");
+                run.WaitFor("moneyIcon  sprite \"ZB_jinghua\"");
+                // Two strengthen stones at 10 essence each; a third is refused.
+                run.Click(Shop + "/ShopPanel/GoodsPanel/Grid/Shop_Item00/Btn_buy");
+                run.WaitFor("AllCostNum");
+                run.Click(Center + "/UIBuy/Btn_Add");
+                run.Click(Center + "/UIBuy/Btn_OK");
+                run.WaitFor("Purchase succeeded.");
+                run.Click(Shop + "/ShopPanel/GoodsPanel/Grid/Shop_Item00/Btn_buy");
+                run.Click(Center + "/UIBuy/Btn_OK");
+                run.Wait(1);
+                lock (run.Server.State)
+                {
+                    Assert.Equal(5, me.Trade.Currency(com.game.proto.MoneyType.Essence1));
+                    Assert.Equal(2, me.Bag.Where(i => i.modelId == 30001).Sum(i => i.count));
+                }
+            }
+        }
+        [Fact]
         public void MallSellsForTheRolesOwnGemsOnly()
         {
             using (var run = new ClientRun())
@@ -211,6 +321,31 @@ namespace Game.Tests
                 {
                     Assert.Equal(2, me.Gold);
                     Assert.Equal(draughts + 2, me.Bag.Where(i => i.modelId == 20101).Sum(i => i.count));
+                }
+            }
+        }
+        [Fact]
+        public void AFashionFromTheMallsFashionTabIsTriedOnAndBought()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("mall2");
+                ServerStandIn.Role me = run.RoleOf("mall2");
+                lock (run.Server.State) me.Gold = 100;
+                const string Mall = Center + "/UIMall";
+                run.Click(TopRight + "/Btn_001");
+                run.WaitFor("Quick Healing Draught");
+                run.Click(Mall + "/checktitle/CheckFashion");
+                run.WaitFor("Festival Robe");
+                run.Click(Mall + "/UIFashion/FashionPanel/Grid/MallItem00/Btn_Try");
+                run.Click(Mall + "/UIFashion/FashionPanel/Grid/MallItem00/Btn_Buy");
+                run.WaitFor("AllCostNum  label \"100\"");
+                run.Click(Center + "/UIBuy/Btn_OK");
+                run.WaitFor("Purchase succeeded.");
+                lock (run.Server.State)
+                {
+                    Assert.Equal(0, me.Gold);
+                    Assert.Contains(me.Bag, i => i.modelId == 45001);
                 }
             }
         }
@@ -270,7 +405,8 @@ namespace Game.Tests
                 run.Click(Auction + "/Right/Grid/item0");
                 run.Click(Center + "/UI_GoodsTips/UIGoodsInfo/Btn_SellAuction");
                 run.WaitFor("pricelabel  label \"3\"");
-                run.Click(Center + "/BuyAuctionPanel/Btn_add");
+                run.Type(Center + "/BuyAuctionPanel/Input", "2");
+                run.WaitFor("pricelabel  label \"6\"");
                 run.Click(Center + "/BuyAuctionPanel/Btn_Ok");
                 run.WaitFor("Buy for 6 gems?");
                 run.Click(Center + "/BuyAuctionPanel/BuyAuctionSure/Btn_Buy");
@@ -281,8 +417,48 @@ namespace Game.Tests
                     Assert.Equal(14, buyer.Gold);
                     Assert.Equal(6, seller.Gold);
                     Assert.Equal(3, run.Server.Tcp.Auctions.Single().Item.count);
-                    Assert.Contains(buyer.Bag, i => i.modelId == ServerStandIn.GameState.START_POTION && i.count == 5 + 2);
+                    // The goods come by mail; the sale is in both histories.
+                    Assert.Equal(2, buyer.Trade.Mails.Single().goodsList.Single().goodsnum);
+                    Assert.Single(seller.Trade.AuctionLogs);
                 }
+                run.Click(Auction + "/Buttons/Btn_Note");
+                screen = run.WaitFor("Label_total  label \"-6\"");
+                Assert.Contains("Label_Name  label \"Healing Potion\"", screen.Substring(screen.IndexOf("AuctionHistorys")));
+            }
+        }
+
+        [Fact]
+        public void AnUnsoldLotComesBackByMailAndItsGoodsAreTaken()
+        {
+            using (var run = new ClientRun())
+            {
+                var state = run.Server.State;
+                ServerStandIn.Role seller = state.AddRole(state.AddAccount("seller3", "pw"), "Brom", 1, 1, 5004);
+                var potions = seller.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_POTION);
+                // A lot whose time ran out while Brom was away.
+                run.Server.Tcp.PutUpForSale(seller, potions.id, 3).Expire = 0;
+                run.LogIn("seller3", "pw");
+                run.WaitFor("Gread_Maxserver");
+                run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
+                run.WaitFor("EnterGameUI");
+                run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
+                run.WaitFor("Label_Lv");
+
+                run.Wait(2);
+                run.Click(TopRight + "/MainBtn/Function/Btn_Email");
+                run.WaitFor("Lot returned");
+                run.Click(Mail + "/ReadEmailInfo/EmailPanel/Grid/EmailItem00");
+                run.WaitFor("did not sell in time");
+                Assert.Contains("NumLable  label \"5\"", run.Screen());
+                run.Click(Mail + "/ReadEmailInfo/ReadInfo/SystemRead/Btn_Get");
+                run.Wait(1);
+                lock (state)
+                {
+                    Assert.Empty(run.Server.Tcp.Auctions);
+                    Assert.Empty(seller.Trade.Mails.Single().goodsList);
+                    Assert.Equal(5, seller.Bag.Where(i => i.modelId == ServerStandIn.GameState.START_POTION).Sum(i => i.count));
+                }
+                Assert.DoesNotContain("NumLable  label \"5\"", run.Screen());
             }
         }
 
@@ -311,15 +487,17 @@ namespace Game.Tests
                 run.WaitFor("Sell at auction");
                 run.Click(Center + "/UI_GoodsTips/UIGoodsInfo/Btn_SellAuction");
                 run.WaitFor("pricelabel  label \"50\"");
+                run.Type(Center + "/UI_GoodsTips/AuctionPanel/Input", "12");
+                run.WaitFor("pricelabel  label \"60\"");
                 run.Click(Center + "/UI_GoodsTips/AuctionPanel/Btn_Ok");
                 run.WaitFor("Your item is up for auction.");
-                string screen = run.WaitFor("Label_PriceTotal  label \"Total:  50\"");
+                string screen = run.WaitFor("Label_PriceTotal  label \"Total:  60\"");
                 Assert.Contains("NumLabel  label \"5\"", screen);
                 lock (state)
                 {
                     Assert.Equal(5, seller.Money);
                     Assert.DoesNotContain(seller.Bag, i => i.id == potions.id);
-                    Assert.Equal(10, run.Server.Tcp.Auctions.Single().Price);
+                    Assert.Equal(12, run.Server.Tcp.Auctions.Single().Price);
                 }
                 run.Click(Sell + "/Left/Grid/Item00/OnSell/Btn_Down");
                 run.WaitFor("Your lot is back in your bag.");
