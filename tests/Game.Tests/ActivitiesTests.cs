@@ -354,7 +354,7 @@ namespace Game.Tests
                 var bob = run.Server.State.AddAccount("bob59", "pw");
                 var champion = run.Server.State.AddRole(bob, "Ironfist", 1, 0, 1);
                 champion.Activities.ArenaRank = 1;
-                champion.Power = 10;
+                champion.Power = 4321;
                 run.EnterGame("arn59");
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
                 run.WaitFor("label_name  label \"Daily Quests\"");
