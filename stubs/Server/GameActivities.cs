@@ -51,6 +51,10 @@ namespace ServerStandIn
         /// <summary>Arena: challenges bought today, and the duels fought, newest first.</summary>
         public int ArenaBought;
         public readonly List<ArenaHistoryInfo> ArenaHistory = new List<ArenaHistoryInfo>();
+        /// <summary>Mining: veins dug today, and where the role goes back to from the mine (map model id, x, z; 0 = not in the mine).</summary>
+        public int Mined;
+        public int MineReturnMap;
+        public float MineReturnX, MineReturnZ;
         /// <summary>Worships of the champion's statue today.</summary>
         public int Worshipped;
         /// <summary>Daily quests accepted today.</summary>
@@ -141,6 +145,12 @@ namespace ServerStandIn
                     return true;
                 case ReqGetMeditationRawardMessage m:
                     ClaimMeditation(s, m.type);
+                    return true;
+                case ReqEnterFairyLandMessage m:
+                    EnterMine(s, m.mapId);
+                    return true;
+                case ReqOutFairyLandMessage _:
+                    LeaveMine(s);
                     return true;
                 case ReqWorshipMessage m:
                     Worship(s, m.NpcID, m.type);
@@ -351,6 +361,67 @@ namespace ServerStandIn
             AddGoods(s, role, paid);
             PushMoney(s, role);
             Send(s, new ResActiveCallBackMessage { activeId = id });
+        }
+
+        /// <summary>The crystal mine (q_fairyland q_model 1): its map (mapconfig 60, ROOM_USAGE_MINING), shared by all
+        /// who enter; veins a role may dig a day, and the goods a vein gives (q_itemsdisplay).</summary>
+        public const int MINE_MAP = 60, MINE_DIGS = 5, MINE_ORE = 30001;
+
+        /// <summary>Into the mine from the mining window (only the mine's map is known).</summary>
+        private void EnterMine(Session s, int mapId)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            if (mapId != MINE_MAP || a.MineReturnMap != 0 || a.TowerFloor > 0)
+            {
+                Console.WriteLine("[tcp] mine " + mapId + " cannot be entered");
+                return;
+            }
+            a.MineReturnMap = role.MapModelId;
+            a.MineReturnX = role.X;
+            a.MineReturnZ = role.Z;
+            role.MapId = MINE_MAP;
+            role.MapModelId = MINE_MAP;
+            role.X = GameState.START_X;
+            role.Z = GameState.START_Z;
+            s.InMap = false;
+            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+        }
+
+        /// <summary>Out of the mine, back where the role entered it.</summary>
+        private void LeaveMine(Session s)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            if (a.MineReturnMap == 0)
+            {
+                Console.WriteLine("[tcp] not in the mine");
+                return;
+            }
+            role.MapId = a.MineReturnMap;
+            role.MapModelId = a.MineReturnMap;
+            role.X = a.MineReturnX;
+            role.Z = a.MineReturnZ;
+            a.MineReturnMap = 0;
+            s.InMap = false;
+            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+        }
+
+        /// <summary>The mine's vein (NPC service 6, GameWorld.ClickNpc): one piece of ore into the bag while digs are left today; the count left follows.</summary>
+        private void DigOre(Session s, Role role)
+        {
+            RoleActivities a = role.Activities;
+            if (a.MineReturnMap == 0 || a.Mined >= MINE_DIGS)
+            {
+                Console.WriteLine("[tcp] no vein to dig");
+                return;
+            }
+            if (!AddGoods(s, role, new List<(int, int)> { (MINE_ORE, 1) }))
+            {
+                return;
+            }
+            a.Mined++;
+            Send(s, new ResFairyLandCurrentNumMessage { currentNum = MINE_DIGS - a.Mined });
         }
 
         /// <summary>Worships a day; the gold (type 1) and gem (type 2) prices and the exp each pays.</summary>
@@ -1163,6 +1234,10 @@ namespace ServerStandIn
             }
             Send(s, canTake);
             Send(s, FieldBosses());
+            if (a.MineReturnMap != 0 && s.Role.MapModelId == MINE_MAP)
+            {
+                Send(s, new ResFairyLandCurrentNumMessage { currentNum = MINE_DIGS - a.Mined });
+            }
             if (a.TowerFloor > 0 && s.Role.MapModelId == TOWER_MAP)
             {
                 SendTowerCount(s);

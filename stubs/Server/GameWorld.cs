@@ -50,6 +50,8 @@ namespace ServerStandIn
             new WorldNpc { Id = 900001, ModelId = 40001, MapId = GameState.MAP_ID, X = 11f, Z = 11f, Services = new[] { new[] { 2, 993103 }, new[] { 5, 993104 }, new[] { 3, 993230, 2 }, new[] { 1, 0 } } },
             // The champion's statue (model 40002) by the start point: worship (service 8, GameActivities.WorshipInfo).
             new WorldNpc { Id = 900002, ModelId = 40002, MapId = GameState.MAP_ID, X = 9f, Z = 9f, Services = new[] { new[] { (int)NPCServiceType.Statue, 996305 } } },
+            // The crystal vein (model 40003) by the mine's entrance: digging (service 6, GameActivities.DigOre).
+            new WorldNpc { Id = 900003, ModelId = 40003, MapId = MINE_MAP, X = 11f, Z = 11f, Services = new[] { new[] { (int)NPCServiceType.Mining, 996312 } } },
         };
 
         /// <summary>Puts the NPCs of the role's map into the objects around it sent on entering the map.</summary>
@@ -123,6 +125,9 @@ namespace ServerStandIn
                     break;
                 case NPCServiceType.Statue:
                     WorshipInfo(s, role, npc.Id);
+                    break;
+                case NPCServiceType.Mining:
+                    DigOre(s, role);
                     break;
             }
         }

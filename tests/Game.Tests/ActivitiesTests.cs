@@ -257,6 +257,31 @@ namespace Game.Tests
             }
         }
 
+        // J57: mining from the calendar: the mine's window leads into the crystal mine, which shows the
+        // day's digs left; leaving goes back to the field. (Its vein is touched in the 3D world only.)
+        [Fact]
+        public void CrystalMineIsEnteredAndLeft()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("min57");
+                var role = run.RoleOf("min57");
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
+                run.WaitFor("label_name  label \"Daily Quests\"");
+                run.Click(Calendar + "/Left/ActivePanel/Grid/ActiveItem_06");
+                run.WaitFor("Dig crystal ore in the mine a few times a day.");
+                run.Click(Calendar + "/Right/btn_Join");
+                run.WaitFor("introduceLabel  label \"A cave of crystal veins: each vein dug gives a strengthening stone.\"");
+                run.Click(HUD + "/Anchor(Center)/UI_Mining/Btn_Join");
+                run.WaitFor("Label_MapName  label \"Crystal Mine");
+                run.WaitFor("residueLabel  label \"5\"");
+                Assert.Equal(ServerStandIn.GameTcp.MINE_MAP, role.MapModelId);
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_010");
+                run.WaitFor("Label_MapName  label \"Green Valley\"");
+                Assert.Equal(ServerStandIn.GameState.MAP_ID, role.MapModelId);
+            }
+        }
+
         // J56: the field boss activity lists the bosses with the state the server pushed: one up,
         // one back in about an hour.
         [Fact]
