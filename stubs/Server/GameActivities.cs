@@ -427,7 +427,7 @@ namespace ServerStandIn
         /// <summary>Worships a day; the gold (type 1) and gem (type 2) prices and the exp each pays.</summary>
         private const int WORSHIP_MAX = 3, WORSHIP_GOLD = 1000, WORSHIP_GEMS = 10, WORSHIP_GOLD_EXP = 500, WORSHIP_GEMS_EXP = 3000;
 
-        /// <summary>The champion the statue shows: the role of the highest power (then level) other than ROLE; null for none.</summary>
+        /// <summary>The champion the statue shows: the role of the highest power (then level) other than ROLE; ROLE itself when it is alone.</summary>
         private Role Champion(Role role)
         {
             Role best = null;
@@ -441,7 +441,7 @@ namespace ServerStandIn
                     }
                 }
             }
-            return best;
+            return best ?? role;
         }
 
         /// <summary>
