@@ -114,14 +114,7 @@ namespace Game.Tests
             {
                 var bob = run.Server.State.AddAccount("bob62b", "pw");
                 run.Server.State.AddRole(bob, "Grimtooth", 1, 0, 1);
-                var role = run.Server.State.AddRole(run.Server.State.AddAccount("wnt62b", "pw"), "Hunter", 1, 1, 5004);
-                role.Money = 25000;
-                run.LogIn("wnt62b", "pw");
-                run.WaitFor("Gread_Maxserver");
-                run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
-                run.WaitFor("EnterGameUI");
-                run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
-                run.WaitFor("Label_Lv");
+                var role = EnterWithOwnRole(run, "wnt62b", r => r.Money = 25000);
                 run.Click(HUD + "/Anchor(Top)/FountionBtnList/Btn_Wanted");
                 run.WaitFor("Posts left:  3 / 3");
                 run.Type(Wanted + "/left/wantedPerson/input", "Grimtooth");
