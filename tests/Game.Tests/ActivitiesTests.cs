@@ -114,14 +114,7 @@ namespace Game.Tests
             {
                 var bob = run.Server.State.AddAccount("bob62b", "pw");
                 run.Server.State.AddRole(bob, "Grimtooth", 1, 0, 1);
-                var role = run.Server.State.AddRole(run.Server.State.AddAccount("wnt62b", "pw"), "Hunter", 1, 1, 5004);
-                role.Money = 25000;
-                run.LogIn("wnt62b", "pw");
-                run.WaitFor("Gread_Maxserver");
-                run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
-                run.WaitFor("EnterGameUI");
-                run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
-                run.WaitFor("Label_Lv");
+                var role = EnterWithOwnRole(run, "wnt62b", r => r.Money = 25000);
                 run.Click(HUD + "/Anchor(Top)/FountionBtnList/Btn_Wanted");
                 run.WaitFor("Posts left:  3 / 3");
                 run.Type(Wanted + "/left/wantedPerson/input", "Grimtooth");
@@ -226,6 +219,62 @@ namespace Game.Tests
             }
         }
 
+        // J63: the champion's statue by the start point offers worship of the strongest role; worshipping
+        // with gold uses up one of the day's worships on the server and pays exp.
+        [Fact]
+        public void ChampionIsWorshippedAtTheStatue()
+        {
+            using (var run = new ClientRun())
+            {
+                var champion = run.Server.State.AddRole(run.Server.State.AddAccount("bob63", "pw"), "Ironfist", 1, 0, 1);
+                champion.Power = 900;
+                champion.Level = 3;
+                var role = EnterWithOwnRole(run, "wsp63", r => r.Money = 1500);
+                run.WaitFor("Label_MapName  label \"Green Valley\"");
+                run.Wait(2);
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/TouchMini");
+                run.WaitFor("NPC_statue  toggle off");
+                run.Click(HUD + "/Anchor(Center)/UIMap/UI_CurMap/PanelList/Table/NPC_statue");
+                run.WaitFor("Worship the champion");
+                run.Click(HUD + "/Anchor(Center)/UI_07TaskNPC/TaskMenu_01/Task_Group/UiGrid/NPCSelecLink1");
+                string screen = run.WaitFor("NameLabel  label \"Ironfist\"");
+                Assert.Contains("WorshipNum  label \"Worshipped today: 0/3\"", screen);
+                Assert.Contains("AttackLabel  label \"900\"", screen);
+                run.Click(HUD + "/Anchor(Center)/UIWorship(Clone)/Btn_Gold");
+                run.WaitFor("WorshipNum  label \"Worshipped today: 1/3\"");
+                lock (run.Server.State)
+                {
+                    Assert.Equal(500, role.Money);
+                    Assert.Equal(1, role.Activities.Worshipped);
+                }
+            }
+        }
+
+        // J57: mining from the calendar: the mine's window leads into the crystal mine, which shows the
+        // day's digs left; leaving goes back to the field. (Its vein is touched in the 3D world only.)
+        [Fact]
+        public void CrystalMineIsEnteredAndLeft()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("min57");
+                var role = run.RoleOf("min57");
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
+                run.WaitFor("label_name  label \"Daily Quests\"");
+                run.Click(Calendar + "/Left/ActivePanel/Grid/ActiveItem_06");
+                run.WaitFor("Dig crystal ore in the mine a few times a day.");
+                run.Click(Calendar + "/Right/btn_Join");
+                run.WaitFor("introduceLabel  label \"A cave of crystal veins: each vein dug gives a strengthening stone.\"");
+                run.Click(HUD + "/Anchor(Center)/UI_Mining/Btn_Join");
+                run.WaitFor("Label_MapName  label \"Crystal Mine");
+                run.WaitFor("residueLabel  label \"5\"");
+                Assert.Equal(ServerStandIn.GameTcp.MINE_MAP, role.MapModelId);
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_010");
+                run.WaitFor("Label_MapName  label \"Green Valley\"");
+                Assert.Equal(ServerStandIn.GameState.MAP_ID, role.MapModelId);
+            }
+        }
+
         // J56: the field boss activity lists the bosses with the state the server pushed: one up,
         // one back in about an hour.
         [Fact]
@@ -323,7 +372,7 @@ namespace Game.Tests
                 var bob = run.Server.State.AddAccount("bob59", "pw");
                 var champion = run.Server.State.AddRole(bob, "Ironfist", 1, 0, 1);
                 champion.Activities.ArenaRank = 1;
-                champion.Power = 10;
+                champion.Power = 4321;
                 run.EnterGame("arn59");
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
                 run.WaitFor("label_name  label \"Daily Quests\"");
