@@ -238,12 +238,12 @@ namespace ServerStandIn
         public const int TREE_SKIP_GEMS = 5;
         public const int TREE_FULL_GOLD = 3000;
         /// <summary>
-        /// The guild territory (q_zone 401, map model 60, SCENETYPE.ROOM_GUILD_BOSS): one instance a
+        /// The guild territory (q_zone 401, map model 61, SCENETYPE.ROOM_GUILD_BOSS): one instance a
         /// guild (map id GUILD_MAP_BASE + guild id), where the leader calls the guild's bosses
         /// (q_guildboss: monster id and the guild funds a call costs), each once a day.
         /// </summary>
         public const int GUILD_ZONE = 401;
-        public const int GUILD_MAP_MODEL = 60;
+        public const int GUILD_MAP_MODEL = 61;
         public const long GUILD_MAP_BASE = 6000000;
         public static readonly (int Boss, long Cost)[] GuildBosses = { (30101, 2000), (30102, 5000) };
         public const float BOSS_X = 16f, BOSS_Z = 16f;
