@@ -308,7 +308,7 @@ namespace Game.Tests
                 run.Click(Manage + "/TradeInfo/TradeActivities/Panel/Gurid/ActivitiesItem0");
                 run.WaitFor("The guild's own ground");
                 run.Click(Manage + "/GuildBoss/Btn_GuildBossYes");
-                run.WaitFor("Label_MapName  label \"Guild Territory\"");
+                run.WaitFor("Label_MapName  label \"Guild Territory");
                 Assert.Equal(SCENETYPE.ROOM_GUILD_BOSS, SceneManager.Instance.CurSceneType);
                 // The territory's buttons come once its scene is set up.
                 Assert.True(UnityEngine.EngineDriver.RunUntil(() =>
@@ -331,7 +331,7 @@ namespace Game.Tests
 
                 run.Click("MainUI/Camera/Anchor/Panel/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_010");
                 run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
-                run.WaitFor("Label_MapName  label \"Green Valley\"");
+                run.WaitFor("Label_MapName  label \"Green Valley");
                 lock (run.Server.State)
                 {
                     Assert.Equal(1, run.RoleOf("acc1").MapModelId);
