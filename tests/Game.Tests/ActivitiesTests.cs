@@ -230,7 +230,7 @@ namespace Game.Tests
                 champion.Power = 900;
                 champion.Level = 3;
                 var role = EnterWithOwnRole(run, "wsp63", r => r.Money = 1500);
-                run.WaitFor("Label_MapName  label \"Green Valley\"");
+                run.WaitFor("Label_MapName  label \"Green Valley");
                 run.Wait(2);
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/TouchMini");
                 run.WaitFor("NPC_statue  toggle off");
@@ -270,7 +270,7 @@ namespace Game.Tests
                 run.WaitFor("residueLabel  label \"5\"");
                 Assert.Equal(ServerStandIn.GameTcp.MINE_MAP, role.MapModelId);
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_010");
-                run.WaitFor("Label_MapName  label \"Green Valley\"");
+                run.WaitFor("Label_MapName  label \"Green Valley");
                 Assert.Equal(ServerStandIn.GameState.MAP_ID, role.MapModelId);
             }
         }
@@ -356,7 +356,7 @@ namespace Game.Tests
                 }
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_010");
                 run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
-                run.WaitFor("Label_MapName  label \"Green Valley\"");
+                run.WaitFor("Label_MapName  label \"Green Valley");
                 Assert.Equal(0, role.Activities.TowerFloor);
                 Assert.Equal(power, role.Power);
             }

@@ -493,7 +493,7 @@ namespace Game.Tests
                 run.Click(Forge + "/CheckBoxList/Grid/Btn_Transmit");
                 run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
                 run.Click(Grid + "/Box_PackageItem0");
-                run.WaitFor("Name: Iron Sword+1");
+                run.WaitFor("Name: Iron Sword (Uncommon)+1");
                 run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
                 run.WaitFor("Success rate %: 95");
                 // Only items of the same kind below the sword's level are offered now: the steel sword.

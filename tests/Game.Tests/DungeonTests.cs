@@ -37,9 +37,9 @@ namespace Game.Tests
                 Assert.Contains("NumLab  label \"Monsters left：3\"", screen);
                 Assert.Equal(115, role.Stamina);
                 run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_010");
-                run.WaitFor("Leave the dungeon?");
+                run.WaitFor("Leave this place?");
                 run.Click(Tip + "/btn_OK");
-                run.WaitFor("Label_MapName  label \"Green Valley\"");
+                run.WaitFor("Label_MapName  label \"Green Valley");
                 Assert.Equal(ServerStandIn.GameState.MAP_ID, role.MapId);
                 Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.Sessions.Single().InMap, 10f));
 

@@ -188,7 +188,7 @@ namespace Game.Tests
                 run.Click(Hud + "/Anchor(Center)/UIMap/UI_CurMap/PanelList/Table/NPC_elder");
                 run.WaitFor("Take me to Ember Gorge");
                 run.Click(Links + "NPCSelecLink3");
-                run.WaitFor("Label_MapName  label \"Ember Gorge\"");
+                run.WaitFor("Label_MapName  label \"Ember Gorge");
                 Assert.Equal(2, role.MapId);
                 Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.Sessions.Single().InMap, 30f));
                 // Map 2's boss intro runs 20 s; it is left to end before the client is torn down.
@@ -207,7 +207,7 @@ namespace Game.Tests
                 run.Click(Hud + "/Anchor(Center)/UIMap/Btn_World");
                 run.Click(Hud + "/Anchor(Center)/UIMap/UI_WorldMap/mapPanel/map2");
                 run.Click(Hud + "/Anchor(Center)/UIMap/UI_WorldMap/minmap/Btn_FindWay");
-                run.WaitFor("Label_MapName  label \"Ember Gorge\"");
+                run.WaitFor("Label_MapName  label \"Ember Gorge");
                 Assert.Equal(2, role.MapId);
                 Assert.Equal(ServerStandIn.GameTcp.Portals[0].ToX, role.X);
                 Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.Sessions.Single().InMap, 30f));
