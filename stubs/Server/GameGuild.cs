@@ -445,9 +445,6 @@ namespace ServerStandIn
                 case ReqGuildInviteAnswerMessage m:
                     AnswerInvite(s, book.Find(m.guildid), m.inviterID, m.answer);
                     return true;
-                case ReqAlertMessage _:
-                    // The client's acknowledgement of a closed alert (ResAlert): nothing to answer.
-                    return true;
                 case ReqGuildLevelUpMessage _:
                     LevelUpGuild(s, mine);
                     return true;
