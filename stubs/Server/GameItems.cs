@@ -498,5 +498,35 @@ namespace ServerStandIn
                 Send(other, new ResPlayerRetItemIllusionMessage { playerId = role.Id, equipItem1 = weapon.modelId });
             }
         }
+
+        /// <summary>
+        /// Exp past the level cap (no q_playerexp row for the next level) becomes peak exp: while it
+        /// reaches the q_number of the peak level's q_peakednessexp row, the peak level rises and
+        /// that row's q_count peak points are given. The client hears the new peak data.
+        /// </summary>
+        private void PeakFromExp(Session s, Role r)
+        {
+            if (LevelExp().ContainsKey(r.Level + 1) || r.Exp <= 0)
+            {
+                return;
+            }
+            RoleItems items = r.Items;
+            int before = items.PeakLevel;
+            items.PeakExp += r.Exp;
+            r.Exp = 0;
+            System.Xml.Linq.XElement row;
+            while ((row = DataTable.Rows("xml_other_q_peakednessexp", "q_peakednessexp", "q_peakednessexp").Find(e => DataTable.Int(e, "q_id") == items.PeakLevel)) != null
+                && items.PeakExp >= DataTable.Int(row, "q_number"))
+            {
+                items.PeakExp -= DataTable.Int(row, "q_number");
+                items.PeakLevel++;
+                items.PeakPoints += DataTable.Int(row, "q_count");
+            }
+            if (s != null)
+            {
+                // 2 when the peak level rose: the client announces it and redraws the window.
+                Send(s, PeakInfo(r, items.PeakLevel > before ? 2 : 0, false));
+            }
+        }
     }
 }

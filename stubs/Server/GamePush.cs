@@ -57,6 +57,7 @@ namespace ServerStandIn
                     Send(s, new ResPlayerLevelUpMessage { playerId = r.Id, level = r.Level });
                 }
             }
+            PeakFromExp(s, r);
             if (s != null)
             {
                 Send(s, new ResPlayerExpChangeMessage { currentExp = r.Exp });

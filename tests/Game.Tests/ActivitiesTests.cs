@@ -157,9 +157,9 @@ namespace Game.Tests
                 run.WaitFor("label  label \"Stop Meditating\"");
                 Assert.True(role.Activities.MeditatingSince.HasValue);
                 run.Click(Meditation + "/btn/btn_X1Exp");
-                // 161100 exp: levels 2 (300) and 3 (600), the rest held.
+                // 161100 exp: levels 2 (300) and 3 (600), the rest past the level cap goes to peak exp (J34).
                 run.WaitFor("Label_Lv  label \"3\"");
-                Assert.Equal(161100 - 300 - 600, role.Exp);
+                Assert.Equal(0, role.Exp);
                 Assert.Equal(0, role.Activities.MeditationMinutes);
             }
         }

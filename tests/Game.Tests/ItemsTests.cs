@@ -196,5 +196,35 @@ namespace Game.Tests
                 Assert.Equal(start, role.CharacterModelId);
             }
         }
+
+        // J34: exp past the level cap becomes peak exp: two minutes of meditation lift the role to the cap (level 3) and a peak level, whose point the peak tab shows.
+        [Fact]
+        public void ExpPastTheLevelCapGivesAPeakLevel()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("peak34");
+                var role = run.RoleOf("peak34");
+                lock (run.Server.State) { role.Activities.MeditationMinutes = 2; }
+                const string Hud = "MainUI/Camera/Anchor/Panel";
+                run.Click(Hud + "/Anchor(Center)/UI_Menu/Btn_Meditation");
+                run.WaitFor("label_exp  label \"3580\"");
+                run.Click(Hud + "/Anchor(Center)/UI_Meditation/btn/btn_X1Exp");
+                run.WaitFor("Label_Lv  label \"3\"");
+                run.Wait(1);
+                lock (run.Server.State)
+                {
+                    Assert.Equal(0, role.Exp);
+                    Assert.Equal(1, role.Items.PeakLevel);
+                    Assert.Equal(3580 - 300 - 600 - 1000, role.Items.PeakExp);
+                    Assert.Equal(1, role.Items.PeakPoints);
+                }
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
+                run.Click(Character + "/CheckBox_ChaType/Btn_LevelLimit");
+                string screen = run.WaitFor("Value  label \"1680/2000\"");
+                Assert.Matches(@"uppoint\s+Label  label ""1""", screen);
+                Assert.Matches(@"level\s+Label  label ""1""\s+fight", screen);
+            }
+        }
     }
 }
