@@ -528,5 +528,29 @@ namespace ServerStandIn
                 Send(s, PeakInfo(r, items.PeakLevel > before ? 2 : 0, false));
             }
         }
+
+        /// <summary>Deeds that earn prestige (the introductions of q_reputation say them): killing wolves for the Town Guard, buying in shops for the Merchants' League.</summary>
+        public const int DEED_KILL = 1, DEED_TRADE = 2;
+        private static readonly (int Faction, int Deed, int What, int Points)[] PrestigeDeeds =
+        {
+            (1, DEED_KILL, 30001, 10),
+            (2, DEED_TRADE, 0, 5),
+        };
+
+        /// <summary>Adds the prestige deed DEED (on monster or goods WHAT; 0 in the rule: any) earns, up to the faction's q_reputationmax.</summary>
+        private static void PrestigeForDeed(Role role, int deed, int what)
+        {
+            foreach ((int faction, int kind, int on, int points) in PrestigeDeeds)
+            {
+                if (kind != deed || (on != 0 && on != what))
+                {
+                    continue;
+                }
+                System.Xml.Linq.XElement row = DataTable.Rows("xml_other_q_reputation", "q_reputation", "q_reputation").Find(e => DataTable.Int(e, "q_id") == faction);
+                int now;
+                role.Items.Reputation.TryGetValue(faction, out now);
+                role.Items.Reputation[faction] = Math.Min(now + points, row != null ? DataTable.Int(row, "q_reputationmax") : now + points);
+            }
+        }
     }
 }

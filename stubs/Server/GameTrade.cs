@@ -748,6 +748,7 @@ namespace ServerStandIn
                 return;
             }
             Pay(s, offer.Cost, (int)-total);
+            PrestigeForDeed(s.Role, DEED_TRADE, offer.Goods);
             Send(s, new ResShopresMessage { buyOrSale = 1 });
         }
 

@@ -226,5 +226,33 @@ namespace Game.Tests
                 Assert.Matches(@"level\s+Label  label ""1""\s+fight", screen);
             }
         }
+
+        // J35: buying in the shop earns the Merchants' League's prestige, which the prestige tab shows with the elder to fly to.
+        [Fact]
+        public void ShopPurchasesEarnMerchantsPrestige()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("pres35");
+                var role = run.RoleOf("pres35");
+                lock (run.Server.State) { role.Money = 25; }
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
+                run.Click(Center + "/UIMainMenu/UI_Package/Btn_FastShop");
+                run.WaitFor("Healing Potion");
+                run.Click(Center + "/UIMainMenu/UIShop/ShopPanel/GoodsPanel/Grid/Shop_Item00/Btn_buy");
+                run.WaitFor("AllCostNum");
+                run.Click(Center + "/UIBuy/Btn_OK");
+                run.Wait(1);
+                lock (run.Server.State)
+                {
+                    Assert.Equal(5, role.Items.Reputation[2]);
+                }
+                run.Click(Center + "/UIMainMenu/CheckBox_Menu/Check_Character");
+                run.Click(Character + "/CheckBox_ChaType/Btn_Presite");
+                string screen = run.WaitFor("Percent  label \"5/3000\"");
+                Assert.Contains("Wayname  label \"Elder Rowan\"", screen);
+
+            }
+        }
     }
 }
