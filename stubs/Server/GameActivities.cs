@@ -51,6 +51,12 @@ namespace ServerStandIn
         /// <summary>Arena: challenges bought today, and the duels fought, newest first.</summary>
         public int ArenaBought;
         public readonly List<ArenaHistoryInfo> ArenaHistory = new List<ArenaHistoryInfo>();
+        /// <summary>Mining: veins dug today, and where the role goes back to from the mine (map model id, x, z; 0 = not in the mine).</summary>
+        public int Mined;
+        public int MineReturnMap;
+        public float MineReturnX, MineReturnZ;
+        /// <summary>Worships of the champion's statue today.</summary>
+        public int Worshipped;
         /// <summary>Daily quests accepted today.</summary>
         public int DailyAccepted;
         /// <summary>Dungeons cleared (q_zone q_id) and the best stars earned in each.</summary>
@@ -139,6 +145,15 @@ namespace ServerStandIn
                     return true;
                 case ReqGetMeditationRawardMessage m:
                     ClaimMeditation(s, m.type);
+                    return true;
+                case ReqEnterFairyLandMessage m:
+                    EnterMine(s, m.mapId);
+                    return true;
+                case ReqOutFairyLandMessage _:
+                    LeaveMine(s);
+                    return true;
+                case ReqWorshipMessage m:
+                    Worship(s, m.NpcID, m.type);
                     return true;
                 case ReqActiveCallBackInfoMessage _:
                     Send(s, CallBackInfo(s.Role));
@@ -346,6 +361,134 @@ namespace ServerStandIn
             AddGoods(s, role, paid);
             PushMoney(s, role);
             Send(s, new ResActiveCallBackMessage { activeId = id });
+        }
+
+        /// <summary>The crystal mine (q_fairyland q_model 1): its map (mapconfig 60, ROOM_USAGE_MINING), shared by all
+        /// who enter; veins a role may dig a day, and the goods a vein gives (q_itemsdisplay).</summary>
+        public const int MINE_MAP = 60, MINE_DIGS = 5, MINE_ORE = 30001;
+
+        /// <summary>Into the mine from the mining window (only the mine's map is known).</summary>
+        private void EnterMine(Session s, int mapId)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            if (mapId != MINE_MAP || a.MineReturnMap != 0 || a.TowerFloor > 0)
+            {
+                Console.WriteLine("[tcp] mine " + mapId + " cannot be entered");
+                return;
+            }
+            a.MineReturnMap = role.MapModelId;
+            a.MineReturnX = role.X;
+            a.MineReturnZ = role.Z;
+            role.MapId = MINE_MAP;
+            role.MapModelId = MINE_MAP;
+            role.X = GameState.START_X;
+            role.Z = GameState.START_Z;
+            s.InMap = false;
+            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+        }
+
+        /// <summary>Out of the mine, back where the role entered it.</summary>
+        private void LeaveMine(Session s)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            if (a.MineReturnMap == 0)
+            {
+                Console.WriteLine("[tcp] not in the mine");
+                return;
+            }
+            role.MapId = a.MineReturnMap;
+            role.MapModelId = a.MineReturnMap;
+            role.X = a.MineReturnX;
+            role.Z = a.MineReturnZ;
+            a.MineReturnMap = 0;
+            s.InMap = false;
+            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+        }
+
+        /// <summary>The mine's vein (NPC service 6, GameWorld.ClickNpc): one piece of ore into the bag while digs are left today; the count left follows.</summary>
+        private void DigOre(Session s, Role role)
+        {
+            RoleActivities a = role.Activities;
+            if (a.MineReturnMap == 0 || a.Mined >= MINE_DIGS)
+            {
+                Console.WriteLine("[tcp] no vein to dig");
+                return;
+            }
+            if (!AddGoods(s, role, new List<(int, int)> { (MINE_ORE, 1) }))
+            {
+                return;
+            }
+            a.Mined++;
+            Send(s, new ResFairyLandCurrentNumMessage { currentNum = MINE_DIGS - a.Mined });
+        }
+
+        /// <summary>Worships a day; the gold (type 1) and gem (type 2) prices and the exp each pays.</summary>
+        private const int WORSHIP_MAX = 3, WORSHIP_GOLD = 1000, WORSHIP_GEMS = 10, WORSHIP_GOLD_EXP = 500, WORSHIP_GEMS_EXP = 3000;
+
+        /// <summary>The champion the statue shows: the role of the highest power (then level) other than ROLE; ROLE itself when it is alone.</summary>
+        private Role Champion(Role role)
+        {
+            Role best = null;
+            foreach (Account account in state.Accounts)
+            {
+                foreach (Role r in account.Roles)
+                {
+                    if (r != role && (best == null || r.Power > best.Power || r.Power == best.Power && r.Level > best.Level))
+                    {
+                        best = r;
+                    }
+                }
+            }
+            return best ?? role;
+        }
+
+        /// <summary>
+        /// The statue's service (NPC service 8, GameWorld.ClickNpc): the champion, the prices ("goods=n,goods=n")
+        /// and the worships left today (costnum) of the day's WORSHIP_MAX.
+        /// </summary>
+        private void WorshipInfo(Session s, Role role, long npcId)
+        {
+            Role champion = Champion(role);
+            if (champion == null)
+            {
+                Console.WriteLine("[tcp] no champion to worship");
+                return;
+            }
+            Send(s, new ResPlayerWorshipInfoMessage
+            {
+                playerID = champion.Id, playerName = champion.Name, playerlevel = champion.Level, playerjob = champion.Job,
+                playerPowerVale = champion.Power, modelId = champion.CharacterModelId, weaponModelId = 0, npcId = npcId,
+                cost = "34050=" + WORSHIP_GOLD + ",34053=" + WORSHIP_GEMS, costnum = WORSHIP_MAX - role.Activities.Worshipped, maxnum = WORSHIP_MAX,
+            });
+        }
+
+        /// <summary>Worships at the statue NPCID (within reach) while worships are left: pays gold or gems, gains exp.</summary>
+        private void Worship(Session s, long npcId, int type)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            WorldNpc statue = Npcs.Find(n => n.Id == npcId && n.MapId == role.MapId && Array.Exists(n.Services, x => x[0] == (int)NPCServiceType.Statue));
+            bool gems = type == 2;
+            if (statue == null || Math.Abs(statue.X - role.X) > 6f || Math.Abs(statue.Z - role.Z) > 6f || a.Worshipped >= WORSHIP_MAX
+                || (type != 1 && type != 2) || (gems ? role.Gold < WORSHIP_GEMS : role.Money < WORSHIP_GOLD) || Champion(role) == null)
+            {
+                Console.WriteLine("[tcp] worship refused");
+                return;
+            }
+            if (gems)
+            {
+                role.Gold -= WORSHIP_GEMS;
+            }
+            else
+            {
+                role.Money -= WORSHIP_GOLD;
+            }
+            a.Worshipped++;
+            PushMoney(s, role);
+            PushExp(s, role, gems ? WORSHIP_GEMS_EXP : WORSHIP_GOLD_EXP);
+            Send(s, new ResWorshipUpInfoMessage { costnum = WORSHIP_MAX - a.Worshipped });
         }
 
         /// <summary>Liveness tasks (q_liveness): id, points, times needed, and how often the role did it today.</summary>
@@ -1091,6 +1234,10 @@ namespace ServerStandIn
             }
             Send(s, canTake);
             Send(s, FieldBosses());
+            if (a.MineReturnMap != 0 && s.Role.MapModelId == MINE_MAP)
+            {
+                Send(s, new ResFairyLandCurrentNumMessage { currentNum = MINE_DIGS - a.Mined });
+            }
             if (a.TowerFloor > 0 && s.Role.MapModelId == TOWER_MAP)
             {
                 SendTowerCount(s);
