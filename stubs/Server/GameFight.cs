@@ -100,7 +100,7 @@ namespace ServerStandIn
         /// <summary>What each monster model drops (goods q_id, count); no entry drops nothing.</summary>
         private static readonly Dictionary<int, (int Goods, int Count)[]> MonsterDrops = new Dictionary<int, (int, int)[]>
         {
-            { WOLF, new[] { (GameState.START_POTION, 1), (40001, 1) } },
+            { WOLF, new[] { (GameState.START_POTION, 1) } },
         };
 
         private readonly List<WorldMonster> monsters = new List<WorldMonster>();
