@@ -498,5 +498,59 @@ namespace ServerStandIn
                 Send(other, new ResPlayerRetItemIllusionMessage { playerId = role.Id, equipItem1 = weapon.modelId });
             }
         }
+
+        /// <summary>
+        /// Exp past the level cap (no q_playerexp row for the next level) becomes peak exp: while it
+        /// reaches the q_number of the peak level's q_peakednessexp row, the peak level rises and
+        /// that row's q_count peak points are given. The client hears the new peak data.
+        /// </summary>
+        private void PeakFromExp(Session s, Role r)
+        {
+            if (LevelExp().ContainsKey(r.Level + 1) || r.Exp <= 0)
+            {
+                return;
+            }
+            RoleItems items = r.Items;
+            int before = items.PeakLevel;
+            items.PeakExp += r.Exp;
+            r.Exp = 0;
+            System.Xml.Linq.XElement row;
+            while ((row = DataTable.Rows("xml_other_q_peakednessexp", "q_peakednessexp", "q_peakednessexp").Find(e => DataTable.Int(e, "q_id") == items.PeakLevel)) != null
+                && items.PeakExp >= DataTable.Int(row, "q_number"))
+            {
+                items.PeakExp -= DataTable.Int(row, "q_number");
+                items.PeakLevel++;
+                items.PeakPoints += DataTable.Int(row, "q_count");
+            }
+            if (s != null)
+            {
+                // 2 when the peak level rose: the client announces it and redraws the window.
+                Send(s, PeakInfo(r, items.PeakLevel > before ? 2 : 0, false));
+            }
+        }
+
+        /// <summary>Deeds that earn prestige (the introductions of q_reputation say them): killing wolves for the Town Guard, buying in shops for the Merchants' League.</summary>
+        public const int DEED_KILL = 1, DEED_TRADE = 2;
+        private static readonly (int Faction, int Deed, int What, int Points)[] PrestigeDeeds =
+        {
+            (1, DEED_KILL, 30001, 10),
+            (2, DEED_TRADE, 0, 5),
+        };
+
+        /// <summary>Adds the prestige deed DEED (on monster or goods WHAT; 0 in the rule: any) earns, up to the faction's q_reputationmax.</summary>
+        private static void PrestigeForDeed(Role role, int deed, int what)
+        {
+            foreach ((int faction, int kind, int on, int points) in PrestigeDeeds)
+            {
+                if (kind != deed || (on != 0 && on != what))
+                {
+                    continue;
+                }
+                System.Xml.Linq.XElement row = DataTable.Rows("xml_other_q_reputation", "q_reputation", "q_reputation").Find(e => DataTable.Int(e, "q_id") == faction);
+                int now;
+                role.Items.Reputation.TryGetValue(faction, out now);
+                role.Items.Reputation[faction] = Math.Min(now + points, row != null ? DataTable.Int(row, "q_reputationmax") : now + points);
+            }
+        }
     }
 }

@@ -196,5 +196,63 @@ namespace Game.Tests
                 Assert.Equal(start, role.CharacterModelId);
             }
         }
+
+        // J34: exp past the level cap becomes peak exp: two minutes of meditation lift the role to the cap (level 3) and a peak level, whose point the peak tab shows.
+        [Fact]
+        public void ExpPastTheLevelCapGivesAPeakLevel()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("peak34");
+                var role = run.RoleOf("peak34");
+                lock (run.Server.State) { role.Activities.MeditationMinutes = 2; }
+                const string Hud = "MainUI/Camera/Anchor/Panel";
+                run.Click(Hud + "/Anchor(Center)/UI_Menu/Btn_Meditation");
+                run.WaitFor("label_exp  label \"3580\"");
+                run.Click(Hud + "/Anchor(Center)/UI_Meditation/btn/btn_X1Exp");
+                run.WaitFor("Label_Lv  label \"3\"");
+                run.Wait(1);
+                lock (run.Server.State)
+                {
+                    Assert.Equal(0, role.Exp);
+                    Assert.Equal(1, role.Items.PeakLevel);
+                    Assert.Equal(3580 - 300 - 600 - 1000, role.Items.PeakExp);
+                    Assert.Equal(1, role.Items.PeakPoints);
+                }
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
+                run.Click(Character + "/CheckBox_ChaType/Btn_LevelLimit");
+                string screen = run.WaitFor("Value  label \"1680/2000\"");
+                Assert.Matches(@"uppoint\s+Label  label ""1""", screen);
+                Assert.Matches(@"level\s+Label  label ""1""\s+fight", screen);
+            }
+        }
+
+        // J35: buying in the shop earns the Merchants' League's prestige, which the prestige tab shows with the elder to fly to.
+        [Fact]
+        public void ShopPurchasesEarnMerchantsPrestige()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("pres35");
+                var role = run.RoleOf("pres35");
+                lock (run.Server.State) { role.Money = 25; }
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
+                run.Click(Center + "/UIMainMenu/UI_Package/Btn_FastShop");
+                run.WaitFor("Healing Potion");
+                run.Click(Center + "/UIMainMenu/UIShop/ShopPanel/GoodsPanel/Grid/Shop_Item00/Btn_buy");
+                run.WaitFor("AllCostNum");
+                run.Click(Center + "/UIBuy/Btn_OK");
+                run.Wait(1);
+                lock (run.Server.State)
+                {
+                    Assert.Equal(5, role.Items.Reputation[2]);
+                }
+                run.Click(Center + "/UIMainMenu/CheckBox_Menu/Check_Character");
+                run.Click(Character + "/CheckBox_ChaType/Btn_Presite");
+                string screen = run.WaitFor("Percent  label \"5/3000\"");
+                Assert.Contains("Wayname  label \"Elder Rowan\"", screen);
+
+            }
+        }
     }
 }
