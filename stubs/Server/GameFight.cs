@@ -32,7 +32,7 @@ namespace ServerStandIn
         public DateTime NextBlow;
     }
 
-    /// <summary>Goods lying on the ground after a kill, kept for the role (or team) that may pick them up.</summary>
+    /// <summary>Goods lying on the ground after a kill, kept for the role that may pick them up.</summary>
     public sealed class GroundDrop
     {
         public long Id;
@@ -43,8 +43,6 @@ namespace ServerStandIn
         public float X, Z;
         /// <summary>Roles that see it and may pick it up.</summary>
         public readonly List<long> Owners = new List<long>();
-        /// <summary>A team's drop being rolled for: no one picks it up until the roll ends.</summary>
-        public bool Rolling;
     }
 
     /// <summary>A team's roll for one drop: who may roll, what each rolled (0 = gave up), and when it ends.</summary>
@@ -85,7 +83,7 @@ namespace ServerStandIn
         /// <summary>A row of the client's skill table (skill_basic.xml): range and MP cost.</summary>
         private sealed class SkillRow
         {
-            public int Id, Level, MaxLevel, Job;
+            public int Id, Level, Job;
             /// <summary>q_default_study 1: every role of its class knows it from the start.</summary>
             public bool Default;
             public float Range;
@@ -150,7 +148,7 @@ namespace ServerStandIn
             {
                 SkillRow row = new SkillRow
                 {
-                    Id = IntAt(e, "q_skillID"), MaxLevel = Math.Max(1, IntAt(e, "q_max_level")), Range = IntAt(e, "q_range_limit"),
+                    Id = IntAt(e, "q_skillID"), Range = IntAt(e, "q_range_limit"),
                     NeedMp = IntAt(e, "q_need_mp"), Job = IntAt(e, "q_skill_job"), Default = IntAt(e, "q_default_study") == 1,
                 };
                 string key = (string)e.Attribute("q_skillID_q_grade");
@@ -452,8 +450,6 @@ namespace ServerStandIn
             m.Dead = true;
             m.TargetRole = 0;
             m.RespawnAt = DateTime.UtcNow.AddSeconds(RESPAWN_SECONDS);
-            ResRoundObjectsMessage gone = new ResRoundObjectsMessage();
-            gone.monstersIds.Add(m.Id);
             foreach (Session other in InMapLine(m.MapId, m.Line))
             {
                 Send(other, new ResMonsterDieMessage { monsterId = m.Id });
@@ -620,7 +616,7 @@ namespace ServerStandIn
         {
             foreach (PickUpObject p in m.pickuplist)
             {
-                GroundDrop d = drops.Find(x => x.Id == p.gID && x.Owners.Contains(role.Id) && !x.Rolling && x.MapId == role.MapId);
+                GroundDrop d = drops.Find(x => x.Id == p.gID && x.Owners.Contains(role.Id) && x.MapId == role.MapId);
                 if (d == null || Distance(role.X, role.Z, d.X, d.Z) > PICKUP_REACH || !AddGoods(s, role, new List<(int, int)> { (d.ModelId, d.Count) }))
                 {
                     continue;
@@ -670,11 +666,11 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Each half second: rolls whose time is up end; dead monsters whose time is up come back at home; a living monster
-        /// fights the role that hit it (running up to it within MONSTER_CHASE) or the first living
-        /// role within MONSTER_REACH, one blow of
-        /// its level's strength every MONSTER_BLOW_SECONDS (GameWorld's HitRole), and forgets a
-        /// role that is dead, gone or out of reach.
+        /// Each half second: rolls whose time is up end; dead monsters whose time is up come back at
+        /// home (under a new id); a living monster fights the role that hit it (running up to it
+        /// within MONSTER_CHASE) or the first living role within MONSTER_REACH, a blow of 5 + 5 a
+        /// level every MONSTER_BLOW_SECONDS (GameWorld's HitRole), and forgets a role that is dead,
+        /// gone or out of reach.
         /// </summary>
         private void FightTick()
         {
@@ -691,6 +687,8 @@ namespace ServerStandIn
                     {
                         if (m.Respawns && now >= m.RespawnAt)
                         {
+                            // A new entity: the client drops the dead one by itself, in its own time.
+                            m.Id = nextMonsterId++;
                             m.Dead = false;
                             m.Hp = m.MaxHp;
                             m.X = m.HomeX;

@@ -105,6 +105,10 @@ namespace ServerStandIn
 
         public void Stop()
         {
+            if (fightTimer != null)
+            {
+                fightTimer.Dispose();
+            }
             if (listener != null)
             {
                 listener.Stop();

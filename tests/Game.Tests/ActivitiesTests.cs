@@ -505,7 +505,7 @@ namespace Game.Tests
                 run.WaitFor("NPC_elder  toggle off");
                 run.Click(HUD + "/Anchor(Center)/UIMap/UI_CurMap/PanelList/Table/NPC_elder");
                 run.WaitFor("Label  label \"Thinning the Pack\"");
-                run.Click(HUD + "/Anchor(Center)/UI_07TaskNPC/TaskMenu_01/Task_Group/UiGrid/NPCSelecLink4");
+                run.Click(HUD + "/Anchor(Center)/UI_07TaskNPC/TaskMenu_01/Task_Group/UiGrid/NPCSelecLink6");
                 string screen = run.WaitFor("The pack has grown too large. Hunt five wolves.");
                 Assert.Contains("Label  label \"Accept\"", screen);
                 run.Click(HUD + "/Anchor(Center)/UI_07TaskNPC/TaskMenu_02/Btn_OK");

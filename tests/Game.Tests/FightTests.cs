@@ -49,7 +49,7 @@ namespace Game.Tests
             return role.Bag.Where(i => i.modelId == ServerStandIn.GameState.START_POTION).Sum(i => i.count);
         }
 
-        // J10: a learned skill put on the bar kills a wolf in two blows (its HP on screen falls),
+        // J10: a learned skill put on the bar starts a fight that kills a wolf (its HP on screen falls),
         // its drop goes into the bag and the quest tracker counts the kill.
         [Fact]
         public void ALearnedSkillKillsAWolfWhoseDropIsPickedUp()
@@ -68,9 +68,9 @@ namespace Game.Tests
                 run.WaitFor("Sprit_Icon  sprite \"Skill_1002\"");
                 Drag(100, 70, 2);
                 run.Click(Skills + "/Item_Skill2");
-                run.WaitFor("HpLabel  label \"30\"");
-                run.Wait(3.2f);
-                run.Click(Skills + "/Item_Skill2");
+                // The skill's blow starts the basic attacks on the wolf: its HP on screen falls
+                // from 90 by 30 a blow until it dies.
+                Assert.True(EngineDriver.RunUntil(() => run.Screen().Contains("HpLabel  label \"30\"") || run.Screen().Contains("HpLabel  label \"60\""), 10f));
                 run.WaitFor("Slay wolves(1/3)");
                 Assert.True(EngineDriver.RunUntil(() => { lock (run.Server.State) return Potions(role) == 6; }, 10f));
                 Assert.Equal(30, role.Exp);
