@@ -387,17 +387,18 @@ namespace Game.Tests
                 }
                 const string Inlay = Forge + "/04UIInlay";
                 run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_StrengthenInfo");
-                run.WaitFor("Icon_Ruby");
+                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
+                run.WaitFor("Icon_Sword");
                 run.Click(Grid + "/Box_PackageItem0");
                 run.WaitFor("Iron Sword");
                 run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
                 run.WaitFor("numlabel  label \"1/1\"");
                 run.Click(Inlay + "/Btn_Bore");
                 run.WaitFor("numlabel  label \"0/2\"");
-                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
-                var ruby = role.Bag.Single(i => i.modelId == 40001);
-                run.Click(Grid + "/Box_PackageItem" + ruby.gridId);
-                run.WaitFor("Ruby");
+                run.Click(Menu + "/UI_Package/CheckType/Btn_MagicStone");
+                run.WaitFor("Icon_Ruby");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("A gem that adds attack");
                 run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
                 run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
                 run.WaitFor("lable  label \"Ruby\"");
@@ -406,8 +407,8 @@ namespace Game.Tests
                 Assert.Equal(1, role.Bag.Single(i => i.modelId == 40001).count);
                 Assert.DoesNotContain(role.Bag, i => i.modelId == 30001);
                 // A second ruby: the client refuses a gem of a kind already inlaid.
-                run.Click(Grid + "/Box_PackageItem" + ruby.gridId);
-                run.WaitFor("Ruby");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("A gem that adds attack");
                 run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
                 run.WaitFor("A gem of that kind is already inlaid.");
                 run.Click(Inlay + "/Btn_0");
@@ -440,7 +441,7 @@ namespace Game.Tests
                 run.Click(Menu + "/CheckBox_Menu/Check_Forge");
                 run.Click(Forge + "/CheckBoxList/Grid/Btn_Compose");
                 run.Click(Grid + "/Box_PackageItem0");
-                run.WaitFor("Ruby");
+                run.WaitFor("A gem that adds attack");
                 run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
                 run.WaitFor("lable  label \"Flawless Ruby+2\"");
                 Assert.Contains("numlabel  label \"200\"", Block(run, "05UICompose"));
@@ -492,7 +493,7 @@ namespace Game.Tests
                 run.Click(Forge + "/CheckBoxList/Grid/Btn_Transmit");
                 run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
                 run.Click(Grid + "/Box_PackageItem0");
-                run.WaitFor("Name: Iron Sword+1");
+                run.WaitFor("Name: Iron Sword (Uncommon)+1");
                 run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
                 run.WaitFor("Success rate %: 95");
                 // Only items of the same kind below the sword's level are offered now: the steel sword.
@@ -513,6 +514,114 @@ namespace Game.Tests
                 Assert.Equal(15, role.Gold);
                 Assert.Contains("Label  label \"1\"", Block(run, "07Transmit/ObjectRight"));
                 Assert.Contains("Label  label \"\"", Block(run, "07Transmit/ObjectLeft"));
+            }
+        }
+
+        // J27: the decompose tab refuses an empty run, then breaks both swords down into essence.
+        [Fact]
+        public void DecomposeTurnsSwordsIntoEssence()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr27");
+                var role = run.RoleOf("chr27");
+                lock (run.Server.State)
+                {
+                    run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new List<(int, int)> { (10002, 1) });
+                }
+                const string Reslove = Forge + "/06UIReslove";
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_SteelSword");
+                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
+                run.Click(Forge + "/CheckBoxList/Grid/Btn_Reslove");
+                run.WaitFor("numlabel  label \"0\"");
+                run.Click(Reslove + "/Btn_Reslove");
+                run.WaitFor("Put in the equipment to decompose first.");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.Click(Grid + "/Box_PackageItem1");
+                Assert.Contains("Icon_SteelSword", Block(run, "06UIReslove/Box_PackageItem1"));
+                run.Click(Reslove + "/Btn_Reslove");
+                run.WaitFor("numlabel  label \"50\"");
+                Assert.DoesNotContain(role.Bag, i => i.modelId == ServerStandIn.GameState.START_SWORD || i.modelId == 10002);
+                Assert.Equal(50, role.Trade.Currency(com.game.proto.MoneyType.Essence1));
+                Assert.DoesNotContain("Icon_SteelSword", Block(run, "06UIReslove"));
+            }
+        }
+
+        // J30: the steel sword's tip offers its look to the worn weapon (refused while none is worn); the iron sword takes it, then the illusion comes off again.
+        [Fact]
+        public void IllusionGivesWeaponAnotherLook()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr30");
+                var role = run.RoleOf("chr30");
+                lock (run.Server.State)
+                {
+                    role.Money = 200;
+                    run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new List<(int, int)> { (10002, 1) });
+                }
+                const string Magc = Tips + "/UIMagicChange";
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
+                run.WaitFor("Icon_SteelSword");
+                var steel = role.Bag.Single(i => i.modelId == 10002);
+                run.Click(Grid + "/Box_PackageItem" + steel.gridId);
+                run.WaitFor("Label  label \"Illusion\"");
+                run.Click(Tips + "/UIGoodsInfo/Btn_MagChange");
+                run.WaitFor("Put on a weapon");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_Close");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("\"Put on\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("Icon_Sword", 5);
+                run.Wait(1);
+                run.Click(Grid + "/Box_PackageItem" + steel.gridId);
+                run.WaitFor("Label  label \"Illusion\"");
+                run.Click(Tips + "/UIGoodsInfo/Btn_MagChange");
+                run.WaitFor("Give Iron Sword the look of Steel Sword?");
+                Assert.Contains("MoneyLabel  label \"100\"", Block(run, "UIMagicChange"));
+                run.Click(Magc + "/Btn_OK");
+                run.Wait(1);
+                Assert.Equal(10002, role.Items.WeaponIllusion);
+                Assert.Equal(100, role.Money);
+                Assert.DoesNotContain(role.Bag, i => i.modelId == 10002);
+                run.Click(Character + "/UI_CharacterEquip/EquipBox_Group/Box_Equip_Weapon");
+                run.WaitFor("MagcLabel  label \"Look: Steel Sword\"");
+                run.Click(Tips + "/UIGoodsInfo/Btn_MagChange");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.Wait(1);
+                Assert.Equal(0, role.Items.WeaponIllusion);
+                run.Click(Character + "/UI_CharacterEquip/EquipBox_Group/Box_Equip_Weapon");
+                run.WaitFor("MagcLabel  label \"Look: its own\"");
+            }
+        }
+
+        // J29: the gem-transfer tab opens with both slots empty and gold chosen; the window has no action of its own.
+        [Fact]
+        public void GemTransferTabShowsEmptySlots()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("chr29");
+                var role = run.RoleOf("chr29");
+                lock (run.Server.State)
+                {
+                    run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new List<(int, int)> { (40001, 2) });
+                }
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_Ruby");
+                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
+                run.Click(Forge + "/CheckBoxList/Grid/Btn_Stoneadd");
+                run.WaitFor("08StoneAdd");
+                string tab = Block(run, "08StoneAdd");
+                Assert.Contains("CheckCom  toggle on", tab);
+                Assert.Contains("CheckGem  toggle off", tab);
+                Assert.DoesNotContain("SpriteIcon", tab);
+                // Its package view lists the gems only.
+                string bag = Block(run, "UI_Package/PackageGrid");
+                Assert.Contains("Icon_Ruby", Block(run, "PackageGrid/Box_PackageItem0"));
+                Assert.DoesNotContain("Icon_Sword", bag);
+                Assert.DoesNotContain("Icon_Potion", bag);
             }
         }
     }
