@@ -10,8 +10,9 @@ namespace ServerStandIn
     /// <summary>A role's dungeon state (GameDungeons.cs).</summary>
     public class RoleDungeons
     {
-        /// <summary>The zone (q_zone q_id) the role is in, 0 outside; its instance ends at ZoneEnds (ms since 1970).</summary>
+        /// <summary>The zone (q_zone q_id) the role is in, 0 outside; its instance (map id) ends at ZoneEnds (ms since 1970).</summary>
         public int Zone;
+        public long ZoneMapId;
         public long ZoneEnds;
         /// <summary>Where the role stood before it entered, where leaving takes it back.</summary>
         public long BackMapId;
@@ -137,6 +138,7 @@ namespace ServerStandIn
             d.BackX = role.X;
             d.BackZ = role.Z;
             role.MapId = nextZoneInstance++;
+            d.ZoneMapId = role.MapId;
             role.MapModelId = zone.MapModelId;
             role.X = GameState.START_X;
             role.Z = GameState.START_Z;
@@ -157,10 +159,19 @@ namespace ServerStandIn
             }
         }
 
-        /// <summary>Once the role's dungeon map has loaded: the room's time left and its monsters.</summary>
+        /// <summary>
+        /// Once the role's dungeon map has loaded: the room's time left and its monsters. A role that
+        /// left its dungeon another way (back to town, revived in town) is out of it: its monsters go.
+        /// </summary>
         private void DungeonOnEnterMap(Session s)
         {
-            if (s.Role.Dungeons.Zone != 0)
+            RoleDungeons d = s.Role.Dungeons;
+            if (d.Zone != 0 && s.Role.MapId != d.ZoneMapId)
+            {
+                d.Zone = 0;
+                monsters.RemoveAll(m => m.MapId == d.ZoneMapId);
+            }
+            if (d.Zone != 0)
             {
                 ZoneTimer(s, s.Role);
             }
@@ -209,8 +220,7 @@ namespace ServerStandIn
         {
             RoleDungeons d = role.Dungeons;
             d.Zone = 0;
-            long instance = role.MapId;
-            monsters.RemoveAll(m => m.MapId == instance);
+            monsters.RemoveAll(m => m.MapId == d.ZoneMapId);
             role.MapId = d.BackMapId;
             role.MapModelId = d.BackMapModelId;
             role.X = d.BackX;
