@@ -203,9 +203,15 @@ namespace Game.Tests
             {
                 run.EnterGame("acc1");
                 var role = run.RoleOf("acc1");
+                // A long way is ridden: the role gets on its horse first, once the server's mount has arrived.
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => UnitySingleton<DataManager>.Instance.CurMountList.ID > 0, 30f));
+                run.Click(Hud + "/Anchor(BottomRight)/PlaneToRight/Btn_Mount");
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => PlayerManager.Instance.GetMainPlayer().RState == RoleState.State_Mount, 10f));
                 run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/TouchMini");
+                run.WaitFor("NPC_elder  toggle off");
                 run.Click(Hud + "/Anchor(Center)/UIMap/Btn_World");
                 run.Click(Hud + "/Anchor(Center)/UIMap/UI_WorldMap/mapPanel/map2");
+                run.WaitFor("VIP flights left");
                 run.Click(Hud + "/Anchor(Center)/UIMap/UI_WorldMap/minmap/Btn_FindWay");
                 run.WaitFor("Label_MapName  label \"Ember Gorge\"");
                 Assert.Equal(2, role.MapId);
