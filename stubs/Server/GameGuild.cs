@@ -25,6 +25,10 @@ namespace ServerStandIn
         /// <summary>Today's prayers (kinds 1-3): prayed, and its reward claimed.</summary>
         public readonly bool[] Prayed = new bool[GuildBook.PRAYERS.Length];
         public readonly bool[] PrayClaimed = new bool[GuildBook.PRAYERS.Length];
+        /// <summary>Money tree: waterings today, when the next one may come (ms since 1970), the full tree's reward claimed.</summary>
+        public int Waterings;
+        public long WaterCooling;
+        public bool TreeClaimed;
         /// <summary>The member claimed the guild buff today.</summary>
         public bool BuffClaimed;
         /// <summary>Today's five cards of the draw-card game: goods drawn at each position (0 = face down) and how many.</summary>
@@ -47,6 +51,11 @@ namespace ServerStandIn
         public readonly List<Role> Applicants = new List<Role>();
         /// <summary>Building type (1-6, the guild window's Btn_building0-5) to its level; all start built at level 1.</summary>
         public readonly SortedDictionary<int, int> Buildings = new SortedDictionary<int, int> { { 1, 1 }, { 2, 1 }, { 3, 1 }, { 4, 1 }, { 5, 1 }, { 6, 1 } };
+        /// <summary>Guild bosses (q_guildboss q_BOSSid) called today, and the one of them standing in the territory (its monster).</summary>
+        public readonly HashSet<int> BossesCalled = new HashSet<int>();
+        public WorldMonster Boss;
+        /// <summary>Heirloom-house draws made today.</summary>
+        public int HouseDraws;
         /// <summary>Roles invited and not yet answered (role ids).</summary>
         public readonly HashSet<long> Invited = new HashSet<long>();
 
@@ -208,6 +217,38 @@ namespace ServerStandIn
         /// in gold coins), the contribution it earns, and the potions its reward gives.
         /// </summary>
         public static readonly (int price, int contribution, int potions)[] PRAYERS = { (1000, 10, 1), (5000, 60, 2), (20, 300, 3) };
+        /// <summary>
+        /// The heirloom house (q_characterhouse): a draw costs HOUSE_COST times the guild level in
+        /// funds, a guild draws its level + 1 times a day, and the ten goods of a draw.
+        /// </summary>
+        public const long HOUSE_COST = 1000;
+        public static readonly (int, int)[] HouseGoods =
+        {
+            (GameState.START_SWORD, 1), (GameState.START_POTION, 1), (GameState.START_POTION, 2), (GameState.START_QUICK_POTION, 1), (GameState.START_POTION, 3),
+            (GameState.START_QUICK_POTION, 2), (GameState.START_POTION, 4), (GameState.START_QUICK_POTION, 3), (GameState.START_POTION, 5), (GameState.START_QUICK_POTION, 4),
+        };
+        /// <summary>
+        /// Money tree (a level-3 activity): waterings a member makes a day (which fill its tree),
+        /// the wait after one, the gold one gives, the diamonds that skip the wait, and the gold of
+        /// the full tree.
+        /// </summary>
+        public const int TREE_WATERINGS = 3;
+        public const int TREE_COOLING_MS = 10000;
+        public const int TREE_GOLD = 500;
+        public const int TREE_SKIP_GEMS = 5;
+        public const int TREE_FULL_GOLD = 3000;
+        /// <summary>
+        /// The guild territory (q_zone 401, map model 61, SCENETYPE.ROOM_GUILD_BOSS): one instance a
+        /// guild (map id GUILD_MAP_BASE + guild id), where the leader calls the guild's bosses
+        /// (q_guildboss: monster id and the guild funds a call costs), each once a day.
+        /// </summary>
+        public const int GUILD_ZONE = 401;
+        public const int GUILD_MAP_MODEL = 61;
+        public const long GUILD_MAP_BASE = 6000000;
+        public static readonly (int Boss, long Cost)[] GuildBosses = { (30101, 2000), (30102, 5000) };
+        public const float BOSS_X = 16f, BOSS_Z = 16f;
+        /// <summary>Where each role stood before it entered its guild's territory (role id to map id, model, x, z).</summary>
+        public readonly Dictionary<long, (long, int, float, float)> TerritoryBack = new Dictionary<long, (long, int, float, float)>();
         /// <summary>Cards of the draw-card game, and the goods (q_goods id, count) a card may show.</summary>
         public const int CARDS = 5;
         public static readonly (int, int)[] CardGoods = { (GameState.START_POTION, 1), (GameState.START_POTION, 3), (GameState.START_QUICK_POTION, 1), (GameState.START_QUICK_POTION, 2) };
@@ -304,6 +345,9 @@ namespace ServerStandIn
         public const int GUILD_LEVEL_FUNDS = 997005;
         public const int GUILD_BUILD_FUNDS = 997006;
         public const int GUILD_BUFF_CLAIMED = 997007;
+        public const int GUILD_HOUSE_FUNDS = 997008;
+        public const int GUILD_HOUSE_USED = 997009;
+        public const int GUILD_BOSS_FUNDS = 997011;
 
         /// <summary>Answers MSG when it is one of this part's requests; false leaves it to the others.</summary>
         private bool HandleGuild(Session s, object msg)
@@ -401,9 +445,6 @@ namespace ServerStandIn
                 case ReqGuildInviteAnswerMessage m:
                     AnswerInvite(s, book.Find(m.guildid), m.inviterID, m.answer);
                     return true;
-                case ReqAlertMessage _:
-                    // The client's acknowledgement of a closed alert (ResAlert): nothing to answer.
-                    return true;
                 case ReqGuildLevelUpMessage _:
                     LevelUpGuild(s, mine);
                     return true;
@@ -419,6 +460,34 @@ namespace ServerStandIn
                 case ReqShopBuyMessage m:
                     // Only the guild shop's purchases come here (GameTrade leaves them).
                     GuildShopBuy(s, mine, m.shopID, m.shopCount);
+                    return true;
+                case ReqGuildCharacterHouseCountMessage _:
+                    if (mine != null)
+                    {
+                        Send(s, new ResGuildCharacterHouseMessage { number = mine.HouseDraws });
+                    }
+                    return true;
+                case ReqGuildCharacterHouseMessage m:
+                    HouseDraw(s, mine, m.type);
+                    return true;
+                case ReqGuildMoneyTreeMessage m:
+                    MoneyTree(s, mine, m.type);
+                    return true;
+                case ReqEnterGuildZoneMessage m:
+                    EnterTerritory(s, mine, m.zoneModelId);
+                    return true;
+                case ReqOutZoneMessage _:
+                    // Only reaches here from the guild territory (GameDungeons answers it in its dungeons).
+                    LeaveTerritory(s);
+                    return true;
+                case ReqShowBossListMessage _:
+                    if (mine != null)
+                    {
+                        Send(s, BossList(mine));
+                    }
+                    return true;
+                case ReqCallBossMessage m:
+                    CallBoss(s, mine, m.bossModelId);
                     return true;
                 case ReqGuildBuffMessage _:
                     ClaimBuff(s, mine);
@@ -859,7 +928,16 @@ namespace ServerStandIn
             }
             g.Applicants.Remove(applicant);
             SendToOfficers(g, Applicants(2, applicant));
-            if (!agreed || state.Guilds.Of(applicant.Id) != null)
+            if (!agreed)
+            {
+                // Turned down: the applicant's guild list no longer shows it applied.
+                foreach (Session other in Sessions.FindAll(o => o.Role == applicant))
+                {
+                    Send(other, new ResGuildRemoveJoinMessage { guildId = g.Id });
+                }
+                return;
+            }
+            if (state.Guilds.Of(applicant.Id) != null)
             {
                 return;
             }
@@ -1034,6 +1112,175 @@ namespace ServerStandIn
                 myContributegoldToday = me.GoldToday, myContributestoneToday = me.StoneToday,
             });
             Send(s, new ResShopresMessage { buyOrSale = 1 });
+        }
+
+        /// <summary>
+        /// The leader draws an heirloom for a member (type 1 the top contributor, 2 an online
+        /// member picked at random), paid from the guild funds; the goods go into the winner's bag
+        /// and every member hears who won what. Type 3 (the window's draw shown or closed) only
+        /// asks for the count.
+        /// </summary>
+        private void HouseDraw(Session s, Guild g, int type)
+        {
+            GuildMember me = g != null ? g.Member(s.Role.Id) : null;
+            if (me == null)
+            {
+                return;
+            }
+            if (type != 1 && type != 2 || me.Job != GuildMember.LEADER)
+            {
+                Send(s, new ResGuildCharacterHouseMessage { number = g.HouseDraws });
+                return;
+            }
+            long cost = GuildBook.HOUSE_COST * g.Level;
+            if (g.HouseDraws >= g.Level + 1 || g.Money < cost)
+            {
+                Send(s, new ResAlertMessage { index = g.Money < cost ? GUILD_HOUSE_FUNDS : GUILD_HOUSE_USED });
+                return;
+            }
+            GuildMember winner = null;
+            if (type == 1)
+            {
+                foreach (GuildMember m in g.Members)
+                {
+                    winner = winner == null || m.Contribute > winner.Contribute ? m : winner;
+                }
+            }
+            else
+            {
+                List<GuildMember> online = g.Members.FindAll(m => IsOnline(m.Role));
+                winner = online[state.Guilds.Dice.Next(online.Count)];
+            }
+            (int goods, int count) = GuildBook.HouseGoods[state.Guilds.Dice.Next(GuildBook.HouseGoods.Length)];
+            if (!AddGoods(SessionOf(winner.Role), winner.Role, new List<(int, int)> { (goods, count) }))
+            {
+                return;
+            }
+            g.Money -= cost;
+            g.HouseDraws++;
+            SendToMembers(g, new ResGuildCharacterHouseMessage { number = g.HouseDraws, playerName = winner.Role.Name, goodsindex = goods, goodsnumber = count });
+        }
+
+        /// <summary>
+        /// The money tree: type 1 waters it (gold for the member, a wait before the next), type 2
+        /// skips the wait for diamonds, type 3 takes the gold of the full tree once a day. The
+        /// reply (type 1 after a watering) carries the tree.
+        /// </summary>
+        private void MoneyTree(Session s, Guild g, int type)
+        {
+            GuildMember me = g != null ? g.Member(s.Role.Id) : null;
+            if (me == null || g.Level < GuildBook.TopLevel)
+            {
+                return;
+            }
+            Role role = s.Role;
+            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            int replyType = 0;
+            if (type == 1 && me.Waterings < GuildBook.TREE_WATERINGS && me.WaterCooling <= now)
+            {
+                me.Waterings++;
+                me.WaterCooling = me.Waterings < GuildBook.TREE_WATERINGS ? now + GuildBook.TREE_COOLING_MS : 0;
+                role.Money += GuildBook.TREE_GOLD;
+                PushMoney(s, role);
+                replyType = 1;
+            }
+            else if (type == 2 && me.WaterCooling > now)
+            {
+                if (role.Gold < GuildBook.TREE_SKIP_GEMS)
+                {
+                    Send(s, new ResAlertMessage { index = GUILD_NOT_ENOUGH });
+                    return;
+                }
+                role.Gold -= GuildBook.TREE_SKIP_GEMS;
+                me.WaterCooling = 0;
+                PushMoney(s, role);
+            }
+            else if (type == 3 && me.Waterings >= GuildBook.TREE_WATERINGS && !me.TreeClaimed)
+            {
+                me.TreeClaimed = true;
+                role.Money += GuildBook.TREE_FULL_GOLD;
+                PushMoney(s, role);
+            }
+            Send(s, new ResGuildMoneyTreeMessage { type = replyType, MoneyTree = Tree(me) });
+        }
+
+        private static TradeMoneyTree Tree(GuildMember me)
+        {
+            return new TradeMoneyTree
+            {
+                WaterNum = me.Waterings, WaterVaule = me.Waterings, MaxWaterNum = GuildBook.TREE_WATERINGS,
+                CoolingTime = me.WaterCooling, RewardGold = GuildBook.TREE_GOLD, StoneNum = GuildBook.TREE_SKIP_GEMS,
+                IsGetReward = me.TreeClaimed ? 1 : 0,
+            };
+        }
+
+        /// <summary>A member goes to its guild's territory (the guild zone's map), leaving its place to come back to.</summary>
+        private void EnterTerritory(Session s, Guild g, int zone)
+        {
+            Role role = s.Role;
+            if (g == null || zone != GuildBook.GUILD_ZONE || role.MapModelId == GuildBook.GUILD_MAP_MODEL || role.Dungeons.Zone != 0)
+            {
+                return;
+            }
+            state.Guilds.TerritoryBack[role.Id] = (role.MapId, role.MapModelId, role.X, role.Z);
+            role.MapId = GuildBook.GUILD_MAP_BASE + g.Id;
+            role.MapModelId = GuildBook.GUILD_MAP_MODEL;
+            role.X = GameState.START_X;
+            role.Z = GameState.START_Z;
+            s.InMap = false;
+            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+        }
+
+        /// <summary>Back from the territory to where the role stood before.</summary>
+        private void LeaveTerritory(Session s)
+        {
+            Role role = s.Role;
+            (long, int, float, float) back;
+            if (role.MapModelId != GuildBook.GUILD_MAP_MODEL || !state.Guilds.TerritoryBack.TryGetValue(role.Id, out back))
+            {
+                return;
+            }
+            state.Guilds.TerritoryBack.Remove(role.Id);
+            (role.MapId, role.MapModelId, role.X, role.Z) = back;
+            s.InMap = false;
+            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+        }
+
+        /// <summary>The guild's bosses and their state (Guildboss.BossState: 0 fighting, 1 killed, 2 may be called).</summary>
+        private ResShowBossListMessage BossList(Guild g)
+        {
+            ResShowBossListMessage res = new ResShowBossListMessage();
+            foreach ((int boss, long cost) in GuildBook.GuildBosses)
+            {
+                int st = !g.BossesCalled.Contains(boss) ? 2 : g.Boss != null && g.Boss.ModelId == boss && !g.Boss.Dead ? 0 : 1;
+                res.BossInfo.Add(new BossInfo { boosid = boss, state = st });
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// The leader, in the territory, calls boss BOSSID (once a day, for its cost from the guild
+        /// funds, while no other stands): it appears in the territory for the members there to fight.
+        /// </summary>
+        private void CallBoss(Session s, Guild g, int bossId)
+        {
+            GuildMember me = g != null ? g.Member(s.Role.Id) : null;
+            int i = Array.FindIndex(GuildBook.GuildBosses, b => b.Boss == bossId);
+            if (me == null || i < 0 || me.Job != GuildMember.LEADER || s.Role.MapId != GuildBook.GUILD_MAP_BASE + g.Id
+                || g.BossesCalled.Contains(bossId) || g.Boss != null && !g.Boss.Dead)
+            {
+                return;
+            }
+            long cost = GuildBook.GuildBosses[i].Cost;
+            if (g.Money < cost)
+            {
+                Send(s, new ResAlertMessage { index = GUILD_BOSS_FUNDS });
+                return;
+            }
+            g.Money -= cost;
+            g.BossesCalled.Add(bossId);
+            g.Boss = SpawnMonster(s.Role.MapId, s.Role.Line, bossId, GuildBook.BOSS_X, GuildBook.BOSS_Z, false);
+            SendToMembers(g, BossList(g));
         }
 
         /// <summary>A member claims the guild buff once a day (ResGuildBuff greys the button).</summary>
@@ -1259,6 +1506,12 @@ namespace ServerStandIn
             if (me != null)
             {
                 res.baseInfo.Pray = Prayers(me);
+                res.baseInfo.Moneytree = Tree(me);
+                res.baseInfo.DrawCard = new TradeDrawCard();
+                for (int i = 0; i < GuildBook.CARDS; i++)
+                {
+                    res.baseInfo.DrawCard.CardList.Add(new Card { CardPos = i + 1, CardIndex = me.Cards[i], Cardnum = me.CardCounts[i] });
+                }
             }
             res.memberList.AddRange(Members(g));
             return res;

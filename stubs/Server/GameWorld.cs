@@ -48,6 +48,10 @@ namespace ServerStandIn
         public static readonly List<WorldNpc> Npcs = new List<WorldNpc>
         {
             new WorldNpc { Id = 900001, ModelId = 40001, MapId = GameState.MAP_ID, X = 11f, Z = 11f, Services = new[] { new[] { 2, 993103 }, new[] { 5, 993104 }, new[] { 3, 993230, 2 }, new[] { 1, 0 } } },
+            // The champion's statue (model 40002) by the start point: worship (service 8, GameActivities.WorshipInfo).
+            new WorldNpc { Id = 900002, ModelId = 40002, MapId = GameState.MAP_ID, X = 9f, Z = 9f, Services = new[] { new[] { (int)NPCServiceType.Statue, 996305 } } },
+            // The crystal vein (model 40003) by the mine's entrance: digging (service 6, GameActivities.DigOre).
+            new WorldNpc { Id = 900003, ModelId = 40003, MapId = MINE_MAP, X = 11f, Z = 11f, Services = new[] { new[] { (int)NPCServiceType.Mining, 996312 } } },
         };
 
         /// <summary>A portal: where it stands (the client's maptransmitinfo) and where it leads, beside the other map's portal back.</summary>
@@ -158,6 +162,12 @@ namespace ServerStandIn
                     role.Z = GameState.START_Z;
                     s.InMap = false;
                     Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+                    break;
+                case NPCServiceType.Statue:
+                    WorshipInfo(s, role, npc.Id);
+                    break;
+                case NPCServiceType.Mining:
+                    DigOre(s, role);
                     break;
             }
         }

@@ -144,7 +144,7 @@ namespace Game.Tests
             }
         }
 
-        /// <summary>J66: the guild buff is claimed, a locked activity names its level, a card is drawn, a prayer is made and rewarded, the leader raises the treasury.</summary>
+        /// <summary>J66: the guild buff is claimed, a locked activity names its level, a card is drawn, a prayer is made and rewarded, the tree is watered, the leader raises the treasury.</summary>
         [Fact]
         public void LeaderClaimsTheBuffAndRaisesTheTreasury()
         {
@@ -159,7 +159,7 @@ namespace Game.Tests
                 lock (run.Server.State)
                 {
                     lions = run.Server.State.Guilds.FindByName("Lions");
-                    lions.Money = 30000;
+                    lions.Money = 330000;
                     run.RoleOf("acc1").Money = 1000;
                 }
                 run.Click(Manage + "/TradeInfo/TradeBuff/Btn_GetBuff");
@@ -180,6 +180,17 @@ namespace Game.Tests
                 run.WaitFor("You received:");
                 run.Click(Manage + "/PrayPanel/Btn_PrayCanel");
 
+                // Two level-ups open the money tree; watering it pays gold.
+                run.Click(Manage + "/TradeInfo/Information/Btn_Updata");
+                run.WaitFor("Level 3: up to 40 members");
+                run.Click(Manage + "/TradeInfo/Information/Btn_Updata");
+                run.WaitFor("nextlv  label \"Highest level reached\"");
+                run.Click(Manage + "/TradeInfo/TradeActivities/Panel/Gurid/ActivitiesItem1");
+                run.WaitFor("waternum  label \"0/3\"");
+                run.Click(Manage + "/MoneyTree/Btn_WaterTree");
+                run.WaitFor("waternum  label \"1/3\"");
+                run.Click(Manage + "/MoneyTree/Btn_TreeCanel");
+
                 run.Click(Manage + "/BtnCheck_/3Checkbox_Building");
                 run.Click(Manage + "/TradeBuilding/Building/Btn_building0");
                 run.WaitFor("name  label \"Treasury 1 level\"");
@@ -192,7 +203,7 @@ namespace Game.Tests
                     Assert.True(lions.Members[0].BuffClaimed);
                     Assert.NotEqual(0, lions.Members[0].Cards[2]);
                     Assert.True(lions.Members[0].PrayClaimed[0]);
-                    Assert.Equal(0, run.RoleOf("acc1").Money);
+                    Assert.Equal(GuildBook.TREE_GOLD, run.RoleOf("acc1").Money);
                 }
             }
         }
@@ -231,9 +242,9 @@ namespace Game.Tests
             }
         }
 
-        /// <summary>J68: the guild shop opens at level 2 and sells for contribution.</summary>
+        /// <summary>J68: the guild shop opens at level 2 and sells for contribution; the leader draws an heirloom.</summary>
         [Fact]
-        public void GuildShopSellsForContribution()
+        public void GuildShopSellsForContributionAndTheHouseDraws()
         {
             using (var run = new ClientRun())
             {
@@ -260,6 +271,70 @@ namespace Game.Tests
                 {
                     Assert.Equal(10, run.Server.State.Guilds.FindByName("Ravens").Members[0].Contribute);
                     Assert.Contains(run.RoleOf("acc1").Bag, i => i.modelId == 20101 && i.count > 3);
+                    run.Server.State.Guilds.FindByName("Ravens").Money = 5000;
+                }
+
+                // The heirloom house: the leader draws for the top contributor (himself).
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Center)/UIMainMenu/Btn_CloseMenu");
+                OpenGuild(run);
+                run.Click(Manage + "/TradeInfo/TradeActivities/Panel/Gurid/ActivitiesItem5");
+                run.WaitFor("BeginLabel  label \"Distribute0/3\"");
+                run.Click(Manage + "/HumanQualityHouse/Panel/Btn_Begin");
+                run.WaitFor("BeginLabel  label \"Distribute1/3\"");
+                lock (run.Server.State)
+                {
+                    Assert.Equal(3000, run.Server.State.Guilds.FindByName("Ravens").Money);
+                }
+            }
+        }
+
+        /// <summary>J69: the leader enters the guild territory, calls a boss for guild funds, and leaves.</summary>
+        [Fact]
+        public void LeaderCallsAGuildBossInTheTerritory()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("acc1");
+                OpenGuild(run);
+                run.WaitFor("Create a guild");
+                CreateGuild(run, "Lions");
+                run.WaitFor("name  label \"Lions\"");
+                Guild lions;
+                lock (run.Server.State)
+                {
+                    lions = run.Server.State.Guilds.FindByName("Lions");
+                    lions.Money = 3000;
+                }
+                run.Click(Manage + "/TradeInfo/TradeActivities/Panel/Gurid/ActivitiesItem0");
+                run.WaitFor("The guild's own ground");
+                run.Click(Manage + "/GuildBoss/Btn_GuildBossYes");
+                run.WaitFor("Label_MapName  label \"Guild Territory");
+                Assert.Equal(SCENETYPE.ROOM_GUILD_BOSS, SceneManager.Instance.CurSceneType);
+                // The territory's buttons come once its scene is set up.
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() =>
+                {
+                    UnityEngine.GameObject hud = UnityEngine.GameObject.Find("MainUI");
+                    UnityEngine.Transform call = hud != null ? hud.transform.Find("Camera/Anchor/Panel/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_011") : null;
+                    return call != null && call.gameObject.activeInHierarchy;
+                }, 30f));
+                const string Call = "MainUI/Camera/Anchor/Panel/Anchor(Center)/UIGuildBossCall";
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_011");
+                run.WaitFor("GuildBossItem_00");
+                run.Click(Call + "/uipanel/uigrid/GuildBossItem_00");
+                run.Click(Call + "/btn_ok");
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => MonsterManager.Instance.GetAllMonster().Count > 0, 30f));
+                lock (run.Server.State)
+                {
+                    Assert.Equal(30101, lions.Boss.ModelId);
+                    Assert.Equal(1000, lions.Money);
+                }
+
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_010");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("Label_MapName  label \"Green Valley");
+                lock (run.Server.State)
+                {
+                    Assert.Equal(1, run.RoleOf("acc1").MapModelId);
                 }
             }
         }
