@@ -80,7 +80,7 @@ namespace ServerStandIn
             public bool CanBeAttacked;
         }
 
-        /// <summary>A row of the client's skill table (skill_basic.xml): range and MP cost.</summary>
+        /// <summary>A row of the client's skill table (skill_basic.xml): range, MP cost and shared cooldown.</summary>
         private sealed class SkillRow
         {
             public int Id, Level, Job;
@@ -88,6 +88,8 @@ namespace ServerStandIn
             public bool Default;
             public float Range;
             public int NeedMp;
+            /// <summary>q_public_cd: ms before the role may cast anything again.</summary>
+            public int PublicCdMs;
         }
 
         private static Dictionary<int, MonsterRow> monsterRows;
@@ -105,8 +107,12 @@ namespace ServerStandIn
         private readonly List<GroundDrop> drops = new List<GroundDrop>();
         private readonly HashSet<string> spawnedLines = new HashSet<string>();
         private readonly List<LootRoll> rolls = new List<LootRoll>();
+        /// <summary>When each role (by id) may cast again (the shared cooldown of its last skill).</summary>
+        private readonly Dictionary<long, DateTime> castReady = new Dictionary<long, DateTime>();
         private readonly Random dice = new Random();
-        private long nextMonsterId = 700001, nextDropId = 800001, nextRollId = 1;
+        /// <summary>Entity ids of monsters and drops, unique in the process: a client that met another server run never mistakes a new one for one it still holds.</summary>
+        private static long nextMonsterId = 700001, nextDropId = 800001;
+        private long nextRollId = 1;
         private Timer fightTimer;
 
         /// <summary>Every monster in the world, living or dead (read under lock(state)).</summary>
@@ -149,7 +155,7 @@ namespace ServerStandIn
                 SkillRow row = new SkillRow
                 {
                     Id = IntAt(e, "q_skillID"), Range = IntAt(e, "q_range_limit"),
-                    NeedMp = IntAt(e, "q_need_mp"), Job = IntAt(e, "q_skill_job"), Default = IntAt(e, "q_default_study") == 1,
+                    NeedMp = IntAt(e, "q_need_mp"), PublicCdMs = IntAt(e, "q_public_cd"), Job = IntAt(e, "q_skill_job"), Default = IntAt(e, "q_default_study") == 1,
                 };
                 string key = (string)e.Attribute("q_skillID_q_grade");
                 row.Level = key != null && key.Contains("_") ? int.Parse(key.Substring(key.IndexOf('_') + 1)) : 1;
@@ -386,8 +392,9 @@ namespace ServerStandIn
 
         /// <summary>
         /// A learned skill (or the class's basic attack) on a living monster of the role's map within
-        /// the skill's range (q_range_limit, plus the monster's reach): it costs its MP (q_need_mp)
-        /// (the client keeps its cooldown, q_cd), starts on every client there (ResBeginSkill) and hits for the
+        /// the skill's range (q_range_limit, plus the monster's reach), once the shared cooldown of the
+        /// role's last skill (q_public_cd) is over: it costs its MP (q_need_mp) (the client keeps each
+        /// skill's own cooldown, q_cd), starts on every client there (ResBeginSkill) and hits for the
         /// role's attack times (1 + half a level above the first) (ResSkillHurtResult, ResMonsterHpChange).
         /// Anything else fails (ResBeginSkillFail).
         /// </summary>
@@ -403,12 +410,15 @@ namespace ServerStandIn
             skillRows.TryGetValue(m.SkillID + "_" + level, out skill);
             WorldMonster target = m.TargetType == TYPE_ROLE_MONSTER ? monsters.Find(x => x.Id == m.TargetID && !x.Dead && x.MapId == role.MapId && x.Line == role.Line) : null;
             bool known = skill != null && role.Skills.ContainsKey(m.SkillID);
-            if (!known || target == null || role.Hp == 0 || role.Mp < skill.NeedMp
+            DateTime ready;
+            bool cooling = castReady.TryGetValue(role.Id, out ready) && ready > DateTime.UtcNow;
+            if (!known || target == null || role.Hp == 0 || cooling || role.Mp < skill.NeedMp
                 || Distance(role.X, role.Z, target.X, target.Z) > skill.Range + MONSTER_REACH)
             {
                 Send(s, new ResBeginSkillFailMessage { CasterID = role.Id, CasterType = TYPE_ROLE_PLAYER });
                 return;
             }
+            castReady[role.Id] = DateTime.UtcNow.AddMilliseconds(skill.PublicCdMs);
             if (skill.NeedMp > 0)
             {
                 role.Mp -= (uint)skill.NeedMp;

@@ -72,7 +72,7 @@ namespace Game.Tests
                 // from 90 by 30 a blow until it dies.
                 Assert.True(EngineDriver.RunUntil(() => run.Screen().Contains("HpLabel  label \"30\"") || run.Screen().Contains("HpLabel  label \"60\""), 10f));
                 run.WaitFor("Slay wolves(1/3)");
-                Assert.True(EngineDriver.RunUntil(() => { lock (run.Server.State) return Potions(role) == 6; }, 10f));
+                Assert.True(EngineDriver.RunUntil(() => { lock (run.Server.State) return Potions(role) == 6; }, 30f), "drops left: " + run.Server.Tcp.Drops.Count);
                 Assert.Equal(30, role.Exp);
                 Assert.Empty(run.Server.Tcp.Drops);
             }
