@@ -171,7 +171,7 @@ namespace ServerStandIn
         /// <summary>The level-up reward tiers: level to reach, text id (rewards.xml), goods "modelId=count,...".</summary>
         private static readonly (int Level, int Text, string Goods)[] LevelTiers =
         {
-            (1, 799021, "20001=3,34105=1"),
+            (1, 799021, "20001=3,34105=1,40001=5"),
             (10, 799022, "20101=3,10001=1"),
         };
         private const int TIP_LEVEL_LOW = 799023;

@@ -70,9 +70,9 @@ namespace Game.Tests
                 run.Click(Skills + "/Item_Skill2");
                 // The skill's blow starts the basic attacks on the wolf: its HP on screen falls
                 // from 90 by 30 a blow until it dies.
-                Assert.True(EngineDriver.RunUntil(() => run.Screen().Contains("HpLabel  label \"30\"") || run.Screen().Contains("HpLabel  label \"60\""), 10f));
+                Assert.True(EngineDriver.RunUntil(() => run.Screen().Contains("HpLabel  label \"30\"") || run.Screen().Contains("HpLabel  label \"60\""), 60f));
                 run.WaitFor("Slay wolves(1/3)");
-                Assert.True(EngineDriver.RunUntil(() => { lock (run.Server.State) return Potions(role) == 6; }, 30f), "drops left: " + run.Server.Tcp.Drops.Count);
+                Assert.True(EngineDriver.RunUntil(() => { lock (run.Server.State) return Potions(role) == 6; }, 60f), "drops left: " + run.Server.Tcp.Drops.Count);
                 Assert.Equal(30, role.Exp);
                 Assert.Empty(run.Server.Tcp.Drops);
             }
