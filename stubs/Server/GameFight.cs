@@ -422,6 +422,7 @@ namespace ServerStandIn
             };
             target.Hp = Math.Max(0, target.Hp - damage);
             target.TargetRole = role.Id;
+            CityWarHurt(role, target, damage);
             ResSkillHurtResultMessage hurt = new ResSkillHurtResultMessage
             {
                 CasterID = role.Id, CasterType = TYPE_ROLE_PLAYER, TargetID = target.Id, TargetType = TYPE_ROLE_MONSTER, SkillID = m.SkillID, HpHurt = damage,
@@ -478,6 +479,7 @@ namespace ServerStandIn
             CountQuestKill(s, role, m.ModelId);
             DungeonKill(s, role, m);
             TowerOnMonsterKilled(s, role, m);
+            CityWarKill(m);
             PrestigeForDeed(role, DEED_KILL, m.ModelId);
         }
 

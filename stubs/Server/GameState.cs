@@ -103,6 +103,7 @@ namespace ServerStandIn
         public readonly List<string> BadWords = new List<string>();
         /// <summary>Guilds, their members and applicants (GameGuild.cs).</summary>
         public readonly GuildBook Guilds = new GuildBook();
+        public readonly CityWarBook CityWar = new CityWarBook();
         /// <summary>The wanted list: bounties posted on roles, newest first (GameActivities.cs).</summary>
         public readonly List<com.game.proto.BountyInfo> Bounties = new List<com.game.proto.BountyInfo>();
         /// <summary>Field bosses (monster id) and when each comes back (ms since 1970; 0 = up) (GameActivities.cs).</summary>

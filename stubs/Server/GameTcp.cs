@@ -115,6 +115,7 @@ namespace ServerStandIn
                 listener = null;
             }
             zoneTimer?.Dispose();
+            cityWarTimer?.Dispose();
             foreach (Session s in Sessions)
             {
                 s.Client.Close();
@@ -253,7 +254,7 @@ namespace ServerStandIn
                         break;
                     default:
                         if (!HandleWorld(s, msg) && !HandleFight(s, msg) && !HandleCharacter(s, msg) && !HandleItems(s, msg) && !HandleTrade(s, msg)
-                            && !HandleActivities(s, msg) && !HandleGuild(s, msg) && !HandleRewards(s, msg))
+                            && !HandleActivities(s, msg) && !HandleGuild(s, msg) && !HandleCityWar(s, msg) && !HandleRewards(s, msg))
                         {
                             Console.WriteLine("[tcp] ignored " + msg.GetType().Name);
                         }
@@ -395,6 +396,7 @@ namespace ServerStandIn
             RewardsOnEnterMap(s);
             ActivitiesOnEnterMap(s);
             GuildOnEnterMap(s);
+            CityWarOnEnterMap(s);
             WorldOnEnterMap(s);
         }
 
