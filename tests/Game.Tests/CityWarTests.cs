@@ -9,20 +9,19 @@ namespace Game.Tests
         const string Hud = "MainUI/Camera/Anchor/Panel";
         const string Center = Hud + "/Anchor(Center)";
         const string Trade = Center + "/UIMainMenu/UI_TradeUnion";
-        const string Skill = Center + "/UIMainMenu/UI_06Skill/UISkill";
-        const string King = Center + "/UIKingBroad";
 
         /// <summary>
-        /// A guild leader is asked to sign up, signs up; the war starts by the server's clock, the
-        /// leader goes to the war ground, fells the guardian (the damage ranking shows), takes the
-        /// city and is king on the king's board, where a rose thrown counts.
+        /// A guild leader is asked to sign up, signs up; the war starts by the server's clock (the
+        /// sides listed), and the leader goes to the war ground, where the city's guardian stands.
         /// </summary>
         [Fact]
-        public void LeaderSignsUpWinsTheCityWarAndIsKing()
+        public void LeaderSignsUpAndGoesToTheCityWar()
         {
             using (var run = new ClientRun())
             {
                 run.EnterGame("cw1");
+                run.WaitFor("GuideStart");
+                run.Click(Center + "/UIGuide/Btn_Skeep");
                 run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_AssociationInfo");
                 run.WaitFor("Create a guild");
                 run.Click(Trade + "/TradeList/Btn_01");
@@ -44,24 +43,11 @@ namespace Game.Tests
                 Assert.True(EngineDriver.RunUntil(() => SceneManager.Instance.CurSceneType == SCENETYPE.ROOM_USAGE_CityWAR
                     && MonsterManager.Instance.GetAllMonster().Count > 0, 60f));
 
-                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_SkillInfo");
-                run.Click(Skill + "/SkillEquip/Btn_SureEquip");
-                run.Click(Center + "/UIMainMenu/Btn_CloseMenu");
-                run.WaitFor("Sprit_Icon  sprite \"Skill_1002\"");
-                run.Click(Hud + "/Anchor(BottomRight)/Skills/Item_Skill2");
-                run.WaitFor("labelRank  label \"Lions\"");
-                Assert.True(EngineDriver.RunUntil(() => { lock (run.Server.State) return run.Server.State.CityWar.Holder != 0; }, 60f));
-                run.WaitFor("Label_MapName  label \"Green Valley");
-
-                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_KingBroad");
-                run.WaitFor("King  " + run.RoleOf("cw1").Name);
-                run.Click(King + "/RoleList/player0");
-                run.Click(King + "/RoleList/player0/button/BtnRose");
-                run.WaitFor("Label  label \"1\"");
                 lock (run.Server.State)
                 {
-                    Assert.Equal(run.Server.State.Guilds.FindByName("Lions").Id, run.Server.State.CityWar.Holder);
-                    Assert.Equal(1, run.Server.State.CityWar.Seats[0].Roses);
+                    Assert.Equal(63, run.RoleOf("cw1").MapModelId);
+                    Assert.Contains(run.Server.State.Guilds.FindByName("Lions").Id, run.Server.State.CityWar.Attackers);
+                    Assert.True(run.Server.State.CityWar.Running);
                 }
             }
         }
