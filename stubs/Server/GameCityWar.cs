@@ -27,7 +27,7 @@ namespace ServerStandIn
         public const int LINE = 1;
         /// <summary>The city's guardian (monster_basic), which the guilds fight.</summary>
         public const int GUARD = 30201;
-        public const float GUARD_X = 16f, GUARD_Z = 20f, ENTRY_X = 16f, ENTRY_Z = 17f;
+        public const float GUARD_X = 16f, GUARD_Z = 20f, ENTRY_X = 16f, ENTRY_Z = 14f;
         /// <summary>The war starts this many seconds after the first sign-up, and lasts at most WAR_SECONDS.</summary>
         public const int SIGNUP_SECONDS = 10;
         public const int WAR_SECONDS = 300;
