@@ -317,7 +317,7 @@ namespace ServerStandIn
                     if (g != null && g.Member(s.Role.Id).Job == GuildMember.LEADER && g.Id != war.Holder
                         && !war.Attackers.Contains(g.Id) && war.Invited.Add(s.Role.Id))
                     {
-                        Send(s, new ResSignupMessage { type = 2, tname = holder != null ? holder.Name : "" });
+                        Send(s, new ResSignupMessage { type = 2, tname = holder != null ? holder.Name : "-" });
                     }
                 }
             }
@@ -334,7 +334,7 @@ namespace ServerStandIn
             Guild holder = state.Guilds.Find(war.Holder);
             ResCityWarListMessage list = new ResCityWarListMessage
             {
-                deffence = new CityWarMemberInfo { ID = war.Holder, tname = holder != null ? holder.Name : "" },
+                deffence = new CityWarMemberInfo { ID = war.Holder, tname = holder != null ? holder.Name : "-" },
             };
             foreach (long id in war.Attackers)
             {
