@@ -252,7 +252,7 @@ namespace ServerStandIn
                         Send(s, RoleList(s.Account, s.Account.Roles, false));
                         break;
                     default:
-                        if (!HandleWorld(s, msg) && !HandleFight(s, msg) && !HandleCharacter(s, msg) && !HandleItems(s, msg) && !HandleTrade(s, msg)
+                        if (!HandleBattle(s, msg) && !HandleWorld(s, msg) && !HandleFight(s, msg) && !HandleCharacter(s, msg) && !HandleItems(s, msg) && !HandleTrade(s, msg)
                             && !HandleActivities(s, msg) && !HandleGuild(s, msg) && !HandleRewards(s, msg))
                         {
                             Console.WriteLine("[tcp] ignored " + msg.GetType().Name);
@@ -396,6 +396,7 @@ namespace ServerStandIn
             ActivitiesOnEnterMap(s);
             GuildOnEnterMap(s);
             WorldOnEnterMap(s);
+            BattleOnEnterMap(s);
         }
 
         private void Rename(Session s, ReqRenameMessage m)

@@ -1,0 +1,246 @@
+// Stand-in of the game server's battlefield part (J61): the battle rooms of q_battle (UIWar's
+// "Join"), their map (mapconfig 62, MapZones 7 = ROOM_WAR_SCENE), the two sides, kills scored
+// between roles there, and leaving. Not the real game server.
+using System;
+using System.Collections.Generic;
+using com.game.proto;
+
+namespace ServerStandIn
+{
+    /// <summary>A role in the battlefield: its side, score and where it came from.</summary>
+    public class BattleEntry
+    {
+        public int Room;
+        public bool IsA;
+        public int Kills, Deaths;
+        /// <summary>Kills in a row without dying (ResKilledInfo's "killed" from the fourth, a spree).</summary>
+        public int Streak;
+        /// <summary>When its last kills were (ResKilledInfo's "killedIn15S" counts those of the last 15 s).</summary>
+        public readonly List<DateTime> KillTimes = new List<DateTime>();
+        public int ReturnMap;
+        public float ReturnX, ReturnZ;
+        public int ReturnPkState;
+    }
+
+    public partial class GameTcp
+    {
+        /// <summary>The battlefield map (mapconfig 62) and how long a battle lasts.</summary>
+        public const int BATTLE_MAP = 62, BATTLE_SECONDS = 600;
+        /// <summary>The q_battle rooms that can be entered (q_id, bopen 1).</summary>
+        private static readonly int[] BattleRooms = { 1 };
+
+        /// <summary>Roles in the battlefield by role id (read under lock(state)).</summary>
+        public readonly Dictionary<long, BattleEntry> Battle = new Dictionary<long, BattleEntry>();
+        /// <summary>When the running battle ends; past or unset: the next entry starts one.</summary>
+        private DateTime battleEnds;
+        private int battleScoreA, battleScoreB;
+
+        /// <summary>Answers MSG when it is one of this part's requests; false leaves it to the others.</summary>
+        private bool HandleBattle(Session s, object msg)
+        {
+            if (s.Role == null)
+            {
+                return false;
+            }
+            lock (state)
+            {
+                switch (msg)
+                {
+                    case ReqEnterBattleMessage m:
+                        EnterBattle(s, m.battleModelid);
+                        return true;
+                    case ReqOutBattleMessage _:
+                        LeaveBattle(s);
+                        return true;
+                    case ReqUseSkillMessage m when m.TargetType == TYPE_ROLE_PLAYER && Battle.ContainsKey(s.Role.Id):
+                        BattleSkill(s, s.Role, m);
+                        return true;
+                    default:
+                        return false;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Into room ROOM of q_battle: the role joins the side with fewer roles (war side A or B
+        /// as its PK mode, so each side attacks only the other), goes to the battlefield map and
+        /// learns the room, the time left and the score.
+        /// </summary>
+        private void EnterBattle(Session s, int room)
+        {
+            Role role = s.Role;
+            RoleActivities a = role.Activities;
+            if (Array.IndexOf(BattleRooms, room) < 0 || Battle.ContainsKey(role.Id) || a.MineReturnMap != 0 || a.TowerFloor > 0)
+            {
+                Console.WriteLine("[tcp] battle " + room + " cannot be entered");
+                return;
+            }
+            if (Battle.Count == 0 || DateTime.UtcNow >= battleEnds)
+            {
+                battleEnds = DateTime.UtcNow.AddSeconds(BATTLE_SECONDS);
+                battleScoreA = battleScoreB = 0;
+            }
+            int sideA = 0;
+            foreach (BattleEntry e in Battle.Values)
+            {
+                sideA += e.IsA ? 1 : 0;
+            }
+            BattleEntry entry = new BattleEntry
+            {
+                Room = room, IsA = sideA * 2 <= Battle.Count, ReturnMap = role.MapModelId, ReturnX = role.X, ReturnZ = role.Z, ReturnPkState = role.PkState,
+            };
+            Battle[role.Id] = entry;
+            role.PkState = (int)(entry.IsA ? PkStateType.PKMODEL_WAR_A : PkStateType.PKMODEL_WAR_B);
+            role.MapId = BATTLE_MAP;
+            role.MapModelId = BATTLE_MAP;
+            role.X = GameState.START_X;
+            role.Z = GameState.START_Z;
+            s.InMap = false;
+            Send(s, new ResEnterBattleMessage { battleModelid = room });
+            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+        }
+
+        /// <summary>Once the battlefield map has loaded: the time left (the client takes 30 s off) and everyone's score.</summary>
+        private void BattleOnEnterMap(Session s)
+        {
+            BattleEntry entry;
+            if (!Battle.TryGetValue(s.Role.Id, out entry) || s.Role.MapModelId != BATTLE_MAP)
+            {
+                return;
+            }
+            int left = (int)Math.Max(0, (battleEnds - DateTime.UtcNow).TotalMilliseconds);
+            Send(s, new ResBattleTimerMessage { battleid = entry.Room, battleModelid = entry.Room, surplustime = left + 30000 });
+            ResBattleRankInfoMessage rank = new ResBattleRankInfoMessage { groupAScore = battleScoreA, groupBScore = battleScoreB };
+            foreach (Session other in Sessions)
+            {
+                if (other.Role != null && Battle.ContainsKey(other.Role.Id))
+                {
+                    rank.BattleRankList.Add(RankOf(other.Role));
+                }
+            }
+            Send(s, rank);
+            // The others learn the newcomer.
+            ResBattleChangeInfoMessage change = new ResBattleChangeInfoMessage { groupAScore = battleScoreA, groupBScore = battleScoreB };
+            change.changeInfo.Add(RankOf(s.Role));
+            foreach (Session other in InMapLine(BATTLE_MAP, s.Role.Line))
+            {
+                if (other != s && Battle.ContainsKey(other.Role.Id))
+                {
+                    Send(other, change);
+                }
+            }
+        }
+
+        private BattleRankInfo RankOf(Role role)
+        {
+            BattleEntry e = Battle[role.Id];
+            return new BattleRankInfo { playerID = role.Id, name = role.Name, job = role.Job, isA = e.IsA, killNum = e.Kills, deathNum = e.Deaths, tagNum = e.Kills };
+        }
+
+        /// <summary>
+        /// A skill on a role of the other side within reach: it hits for the caster's attack (as
+        /// on monsters); a role it kills scores a kill for the caster and its side: everyone there
+        /// learns the score (ResBattleChangeInfo) and the kill (ResKilledInfo).
+        /// </summary>
+        private void BattleSkill(Session s, Role role, ReqUseSkillMessage m)
+        {
+            LoadFightData();
+            int level;
+            if (!role.Skills.TryGetValue(m.SkillID, out level))
+            {
+                level = 1;
+            }
+            SkillRow skill;
+            skillRows.TryGetValue(m.SkillID + "_" + level, out skill);
+            Session ts = Sessions.Find(x => x.InMap && x.Role != null && x.Role.Id == m.TargetID && x.Role.MapId == role.MapId && x.Role.Line == role.Line);
+            BattleEntry mine = Battle[role.Id], theirs = null;
+            bool ok = skill != null && role.Skills.ContainsKey(m.SkillID) && ts != null && Battle.TryGetValue(ts.Role.Id, out theirs)
+                && theirs.IsA != mine.IsA && role.Hp > 0 && ts.Role.Hp > 0 && role.Mp >= skill.NeedMp
+                && Distance(role.X, role.Z, ts.Role.X, ts.Role.Z) <= skill.Range + MONSTER_REACH;
+            if (!ok)
+            {
+                Send(s, new ResBeginSkillFailMessage { CasterID = role.Id, CasterType = TYPE_ROLE_PLAYER });
+                return;
+            }
+            if (skill.NeedMp > 0)
+            {
+                role.Mp -= (uint)skill.NeedMp;
+                Send(s, new ResPlayerMpChangeMessage { personId = role.Id, currentMp = (int)role.Mp });
+            }
+            Role target = ts.Role;
+            int damage = RoleAttack(role) * (2 + level - 1) / 2;
+            foreach (Session other in InMapLine(role.MapId, role.Line))
+            {
+                Send(other, new ResBeginSkillMessage
+                {
+                    CasterID = role.Id, CasterType = TYPE_ROLE_PLAYER, SkillID = m.SkillID, TargetID = target.Id, TargetType = TYPE_ROLE_PLAYER,
+                    x = target.X, y = target.Z, SkillUseTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+                });
+                Send(other, new ResSkillHurtResultMessage
+                {
+                    CasterID = role.Id, CasterType = TYPE_ROLE_PLAYER, TargetID = target.Id, TargetType = TYPE_ROLE_PLAYER, SkillID = m.SkillID, HpHurt = damage,
+                });
+            }
+            HitRole(target, damage, TYPE_ROLE_PLAYER, role.Id);
+            if (target.Hp == 0)
+            {
+                BattleKill(s, role, target);
+            }
+        }
+
+        /// <summary>KILLER's side scores a kill on VICTIM.</summary>
+        private void BattleKill(Session s, Role killer, Role victim)
+        {
+            BattleEntry k = Battle[killer.Id], v = Battle[victim.Id];
+            bool first = battleScoreA + battleScoreB == 0;
+            k.Kills++;
+            k.Streak++;
+            DateTime now = DateTime.UtcNow;
+            k.KillTimes.RemoveAll(x => (now - x).TotalSeconds > 15);
+            k.KillTimes.Add(now);
+            v.Deaths++;
+            v.Streak = 0;
+            if (k.IsA)
+            {
+                battleScoreA++;
+            }
+            else
+            {
+                battleScoreB++;
+            }
+            ResBattleChangeInfoMessage change = new ResBattleChangeInfoMessage { groupAScore = battleScoreA, groupBScore = battleScoreB };
+            change.changeInfo.Add(RankOf(killer));
+            change.changeInfo.Add(RankOf(victim));
+            ResKilledInfoMessage killed = new ResKilledInfoMessage { name = killer.Name, job = killer.Job, firstblood = first, killed = k.Streak > 3 ? k.Streak : 0, killedIn15S = k.KillTimes.Count };
+            foreach (Session other in InMapLine(BATTLE_MAP, killer.Line))
+            {
+                Send(other, change);
+                Send(other, killed);
+            }
+        }
+
+        /// <summary>Out of the battlefield, back where the role entered it, in its own PK mode; the others see the score without it.</summary>
+        private void LeaveBattle(Session s)
+        {
+            Role role = s.Role;
+            BattleEntry entry;
+            if (!Battle.TryGetValue(role.Id, out entry))
+            {
+                Console.WriteLine("[tcp] not in the battlefield");
+                return;
+            }
+            Battle.Remove(role.Id);
+            role.PkState = entry.ReturnPkState;
+            if (role.Hp == 0)
+            {
+                role.Hp = role.MaxHp;
+            }
+            role.MapId = entry.ReturnMap;
+            role.MapModelId = entry.ReturnMap;
+            role.X = entry.ReturnX;
+            role.Z = entry.ReturnZ;
+            s.InMap = false;
+            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+        }
+    }
+}
