@@ -119,14 +119,20 @@ namespace ServerStandIn
                 }
             }
             Send(s, rank);
-            // The others learn the newcomer.
+            // The others there see the newcomer come in, with its side, and learn its score; it
+            // learns theirs.
             ResBattleChangeInfoMessage change = new ResBattleChangeInfoMessage { groupAScore = battleScoreA, groupBScore = battleScoreB };
             change.changeInfo.Add(RankOf(s.Role));
+            ResRoundObjectsMessage came = new ResRoundObjectsMessage();
+            came.players.Add(Attribute(s.Role));
             foreach (Session other in InMapLine(BATTLE_MAP, s.Role.Line))
             {
                 if (other != s && Battle.ContainsKey(other.Role.Id))
                 {
+                    Send(other, came);
+                    Send(other, new ResChangePKStateMessage { personId = s.Role.Id, pkState = s.Role.PkState });
                     Send(other, change);
+                    Send(s, new ResChangePKStateMessage { personId = other.Role.Id, pkState = other.Role.PkState });
                 }
             }
         }
@@ -230,6 +236,15 @@ namespace ServerStandIn
                 return;
             }
             Battle.Remove(role.Id);
+            ResRoundObjectsMessage gone = new ResRoundObjectsMessage();
+            gone.playerIds.Add(role.Id);
+            foreach (Session other in InMapLine(BATTLE_MAP, role.Line))
+            {
+                if (other != s)
+                {
+                    Send(other, gone);
+                }
+            }
             role.PkState = entry.ReturnPkState;
             if (role.Hp == 0)
             {
