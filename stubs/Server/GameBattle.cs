@@ -26,8 +26,8 @@ namespace ServerStandIn
     {
         /// <summary>The battlefield map (mapconfig 62) and how long a battle lasts.</summary>
         public const int BATTLE_MAP = 62, BATTLE_SECONDS = 600;
-        /// <summary>The q_battle rooms that can be entered (q_id, bopen 1).</summary>
-        private static readonly int[] BattleRooms = { 1 };
+        /// <summary>The q_battle rooms that can be entered (q_id, bopen 1): 1 by Join, 2 across servers.</summary>
+        private static readonly int[] BattleRooms = { 1, 2 };
 
         /// <summary>Roles in the battlefield by role id (read under lock(state)).</summary>
         public readonly Dictionary<long, BattleEntry> Battle = new Dictionary<long, BattleEntry>();
@@ -52,6 +52,12 @@ namespace ServerStandIn
                     case ReqOutBattleMessage _:
                         LeaveBattle(s);
                         return true;
+                    case ReqCrossServerMessage m:
+                        SignUpCross(s, m.crossType);
+                        return true;
+                    case ReqQuitCrossServerMessage _:
+                        QuitCross(s);
+                        return true;
                     case ReqUseSkillMessage m when m.TargetType == TYPE_ROLE_PLAYER && Battle.ContainsKey(s.Role.Id):
                         BattleSkill(s, s.Role, m);
                         return true;
@@ -66,7 +72,7 @@ namespace ServerStandIn
         /// as its PK mode, so each side attacks only the other), goes to the battlefield map and
         /// learns the room, the time left and the score.
         /// </summary>
-        private void EnterBattle(Session s, int room)
+        private void EnterBattle(Session s, int room, bool changeMap = true)
         {
             Role role = s.Role;
             RoleActivities a = role.Activities;
@@ -97,7 +103,10 @@ namespace ServerStandIn
             role.Z = GameState.START_Z;
             s.InMap = false;
             Send(s, new ResEnterBattleMessage { battleModelid = room });
-            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+            if (changeMap)
+            {
+                Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+            }
         }
 
         /// <summary>Once the battlefield map has loaded: the time left (the client takes 30 s off) and everyone's score.</summary>
@@ -225,8 +234,114 @@ namespace ServerStandIn
             }
         }
 
+        /// <summary>The cross-server battle rooms by cross type (q_battle rows of q_dresstype 2, q_model the type).</summary>
+        private static readonly Dictionary<int, int> CrossRooms = new Dictionary<int, int> { { 1, 2 } };
+        /// <summary>
+        /// Tokens the "public" (cross) server takes a role in by, and the home server takes it back
+        /// by: role id and the room it goes to (0 for the way home). The cross server is this same
+        /// stand-in at the same address.
+        /// </summary>
+        private readonly Dictionary<string, (long Role, int Room)> crossTokens = new Dictionary<string, (long, int)>();
+
+        /// <summary>
+        /// Sign-up for a cross-server battle of type TYPE: accepted (ResCrossServer 1), and as the
+        /// stand-in has no one else to wait for, the match is found at once (ResEnterPublicServer):
+        /// the address of the cross server and the tokens into it and back.
+        /// </summary>
+        private void SignUpCross(Session s, int type)
+        {
+            Role role = s.Role;
+            int room;
+            bool ok = CrossRooms.TryGetValue(type, out room) && !Battle.ContainsKey(role.Id) && role.Activities.MineReturnMap == 0 && role.Activities.TowerFloor == 0;
+            Send(s, new ResCrossServerMessage { crossType = type, crossResult = ok ? 1 : 0 });
+            if (!ok)
+            {
+                return;
+            }
+            string into = Guid.NewGuid().ToString("N"), back = Guid.NewGuid().ToString("N");
+            crossTokens[into] = (role.Id, room);
+            crossTokens[back] = (role.Id, 0);
+            System.Net.IPEndPoint here = (System.Net.IPEndPoint)s.Client.Client.LocalEndPoint;
+            Send(s, new ResEnterPublicServerMessage
+            {
+                serverInfo = new ServerInfo { id = 1, ip = here.Address.ToString(), port = here.Port, name = "", zoneid = 1, zonename = "", web = "", version = "" },
+                token = into, playerId = role.Id, other = "", backNormalServerToken = back,
+            });
+        }
+
+        /// <summary>
+        /// A login on a new connection by a cross token: into the cross-server battle (as Join does,
+        /// then the role's data as on selecting it) or, by the way-home token, back where it was.
+        /// False when MSG is no such login.
+        /// </summary>
+        private bool CrossLogin(Session s, object msg)
+        {
+            string token;
+            long id;
+            bool home = msg is ReqBackNormalServerLoginMessage;
+            if (msg is ReqCrossServerLoginMessage c)
+            {
+                token = c.token;
+                id = c.playerid;
+            }
+            else if (msg is ReqBackNormalServerLoginMessage b)
+            {
+                token = b.token;
+                id = b.playerid;
+            }
+            else
+            {
+                return false;
+            }
+            lock (state)
+            {
+                (long Role, int Room) t;
+                Account account = state.Accounts.Find(a => a.Roles.Exists(r => r.Id == id));
+                Role role = account?.Roles.Find(r => r.Id == id);
+                if (token == null || !crossTokens.TryGetValue(token, out t) || t.Role != id || (t.Room == 0) != home || account == null)
+                {
+                    Console.WriteLine("[tcp] cross login refused for " + id);
+                    if (home)
+                    {
+                        Send(s, new ResBackNormalServerLoginMessage { result = 0 });
+                    }
+                    else
+                    {
+                        Send(s, new ResCrossServerLoginMessage { result = 1 });
+                    }
+                    return true;
+                }
+                crossTokens.Remove(token);
+                s.Account = account;
+                if (home)
+                {
+                    Send(s, new ResBackNormalServerLoginMessage { result = 1 });
+                }
+                else
+                {
+                    s.Role = role;
+                    EnterBattle(s, t.Room, false);
+                    Send(s, new ResCrossServerLoginMessage { result = 0 });
+                }
+                SelectPlayer(s, id);
+            }
+            return true;
+        }
+
+        /// <summary>Out of the cross-server battle: as leaving a battle, then the client goes home by its way-home token (ResQuitCrossServer 1).</summary>
+        private void QuitCross(Session s)
+        {
+            if (!Battle.ContainsKey(s.Role.Id))
+            {
+                Send(s, new ResQuitCrossServerMessage { quitResult = 0, other = "" });
+                return;
+            }
+            LeaveBattle(s, false);
+            Send(s, new ResQuitCrossServerMessage { quitResult = 1, other = "" });
+        }
+
         /// <summary>Out of the battlefield, back where the role entered it, in its own PK mode; the others see the score without it.</summary>
-        private void LeaveBattle(Session s)
+        private void LeaveBattle(Session s, bool changeMap = true)
         {
             Role role = s.Role;
             BattleEntry entry;
@@ -255,7 +370,10 @@ namespace ServerStandIn
             role.X = entry.ReturnX;
             role.Z = entry.ReturnZ;
             s.InMap = false;
-            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+            if (changeMap)
+            {
+                Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+            }
         }
     }
 }

@@ -197,7 +197,11 @@ namespace ServerStandIn
                 TokenLogin(s, (ReqTokenLoginMessage)msg);
                 return;
             }
-            if (s.Account == null)
+            if (CrossLogin(s, msg))
+            {
+                return;
+            }
+            if (s.Account == null && !(msg is ReqHeartBeatMessage))
             {
                 Console.WriteLine("[tcp] ignored " + msg.GetType().Name + " before token login");
                 return;
