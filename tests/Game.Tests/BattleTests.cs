@@ -41,5 +41,43 @@ namespace Game.Tests
                 Assert.Empty(run.Server.Tcp.Battle);
             }
         }
+
+        // J61: the cross-server tab: Join signs up, the match comes at once and its prompt takes
+        // the role over to the cross server (the same stand-in) into the battlefield; leaving
+        // brings it home. Joining across servers needs a weapon on.
+        [Fact]
+        public void CrossServerBattlefieldIsSignedUpEnteredAndLeft()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("war61x");
+                var role = run.RoleOf("war61x");
+                run.WaitFor("GuideStart");
+                run.Click(HUD + "/Anchor(Center)/UIGuide/Btn_Skeep");
+                run.Click(HUD + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_Sword");
+                run.Click(HUD + "/Anchor(Center)/UIMainMenu/UI_Package/PackageBox/PackageGrid/Box_PackageItem0");
+                run.WaitFor("\"Put on\"");
+                run.Click(HUD + "/Anchor(Center)/UI_GoodsTips/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Click(HUD + "/Anchor(Center)/UIMainMenu/Btn_CloseMenu");
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
+                run.WaitFor("label_name  label \"Daily Quests\"");
+                run.Click(Calendar + "/Left/ActivePanel/Grid/ActiveItem_07");
+                run.Click(Calendar + "/Right/btn_Join");
+                run.Click(War + "/title/Btn_t2");
+                run.WaitFor("NameLabel  label \"Cross-server Battlefield\"");
+                run.Click(War + "/Btn_Join");
+                run.WaitFor("Your cross-server match is ready.");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("Label_MapName  label \"Battlefield");
+                run.WaitFor("AKillLabel  label \"0\"");
+                Assert.True(GameApp.Instance.isCrossServerNow);
+                Assert.True(run.Server.Tcp.Battle.ContainsKey(role.Id));
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_010");
+                run.WaitFor("Label_MapName  label \"Green Valley");
+                Assert.False(GameApp.Instance.isCrossServerNow);
+                Assert.Empty(run.Server.Tcp.Battle);
+            }
+        }
     }
 }
