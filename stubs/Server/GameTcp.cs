@@ -198,7 +198,11 @@ namespace ServerStandIn
                 TokenLogin(s, (ReqTokenLoginMessage)msg);
                 return;
             }
-            if (s.Account == null)
+            if (CrossLogin(s, msg))
+            {
+                return;
+            }
+            if (s.Account == null && !(msg is ReqHeartBeatMessage))
             {
                 Console.WriteLine("[tcp] ignored " + msg.GetType().Name + " before token login");
                 return;
@@ -253,7 +257,7 @@ namespace ServerStandIn
                         Send(s, RoleList(s.Account, s.Account.Roles, false));
                         break;
                     default:
-                        if (!HandleWorld(s, msg) && !HandleFight(s, msg) && !HandleCharacter(s, msg) && !HandleItems(s, msg) && !HandleTrade(s, msg)
+                        if (!HandleBattle(s, msg) && !HandleWorld(s, msg) && !HandleFight(s, msg) && !HandleCharacter(s, msg) && !HandleItems(s, msg) && !HandleTrade(s, msg)
                             && !HandleActivities(s, msg) && !HandleGuild(s, msg) && !HandleCityWar(s, msg) && !HandleRewards(s, msg))
                         {
                             Console.WriteLine("[tcp] ignored " + msg.GetType().Name);
@@ -398,6 +402,7 @@ namespace ServerStandIn
             GuildOnEnterMap(s);
             CityWarOnEnterMap(s);
             WorldOnEnterMap(s);
+            BattleOnEnterMap(s);
         }
 
         private void Rename(Session s, ReqRenameMessage m)
