@@ -478,6 +478,7 @@ namespace ServerStandIn
             CountQuestKill(s, role, m.ModelId);
             DungeonKill(s, role, m);
             TowerOnMonsterKilled(s, role, m);
+            GuildWarKill(s, role, m);
             PrestigeForDeed(role, DEED_KILL, m.ModelId);
         }
 

@@ -357,6 +357,10 @@ namespace ServerStandIn
             {
                 return false;
             }
+            if (HandleGuildWar(s, msg))
+            {
+                return true;
+            }
             GuildBook book = state.Guilds;
             Guild mine = book.Of(role.Id);
             switch (msg)
@@ -1558,7 +1562,7 @@ namespace ServerStandIn
             {
                 playerId = r.Id, name = r.Name, level = r.Level, job = r.Job, guildJob = m.Job,
                 fight = r.Power, contribute = m.Contribute, contributeMax = m.Contribute,
-                online = IsOnline(r), place = IsOnline(r) ? (int)r.MapModelId : 0,
+                online = IsOnline(r), place = IsOnline(r) ? (int)r.MapModelId : 0, isjoinguildwar = GuildWars.Fighters.Contains(r.Id),
             };
         }
 

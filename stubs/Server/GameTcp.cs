@@ -395,6 +395,7 @@ namespace ServerStandIn
             RewardsOnEnterMap(s);
             ActivitiesOnEnterMap(s);
             GuildOnEnterMap(s);
+            GuildWarOnEnterMap(s);
             WorldOnEnterMap(s);
         }
 
