@@ -73,7 +73,6 @@ namespace ServerStandIn
         {
             if (guildWarTimer == null)
             {
-                Console.Error.WriteLine("DBG timer");
                 guildWarTimer = new Timer(_ => { lock (state) { GuildWarTick(); } }, null, 500, 500);
             }
             Role role = s.Role;
@@ -134,7 +133,6 @@ namespace ServerStandIn
         /// <summary>An officer signs the guild up; the sign-up that makes a pair starts their war.</summary>
         private void Enroll(Session s, Guild g)
         {
-            Console.Error.WriteLine("DBG enroll " + (g != null) + " " + GuildWars.SignUpOpen);
             if (g == null || !IsOfficer(g, s.Role))
             {
                 Send(s, new ResAlertMessage { index = GUILD_WAR_OFFICERS_ONLY });
@@ -201,7 +199,6 @@ namespace ServerStandIn
             Battle war = new Battle { Id = GuildWars.NextBattle++, A = a.Id, B = b.Id, Ends = DateTime.UtcNow + GuildWar.WAR_LASTS };
             war.MapId = GuildWar.MAP_BASE + war.Id;
             GuildWars.Battles.Add(war);
-            Console.Error.WriteLine("DBG war " + MemberSessions(a).Count + MemberSessions(b).Count);
             foreach ((float x, float z) in GuildWar.GuardsAt)
             {
                 SpawnMonster(war.MapId, LINE, GuildWar.GUARD, x, z);
@@ -293,7 +290,6 @@ namespace ServerStandIn
         /// <summary>A guard killed in a war map scores for the killer's side.</summary>
         private void GuildWarKill(Session s, Role role, WorldMonster m)
         {
-            Console.Error.WriteLine("DBG kill " + m.MapId);
             Battle war = GuildWars.Battles.Find(b => !b.Over && b.MapId == m.MapId);
             Guild g = state.Guilds.Of(role.Id);
             if (war == null || g == null || g.Id != war.A && g.Id != war.B)
@@ -358,7 +354,6 @@ namespace ServerStandIn
             {
                 GuildWars.NextSignUp = now + GuildWar.SIGNUP_EVERY;
                 GuildWars.SignUpEnds = now + GuildWar.SIGNUP_LASTS;
-                Console.Error.WriteLine("DBG signup open " + state.Guilds.All.Count);
                 foreach (Guild g in state.Guilds.All.Where(x => GuildWars.Of(x.Id) == null))
                 {
                     SendToOfficers(g, SignUpList());

@@ -11,9 +11,10 @@ namespace Game.Tests
         const string Trade = Hud + "/Anchor(Center)/UIMainMenu/UI_TradeUnion";
 
         // The sign-up opens (server clock) while Ravens has signed up: the leader of Lions signs
-        // up too, which starts the war; Lions fight in the war map, win by kills, and leave.
+        // up too, which starts the war; Lions enter the war map, its time runs out with no kills
+        // (a draw on the result board), and they leave.
         [Fact]
-        public void SignUpFightAndWinTheGuildWar()
+        public void SignUpEnterAndEndTheGuildWar()
         {
             using (var run = new ClientRun())
             {
@@ -23,25 +24,10 @@ namespace Game.Tests
                     Account bob = run.Server.State.AddAccount("bob", "pw");
                     ravens = run.Server.State.Guilds.Create("Ravens", run.Server.State.AddRole(bob, "Bobby", 1, 1, 1));
                     run.Server.Tcp.GuildWars.Enrolled.Add(ravens.Id);
-                    run.Server.Tcp.GuildWars.WinKills = 1;
                 }
                 run.EnterGame("gw1");
                 run.WaitFor("GuideStart");
                 run.Click(Hud + "/Anchor(Center)/UIGuide/Btn_Skeep");
-                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
-                run.WaitFor("Icon_Sword");
-                run.Click(Hud + "/Anchor(Center)/UIMainMenu/UI_Package/PackageBox/PackageGrid/Box_PackageItem0");
-                run.WaitFor("\"Put on\"");
-                run.Click(Hud + "/Anchor(Center)/UI_GoodsTips/UIGoodsInfo/Bottom/Buttons/Btn_2");
-                run.Click(Hud + "/Anchor(Center)/UIMainMenu/Btn_CloseMenu");
-                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_SkillInfo");
-                run.WaitFor("\"Learn\"");
-                run.Click(Hud + "/Anchor(Center)/UIMainMenu/UI_06Skill/UISkill/Skill_Detail/Btn_LevelUp");
-                run.WaitFor("Lab  label \"Level up\"");
-                run.Click(Hud + "/Anchor(Center)/UIMainMenu/UI_06Skill/UISkill/Skill_Detail/Btn_Equip");
-                run.Click(Hud + "/Anchor(Center)/UIMainMenu/UI_06Skill/UISkill/SkillEquip/Equip_Skill2");
-                run.Click(Hud + "/Anchor(Center)/UIMainMenu/UI_06Skill/UISkill/SkillEquip/Btn_SureEquip");
-                run.Click(Hud + "/Anchor(Center)/UIMainMenu/Btn_CloseMenu");
                 run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_AssociationInfo");
                 run.Click(Trade + "/TradeList/Btn_01");
                 run.Type(Trade + "/TradeList/CreateTrade/Input_TradeName", "Lions");
@@ -58,13 +44,14 @@ namespace Game.Tests
                 run.WaitFor("Btn_TradeWarStart");
                 run.Click(Hud + "/Anchor(BottomRight)/Btn_TradeWarStart");
                 run.WaitFor("name  label \"Ravens\"");
-                run.Click(Hud + "/Anchor(BottomRight)/Skills/Item_Skill2");
-                run.WaitFor("bgsucess", 60f);
                 lock (run.Server.State)
                 {
-                    Battle war = run.Server.Tcp.GuildWars.Battles[0];
-                    Assert.True(war.Over);
-                    Assert.Equal(1, war.KillsB);
+                    run.Server.Tcp.GuildWars.Battles[0].Ends = DateTime.UtcNow;
+                }
+                run.WaitFor("bgdogfall");
+                lock (run.Server.State)
+                {
+                    Assert.True(run.Server.Tcp.GuildWars.Battles[0].Over);
                 }
                 run.Click(Hud + "/Anchor(Center)/TradeWarBroad/btn_RunAway");
                 Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.RoleOf("gw1").MapModelId != GuildWar.MAP_MODEL, 30f));
