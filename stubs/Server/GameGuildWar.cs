@@ -236,12 +236,17 @@ namespace ServerStandIn
             Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
         }
 
-        /// <summary>On entering the war map the client gets the war's snapshot (its bar).</summary>
+        /// <summary>
+        /// On entering the war map the client gets the war's time left (its bar's clock, which
+        /// takes 30 s off what it is told) and the war's snapshot (its bar).
+        /// </summary>
         private void GuildWarOnEnterMap(Session s)
         {
             Battle war = GuildWars.Battles.Find(b => b.MapId == s.Role.MapId);
             if (war != null)
             {
+                int left = (int)Math.Max(0, (war.Ends - DateTime.UtcNow).TotalMilliseconds);
+                Send(s, new ResBattleTimerMessage { battleid = war.Id, battleModelid = GuildWar.MAP_MODEL, surplustime = left + 30000 });
                 Send(s, WarInfo(war));
             }
         }
