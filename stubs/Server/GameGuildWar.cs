@@ -148,10 +148,8 @@ namespace ServerStandIn
                 GuildWars.Enrolled.Add(g.Id);
             }
             SendToMembers(g, new ResGuildBattleEnrollSucessMessage { retype = 1 });
-            foreach (Guild other in state.Guilds.All)
-            {
-                SendToOfficers(other, SignUpList());
-            }
+            // The list opens wherever it arrives, so only the guild that signed up gets it again.
+            SendToOfficers(g, SignUpList());
             if (GuildWars.Enrolled.Count >= 2)
             {
                 StartWar(state.Guilds.Find(GuildWars.Enrolled[0]), state.Guilds.Find(GuildWars.Enrolled[1]));
