@@ -490,6 +490,7 @@ namespace ServerStandIn
             DungeonKill(s, role, m);
             TowerOnMonsterKilled(s, role, m);
             CityWarKill(m);
+            GuildWarKill(s, role, m);
             PrestigeForDeed(role, DEED_KILL, m.ModelId);
         }
 

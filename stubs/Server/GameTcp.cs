@@ -401,6 +401,7 @@ namespace ServerStandIn
             ActivitiesOnEnterMap(s);
             GuildOnEnterMap(s);
             CityWarOnEnterMap(s);
+            GuildWarOnEnterMap(s);
             WorldOnEnterMap(s);
             BattleOnEnterMap(s);
         }
