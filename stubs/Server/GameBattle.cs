@@ -49,7 +49,7 @@ namespace ServerStandIn
                     case ReqEnterBattleMessage m:
                         EnterBattle(s, m.battleModelid);
                         return true;
-                    case ReqOutBattleMessage _:
+                    case ReqOutBattleMessage _ when Battle.ContainsKey(s.Role.Id):
                         LeaveBattle(s);
                         return true;
                     case ReqCrossServerMessage m:

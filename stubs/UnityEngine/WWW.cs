@@ -147,8 +147,6 @@ namespace UnityEngine
                     uri = ub.Uri;
                 }
                 HttpRequestMessage req = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, uri);
-                // One connection a request: a kept-alive one may lead to a server that has stopped since.
-                req.Headers.ConnectionClose = true;
                 if (postData != null)
                 {
                     ByteArrayContent content = new ByteArrayContent(postData);
