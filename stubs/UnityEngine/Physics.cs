@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: physics. There is no physics world: casts hit nothing,
-// colliders hold values, CharacterController.Move just moves the transform.
+// colliders hold values, CharacterController.Move moves the transform, landing on the ground plane y = 0.
 namespace UnityEngine
 {
     public struct Ray
@@ -49,9 +49,18 @@ namespace UnityEngine
         public Vector3 velocity { get; private set; }
         public bool isGrounded { get { return true; } }
 
+        /// <summary>
+        /// Moves by MOTION but not below the ground, which in the placeholder maps is the plane
+        /// y = 0 (their walk grids are flat at 0): a fall (the controllers' downward pull) lands there.
+        /// </summary>
         public CollisionFlags Move(Vector3 motion)
         {
-            transform.position += motion;
+            Vector3 p = transform.position + motion;
+            if (p.y < 0f && motion.y < 0f)
+            {
+                p.y = Mathf.Min(0f, transform.position.y);
+            }
+            transform.position = p;
             velocity = Time.deltaTime > 0f ? motion / Time.deltaTime : Vector3.zero;
             return CollisionFlags.CollidedBelow;
         }
