@@ -267,18 +267,39 @@ namespace Game.Tests
 
         private const string Forge = Menu + "/UI_05EquipForge";
 
+        /// <summary>Enters the game as ACCOUNT, sets its role up by SETUP and puts GOODS (model id, count) into its bag.</summary>
+        private static ServerStandIn.Role EnterWith(ClientRun run, string account, System.Action<ServerStandIn.Role> setUp, params (int, int)[] goods)
+        {
+            run.EnterGame(account);
+            var role = run.RoleOf(account);
+            lock (run.Server.State)
+            {
+                setUp(role);
+                run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, goods.ToList());
+            }
+            return role;
+        }
+
+        /// <summary>Opens the bag, waits for ICON in it, then the menu's forge at its tab TAB (the first tab when null).</summary>
+        private static void OpenForge(ClientRun run, string icon, string tab)
+        {
+            run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+            run.WaitFor(icon);
+            run.Click(Menu + "/CheckBox_Menu/Check_Forge");
+            if (tab != null)
+            {
+                run.Click(Forge + "/CheckBoxList/Grid/" + tab);
+            }
+        }
+
         // J23: the menu's forge tab opens strengthening; the sword goes in from its bag tip, Start pays and raises its level.
         [Fact]
         public void ForgeStrengthensSword()
         {
             using (var run = new ClientRun())
             {
-                run.EnterGame("chr23");
-                var role = run.RoleOf("chr23");
-                role.Money = 250;
-                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
-                run.WaitFor("Icon_Sword");
-                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
+                var role = EnterWith(run, "chr23", r => r.Money = 250);
+                OpenForge(run, "Icon_Sword", null);
                 run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
                 run.WaitFor("Icon_Sword");
                 run.Click(Grid + "/Box_PackageItem0");
@@ -308,14 +329,9 @@ namespace Game.Tests
         {
             using (var run = new ClientRun())
             {
-                run.EnterGame("chr24");
-                var role = run.RoleOf("chr24");
-                role.Money = 100;
+                var role = EnterWith(run, "chr24", r => r.Money = 100);
                 const string Refine = Forge + "/03EquipRefine";
-                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
-                run.WaitFor("Icon_Sword");
-                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
-                run.Click(Forge + "/CheckBoxList/Grid/Btn_Refine");
+                OpenForge(run, "Icon_Sword", "Btn_Refine");
                 run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
                 run.WaitFor("Icon_Sword");
                 run.Click(Grid + "/Box_PackageItem0");
@@ -340,14 +356,9 @@ namespace Game.Tests
         {
             using (var run = new ClientRun())
             {
-                run.EnterGame("chr24b");
-                var role = run.RoleOf("chr24b");
-                lock (run.Server.State) { role.Money = 100; role.Gold = 150; }
+                var role = EnterWith(run, "chr24b", r => { r.Money = 100; r.Gold = 150; });
                 const string Refine = Forge + "/03EquipRefine";
-                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
-                run.WaitFor("Icon_Sword");
-                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
-                run.Click(Forge + "/CheckBoxList/Grid/Btn_Refine");
+                OpenForge(run, "Icon_Sword", "Btn_Refine");
                 run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
                 run.WaitFor("Icon_Sword");
                 run.Click(Grid + "/Box_PackageItem0");
@@ -378,13 +389,7 @@ namespace Game.Tests
         {
             using (var run = new ClientRun())
             {
-                run.EnterGame("chr25");
-                var role = run.RoleOf("chr25");
-                lock (run.Server.State)
-                {
-                    role.Money = 1000;
-                    run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new List<(int, int)> { (30001, 1), (40001, 2) });
-                }
+                var role = EnterWith(run, "chr25", r => r.Money = 1000, (30001, 1), (40001, 2));
                 const string Inlay = Forge + "/04UIInlay";
                 run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_StrengthenInfo");
                 run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
@@ -428,18 +433,9 @@ namespace Game.Tests
         {
             using (var run = new ClientRun())
             {
-                run.EnterGame("chr26");
-                var role = run.RoleOf("chr26");
-                lock (run.Server.State)
-                {
-                    role.Money = 500;
-                    run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new List<(int, int)> { (40001, 9) });
-                }
+                var role = EnterWith(run, "chr26", r => r.Money = 500, (40001, 9));
                 const string Compose = Forge + "/05UICompose";
-                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
-                run.WaitFor("Icon_Ruby");
-                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
-                run.Click(Forge + "/CheckBoxList/Grid/Btn_Compose");
+                OpenForge(run, "Icon_Ruby", "Btn_Compose");
                 run.Click(Grid + "/Box_PackageItem0");
                 run.WaitFor("A gem that adds attack");
                 run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
@@ -471,18 +467,9 @@ namespace Game.Tests
         {
             using (var run = new ClientRun())
             {
-                run.EnterGame("chr28");
-                var role = run.RoleOf("chr28");
-                lock (run.Server.State)
-                {
-                    role.Money = 100;
-                    role.Gold = 20;
-                    run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new List<(int, int)> { (10002, 1) });
-                }
+                var role = EnterWith(run, "chr28", r => { r.Money = 100; r.Gold = 20; }, (10002, 1));
                 const string Transmit = Forge + "/07Transmit";
-                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
-                run.WaitFor("Icon_SteelSword");
-                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
+                OpenForge(run, "Icon_SteelSword", null);
                 run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
                 run.Click(Grid + "/Box_PackageItem0");
                 run.WaitFor("\"Store\"");
@@ -523,17 +510,9 @@ namespace Game.Tests
         {
             using (var run = new ClientRun())
             {
-                run.EnterGame("chr27");
-                var role = run.RoleOf("chr27");
-                lock (run.Server.State)
-                {
-                    run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new List<(int, int)> { (10002, 1) });
-                }
+                var role = EnterWith(run, "chr27", r => { }, (10002, 1));
                 const string Reslove = Forge + "/06UIReslove";
-                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
-                run.WaitFor("Icon_SteelSword");
-                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
-                run.Click(Forge + "/CheckBoxList/Grid/Btn_Reslove");
+                OpenForge(run, "Icon_SteelSword", "Btn_Reslove");
                 run.WaitFor("numlabel  label \"0\"");
                 run.Click(Reslove + "/Btn_Reslove");
                 run.WaitFor("Put in the equipment to decompose first.");
@@ -554,13 +533,7 @@ namespace Game.Tests
         {
             using (var run = new ClientRun())
             {
-                run.EnterGame("chr30");
-                var role = run.RoleOf("chr30");
-                lock (run.Server.State)
-                {
-                    role.Money = 200;
-                    run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new List<(int, int)> { (10002, 1) });
-                }
+                var role = EnterWith(run, "chr30", r => r.Money = 200, (10002, 1));
                 const string Magc = Tips + "/UIMagicChange";
                 run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
                 run.WaitFor("Icon_SteelSword");
@@ -602,16 +575,8 @@ namespace Game.Tests
         {
             using (var run = new ClientRun())
             {
-                run.EnterGame("chr29");
-                var role = run.RoleOf("chr29");
-                lock (run.Server.State)
-                {
-                    run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new List<(int, int)> { (40001, 2) });
-                }
-                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
-                run.WaitFor("Icon_Ruby");
-                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
-                run.Click(Forge + "/CheckBoxList/Grid/Btn_Stoneadd");
+                EnterWith(run, "chr29", r => { }, (40001, 2));
+                OpenForge(run, "Icon_Ruby", "Btn_Stoneadd");
                 run.WaitFor("08StoneAdd");
                 string tab = Block(run, "08StoneAdd");
                 Assert.Contains("CheckCom  toggle on", tab);

@@ -22,6 +22,19 @@ namespace Game.Tests
             run.Click(Trade + "/TradeList/CreateTrade/Btn_Create");
         }
 
+        /// <summary>Opens the guild window of a role without a guild and founds the guild NAME there; the server's guild.</summary>
+        static Guild FoundGuild(ClientRun run, string name)
+        {
+            OpenGuild(run);
+            run.WaitFor("Create a guild");
+            CreateGuild(run, name);
+            run.WaitFor("name  label \"" + name + "\"");
+            lock (run.Server.State)
+            {
+                return run.Server.State.Guilds.FindByName(name);
+            }
+        }
+
         [Fact]
         public void BrowseApplyThenFoundOwnGuild()
         {
@@ -99,14 +112,9 @@ namespace Game.Tests
                     bobby = run.Server.State.AddRole(run.Server.State.AddAccount("bob", "pw"), "Bobby", 1, 1, 1);
                 }
                 run.EnterGame("acc1");
-                OpenGuild(run);
-                run.WaitFor("Create a guild");
-                CreateGuild(run, "Lions");
-                run.WaitFor("name  label \"Lions\"");
-                Guild lions;
+                Guild lions = FoundGuild(run, "Lions");
                 lock (run.Server.State)
                 {
-                    lions = run.Server.State.Guilds.FindByName("Lions");
                     lions.Applicants.Add(bobby);
                     lions.Money = 100000;
                 }
@@ -151,14 +159,9 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("acc1");
-                OpenGuild(run);
-                run.WaitFor("Create a guild");
-                CreateGuild(run, "Lions");
-                run.WaitFor("name  label \"Lions\"");
-                Guild lions;
+                Guild lions = FoundGuild(run, "Lions");
                 lock (run.Server.State)
                 {
-                    lions = run.Server.State.Guilds.FindByName("Lions");
                     lions.Money = 330000;
                     run.RoleOf("acc1").Money = 1000;
                 }
@@ -215,10 +218,7 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("acc1");
-                OpenGuild(run);
-                run.WaitFor("Create a guild");
-                CreateGuild(run, "Lions");
-                run.WaitFor("name  label \"Lions\"");
+                FoundGuild(run, "Lions");
                 const string Row = Manage + "/TradeQuest/Panel/Grid/202001";
                 run.Click(Manage + "/BtnCheck_/5Checkbox_Quest");
                 run.WaitFor("Wolves at the Guild Gate");
@@ -249,13 +249,9 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("acc1");
-                OpenGuild(run);
-                run.WaitFor("Create a guild");
-                CreateGuild(run, "Ravens");
-                run.WaitFor("name  label \"Ravens\"");
+                Guild ravens = FoundGuild(run, "Ravens");
                 lock (run.Server.State)
                 {
-                    Guild ravens = run.Server.State.Guilds.FindByName("Ravens");
                     ravens.Money = 100000;
                     ravens.Members[0].Contribute = 30;
                 }
@@ -295,14 +291,9 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.EnterGame("acc1");
-                OpenGuild(run);
-                run.WaitFor("Create a guild");
-                CreateGuild(run, "Lions");
-                run.WaitFor("name  label \"Lions\"");
-                Guild lions;
+                Guild lions = FoundGuild(run, "Lions");
                 lock (run.Server.State)
                 {
-                    lions = run.Server.State.Guilds.FindByName("Lions");
                     lions.Money = 3000;
                 }
                 run.Click(Manage + "/TradeInfo/TradeActivities/Panel/Gurid/ActivitiesItem0");
@@ -351,11 +342,7 @@ namespace Game.Tests
                     me = run.RoleOf("acc1");
                     me.Money = 5000;
                 }
-                OpenGuild(run);
-                run.WaitFor("Create a guild");
-                CreateGuild(run, "Lions");
-                run.WaitFor("name  label \"Lions\"");
-
+                FoundGuild(run, "Lions");
                 run.Click(Manage + "/TradeInfo/Myself/Btn_Contribute");
                 run.WaitFor("(0/3)");
                 run.Click(Manage + "/TradeInfo/Contribute/Btn_ContributeGold");

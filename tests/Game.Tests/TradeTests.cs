@@ -221,6 +221,31 @@ namespace Game.Tests
                 Assert.DoesNotContain("Oakshield", screen);
             }
         }
+        /// <summary>
+        /// Buys two of the goods at BUTTON (the buy window's + once), then one more that the purse
+        /// can't pay: both times the server's PURSE is left at LEFT and the count HELD of the goods at HELDAFTER.
+        /// </summary>
+        static void BuyTwoThenOneTooMany(ClientRun run, string button, System.Func<int> purse, int left, System.Func<int> held, int heldAfter)
+        {
+            run.Click(button);
+            run.WaitFor("AllCostNum");
+            run.Click(Center + "/UIBuy/Btn_Add");
+            run.Click(Center + "/UIBuy/Btn_OK");
+            run.Wait(1);
+            lock (run.Server.State)
+            {
+                Assert.Equal(left, purse());
+                Assert.Equal(heldAfter, held());
+            }
+            run.Click(button);
+            run.Click(Center + "/UIBuy/Btn_OK");
+            run.Wait(1);
+            lock (run.Server.State)
+            {
+                Assert.Equal(left, purse());
+                Assert.Equal(heldAfter, held());
+            }
+        }
         [Fact]
         public void PotionsBoughtInTheQuickShopWithCoinsOnly()
         {
@@ -237,26 +262,9 @@ namespace Game.Tests
                 run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
                 run.Click(Center + "/UIMainMenu/UI_Package/Btn_FastShop");
                 run.WaitFor("Healing Potion");
-                // Two potions at 10 coins each.
-                run.Click(Shop + "/ShopPanel/GoodsPanel/Grid/Shop_Item00/Btn_buy");
-                run.WaitFor("AllCostNum");
-                run.Click(Center + "/UIBuy/Btn_Add");
-                run.Click(Center + "/UIBuy/Btn_OK");
-                run.Wait(1);
-                lock (run.Server.State)
-                {
-                    Assert.Equal(5, me.Money);
-                    Assert.Equal(potions + 2, me.Bag.Where(i => i.modelId == 20001).Sum(i => i.count));
-                }
-                // 5 coins left: a third potion is refused, nothing is taken or given.
-                run.Click(Shop + "/ShopPanel/GoodsPanel/Grid/Shop_Item00/Btn_buy");
-                run.Click(Center + "/UIBuy/Btn_OK");
-                run.Wait(1);
-                lock (run.Server.State)
-                {
-                    Assert.Equal(5, me.Money);
-                    Assert.Equal(potions + 2, me.Bag.Where(i => i.modelId == 20001).Sum(i => i.count));
-                }
+                // Two potions at 10 coins each; with 5 coins left a third is refused.
+                BuyTwoThenOneTooMany(run, Shop + "/ShopPanel/GoodsPanel/Grid/Shop_Item00/Btn_buy",
+                    () => me.Money, 5, () => me.Bag.Where(i => i.modelId == 20001).Sum(i => i.count), potions + 2);
             }
         }
         [Fact]
@@ -303,25 +311,9 @@ namespace Game.Tests
                 }
                 run.Click(TopRight + "/Btn_001");
                 run.WaitFor("Quick Healing Draught");
-                run.Click(Center + "/UIMall/MallPanel/Grid/MallItem00/Btn_Buy");
-                run.WaitFor("AllCostNum");
-                run.Click(Center + "/UIBuy/Btn_Add");
-                run.Click(Center + "/UIBuy/Btn_OK");
-                run.Wait(1);
-                lock (run.Server.State)
-                {
-                    Assert.Equal(2, me.Gold);
-                    Assert.Equal(draughts + 2, me.Bag.Where(i => i.modelId == 20101).Sum(i => i.count));
-                }
-                // 2 gems left: the next draught (5) is refused, nothing is granted.
-                run.Click(Center + "/UIMall/MallPanel/Grid/MallItem00/Btn_Buy");
-                run.Click(Center + "/UIBuy/Btn_OK");
-                run.Wait(1);
-                lock (run.Server.State)
-                {
-                    Assert.Equal(2, me.Gold);
-                    Assert.Equal(draughts + 2, me.Bag.Where(i => i.modelId == 20101).Sum(i => i.count));
-                }
+                // Two draughts; with 2 gems left the next (5) is refused.
+                BuyTwoThenOneTooMany(run, Center + "/UIMall/MallPanel/Grid/MallItem00/Btn_Buy",
+                    () => me.Gold, 2, () => me.Bag.Where(i => i.modelId == 20101).Sum(i => i.count), draughts + 2);
             }
         }
         [Fact]
