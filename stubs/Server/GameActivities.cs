@@ -1036,10 +1036,18 @@ namespace ServerStandIn
 
         /// <summary>
         /// Exp for MINUTES of meditation, the client's rule (UIMeditation.GetExpReward): with the peak-level
-        /// function open (the data limits no function) 1790 a minute below peak level 40, else peak level x 50.
+        /// function (58) open, from its functionuselimit level on, 1790 a minute below peak level 40, else peak
+        /// level x 50; before that the next level's exp x 5 / 100 / 720 a minute, in whole numbers as the client.
         /// </summary>
         private static long MeditationExp(Role role, int minutes)
         {
+            System.Xml.Linq.XElement limit = DataTable.Rows("xml_other_functionuselimit", "functionuselimit", "FunctionLimit").Find(e => DataTable.Int(e, "functionID") == 58);
+            if (role.Level < DataTable.Int(limit, "UseLevel"))
+            {
+                long need;
+                LevelExp().TryGetValue(role.Level + 1, out need);
+                return need * 5 / 100 / 720 * minutes;
+            }
             int peak = role.Items.PeakLevel;
             return (long)(peak < 40 ? 1790 : peak * 50) * minutes;
         }

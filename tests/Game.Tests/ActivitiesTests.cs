@@ -137,9 +137,8 @@ namespace Game.Tests
         [Fact]
         public void MeditationShowsBankedTimeStartsAndClaims()
         {
-            using (var run = new ClientRun())
+            using (var run = ClientRun.EnterWithRoleOn("med54", "Meda", 1, 3))
             {
-                run.EnterGame("med54");
                 var role = run.RoleOf("med54");
                 lock (run.Server.State) { role.Activities.MeditationMinutes = 90; }
                 run.Click(HUD + "/Anchor(Center)/UI_Menu/Btn_Meditation");
@@ -150,8 +149,8 @@ namespace Game.Tests
                 run.WaitFor("label  label \"Stop Meditating\"");
                 Assert.True(role.Activities.MeditatingSince.HasValue);
                 run.Click(Meditation + "/btn/btn_X1Exp");
-                // 161100 exp: levels 2 (300) and 3 (600), the rest past the level cap goes to peak exp (J34).
-                run.WaitFor("Label_Lv  label \"3\"");
+                // 161100 exp at the level cap (3) goes to peak exp (J34).
+                run.WaitFor("label_time  label \"0 min\"");
                 Assert.Equal(0, role.Exp);
                 Assert.Equal(0, role.Activities.MeditationMinutes);
             }

@@ -89,16 +89,17 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// A new run logged in as ACCOUNT with one role ROLE standing on map MAPID, entered into the
-        /// game with it from the role list.
+        /// A new run logged in as ACCOUNT with one role ROLE of level LEVEL standing on map MAPID,
+        /// entered into the game with it from the role list.
         /// </summary>
-        public static ClientRun EnterWithRoleOn(string account, string role, int mapId)
+        public static ClientRun EnterWithRoleOn(string account, string role, int mapId, int level = 1)
         {
             var run = new ClientRun();
             var acc = run.Server.State.AddAccount(account, "pw");
             var r = run.Server.State.AddRole(acc, role, 1, 1, 5004);
             r.MapId = mapId;
             r.MapModelId = mapId;
+            r.Level = level;
             run.LogIn(account, "pw");
             run.WaitFor("Gread_Maxserver");
             run.Click(Panel + "/ServerUI/Btn_EnterServer");

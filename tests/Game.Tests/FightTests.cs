@@ -13,11 +13,12 @@ namespace Game.Tests
         const string Skills = Hud + "/Anchor(BottomRight)/Skills";
         const string Roll = Center + "/UI_Roll/rollList/rollItem00";
 
-        /// <summary>A new role in the game with the welcome guide (which stops the joystick) skipped and its sword put on from the bag.</summary>
-        static ClientRun EnterArmed(string account)
+        /// <summary>A new role in the game with the welcome guide (which stops the joystick) skipped and its sword put on from the bag;
+        /// above level 1 a role of that level entered from the role list.</summary>
+        static ClientRun EnterArmed(string account, int level = 1)
         {
-            var run = new ClientRun();
-            run.EnterGame(account);
+            var run = level > 1 ? ClientRun.EnterWithRoleOn(account, "Hero", 1, level) : new ClientRun();
+            if (level == 1) run.EnterGame(account);
             run.WaitFor("GuideStart");
             run.Click(Center + "/UIGuide/Btn_Skeep");
             run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
@@ -89,7 +90,7 @@ namespace Game.Tests
         [Fact]
         public void AutoFightKillsWolvesOnItsOwn()
         {
-            using (var run = EnterArmed("fgt11"))
+            using (var run = EnterArmed("fgt11", 2))
             {
                 var role = run.RoleOf("fgt11");
                 run.Click(Hud + "/Anchor(BottomRight)/PlaneToRight/Btn_AutoFight");
@@ -172,7 +173,7 @@ namespace Game.Tests
         [Fact]
         public void ATeamRollsForTheDropOfAKill()
         {
-            using (var run = EnterArmed("fgt60"))
+            using (var run = EnterArmed("fgt60", 2))
             {
                 var me = run.RoleOf("fgt60");
                 ServerStandIn.Role cara;
@@ -200,6 +201,31 @@ namespace Game.Tests
                     Assert.Equal(5 + 1, Potions(roll.Winner == me.Id ? me : cara));
                     Assert.Equal(5, Potions(roll.Winner == me.Id ? cara : me));
                 }
+            }
+        }
+
+        // J09/J83: auto-fight opens at level 2 (functionuselimit): refused at level 1, a kill's exp
+        // lifts the role to level 2, the unlock window shows and its button flies the Auto button in.
+        [Fact]
+        public void TheLevelThatOpensAutoFightShowsItsUnlock()
+        {
+            using (var run = EnterArmed("fun83"))
+            {
+                var role = run.RoleOf("fun83");
+                lock (run.Server.State) { role.Exp = 290; }
+                Assert.DoesNotContain("Btn_AutoFight", run.Screen());
+                run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/MainBtn/Function/Btn_AutoFightSet");
+                run.WaitFor("Auto-fight opens at level 2.");
+                Drag(100, 70, 2);
+                run.Click(Skills + "/Item_Skill1");
+                string screen = run.WaitFor("New function: Auto-fight");
+                Assert.Contains("The Auto button now fights the monsters around you on its own.", screen);
+                Assert.Contains("Label_Lv  label \"2\"", screen);
+                run.Click(Center + "/UINewFunction/BtnAction");
+                screen = run.WaitFor("Label  label \"Auto\"");
+                Assert.Matches(@"Btn_AutoFight\s+Label  label ""Auto""", screen);
+                Assert.DoesNotContain("New function", screen);
+                Assert.Equal(2, role.Level);
             }
         }
     }

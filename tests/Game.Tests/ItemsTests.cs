@@ -103,9 +103,8 @@ namespace Game.Tests
         [Fact]
         public void PeakPointsAreResetAndSpentOnAnAbility()
         {
-            using (var run = new ClientRun())
+            using (var run = ClientRun.EnterWithRoleOn("peak1", "Petra", 1, 3))
             {
-                run.EnterGame("peak1");
                 run.WaitFor("Into the World");
                 var role = run.RoleOf("peak1");
                 lock (run.Server.State)
@@ -197,31 +196,29 @@ namespace Game.Tests
             }
         }
 
-        // J34: exp past the level cap becomes peak exp: two minutes of meditation lift the role to the cap (level 3) and a peak level, whose point the peak tab shows.
+        // J34: exp past the level cap becomes peak exp: a minute of meditation at the cap (level 3, where the peak level opens) gives a peak level, whose point the peak tab shows.
         [Fact]
         public void ExpPastTheLevelCapGivesAPeakLevel()
         {
-            using (var run = new ClientRun())
+            using (var run = ClientRun.EnterWithRoleOn("peak34", "Pia", 1, 3))
             {
-                run.EnterGame("peak34");
                 var role = run.RoleOf("peak34");
-                lock (run.Server.State) { role.Activities.MeditationMinutes = 2; }
+                lock (run.Server.State) { role.Activities.MeditationMinutes = 1; }
                 const string Hud = "MainUI/Camera/Anchor/Panel";
                 run.Click(Hud + "/Anchor(Center)/UI_Menu/Btn_Meditation");
-                run.WaitFor("label_exp  label \"3580\"");
+                run.WaitFor("label_exp  label \"1790\"");
                 run.Click(Hud + "/Anchor(Center)/UI_Meditation/btn/btn_X1Exp");
-                run.WaitFor("Label_Lv  label \"3\"");
-                run.Wait(1);
+                run.WaitFor("TopLvLabel  label \"Peak level1(790/2000)\"");
                 lock (run.Server.State)
                 {
                     Assert.Equal(0, role.Exp);
                     Assert.Equal(1, role.Items.PeakLevel);
-                    Assert.Equal(3580 - 300 - 600 - 1000, role.Items.PeakExp);
+                    Assert.Equal(1790 - 1000, role.Items.PeakExp);
                     Assert.Equal(1, role.Items.PeakPoints);
                 }
                 run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
                 run.Click(Character + "/CheckBox_ChaType/Btn_LevelLimit");
-                string screen = run.WaitFor("Value  label \"1680/2000\"");
+                string screen = run.WaitFor("Value  label \"790/2000\"");
                 Assert.Matches(@"uppoint\s+Label  label ""1""", screen);
                 Assert.Matches(@"level\s+Label  label ""1""\s+fight", screen);
             }

@@ -46,9 +46,8 @@ namespace Game.Tests
         [Fact]
         public void AutoFightSettingsAreSavedAndNeedAWeapon()
         {
-            using (var run = new ClientRun())
+            using (var run = ClientRun.EnterWithRoleOn("acc1", "Ada", 1, 2))
             {
-                run.EnterGame("acc1");
                 var role = run.RoleOf("acc1");
                 run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/MainBtn/Function/Btn_AutoFightSet");
                 string screen = run.WaitFor("Start auto-fight");
