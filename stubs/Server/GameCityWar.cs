@@ -46,7 +46,7 @@ namespace ServerStandIn
         public readonly KingSeat[] Seats = new KingSeat[SEATS];
         /// <summary>Leaders asked to sign up in this round.</summary>
         public readonly HashSet<long> Invited = new HashSet<long>();
-        /// <summary>"thrower/target/type" of today's throws: one egg and one rose a target a day.</summary>
+        /// <summary>"thrower/target/type/day" of the throws: one egg and one rose a target a day.</summary>
         public readonly HashSet<string> Thrown = new HashSet<string>();
         public readonly Dictionary<long, (long MapId, int Model, int Line, float X, float Z)> Back = new Dictionary<long, (long, int, int, float, float)>();
 
@@ -64,6 +64,9 @@ namespace ServerStandIn
         public const int CITYWAR_SIGNED = 997403;
         public const int CITYWAR_RUNNING = 997404;
         public const int CITYWAR_NOT_IN = 997405;
+        /// <summary>Stand-in texts (guild.xml), told to everyone at the war's end: the guild that takes the city and its king; the holder keeps it.</summary>
+        public const int CITYWAR_TAKEN = 997600;
+        public const int CITYWAR_HELD = 997601;
 
         private Timer cityWarTimer;
 
@@ -121,6 +124,24 @@ namespace ServerStandIn
             return res;
         }
 
+        /// <summary>ROLE's guild as others see it (Player.SetBaseInfo), with the city's holder: the war ground tags defenders and attackers by it; null without a guild.</summary>
+        private PlayerGuildInfo GuildTag(Role role)
+        {
+            Guild g = state.Guilds.Of(role.Id);
+            return g == null ? null : new PlayerGuildInfo
+            {
+                guildid = g.Id, name = g.Name, level = g.Level, job = g.Member(role.Id).Job, citywarid = state.CityWar.Holder,
+            };
+        }
+
+        /// <summary>ROLE's office on the king's board (1 king ... 4 guard, PositionOf), 0 when not seated: the guild info's cityJob.</summary>
+        private int CityJob(Role role)
+        {
+            KingSeat[] seats = state.CityWar.Seats;
+            int i = Array.FindIndex(seats, x => x != null && x.Role.Id == role.Id);
+            return i < 0 ? 0 : CityWarBook.PositionOf(i + 1);
+        }
+
         /// <summary>The king (the holding guild's leader) seats a member of the guild (type 1) or unseats one (type 2); seat 1 is the king's own.</summary>
         private void SetSeat(Session s, Guild g, ReqSetpositionMessage m)
         {
@@ -148,6 +169,12 @@ namespace ServerStandIn
                 war.Seats[m.pos - 1] = null;
             }
             Send(s, new ResSetpositionMessage { type = m.type, finallys = ok ? 1 : 0, member = member });
+            // The member seated or unseated gets the new office (cityJob) in the guild info.
+            Session seated = ok ? OnlineSession(m.ID) : null;
+            if (seated != null)
+            {
+                Send(seated, GuildInfo(seated.Role, g));
+            }
         }
 
         /// <summary>An egg (type 1) or a rose (type 2) at a seated role: one of each a target a day; the answer is the new count.</summary>
@@ -159,7 +186,7 @@ namespace ServerStandIn
             {
                 return;
             }
-            if (!war.Thrown.Add(s.Role.Id + "/" + m.playerID + "/" + m.type))
+            if (!war.Thrown.Add(s.Role.Id + "/" + m.playerID + "/" + m.type + "/" + DateTime.UtcNow.ToString("yyyyMMdd")))
             {
                 Send(s, new ResAlertMessage { index = CITYWAR_THROWN });
                 return;
@@ -366,7 +393,8 @@ namespace ServerStandIn
             war.Attackers.Clear();
             war.Invited.Clear();
             Guild g = state.Guilds.Find(winner);
-            if (winner != war.Holder && g != null && g.Leader != null)
+            bool taken = winner != war.Holder && g != null && g.Leader != null;
+            if (taken)
             {
                 war.Holder = winner;
                 Array.Clear(war.Seats, 0, war.Seats.Length);
@@ -389,6 +417,25 @@ namespace ServerStandIn
                 (role.MapId, role.MapModelId, role.Line, role.X, role.Z) = back;
                 s.InMap = false;
                 Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+            }
+            // Everyone in the game is told the result; with a new holder every guild member gets the
+            // guild info again (the city's holder, and the king's office).
+            Guild holder = state.Guilds.Find(war.Holder);
+            ResAlertMessage result = new ResAlertMessage { index = taken ? CITYWAR_TAKEN : CITYWAR_HELD };
+            result.values.Add(holder != null ? holder.Name : "-");
+            result.values.Add(CityWarBook.CITY_NAME.ToString());
+            if (taken)
+            {
+                result.values.Add(g.Leader.Role.Name);
+            }
+            foreach (Session s in Sessions.Where(x => x.Role != null))
+            {
+                Send(s, result);
+                Guild mine = taken ? state.Guilds.Of(s.Role.Id) : null;
+                if (mine != null)
+                {
+                    Send(s, GuildInfo(s.Role, mine));
+                }
             }
         }
     }

@@ -1485,6 +1485,8 @@ namespace ServerStandIn
                 res.guildJob = g.Member(role.Id).Job;
                 res.askjioncount = IsOfficer(g, role) ? g.Applicants.Count : 0;
                 res.memberlist.AddRange(Members(g));
+                res.citywartradeid = state.CityWar.Holder;
+                res.cityJob = CityJob(role);
             }
             return res;
         }

@@ -448,10 +448,11 @@ namespace ServerStandIn
             return res;
         }
 
-        private static PlayerAttribute Attribute(Role r)
+        private PlayerAttribute Attribute(Role r)
         {
             return new PlayerAttribute
             {
+                guildinfo = GuildTag(r),
                 id = r.Id, name = r.Name, characterModelId = r.CharacterModelId, job = r.Job, sex = r.Sex,
                 icon = r.Icon, stature = r.Stature, country = r.Country, level = r.Level, exp = r.Exp,
                 mapID = r.MapModelId, x = r.X, z = r.Z, dir_z = 1f, speed = r.Speed,
