@@ -64,9 +64,10 @@ namespace ServerStandIn
         public const int CITYWAR_SIGNED = 997403;
         public const int CITYWAR_RUNNING = 997404;
         public const int CITYWAR_NOT_IN = 997405;
-        /// <summary>Stand-in texts (guild.xml), told to everyone at the war's end: the guild that takes the city and its king; the holder keeps it.</summary>
+        /// <summary>Stand-in texts (guild.xml), told to everyone at the war's end: the guild that takes the city and its king; the holder keeps it; nobody holds it.</summary>
         public const int CITYWAR_TAKEN = 997600;
         public const int CITYWAR_HELD = 997601;
+        public const int CITYWAR_UNHELD = 997602;
 
         private Timer cityWarTimer;
 
@@ -421,8 +422,11 @@ namespace ServerStandIn
             // Everyone in the game is told the result; with a new holder every guild member gets the
             // guild info again (the city's holder, and the king's office).
             Guild holder = state.Guilds.Find(war.Holder);
-            ResAlertMessage result = new ResAlertMessage { index = taken ? CITYWAR_TAKEN : CITYWAR_HELD };
-            result.values.Add(holder != null ? holder.Name : "-");
+            ResAlertMessage result = new ResAlertMessage { index = taken ? CITYWAR_TAKEN : holder != null ? CITYWAR_HELD : CITYWAR_UNHELD };
+            if (holder != null)
+            {
+                result.values.Add(holder.Name);
+            }
             result.values.Add(CityWarBook.CITY_NAME.ToString());
             if (taken)
             {
