@@ -240,6 +240,7 @@ namespace UnityEngine
         {
             s_all.RemoveAll(g => g.m_destroyed);
             s_behaviours.RemoveAll(b => b.m_destroyed);
+            BoxCollider.s_all.RemoveAll(b => b.m_destroyed);
         }
 
         /// <summary>Destroys every live root (except those kept by DontDestroyOnLoad when keepMarked).</summary>
@@ -253,9 +254,17 @@ namespace UnityEngine
         internal static void ResetAll()
         {
             foreach (GameObject r in Roots()) DestroyNow(r);
-            foreach (GameObject g in s_all.ToArray()) g.m_destroyed = true;
+            // What the scene's OnDestroy calls made meanwhile (a manager made again on use, as
+            // UnitySingleton.Instance does) goes too, with its components, so no script of this run
+            // is still found alive in the next.
+            foreach (GameObject g in s_all.ToArray())
+            {
+                g.m_destroyed = true;
+                foreach (Component c in g.m_components) c.m_destroyed = true;
+            }
             s_all.Clear();
             s_behaviours.Clear();
+            BoxCollider.s_all.Clear();
             s_destroyQueue.Clear();
             Coroutines.Clear();
             Invokes.Clear();
