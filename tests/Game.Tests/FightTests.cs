@@ -31,7 +31,7 @@ namespace Game.Tests
         }
 
         /// <summary>What the host's drag does: holds the HUD joystick X, Y from its centre for SECONDS.</summary>
-        static void Drag(float x, float y, float seconds)
+        internal static void Drag(float x, float y, float seconds)
         {
             GameObject stick = UIInputDriver.Find("Btn_MoveTouch/Btn_Dir");
             stick.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
@@ -72,14 +72,13 @@ namespace Game.Tests
                 // from 90 by 30 a blow until it dies.
                 Assert.True(EngineDriver.RunUntil(() => run.Screen().Contains("HpLabel  label \"30\"") || run.Screen().Contains("HpLabel  label \"60\""), 60f));
                 run.WaitFor("Slay wolves(1/3)");
-                // The wolf's drop lies on the ground for the killer, on the server and in the client's
-                // drop list, until the client picks it up (it asks within 20 units once a second).
-                // Picking up is played by the host; in this test process the client's drop object is
-                // sometimes never made after other tests' runs, so the test takes either state.
-                Assert.True(EngineDriver.RunUntil(() => UnitySingleton<NetManager>.Instance.DropList.Count == 1 || Potions(role) == 6, 30f));
+                // The wolf's drop shows on the ground with its name, then the client picks it up (it
+                // asks within 20 units once a second) into the bag and it leaves the ground.
+                run.WaitFor("Label1  label \"Healing Potion\"");
+                Assert.True(EngineDriver.RunUntil(() => Potions(role) == 6 && !run.Screen().Contains("Label1  label \"Healing Potion\""), 30f));
                 lock (run.Server.State)
                 {
-                    Assert.True(Potions(role) == 6 || run.Server.Tcp.Drops.Exists(d => d.ModelId == ServerStandIn.GameState.START_POTION && d.Owners.Contains(role.Id)));
+                    Assert.DoesNotContain(run.Server.Tcp.Drops, d => d.Owners.Contains(role.Id));
                     Assert.Equal(30, role.Exp);
                 }
             }
