@@ -381,7 +381,6 @@ namespace ServerStandIn
                     Send(other, move);
                 }
             }
-            UsePortal(s, role, 0);
         }
 
         /// <summary>The role's attack: 10, 5 a level, and 15 with a weapon on.</summary>

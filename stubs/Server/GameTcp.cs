@@ -385,6 +385,7 @@ namespace ServerStandIn
                 }
             }
             NpcsOnEnterMap(role, round);
+            PortalsOnEnterMap(role, round);
             MonstersOnEnterMap(role, round);
             Send(s, round);
             DefaultSkills(role);

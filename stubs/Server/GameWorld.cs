@@ -54,34 +54,48 @@ namespace ServerStandIn
             new WorldNpc { Id = 900003, ModelId = 40003, MapId = MINE_MAP, X = 11f, Z = 11f, Services = new[] { new[] { (int)NPCServiceType.Mining, 996312 } } },
         };
 
-        /// <summary>A portal: where it stands (the client's maptransmitinfo) and where it leads, beside the other map's portal back.</summary>
+        /// <summary>A portal: where it stands (the client's maptransmitinfo), its kind (the client's q_transfer id) and where it leads, beside the other map's portal back.</summary>
         public sealed class Portal
         {
             public long Id;
+            public int Transfer;
             public int MapId;
             public float X, Z;
             public int ToMap;
             public float ToX, ToZ;
         }
 
-        /// <summary>Distance from a portal within which a role goes through it.</summary>
-        public const float PORTAL_REACH = 2f;
-
         /// <summary>The portals between Green Valley and Ember Gorge.</summary>
         public static readonly List<Portal> Portals = new List<Portal>
         {
-            new Portal { Id = 910001, MapId = 1, X = 28f, Z = 28f, ToMap = 2, ToX = 8f, ToZ = 8f },
-            new Portal { Id = 910002, MapId = 2, X = 4f, Z = 4f, ToMap = 1, ToX = 24f, ToZ = 24f },
+            new Portal { Id = 910001, Transfer = 1, MapId = 1, X = 28f, Z = 28f, ToMap = 2, ToX = 8f, ToZ = 8f },
+            new Portal { Id = 910002, Transfer = 2, MapId = 2, X = 4f, Z = 4f, ToMap = 1, ToX = 24f, ToZ = 24f },
         };
 
         /// <summary>
-        /// A role that has walked (GameFight's Moved) to a portal of its open map, or asks to use one
-        /// within reach (ReqUseTransfe, its id), goes through: to the other map, beside its portal back.
+        /// Puts the portals of the role's map into the objects around it sent on entering the map:
+        /// an endless effect (play -1) of the portal's kind, which the client turns into a portal
+        /// object whose trigger asks to go through (ReqUseTransfe) when the role walks into it.
+        /// </summary>
+        private static void PortalsOnEnterMap(Role role, ResRoundObjectsMessage round)
+        {
+            foreach (Portal portal in Portals)
+            {
+                if (portal.MapId == role.MapId)
+                {
+                    round.effects.Add(new EffectAttribute { effectId = portal.Id, effectModelId = portal.Transfer, x = portal.X, y = portal.Z, play = -1, isTrans = true });
+                }
+            }
+        }
+
+        /// <summary>
+        /// A role that walked into a portal of its open map (ReqUseTransfe, its id) goes through: to
+        /// the other map, beside its portal back. Its client tells it when the role enters the
+        /// portal's trigger, which the server's last known place (where the move began) can't.
         /// </summary>
         private void UsePortal(Session s, Role role, long portalId)
         {
-            Portal portal = Portals.Find(p => p.MapId == role.MapId && (portalId == 0 || p.Id == portalId)
-                && Math.Abs(p.X - role.X) <= PORTAL_REACH && Math.Abs(p.Z - role.Z) <= PORTAL_REACH);
+            Portal portal = Portals.Find(p => p.MapId == role.MapId && p.Id == portalId);
             if (portal == null || !s.InMap || role.Hp == 0)
             {
                 return;

@@ -223,6 +223,28 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void WalkingIntoThePortalTakesTheRoleToAnotherMap()
+        {
+            using (var run = new ClientRun())
+            {
+                run.EnterGame("acc1");
+                var role = run.RoleOf("acc1");
+                // Green Valley's portal to Ember Gorge stands in its north-east corner, named over it.
+                run.WaitFor("Label3  label \"Ember Gorge\"");
+                run.WaitFor("GuideStart");
+                run.Click(Hud + "/Anchor(Center)/UIGuide/Btn_Skeep");
+                FightTests.Drag(0, 100, 3);
+                FightTests.Drag(100, 0, 3);
+                run.WaitFor("Label_MapName  label \"Ember Gorge");
+                Assert.Equal(2, role.MapId);
+                Assert.Equal(ServerStandIn.GameTcp.Portals[0].ToX, role.X);
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.Sessions.Single().InMap, 30f));
+                // Map 2's boss intro runs 20 s; it is left to end before the client is torn down.
+                run.Wait(21);
+            }
+        }
+
+        [Fact]
         public void TheWorldMapFliesToAnotherMapForCoins()
         {
             using (var run = new ClientRun())
