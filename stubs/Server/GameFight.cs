@@ -490,7 +490,6 @@ namespace ServerStandIn
             DungeonKill(s, role, m);
             TowerOnMonsterKilled(s, role, m);
             CityWarKill(m);
-            GuildWarKill(s, role, m);
             PrestigeForDeed(role, DEED_KILL, m.ModelId);
         }
 

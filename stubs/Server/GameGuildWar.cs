@@ -1,5 +1,5 @@
 // Stand-in for the game's servers: the game server's guild war ("trade war", J70): sign-up, fighters,
-// the war in its own map (model 64, SCENETYPE.ROOM_USAGE_TRADEWAR) and its end.
+// the war in its own map (model 64, SCENETYPE.ROOM_USAGE_TRADEWAR), kills between the two guilds' roles there and its end.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,8 +13,10 @@ namespace ServerStandIn
     /// the server starts, then every SIGNUP_EVERY, and lasts SIGNUP_LASTS; the officers online get
     /// the sign-up list when it opens. The sign-up that makes a pair of guilds starts their war at
     /// once; a guild left alone when the sign-up ends is told it is off. A war lasts WAR_LASTS:
-    /// each side's fighters kill the war map's guards (the fighting's monsters); the first side to
+    /// the fighters of each side (in guild PK mode there) slay the other guild's roles (the
+    /// client's score, "Kills", and each role's kills and deaths on the board); the first side to
     /// WinKills kills wins, else the side with more kills when the time is up (equal: a draw).
+    /// The members the server plays (online without a client) join their side when the war starts.
     /// </summary>
     public class GuildWar
     {
@@ -25,9 +27,10 @@ namespace ServerStandIn
         public int WinKills = 3;
         public const int MAP_MODEL = 64;
         public const long MAP_BASE = 6400000;
-        /// <summary>The guards (q_monster wolf), how many, and where they stand; a killed guard comes back.</summary>
-        public const int GUARD = 30001;
-        public static readonly (float X, float Z)[] GuardsAt = { (8f, 16f), (16f, 16f), (24f, 16f) };
+        /// <summary>Where each side enters the war map and revives (A west, B east).</summary>
+        public static readonly (float X, float Z) SideA = (6f, 16f), SideB = (26f, 16f);
+        /// <summary>Seconds a slain role the server plays lies dead before it revives at its side.</summary>
+        public const int REVIVE_SECONDS = 3;
 
         /// <summary>When the next sign-up opens, and when the open one ends (MinValue: none open).</summary>
         public DateTime NextSignUp = DateTime.UtcNow + SIGNUP_FIRST;
@@ -37,8 +40,8 @@ namespace ServerStandIn
         /// <summary>Role ids of the members their officers picked as fighters (none picked: all may fight).</summary>
         public readonly HashSet<long> Fighters = new HashSet<long>();
         public readonly List<Battle> Battles = new List<Battle>();
-        /// <summary>Where each role stood before it entered the war map (map id, model, x, z).</summary>
-        public readonly Dictionary<long, (long, int, float, float)> Back = new Dictionary<long, (long, int, float, float)>();
+        /// <summary>Where each role stood before it entered the war map (map id, model, x, z) and its PK mode.</summary>
+        public readonly Dictionary<long, (long, int, float, float, int)> Back = new Dictionary<long, (long, int, float, float, int)>();
         public long NextBattle = 1;
 
         public bool SignUpOpen { get { return SignUpEnds > DateTime.UtcNow; } }
@@ -57,6 +60,8 @@ namespace ServerStandIn
         public int KillsA, KillsB;
         public bool Over;
         public readonly Dictionary<long, (int Kills, int Deaths)> Roles = new Dictionary<long, (int, int)>();
+        /// <summary>The roles the server plays in the war map, and when each slain one revives.</summary>
+        public readonly Dictionary<long, DateTime> Played = new Dictionary<long, DateTime>();
     }
 
     public partial class GameTcp
@@ -102,10 +107,41 @@ namespace ServerStandIn
                     LeaveWar(s);
                     return true;
                 case ReqGuildBattleVictoryMessage _:
-                    // The war map has no altars; nothing to take.
+                    // An altar's claim (selecting one in the war map): this war map has none to
+                    // claim, so it stays unanswered by design of the stand-in's map.
                     return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// The war map's own fighting, before the world's and the fighting part's: a skill on a
+        /// role, and a revive there. False when the role is in no war map.
+        /// </summary>
+        private bool HandleGuildWarFight(Session s, object msg)
+        {
+            if (s.Role == null || s.Role.MapModelId != GuildWar.MAP_MODEL)
+            {
+                return false;
+            }
+            lock (state)
+            {
+                Battle war = GuildWars.Battles.Find(b => b.MapId == s.Role.MapId);
+                if (war == null)
+                {
+                    return false;
+                }
+                switch (msg)
+                {
+                    case ReqUseSkillMessage m when m.TargetType == TYPE_ROLE_PLAYER:
+                        WarSkill(s, s.Role, war, m);
+                        return true;
+                    case ReqReviveMessage _:
+                        WarRevive(s, s.Role, war);
+                        return true;
+                }
+                return false;
+            }
         }
 
         /// <summary>The sign-up list: the guilds signed up, with the seconds left (ms) of the sign-up.</summary>
@@ -197,17 +233,43 @@ namespace ServerStandIn
             Battle war = new Battle { Id = GuildWars.NextBattle++, A = a.Id, B = b.Id, Ends = DateTime.UtcNow + GuildWar.WAR_LASTS };
             war.MapId = GuildWar.MAP_BASE + war.Id;
             GuildWars.Battles.Add(war);
-            foreach ((float x, float z) in GuildWar.GuardsAt)
-            {
-                SpawnMonster(war.MapId, LINE, GuildWar.GUARD, x, z);
-            }
             foreach (Guild g in new[] { a, b })
             {
                 foreach (Session other in MemberSessions(g))
                 {
                     SendEmpty(other, (int)Protos_Chat.ResGuildBattleStart);
                 }
+                // The members the server plays join their side at once.
+                foreach (GuildMember m in g.Members.ToList())
+                {
+                    if (m.Role.Trade.Online && OnlineSession(m.Role.Id) == null && MayFight(g, m.Role))
+                    {
+                        PutInWar(m.Role, war, g);
+                        war.Played[m.Role.Id] = DateTime.MinValue;
+                    }
+                }
             }
+        }
+
+        /// <summary>A role may fight for G when it is one of the picked fighters, or none is picked.</summary>
+        private bool MayFight(Guild g, Role role)
+        {
+            bool picked = g.Members.Exists(x => GuildWars.Fighters.Contains(x.Role.Id));
+            return !picked || GuildWars.Fighters.Contains(role.Id);
+        }
+
+        /// <summary>ROLE goes to WAR's map at its side, in guild PK mode (it attacks the roles of other guilds).</summary>
+        private void PutInWar(Role role, Battle war, Guild g)
+        {
+            GuildWars.Back[role.Id] = (role.MapId, role.MapModelId, role.X, role.Z, role.PkState);
+            if (!war.Roles.ContainsKey(role.Id))
+            {
+                war.Roles[role.Id] = (0, 0);
+            }
+            role.MapId = war.MapId;
+            role.MapModelId = GuildWar.MAP_MODEL;
+            (role.X, role.Z) = war.A == g.Id ? GuildWar.SideA : GuildWar.SideB;
+            role.PkState = (int)PkStateType.PKMODEL_GUILDMODE;
         }
 
         /// <summary>A fighter of a guild at war goes to the war map (Btn_TradeWarStart).</summary>
@@ -215,62 +277,140 @@ namespace ServerStandIn
         {
             Role role = s.Role;
             Battle war = g != null ? GuildWars.Of(g.Id) : null;
-            bool picked = g != null && g.Members.Exists(x => GuildWars.Fighters.Contains(x.Role.Id));
-            if (war == null || role.MapModelId == GuildWar.MAP_MODEL || role.Dungeons.Zone != 0
-                || picked && !GuildWars.Fighters.Contains(role.Id))
+            if (war == null || role.MapModelId == GuildWar.MAP_MODEL || role.Dungeons.Zone != 0 || !MayFight(g, role))
             {
                 return;
             }
-            GuildWars.Back[role.Id] = (role.MapId, role.MapModelId, role.X, role.Z);
-            if (!war.Roles.ContainsKey(role.Id))
-            {
-                war.Roles[role.Id] = (0, 0);
-            }
-            role.MapId = war.MapId;
-            role.MapModelId = GuildWar.MAP_MODEL;
-            role.X = war.A == g.Id ? 6f : 26f;
-            role.Z = 16f;
+            PutInWar(role, war, g);
             s.InMap = false;
             Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+        }
+
+        /// <summary>The roles in WAR's map: those of clients that have loaded it, and those the server plays.</summary>
+        private List<Role> InWar(Battle war)
+        {
+            List<Role> list = InMapLine(war.MapId, LINE).Select(x => x.Role).ToList();
+            foreach (long id in war.Played.Keys)
+            {
+                Role r = RoleById(id);
+                if (r != null && r.MapId == war.MapId)
+                {
+                    list.Add(r);
+                }
+            }
+            return list;
+        }
+
+        /// <summary>ROLE as the other clients see it in a war map: with its guild (its side) and PK mode.</summary>
+        private PlayerAttribute WarAttribute(Role role)
+        {
+            PlayerAttribute a = Attribute(role);
+            a.guildinfo = GuildOf(role);
+            return a;
+        }
+
+        private PlayerGuildInfo GuildOf(Role role)
+        {
+            Guild g = state.Guilds.Of(role.Id);
+            GuildMember m = g != null ? g.Member(role.Id) : null;
+            return m == null ? new PlayerGuildInfo() : new PlayerGuildInfo { guildid = g.Id, name = g.Name, alias = "", job = m.Job, level = g.Level };
         }
 
         /// <summary>
         /// On entering the war map the client gets the war's time left (its bar's clock, which
-        /// takes 30 s off what it is told) and the war's snapshot (its bar).
+        /// takes 30 s off what it is told), the war's snapshot (its bar), the roles the server plays
+        /// there and the guild and PK mode of everyone there; the others there see it come in.
         /// </summary>
         private void GuildWarOnEnterMap(Session s)
         {
             Battle war = GuildWars.Battles.Find(b => b.MapId == s.Role.MapId);
-            if (war != null)
-            {
-                int left = (int)Math.Max(0, (war.Ends - DateTime.UtcNow).TotalMilliseconds);
-                Send(s, new ResBattleTimerMessage { battleid = war.Id, battleModelid = GuildWar.MAP_MODEL, surplustime = left + 30000 });
-                Send(s, WarInfo(war));
-            }
-        }
-
-        /// <summary>Back from the war map to where the role stood before (btn_RunAway).</summary>
-        private void LeaveWar(Session s)
-        {
-            Role role = s.Role;
-            (long, int, float, float) back;
-            if (!GuildWars.Back.TryGetValue(role.Id, out back))
+            if (war == null)
             {
                 return;
             }
-            GuildWars.Back.Remove(role.Id);
-            (role.MapId, role.MapModelId, role.X, role.Z) = back;
+            int left = (int)Math.Max(0, (war.Ends - DateTime.UtcNow).TotalMilliseconds);
+            Send(s, new ResBattleTimerMessage { battleid = war.Id, battleModelid = GuildWar.MAP_MODEL, surplustime = left + 30000 });
+            Send(s, WarInfo(war));
+            List<Role> others = InWar(war).FindAll(r => r != s.Role);
+            ResRoundObjectsMessage played = new ResRoundObjectsMessage();
+            played.players.AddRange(others.Where(r => war.Played.ContainsKey(r.Id)).Select(WarAttribute));
+            if (played.players.Count > 0)
+            {
+                Send(s, played);
+            }
+            ResUpdataRoundPlayerTradeMessage guilds = new ResUpdataRoundPlayerTradeMessage();
+            guilds.infolist.AddRange(others.Select(r => new RoundPlayerTradeInfo { playerid = r.Id, info = GuildOf(r) }));
+            Send(s, guilds);
+            ResRoundObjectsMessage came = new ResRoundObjectsMessage();
+            came.players.Add(WarAttribute(s.Role));
+            foreach (Role other in others)
+            {
+                Send(s, new ResChangePKStateMessage { personId = other.Id, pkState = other.PkState });
+                Session os = OnlineSession(other.Id);
+                if (os != null && os.InMap)
+                {
+                    Send(os, came);
+                    Send(os, new ResChangePKStateMessage { personId = s.Role.Id, pkState = s.Role.PkState });
+                }
+            }
+        }
+
+        /// <summary>The other clients in WAR's map stop showing ROLE.</summary>
+        private void GoneFromWar(Battle war, Role role)
+        {
+            ResRoundObjectsMessage gone = new ResRoundObjectsMessage();
+            gone.playerIds.Add(role.Id);
+            foreach (Session other in InMapLine(war.MapId, LINE))
+            {
+                if (other.Role != role)
+                {
+                    Send(other, gone);
+                }
+            }
+        }
+
+        /// <summary>Back from the war map to where the role stood before, in its own PK mode (btn_RunAway).</summary>
+        private void LeaveWar(Session s)
+        {
+            Role role = s.Role;
+            Battle war = GuildWars.Battles.Find(b => b.MapId == role.MapId);
+            if (!GuildWars.Back.ContainsKey(role.Id))
+            {
+                return;
+            }
+            if (war != null)
+            {
+                GoneFromWar(war, role);
+            }
+            GoBack(role);
             s.InMap = false;
             Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+        }
+
+        /// <summary>ROLE is where it stood before the war, in its own PK mode, alive.</summary>
+        private void GoBack(Role role)
+        {
+            (long, int, float, float, int) back = GuildWars.Back[role.Id];
+            GuildWars.Back.Remove(role.Id);
+            (role.MapId, role.MapModelId, role.X, role.Z, role.PkState) = back;
+            if (role.Hp == 0)
+            {
+                role.Hp = role.MaxHp;
+            }
         }
 
         /// <summary>The war's snapshot: the two guilds, their kills and each role's kills and deaths.</summary>
         private ResBattleTradeInfoMessage WarInfo(Battle war)
         {
             Guild a = state.Guilds.Find(war.A), b = state.Guilds.Find(war.B);
+            // The client counts a side's kills as its score plus the kills of its listed roles
+            // (DataManager.AddWarInfo); the score is what the listed roles do not account for.
+            // The resource bar shows the kills toward the WinKills that win the war.
+            int listedA = war.Roles.Where(x => a != null && a.Member(x.Key) != null).Sum(x => x.Value.Kills);
+            int listedB = war.Roles.Where(x => a == null || a.Member(x.Key) == null).Sum(x => x.Value.Kills);
             ResBattleTradeInfoMessage res = new ResBattleTradeInfoMessage
             {
-                groupAScore = war.KillsA, groupBScore = war.KillsB, groupAResource = war.KillsA, groupBResource = war.KillsB,
+                groupAScore = war.KillsA - listedA, groupBScore = war.KillsB - listedB, groupAResource = war.KillsA, groupBResource = war.KillsB,
                 groupAResourceMax = GuildWars.WinKills, groupBResourceMax = GuildWars.WinKills,
                 guildA = new com.game.proto.GuildInfo { guildID = war.A, guildName = a != null ? a.Name : "" },
                 guildB = new com.game.proto.GuildInfo { guildID = war.B, guildName = b != null ? b.Name : "" },
@@ -290,15 +430,82 @@ namespace ServerStandIn
             return res;
         }
 
-        /// <summary>A guard killed in a war map scores for the killer's side.</summary>
-        private void GuildWarKill(Session s, Role role, WorldMonster m)
+        /// <summary>
+        /// A skill on a role of the other guild in the war map, while the war runs, within the
+        /// skill's reach: it hits for the caster's attack (as on monsters; GameFight.UseSkill); a
+        /// role it slays scores a kill for the caster's guild (WarKill). Anything else fails.
+        /// </summary>
+        private void WarSkill(Session s, Role role, Battle war, ReqUseSkillMessage m)
         {
-            Battle war = GuildWars.Battles.Find(b => !b.Over && b.MapId == m.MapId);
-            Guild g = state.Guilds.Of(role.Id);
-            if (war == null || g == null || g.Id != war.A && g.Id != war.B)
+            LoadFightData();
+            int level;
+            if (!role.Skills.TryGetValue(m.SkillID, out level))
             {
+                level = 1;
+            }
+            SkillRow skill;
+            skillRows.TryGetValue(m.SkillID + "_" + level, out skill);
+            Role target = InWar(war).Find(r => r.Id == m.TargetID);
+            Guild mine = state.Guilds.Of(role.Id), theirs = target != null ? state.Guilds.Of(target.Id) : null;
+            DateTime ready;
+            bool cooling = castReady.TryGetValue(role.Id, out ready) && ready > DateTime.UtcNow;
+            bool ok = !war.Over && skill != null && role.Skills.ContainsKey(m.SkillID) && target != null && mine != null && theirs != null
+                && mine != theirs && (theirs.Id == war.A || theirs.Id == war.B) && role.Hp > 0 && target.Hp > 0 && !cooling
+                && role.Mp >= skill.NeedMp && Distance(role.X, role.Z, target.X, target.Z) <= skill.Range + MONSTER_REACH;
+            if (!ok)
+            {
+                Send(s, new ResBeginSkillFailMessage { CasterID = role.Id, CasterType = TYPE_ROLE_PLAYER });
                 return;
             }
+            castReady[role.Id] = DateTime.UtcNow.AddMilliseconds(skill.PublicCdMs);
+            if (skill.NeedMp > 0)
+            {
+                role.Mp -= (uint)skill.NeedMp;
+                Send(s, new ResPlayerMpChangeMessage { personId = role.Id, currentMp = (int)role.Mp });
+            }
+            int damage = RoleAttack(role) * (2 + level - 1) / 2;
+            foreach (Session other in InMapLine(war.MapId, LINE))
+            {
+                Send(other, new ResBeginSkillMessage
+                {
+                    CasterID = role.Id, CasterType = TYPE_ROLE_PLAYER, SkillID = m.SkillID, TargetID = target.Id, TargetType = TYPE_ROLE_PLAYER,
+                    x = target.X, y = target.Z, SkillUseTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+                });
+                Send(other, new ResSkillHurtResultMessage
+                {
+                    CasterID = role.Id, CasterType = TYPE_ROLE_PLAYER, TargetID = target.Id, TargetType = TYPE_ROLE_PLAYER, SkillID = m.SkillID, HpHurt = damage,
+                });
+            }
+            if (war.Played.ContainsKey(target.Id))
+            {
+                // A role the server plays has no client: its HP and death are told here.
+                target.Hp = (uint)Math.Max(0, (int)target.Hp - damage);
+                foreach (Session other in InMapLine(war.MapId, LINE))
+                {
+                    Send(other, new ResPlayerHpChangeMessage { personId = target.Id, currentHp = (int)target.Hp });
+                    if (target.Hp == 0)
+                    {
+                        Send(other, new ResPlayerDieMessage { playerId = target.Id, killerType = TYPE_ROLE_PLAYER, killer = role.Id, diamondNum = REVIVE_GEMS });
+                    }
+                }
+                if (target.Hp == 0)
+                {
+                    war.Played[target.Id] = DateTime.UtcNow.AddSeconds(GuildWar.REVIVE_SECONDS);
+                }
+            }
+            else
+            {
+                HitRole(target, damage, TYPE_ROLE_PLAYER, role.Id);
+            }
+            if (target.Hp == 0)
+            {
+                WarKill(war, role, target, mine);
+            }
+        }
+
+        /// <summary>KILLER slew VICTIM: a kill for the killer and its guild, a death for the victim; everyone there sees the score; at WinKills the war ends.</summary>
+        private void WarKill(Battle war, Role killer, Role victim, Guild g)
+        {
             if (g.Id == war.A)
             {
                 war.KillsA++;
@@ -307,8 +514,10 @@ namespace ServerStandIn
             {
                 war.KillsB++;
             }
-            (int kills, int deaths) = war.Roles.TryGetValue(role.Id, out var kd) ? kd : (0, 0);
-            war.Roles[role.Id] = (kills + 1, deaths);
+            (int kills, int deaths) = war.Roles.TryGetValue(killer.Id, out var kd) ? kd : (0, 0);
+            war.Roles[killer.Id] = (kills + 1, deaths);
+            (kills, deaths) = war.Roles.TryGetValue(victim.Id, out kd) ? kd : (0, 0);
+            war.Roles[victim.Id] = (kills, deaths + 1);
             ResBattleTradeInfoMessage info = WarInfo(war);
             foreach (Session other in InMapLine(war.MapId, LINE))
             {
@@ -320,11 +529,44 @@ namespace ServerStandIn
             }
         }
 
-        /// <summary>The war ends: each guild's members get their result (1 won, 2 lost, 3 a draw); its guards go.</summary>
+        /// <summary>
+        /// A slain role of the war revives with full HP and MP at its side's entry (the revive
+        /// "back" of the death tip; the one on the spot is not offered in a war map): the others
+        /// there see it go, and come back when its client has moved it.
+        /// </summary>
+        private void WarRevive(Session s, Role role, Battle war)
+        {
+            Guild g = state.Guilds.Of(role.Id);
+            if (role.Hp > 0 || g == null)
+            {
+                return;
+            }
+            role.Hp = role.MaxHp;
+            role.Mp = role.MaxMp;
+            Send(s, new ResPlayerReliveMessage { playerId = role.Id, hp = (int)role.Hp, mp = (int)role.Mp });
+            GoneFromWar(war, role);
+            (role.X, role.Z) = war.A == g.Id ? GuildWar.SideA : GuildWar.SideB;
+            s.InMap = false;
+            Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
+        }
+
+        /// <summary>
+        /// The war ends: each guild's members get their result (1 won, 2 lost, 3 a draw; the
+        /// clients in the war map show it on the board, whose button takes them back); the roles
+        /// the server plays go back at once.
+        /// </summary>
         private void EndWar(Battle war)
         {
             war.Over = true;
-            monsters.RemoveAll(x => x.MapId == war.MapId);
+            foreach (long id in war.Played.Keys)
+            {
+                Role r = RoleById(id);
+                if (r != null && r.MapId == war.MapId && GuildWars.Back.ContainsKey(id))
+                {
+                    GoneFromWar(war, r);
+                    GoBack(r);
+                }
+            }
             int a = war.KillsA > war.KillsB ? 1 : war.KillsA < war.KillsB ? 2 : 3;
             foreach ((long id, int ret) in new[] { (war.A, a), (war.B, a == 3 ? 3 : 3 - a) })
             {
@@ -336,7 +578,7 @@ namespace ServerStandIn
             }
         }
 
-        /// <summary>The clock: sign-ups open and end, wars whose time is up end.</summary>
+        /// <summary>The clock: sign-ups open and end, slain roles the server plays revive, wars whose time is up end.</summary>
         private void GuildWarTick()
         {
             DateTime now = DateTime.UtcNow;
@@ -362,9 +604,26 @@ namespace ServerStandIn
                     SendToOfficers(g, SignUpList());
                 }
             }
-            foreach (Battle war in GuildWars.Battles.FindAll(b => !b.Over && now >= b.Ends))
+            foreach (Battle war in GuildWars.Battles.FindAll(b => !b.Over))
             {
-                EndWar(war);
+                foreach (KeyValuePair<long, DateTime> kv in war.Played.Where(x => x.Value != DateTime.MinValue && now >= x.Value).ToList())
+                {
+                    war.Played[kv.Key] = DateTime.MinValue;
+                    Role r = RoleById(kv.Key);
+                    if (r != null && r.MapId == war.MapId)
+                    {
+                        r.Hp = r.MaxHp;
+                        r.Mp = r.MaxMp;
+                        foreach (Session other in InMapLine(war.MapId, LINE))
+                        {
+                            Send(other, new ResPlayerReliveMessage { playerId = r.Id, hp = (int)r.Hp, mp = (int)r.Mp });
+                        }
+                    }
+                }
+                if (now >= war.Ends)
+                {
+                    EndWar(war);
+                }
             }
         }
     }

@@ -257,7 +257,7 @@ namespace ServerStandIn
                         Send(s, RoleList(s.Account, s.Account.Roles, false));
                         break;
                     default:
-                        if (!HandleBattle(s, msg) && !HandleWorld(s, msg) && !HandleFight(s, msg) && !HandleCharacter(s, msg) && !HandleItems(s, msg) && !HandleTrade(s, msg)
+                        if (!HandleBattle(s, msg) && !HandleGuildWarFight(s, msg) && !HandleWorld(s, msg) && !HandleFight(s, msg) && !HandleCharacter(s, msg) && !HandleItems(s, msg) && !HandleTrade(s, msg)
                             && !HandleActivities(s, msg) && !HandleGuild(s, msg) && !HandleCityWar(s, msg) && !HandleRewards(s, msg))
                         {
                             Console.WriteLine("[tcp] ignored " + msg.GetType().Name);

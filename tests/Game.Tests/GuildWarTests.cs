@@ -1,60 +1,85 @@
 using System;
 using ServerStandIn;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The guild war (J70): sign-up by the server's clock, the war map, its end.</summary>
+    /// <summary>The guild war (J70): sign-up by the server's clock, the war map, kills between the guilds, its end.</summary>
     public class GuildWarTests
     {
         const string Hud = "MainUI/Camera/Anchor/Panel";
-        const string Trade = Hud + "/Anchor(Center)/UIMainMenu/UI_TradeUnion";
+        const string Center = Hud + "/Anchor(Center)";
+        const string Trade = Center + "/UIMainMenu/UI_TradeUnion";
 
-        // The sign-up opens (server clock) while Ravens has signed up: the leader of Lions signs
-        // up too, which starts the war; Lions enter the war map, its time runs out with no kills
-        // (a draw on the result board), and they leave.
+        // Ravens (their leader Bobby, a level-16 role the server plays) have signed up when the
+        // sign-up opens (server clock): the leader of Lions signs up too, which starts the war
+        // and puts Bobby in the war map. Lions enter it, the skill bar slays Bobby three times
+        // (he revives at his side), which wins the war: the bar counts the kills, the result
+        // board shows the win and each role's kills and deaths; its button goes back.
         [Fact]
-        public void SignUpEnterAndEndTheGuildWar()
+        public void AGuildWarIsWonByKillsAndLeft()
         {
             using (var run = new ClientRun())
             {
-                Guild ravens;
+                ServerStandIn.Role bobby;
                 lock (run.Server.State)
                 {
-                    Account bob = run.Server.State.AddAccount("bob", "pw");
-                    ravens = run.Server.State.Guilds.Create("Ravens", run.Server.State.AddRole(bob, "Bobby", 1, 1, 1));
+                    bobby = run.Server.State.AddRole(run.Server.State.AddAccount("bob", "pw"), "Bobby", 1, 1, 1);
+                    bobby.Level = 16;
+                    bobby.Trade.Online = true;
+                    Guild ravens = run.Server.State.Guilds.Create("Ravens", bobby);
                     run.Server.Tcp.GuildWars.Enrolled.Add(ravens.Id);
                 }
                 run.EnterGame("gw1");
+                ServerStandIn.Role me = run.RoleOf("gw1");
                 run.WaitFor("GuideStart");
-                run.Click(Hud + "/Anchor(Center)/UIGuide/Btn_Skeep");
+                run.Click(Center + "/UIGuide/Btn_Skeep");
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_Sword");
+                run.Click(Center + "/UIMainMenu/UI_Package/PackageBox/PackageGrid/Box_PackageItem0");
+                run.WaitFor("\"Put on\"");
+                run.Click(Center + "/UI_GoodsTips/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                Assert.True(EngineDriver.RunUntil(() => PlayerManager.Instance.GetMainPlayer().GetEquipment(10) != null, 10f));
+                run.Click(Center + "/UIMainMenu/Btn_CloseMenu");
                 run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_AssociationInfo");
                 run.Click(Trade + "/TradeList/Btn_01");
                 run.Type(Trade + "/TradeList/CreateTrade/Input_TradeName", "Lions");
                 run.Click(Trade + "/TradeList/CreateTrade/Btn_Create");
                 run.WaitFor("name  label \"Lions\"");
-                run.Click(Hud + "/Anchor(Center)/UIMainMenu/Btn_CloseMenu");
+                run.Click(Center + "/UIMainMenu/Btn_CloseMenu");
                 lock (run.Server.State)
                 {
                     run.Server.Tcp.GuildWars.NextSignUp = DateTime.UtcNow;
                 }
                 run.WaitFor("Label_Master  label \"Bobby\"");
                 run.Click(Trade + "/TradeJoinWarManager/Btn_JoinWar");
-                run.Click(Hud + "/Anchor(Center)/UIMainMenu/Btn_CloseMenu");
+                run.Click(Center + "/UIMainMenu/Btn_CloseMenu");
                 run.WaitFor("Btn_TradeWarStart");
                 run.Click(Hud + "/Anchor(BottomRight)/Btn_TradeWarStart");
-                run.WaitFor("name  label \"Ravens\"");
+                run.WaitFor("Label1  label \"Bobby\"");
+                Assert.Equal(GuildWar.MAP_MODEL, me.MapModelId);
+                Assert.Equal((int)PkStateType.PKMODEL_GUILDMODE, me.PkState);
+                // Each click of the bar's first skill walks up to Bobby and strikes him.
+                for (int i = 0; i < 1000 && !run.Screen().Contains("bgsucess"); i++)
+                {
+                    run.Click(Hud + "/Anchor(BottomRight)/Skills/Item_Skill1");
+                    run.Wait(0.6f);
+                }
+                string screen = run.WaitFor("bgsucess", 1f);
+                Assert.Contains("score  label \"3\"", screen);
+                Assert.Contains("kill  label \"Kills: 3\"", screen);
+                Assert.Contains("kill  label \"3/0\"", screen);
+                Assert.Contains("kill  label \"0/3\"", screen);
                 lock (run.Server.State)
                 {
-                    run.Server.Tcp.GuildWars.Battles[0].Ends = DateTime.UtcNow;
+                    Battle war = run.Server.Tcp.GuildWars.Battles[0];
+                    Assert.True(war.Over);
+                    Assert.Equal(3, war.KillsB);
+                    Assert.Equal(ServerStandIn.GameState.MAP_ID, bobby.MapModelId);
                 }
-                run.WaitFor("bgdogfall");
-                lock (run.Server.State)
-                {
-                    Assert.True(run.Server.Tcp.GuildWars.Battles[0].Over);
-                }
-                run.Click(Hud + "/Anchor(Center)/TradeWarBroad/btn_RunAway");
-                Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.RoleOf("gw1").MapModelId != GuildWar.MAP_MODEL, 30f));
+                run.Click(Center + "/TradeWarBroad/btn_RunAway");
+                Assert.True(EngineDriver.RunUntil(() => me.MapModelId == ServerStandIn.GameState.MAP_ID && me.PkState == 0, 30f));
             }
         }
     }
