@@ -29,7 +29,7 @@ namespace ServerStandIn
         public const long MAP_BASE = 6400000;
         /// <summary>Where each side enters the war map and revives (A west, B east).</summary>
         public static readonly (float X, float Z) SideA = (6f, 16f), SideB = (26f, 16f);
-        /// <summary>Seconds a slain role the server plays lies dead before it revives at its side.</summary>
+        /// <summary>Seconds a slain role the server plays lies dead before it revives where it fell.</summary>
         public const int REVIVE_SECONDS = 3;
 
         /// <summary>When the next sign-up opens, and when the open one ends (MinValue: none open).</summary>
@@ -107,8 +107,8 @@ namespace ServerStandIn
                     LeaveWar(s);
                     return true;
                 case ReqGuildBattleVictoryMessage _:
-                    // An altar's claim (selecting one in the war map): this war map has none to
-                    // claim, so it stays unanswered by design of the stand-in's map.
+                    // An altar's claim (a tap on an altar's model in the war map): this war map
+                    // holds no altar, so there is none to claim.
                     return true;
             }
             return false;
