@@ -137,7 +137,7 @@ namespace Game.Tests
         [Fact]
         public void MeditationShowsBankedTimeStartsAndClaims()
         {
-            using (var run = ClientRun.EnterWithRoleOn("med54", "Meda", 1, 3))
+            using (var run = ClientRun.EnterWithRoleOn("med54", "Meda", 1, 20))
             {
                 var role = run.RoleOf("med54");
                 lock (run.Server.State) { role.Activities.MeditationMinutes = 90; }
@@ -149,7 +149,7 @@ namespace Game.Tests
                 run.WaitFor("label  label \"Stop Meditating\"");
                 Assert.True(role.Activities.MeditatingSince.HasValue);
                 run.Click(Meditation + "/btn/btn_X1Exp");
-                // 161100 exp at the level cap (3) goes to peak exp (J34).
+                // 161100 exp at the level cap (20) goes to peak exp (J34).
                 run.WaitFor("label_time  label \"0 min\"");
                 Assert.Equal(0, role.Exp);
                 Assert.Equal(0, role.Activities.MeditationMinutes);

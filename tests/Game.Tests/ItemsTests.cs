@@ -103,9 +103,8 @@ namespace Game.Tests
         [Fact]
         public void PeakPointsAreResetAndSpentOnAnAbility()
         {
-            using (var run = ClientRun.EnterWithRoleOn("peak1", "Petra", 1, 3))
+            using (var run = ClientRun.EnterWithRoleOn("peak1", "Petra", 1, 20))
             {
-                run.WaitFor("Into the World");
                 var role = run.RoleOf("peak1");
                 lock (run.Server.State)
                 {
@@ -196,11 +195,11 @@ namespace Game.Tests
             }
         }
 
-        // J34: exp past the level cap becomes peak exp: a minute of meditation at the cap (level 3, where the peak level opens) gives a peak level, whose point the peak tab shows.
+        // J34: exp past the level cap becomes peak exp: a minute of meditation at the cap (level 20, where the peak level opens) gives a peak level, whose point the peak tab shows.
         [Fact]
         public void ExpPastTheLevelCapGivesAPeakLevel()
         {
-            using (var run = ClientRun.EnterWithRoleOn("peak34", "Pia", 1, 3))
+            using (var run = ClientRun.EnterWithRoleOn("peak34", "Pia", 1, 20))
             {
                 var role = run.RoleOf("peak34");
                 lock (run.Server.State) { role.Activities.MeditationMinutes = 1; }
