@@ -1,8 +1,12 @@
 // Stand-in of the game server's battlefield part (J61): the battle rooms of q_battle (UIWar's
 // "Join"), their map (mapconfig 62, MapZones 7 = ROOM_WAR_SCENE), the two sides, kills scored
-// between roles there, and leaving. Not the real game server.
+// between roles there, the end of the battle when its time is up (results and rewards), and
+// leaving. Not the real game server.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Xml.Linq;
 using com.game.proto;
 
 namespace ServerStandIn
@@ -10,6 +14,7 @@ namespace ServerStandIn
     /// <summary>A role in the battlefield: its side, score and where it came from.</summary>
     public class BattleEntry
     {
+        public Role Role;
         public int Room;
         public bool IsA;
         public int Kills, Deaths;
@@ -31,9 +36,17 @@ namespace ServerStandIn
 
         /// <summary>Roles in the battlefield by role id (read under lock(state)).</summary>
         public readonly Dictionary<long, BattleEntry> Battle = new Dictionary<long, BattleEntry>();
-        /// <summary>When the running battle ends; past or unset: the next entry starts one.</summary>
-        private DateTime battleEnds;
+        /// <summary>
+        /// Roles of level 15 or below cannot be hurt by roles (the client's rule, Role.UseSkill,
+        /// tip 720206), so only roles above it fight in the battlefield.
+        /// </summary>
+        public const int PVP_MIN_LEVEL = 16;
+        /// <summary>When the running battle ends (set to now, it ends at the next tick); past or unset: the next entry starts one.</summary>
+        public DateTime BattleEnds;
+        /// <summary>The running battle has ended: its results went out and kills no longer count.</summary>
+        public bool BattleOver;
         private int battleScoreA, battleScoreB;
+        private Timer battleTimer;
 
         /// <summary>Answers MSG when it is one of this part's requests; false leaves it to the others.</summary>
         private bool HandleBattle(Session s, object msg)
@@ -81,10 +94,21 @@ namespace ServerStandIn
                 Console.WriteLine("[tcp] battle " + room + " cannot be entered");
                 return;
             }
-            if (Battle.Count == 0 || DateTime.UtcNow >= battleEnds)
+            if (Battle.Count == 0 || BattleOver || DateTime.UtcNow >= BattleEnds)
             {
-                battleEnds = DateTime.UtcNow.AddSeconds(BATTLE_SECONDS);
+                // A new battle: those still on the field of the last one start it from nothing.
+                BattleEnds = DateTime.UtcNow.AddSeconds(BATTLE_SECONDS);
+                BattleOver = false;
                 battleScoreA = battleScoreB = 0;
+                foreach (BattleEntry e in Battle.Values)
+                {
+                    e.Kills = e.Deaths = e.Streak = 0;
+                    e.KillTimes.Clear();
+                }
+                if (battleTimer == null)
+                {
+                    battleTimer = new Timer(_ => BattleTick(), null, 1000, 1000);
+                }
             }
             int sideA = 0;
             foreach (BattleEntry e in Battle.Values)
@@ -93,7 +117,7 @@ namespace ServerStandIn
             }
             BattleEntry entry = new BattleEntry
             {
-                Room = room, IsA = sideA * 2 <= Battle.Count, ReturnMap = role.MapModelId, ReturnX = role.X, ReturnZ = role.Z, ReturnPkState = role.PkState,
+                Role = role, Room = room, IsA = sideA * 2 <= Battle.Count, ReturnMap = role.MapModelId, ReturnX = role.X, ReturnZ = role.Z, ReturnPkState = role.PkState,
             };
             Battle[role.Id] = entry;
             role.PkState = (int)(entry.IsA ? PkStateType.PKMODEL_WAR_A : PkStateType.PKMODEL_WAR_B);
@@ -117,15 +141,12 @@ namespace ServerStandIn
             {
                 return;
             }
-            int left = (int)Math.Max(0, (battleEnds - DateTime.UtcNow).TotalMilliseconds);
+            int left = BattleOver ? 0 : (int)Math.Max(0, (BattleEnds - DateTime.UtcNow).TotalMilliseconds);
             Send(s, new ResBattleTimerMessage { battleid = entry.Room, battleModelid = entry.Room, surplustime = left + 30000 });
             ResBattleRankInfoMessage rank = new ResBattleRankInfoMessage { groupAScore = battleScoreA, groupBScore = battleScoreB };
-            foreach (Session other in Sessions)
+            foreach (BattleEntry e in Battle.Values)
             {
-                if (other.Role != null && Battle.ContainsKey(other.Role.Id))
-                {
-                    rank.BattleRankList.Add(RankOf(other.Role));
-                }
+                rank.BattleRankList.Add(RankOf(e.Role));
             }
             Send(s, rank);
             // The others there see the newcomer come in, with its side, and learn its score; it
@@ -170,7 +191,7 @@ namespace ServerStandIn
             Session ts = Sessions.Find(x => x.InMap && x.Role != null && x.Role.Id == m.TargetID && x.Role.MapId == role.MapId && x.Role.Line == role.Line);
             BattleEntry mine = Battle[role.Id], theirs = null;
             bool ok = skill != null && role.Skills.ContainsKey(m.SkillID) && ts != null && Battle.TryGetValue(ts.Role.Id, out theirs)
-                && theirs.IsA != mine.IsA && role.Hp > 0 && ts.Role.Hp > 0 && role.Mp >= skill.NeedMp
+                && theirs.IsA != mine.IsA && !BattleOver && ts.Role.Level >= PVP_MIN_LEVEL && role.Hp > 0 && ts.Role.Hp > 0 && role.Mp >= skill.NeedMp
                 && Distance(role.X, role.Z, ts.Role.X, ts.Role.Z) <= skill.Range + MONSTER_REACH;
             if (!ok)
             {
@@ -232,6 +253,55 @@ namespace ServerStandIn
                 Send(other, change);
                 Send(other, killed);
             }
+        }
+
+        /// <summary>Once a second: the running battle ends when its time is up.</summary>
+        private void BattleTick()
+        {
+            lock (state)
+            {
+                if (Battle.Count > 0 && !BattleOver && DateTime.UtcNow >= BattleEnds)
+                {
+                    EndBattle();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The battle's time is up: the side with more kills wins (1 win, 2 loss, 3 a draw, as
+        /// BattleEndInfo.win). Everyone on the field gets the results (ResBattleEndInfo, shown on
+        /// the score board); each role earns an exploit a kill (exploitNum, pushed to its exploit)
+        /// and the room's q_reward goods for its class (the rewards UIWar shows for the room).
+        /// </summary>
+        private void EndBattle()
+        {
+            BattleOver = true;
+            ResBattleEndInfoMessage end = new ResBattleEndInfoMessage();
+            foreach (BattleEntry e in Battle.Values)
+            {
+                int mine = e.IsA ? battleScoreA : battleScoreB, theirs = e.IsA ? battleScoreB : battleScoreA;
+                end.endInfo.Add(new BattleEndInfo { playerID = e.Role.Id, win = mine > theirs ? 1 : mine < theirs ? 2 : 3, exploitNum = e.Kills });
+            }
+            foreach (BattleEntry e in Battle.Values.ToList())
+            {
+                Session s = SessionOf(e.Role);
+                if (s != null && s.InMap && e.Role.MapModelId == BATTLE_MAP)
+                {
+                    Send(s, end);
+                }
+                if (e.Kills > 0)
+                {
+                    AddCurrency(s, e.Role, MoneyType.Exploit, e.Kills);
+                }
+                AddGoods(s, e.Role, GoodsForJob(BattleReward(e.Room), e.Role.Job));
+            }
+        }
+
+        /// <summary>The q_reward of q_battle room ROOM ("class,goods=count;...").</summary>
+        private static string BattleReward(int room)
+        {
+            XElement row = XmlRows("xml_other_q_battle.unity3d", "q_battle").FirstOrDefault(e => (int?)e.Attribute("q_id") == room);
+            return row == null ? "" : (string)row.Attribute("q_reward") ?? "";
         }
 
         /// <summary>The cross-server battle rooms by cross type (q_battle rows of q_dresstype 2, q_model the type).</summary>

@@ -116,6 +116,7 @@ namespace ServerStandIn
             }
             zoneTimer?.Dispose();
             cityWarTimer?.Dispose();
+            battleTimer?.Dispose();
             foreach (Session s in Sessions)
             {
                 s.Client.Close();

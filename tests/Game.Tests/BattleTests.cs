@@ -1,3 +1,9 @@
+using System;
+using System.IO;
+using System.Net.Sockets;
+using System.Threading;
+using com.game.proto;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -8,6 +14,7 @@ namespace Game.Tests
         const string HUD = "MainUI/Camera/Anchor/Panel";
         const string Calendar = HUD + "/Anchor(Center)/UI_Activity/UIActivity";
         const string War = HUD + "/Anchor(Center)/UIWar(Clone)";
+        const string Skill = HUD + "/Anchor(Center)/UIMainMenu/UI_06Skill/UISkill";
 
         // J61: the calendar's Battlefield opens the room list; Join takes the role to the
         // battlefield on a side, with the time left and the score board; leaving goes back.
@@ -78,6 +85,111 @@ namespace Game.Tests
                 Assert.False(GameApp.Instance.isCrossServerNow);
                 Assert.Empty(run.Server.Tcp.Battle);
             }
+        }
+
+        // J61: two roles above level 15 on the two sides: the skill bar's blows kill the other
+        // role, the kill is scored on the HUD's bar and announced; when the battle's time is up
+        // the score board shows the victory and its exploits, the rewards are paid, and the role
+        // leaves. The other side's player is a second connection to the server.
+        [Fact]
+        public void AKillInTheBattlefieldIsScoredAndTheEndPaysTheWinner()
+        {
+            using (var run = new ClientRun())
+            {
+                ServerStandIn.Role me, foe;
+                ServerStandIn.Account foeAccount;
+                lock (run.Server.State)
+                {
+                    me = run.Server.State.AddRole(run.Server.State.AddAccount("war61k", "pw"), "Kestrel", 1, 1, 5004);
+                    foeAccount = run.Server.State.AddAccount("war61f", "pw");
+                    foeAccount.Token = "foe-token";
+                    foe = run.Server.State.AddRole(foeAccount, "Grimlock", 1, 1, 5004);
+                    me.Level = foe.Level = ServerStandIn.GameTcp.PVP_MIN_LEVEL;
+                    var sword = me.Bag.Find(i => i.modelId == ServerStandIn.GameState.START_SWORD);
+                    me.Bag.Remove(sword);
+                    sword.equipAttribute = new ItemEquipAttribute { equipPos = 10 };
+                    me.Equips.Add(sword);
+                }
+                using (var other = new SecondPlayer(run.Server.Tcp.Port))
+                {
+                    other.Send((int)Protos_Login.ReqTokenLogin, new ReqTokenLoginMessage { token = foeAccount.Token, userID = foeAccount.UserID, username = foeAccount.Name });
+                    other.Send((int)Protos_Login.ReqSelectPlayer, new ReqSelectPlayerMessage { playerid = foe.Id });
+                    other.Send((int)Protos_Login.ReqLoadFinish, new ReqLoadFinishMessage());
+                    other.Send((int)Protos_Battle.ReqEnterBattle, new ReqEnterBattleMessage { battleModelid = 1 });
+                    other.Send((int)Protos_Login.ReqLoadFinish, new ReqLoadFinishMessage());
+                    run.LogIn("war61k", "pw");
+                    run.WaitFor("Gread_Maxserver");
+                    run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
+                    run.WaitFor("EnterGameUI");
+                    run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
+                    run.WaitFor("GuideStart");
+                    run.Click(HUD + "/Anchor(Center)/UIGuide/Btn_Skeep");
+                    run.Click(HUD + "/Anchor(Top)/FountionBtnList/Btn_SkillInfo");
+                    run.Click(Skill + "/Skill_Detail/Btn_LevelUp");
+                    run.WaitFor("Lab  label \"Level up\"");
+                    run.Click(Skill + "/Skill_Detail/Btn_Equip");
+                    run.Click(Skill + "/SkillEquip/Equip_Skill2");
+                    run.Click(Skill + "/SkillEquip/Btn_SureEquip");
+                    run.Click(HUD + "/Anchor(Center)/UIMainMenu/Btn_CloseMenu");
+                    run.WaitFor("Sprit_Icon  sprite \"Skill_1002\"");
+                    run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
+                    run.WaitFor("label_name  label \"Daily Quests\"");
+                    run.Click(Calendar + "/Left/ActivePanel/Grid/ActiveItem_07");
+                    run.Click(Calendar + "/Right/btn_Join");
+                    run.WaitFor("OpenLabel  label \"Open\"");
+                    run.Click(War + "/Btn_Join");
+                    run.WaitFor("Label1  label \"Grimlock\"");
+                    for (int blow = 0; blow < 20 && foe.Hp > 0; blow++)
+                    {
+                        run.Click(HUD + "/Anchor(BottomRight)/Skills/Item_Skill2");
+                        run.Wait(1f);
+                    }
+                    Assert.True(foe.Hp == 0, run.Screen());
+                    run.WaitFor("BKillLabel  label \"1\"");
+                    run.WaitFor("Kestrel drew first blood!");
+                    lock (run.Server.State)
+                    {
+                        run.Server.Tcp.BattleEnds = DateTime.UtcNow;
+                    }
+                    string screen = run.WaitFor("Label7  label \"Victory! Exploits +1\"");
+                    Assert.Contains("Label7  label \"Defeat. Exploits +0\"", screen);
+                    Assert.True(EngineDriver.RunUntil(() => PlayerManager.Instance.GetMainPlayer().Exploit == 1, 10f));
+                    Assert.Equal(500, me.Money);
+                    run.Click(War.Replace("UIWar", "UIWarRankInfo") + "/Btn_Close");
+                    run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_010");
+                    run.WaitFor("Label_MapName  label \"Green Valley");
+                    Assert.False(run.Server.Tcp.Battle.ContainsKey(me.Id));
+                }
+            }
+        }
+
+        /// <summary>A second player's connection to the game server: frames out, whatever comes back is read and dropped.</summary>
+        sealed class SecondPlayer : IDisposable
+        {
+            readonly TcpClient client;
+
+            public SecondPlayer(int port)
+            {
+                client = new TcpClient("127.0.0.1", port);
+                var stream = client.GetStream();
+                new Thread(() =>
+                {
+                    try { while (stream.Read(new byte[4096], 0, 4096) > 0) { } } catch (Exception) { }
+                }) { IsBackground = true }.Start();
+            }
+
+            public void Send(int id, object msg)
+            {
+                var body = new MemoryStream();
+                ProtoBuf.Serializer.NonGeneric.Serialize(body, msg);
+                int n = 4 + (int)body.Length;
+                var frame = new MemoryStream();
+                frame.Write(new[] { (byte)(n >> 24), (byte)(n >> 16), (byte)(n >> 8), (byte)n, (byte)(id >> 24), (byte)(id >> 16), (byte)(id >> 8), (byte)id });
+                body.WriteTo(frame);
+                client.GetStream().Write(frame.ToArray());
+            }
+
+            public void Dispose() { client.Close(); }
         }
     }
 }
