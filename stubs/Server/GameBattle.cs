@@ -270,7 +270,7 @@ namespace ServerStandIn
         /// <summary>
         /// The battle's time is up: the side with more kills wins (1 win, 2 loss, 3 a draw, as
         /// BattleEndInfo.win). Everyone on the field gets the results (ResBattleEndInfo, shown on
-        /// the score board); each role earns an exploit a kill (exploitNum, pushed to its exploit)
+        /// the score board) and its clock at 0; each role earns an exploit a kill (exploitNum, pushed to its exploit)
         /// and the room's q_reward goods for its class (the rewards UIWar shows for the room).
         /// </summary>
         private void EndBattle()
@@ -288,6 +288,8 @@ namespace ServerStandIn
                 if (s != null && s.InMap && e.Role.MapModelId == BATTLE_MAP)
                 {
                     Send(s, end);
+                    // The HUD's clock stops at 00:00 (the client takes 30 s off).
+                    Send(s, new ResBattleTimerMessage { battleid = e.Room, battleModelid = e.Room, surplustime = 30000 });
                 }
                 if (e.Kills > 0)
                 {

@@ -151,8 +151,10 @@ namespace Game.Tests
                     {
                         run.Server.Tcp.BattleEnds = DateTime.UtcNow;
                     }
-                    string screen = run.WaitFor("Label7  label \"Victory! Exploits +1\"");
+                    string screen = run.WaitFor("WinOrLose  texture \"Success\"");
+                    Assert.Contains("Label7  label \"Victory! Exploits +1\"", screen);
                     Assert.Contains("Label7  label \"Defeat. Exploits +0\"", screen);
+                    run.WaitFor("TimeLabel  label \"00:00\"");
                     Assert.True(EngineDriver.RunUntil(() => PlayerManager.Instance.GetMainPlayer().Exploit == 1, 10f));
                     Assert.Equal(500, me.Money);
                     run.Click(War.Replace("UIWar", "UIWarRankInfo") + "/Btn_Close");
