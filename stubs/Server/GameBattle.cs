@@ -270,8 +270,9 @@ namespace ServerStandIn
         /// <summary>
         /// The battle's time is up: the side with more kills wins (1 win, 2 loss, 3 a draw, as
         /// BattleEndInfo.win). Everyone on the field gets the results (ResBattleEndInfo, shown on
-        /// the score board) and its clock at 0; each role earns an exploit a kill (exploitNum, pushed to its exploit)
-        /// and the room's q_reward goods for its class (the rewards UIWar shows for the room).
+        /// the score board) and its clock at 0; each role earns an exploit a kill (exploitNum,
+        /// pushed to its exploit) and the room's q_reward goods for its class (the rewards UIWar
+        /// shows for the room).
         /// </summary>
         private void EndBattle()
         {
