@@ -149,17 +149,14 @@ namespace ServerStandIn
                 rank.BattleRankList.Add(RankOf(e.Role));
             }
             Send(s, rank);
-            // The others there see the newcomer come in, with its side, and learn its score; it
-            // learns theirs.
+            // The others there (who saw the newcomer come in, GameTcp.EnterMap) learn its side
+            // and score; it learns theirs.
             ResBattleChangeInfoMessage change = new ResBattleChangeInfoMessage { groupAScore = battleScoreA, groupBScore = battleScoreB };
             change.changeInfo.Add(RankOf(s.Role));
-            ResRoundObjectsMessage came = new ResRoundObjectsMessage();
-            came.players.Add(Attribute(s.Role));
             foreach (Session other in InMapLine(BATTLE_MAP, s.Role.Line))
             {
                 if (other != s && Battle.ContainsKey(other.Role.Id))
                 {
-                    Send(other, came);
                     Send(other, new ResChangePKStateMessage { personId = s.Role.Id, pkState = s.Role.PkState });
                     Send(other, change);
                     Send(s, new ResChangePKStateMessage { personId = other.Role.Id, pkState = other.Role.PkState });
@@ -413,7 +410,7 @@ namespace ServerStandIn
             Send(s, new ResQuitCrossServerMessage { quitResult = 1, other = "" });
         }
 
-        /// <summary>Out of the battlefield, back where the role entered it, in its own PK mode; the others see the score without it.</summary>
+        /// <summary>Out of the battlefield, back where the role entered it, in its own PK mode; the others see it go (GameTcp.LeftMap).</summary>
         private void LeaveBattle(Session s, bool changeMap = true)
         {
             Role role = s.Role;
@@ -424,15 +421,6 @@ namespace ServerStandIn
                 return;
             }
             Battle.Remove(role.Id);
-            ResRoundObjectsMessage gone = new ResRoundObjectsMessage();
-            gone.playerIds.Add(role.Id);
-            foreach (Session other in InMapLine(BATTLE_MAP, role.Line))
-            {
-                if (other != s)
-                {
-                    Send(other, gone);
-                }
-            }
             role.PkState = entry.ReturnPkState;
             if (role.Hp == 0)
             {

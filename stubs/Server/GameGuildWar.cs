@@ -319,7 +319,8 @@ namespace ServerStandIn
         /// <summary>
         /// On entering the war map the client gets the war's time left (its bar's clock, which
         /// takes 30 s off what it is told), the war's snapshot (its bar), the roles the server plays
-        /// there and the guild and PK mode of everyone there; the others there see it come in.
+        /// there and the guild and PK mode of everyone there; the others there (who saw it come in,
+        /// GameTcp.EnterMap) learn its PK mode.
         /// </summary>
         private void GuildWarOnEnterMap(Session s)
         {
@@ -341,21 +342,18 @@ namespace ServerStandIn
             ResUpdataRoundPlayerTradeMessage guilds = new ResUpdataRoundPlayerTradeMessage();
             guilds.infolist.AddRange(others.Select(r => new RoundPlayerTradeInfo { playerid = r.Id, info = GuildOf(r) }));
             Send(s, guilds);
-            ResRoundObjectsMessage came = new ResRoundObjectsMessage();
-            came.players.Add(WarAttribute(s.Role));
             foreach (Role other in others)
             {
                 Send(s, new ResChangePKStateMessage { personId = other.Id, pkState = other.PkState });
                 Session os = OnlineSession(other.Id);
                 if (os != null && os.InMap)
                 {
-                    Send(os, came);
                     Send(os, new ResChangePKStateMessage { personId = s.Role.Id, pkState = s.Role.PkState });
                 }
             }
         }
 
-        /// <summary>The other clients in WAR's map stop showing ROLE.</summary>
+        /// <summary>The other clients in WAR's map stop showing ROLE, one the server plays (a client's role is told by GameTcp.LeftMap).</summary>
         private void GoneFromWar(Battle war, Role role)
         {
             ResRoundObjectsMessage gone = new ResRoundObjectsMessage();
@@ -373,14 +371,9 @@ namespace ServerStandIn
         private void LeaveWar(Session s)
         {
             Role role = s.Role;
-            Battle war = GuildWars.Battles.Find(b => b.MapId == role.MapId);
             if (!GuildWars.Back.ContainsKey(role.Id))
             {
                 return;
-            }
-            if (war != null)
-            {
-                GoneFromWar(war, role);
             }
             GoBack(role);
             s.InMap = false;
@@ -544,7 +537,6 @@ namespace ServerStandIn
             role.Hp = role.MaxHp;
             role.Mp = role.MaxMp;
             Send(s, new ResPlayerReliveMessage { playerId = role.Id, hp = (int)role.Hp, mp = (int)role.Mp });
-            GoneFromWar(war, role);
             (role.X, role.Z) = war.A == g.Id ? GuildWar.SideA : GuildWar.SideB;
             s.InMap = false;
             Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });

@@ -60,8 +60,28 @@ namespace ServerStandIn
     {
         public Account Account;
         public Role Role;
-        /// <summary>The role's map has finished loading on the client (ReqLoadFinish / ReqEnterMap).</summary>
-        public bool InMap;
+        /// <summary>
+        /// The role's map has finished loading on the client (ReqLoadFinish / ReqEnterMap). Set
+        /// false as the role leaves it (for another map or place, the role list, a lost
+        /// connection): the others there are then told it is gone (GameTcp.LeftMap).
+        /// </summary>
+        public bool InMap
+        {
+            get { return inMap; }
+            set
+            {
+                if (inMap && !value && Left != null)
+                {
+                    Left(this);
+                }
+                inMap = value;
+            }
+        }
+        private bool inMap;
+        internal Action<Session> Left;
+        /// <summary>The role the others on its map were told came, and that map and line (GameTcp.EnterMap).</summary>
+        internal long ShownRole, ShownMap;
+        internal int ShownLine;
         internal TcpClient Client;
         internal readonly object SendLock = new object();
     }
@@ -138,7 +158,7 @@ namespace ServerStandIn
                     return;
                 }
                 client.NoDelay = true;
-                Session s = new Session { Client = client };
+                Session s = new Session { Client = client, Left = LeftMap };
                 lock (sessions)
                 {
                     sessions.Add(s);
@@ -184,6 +204,10 @@ namespace ServerStandIn
                 {
                     Console.WriteLine("[tcp] session failed: " + e);
                 }
+            }
+            lock (state)
+            {
+                s.InMap = false;
             }
             lock (sessions)
             {
@@ -375,6 +399,10 @@ namespace ServerStandIn
                 return;
             }
             Role role = s.Role;
+            if (s.InMap && (s.ShownMap != role.MapId || s.ShownLine != role.Line))
+            {
+                s.InMap = false;
+            }
             s.InMap = true;
             SendEmpty(s, (int)Protos_Data.ResEnterMap);
             ResRoundObjectsMessage round = new ResRoundObjectsMessage();
@@ -382,9 +410,22 @@ namespace ServerStandIn
             {
                 if (other != s && other.InMap && other.Role != null && other.Role.MapId == role.MapId && other.Role.Line == role.Line)
                 {
-                    round.players.Add(Attribute(other.Role));
+                    round.players.Add(SeenAttribute(other.Role));
                 }
             }
+            // The others there see it come (ResRoundObjects' players, as the newcomer sees them).
+            ResRoundObjectsMessage came = new ResRoundObjectsMessage();
+            came.players.Add(SeenAttribute(role));
+            foreach (Session other in InMapLine(role.MapId, role.Line))
+            {
+                if (other != s)
+                {
+                    Send(other, came);
+                }
+            }
+            s.ShownRole = role.Id;
+            s.ShownMap = role.MapId;
+            s.ShownLine = role.Line;
             NpcsOnEnterMap(role, round);
             PortalsOnEnterMap(role, round);
             MonstersOnEnterMap(role, round);
@@ -406,6 +447,26 @@ namespace ServerStandIn
             GuildWarOnEnterMap(s);
             WorldOnEnterMap(s);
             BattleOnEnterMap(s);
+        }
+
+        /// <summary>The role of S has left the map it was seen coming into: the others there drop it (ResRoundObjects' playerIds).</summary>
+        private void LeftMap(Session s)
+        {
+            ResRoundObjectsMessage gone = new ResRoundObjectsMessage();
+            gone.playerIds.Add(s.ShownRole);
+            foreach (Session other in InMapLine(s.ShownMap, s.ShownLine))
+            {
+                if (other != s)
+                {
+                    Send(other, gone);
+                }
+            }
+        }
+
+        /// <summary>ROLE as the others on its map see it: in a guild war's map with its side (GameGuildWar.WarAttribute).</summary>
+        private PlayerAttribute SeenAttribute(Role role)
+        {
+            return role.MapModelId == GuildWar.MAP_MODEL ? WarAttribute(role) : Attribute(role);
         }
 
         private void Rename(Session s, ReqRenameMessage m)

@@ -166,7 +166,7 @@ namespace Game.Tests
         }
 
         /// <summary>A second player's connection to the game server: frames out, whatever comes back is read and dropped.</summary>
-        sealed class SecondPlayer : IDisposable
+        internal sealed class SecondPlayer : IDisposable
         {
             readonly TcpClient client;
 
