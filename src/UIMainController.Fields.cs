@@ -277,8 +277,8 @@ public partial class UIMainController : UIController
 
     #region 场景初始化
     /// <summary>
-    /// Called by UIManager after InitCompnent on every map entry: lays the HUD out for the scene
-    /// and refreshes the war buttons.
+    /// Called by UIManager after InitCompnent on every map entry: lays the HUD out for the scene,
+    /// fills the skill bar and refreshes the war buttons.
     /// </summary>
     public void InitMainScene()
     {
@@ -291,6 +291,9 @@ public partial class UIMainController : UIController
         uiTopRight.Show();
         uiLeft.Show();
         InitScnenUI();
+        // The skill bar shows the role's hot keys (the server sends them and the learned skills
+        // before the map).
+        SetSkill();
         if (ChooseEffectObj == null)
         {
             StartCoroutine(LoadChooseEffect());

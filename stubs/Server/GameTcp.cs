@@ -363,6 +363,15 @@ namespace ServerStandIn
             ResRoleEquipentListMessage equips = new ResRoleEquipentListMessage { playerid = role.Id };
             equips.equips.AddRange(role.Equips);
             Send(s, equips);
+            // The learned skills come before the map, so the HUD fills its skill bar from the hot
+            // keys when the map loads (UIMainController.InitMainScene).
+            DefaultSkills(role);
+            ResLearnedSkillMessage skills = new ResLearnedSkillMessage();
+            foreach (KeyValuePair<int, int> kv in role.Skills)
+            {
+                skills.skillList.Add(new SkillInfo { skillID = kv.Key, skillLv = kv.Value });
+            }
+            Send(s, skills);
             // The HUD shows its mount button only for a mount known when the map loads.
             GuildOnEnterMap(s);
             Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
@@ -389,13 +398,6 @@ namespace ServerStandIn
             PortalsOnEnterMap(role, round);
             MonstersOnEnterMap(role, round);
             Send(s, round);
-            DefaultSkills(role);
-            ResLearnedSkillMessage skills = new ResLearnedSkillMessage();
-            foreach (KeyValuePair<int, int> kv in role.Skills)
-            {
-                skills.skillList.Add(new SkillInfo { skillID = kv.Key, skillLv = kv.Value });
-            }
-            Send(s, skills);
             Send(s, Backpack(role, 0));
             ItemsOnEnterMap(s);
             TradeOnEnterMap(s);

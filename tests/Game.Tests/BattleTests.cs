@@ -14,7 +14,6 @@ namespace Game.Tests
         const string HUD = "MainUI/Camera/Anchor/Panel";
         const string Calendar = HUD + "/Anchor(Center)/UI_Activity/UIActivity";
         const string War = HUD + "/Anchor(Center)/UIWar(Clone)";
-        const string Skill = HUD + "/Anchor(Center)/UIMainMenu/UI_06Skill/UISkill";
 
         // J61: the calendar's Battlefield opens the room list; Join takes the role to the
         // battlefield on a side, with the time left and the score board; leaving goes back.
@@ -105,6 +104,8 @@ namespace Game.Tests
                     foeAccount.Token = "foe-token";
                     foe = run.Server.State.AddRole(foeAccount, "Grimlock", 1, 1, 5004);
                     me.Level = foe.Level = ServerStandIn.GameTcp.PVP_MIN_LEVEL;
+                    me.Skills[1002] = 1;
+                    me.HotKeys[1] = 1002;
                     var sword = me.Bag.Find(i => i.modelId == ServerStandIn.GameState.START_SWORD);
                     me.Bag.Remove(sword);
                     sword.equipAttribute = new ItemEquipAttribute { equipPos = 10 };
@@ -124,13 +125,6 @@ namespace Game.Tests
                     run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
                     run.WaitFor("GuideStart");
                     run.Click(HUD + "/Anchor(Center)/UIGuide/Btn_Skeep");
-                    run.Click(HUD + "/Anchor(Top)/FountionBtnList/Btn_SkillInfo");
-                    run.Click(Skill + "/Skill_Detail/Btn_LevelUp");
-                    run.WaitFor("Lab  label \"Level up\"");
-                    run.Click(Skill + "/Skill_Detail/Btn_Equip");
-                    run.Click(Skill + "/SkillEquip/Equip_Skill2");
-                    run.Click(Skill + "/SkillEquip/Btn_SureEquip");
-                    run.Click(HUD + "/Anchor(Center)/UIMainMenu/Btn_CloseMenu");
                     run.WaitFor("Sprit_Icon  sprite \"Skill_1002\"");
                     run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
                     run.WaitFor("label_name  label \"Daily Quests\"");

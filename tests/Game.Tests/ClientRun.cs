@@ -90,9 +90,9 @@ namespace Game.Tests
 
         /// <summary>
         /// A new run logged in as ACCOUNT with one role ROLE of level LEVEL standing on map MAPID,
-        /// entered into the game with it from the role list.
+        /// entered into the game with it from the role list; SETUP sets up the server's role before.
         /// </summary>
-        public static ClientRun EnterWithRoleOn(string account, string role, int mapId, int level = 1)
+        public static ClientRun EnterWithRoleOn(string account, string role, int mapId, int level = 1, Action<ServerStandIn.Role> setup = null)
         {
             var run = new ClientRun();
             var acc = run.Server.State.AddAccount(account, "pw");
@@ -100,6 +100,7 @@ namespace Game.Tests
             r.MapId = mapId;
             r.MapModelId = mapId;
             r.Level = level;
+            setup?.Invoke(r);
             run.LogIn(account, "pw");
             run.WaitFor("Gread_Maxserver");
             run.Click(Panel + "/ServerUI/Btn_EnterServer");

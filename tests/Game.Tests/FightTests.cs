@@ -67,6 +67,7 @@ namespace Game.Tests
                 run.Click(Skill + "/SkillEquip/Btn_SureEquip");
                 run.Click(Center + "/UIMainMenu/Btn_CloseMenu");
                 run.WaitFor("Sprit_Icon  sprite \"Skill_1002\"");
+                Assert.Equal(1002, role.HotKeys[1]);
                 Drag(100, 70, 2);
                 run.Click(Skills + "/Item_Skill2");
                 // The skill's blow starts the basic attacks on the wolf: its HP on screen falls
@@ -82,6 +83,32 @@ namespace Game.Tests
                     Assert.DoesNotContain(run.Server.Tcp.Drops, d => d.Owners.Contains(role.Id));
                     Assert.Equal(30, role.Exp);
                 }
+            }
+        }
+
+        // J10: a role that played before (its skill on the bar's second slot, kept by the server
+        // as a hot key) enters from the role list: the bar shows the skill and a blow from it
+        // hits a wolf.
+        [Fact]
+        public void TheSkillBarShowsTheHotKeysOnEnteringFromTheRoleList()
+        {
+            using (var run = ClientRun.EnterWithRoleOn("fgt10e", "Hero", 1, 1, r =>
+            {
+                r.Skills[1002] = 1;
+                r.HotKeys[1] = 1002;
+                var sword = r.Bag.Find(i => i.modelId == ServerStandIn.GameState.START_SWORD);
+                r.Bag.Remove(sword);
+                sword.equipAttribute = new com.game.proto.ItemEquipAttribute { equipPos = 10 };
+                r.Equips.Add(sword);
+            }))
+            {
+                string screen = run.WaitFor("Sprit_Icon  sprite \"Skill_1002\"");
+                Assert.Contains("Item_Skill2\n              Sprit_Icon  sprite \"Skill_1002\"", screen.Replace("\r", ""));
+                run.WaitFor("GuideStart");
+                run.Click(Center + "/UIGuide/Btn_Skeep");
+                Drag(100, 70, 2);
+                run.Click(Skills + "/Item_Skill2");
+                Assert.True(EngineDriver.RunUntil(() => run.Screen().Contains("HpLabel  label \"60\""), 30f), run.Screen());
             }
         }
 
