@@ -132,7 +132,7 @@ namespace Game.Tests
                     run.Click(Calendar + "/Right/btn_Join");
                     run.WaitFor("OpenLabel  label \"Open\"");
                     run.Click(War + "/Btn_Join");
-                    Assert.True(EngineDriver.RunUntil(() => PlayerManager.Instance.GetPlayer(foe.Id) != null, 30f));
+                    run.WaitFor("Label1  label \"Grimlock\"");
                     for (int blow = 0; blow < 20 && foe.Hp > 0; blow++)
                     {
                         run.Click(HUD + "/Anchor(BottomRight)/Skills/Item_Skill2");

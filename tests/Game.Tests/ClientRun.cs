@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using ServerStandIn;
 using UnityEngine;
 
@@ -27,6 +28,13 @@ namespace Game.Tests
             EngineDriver.Reset();
             EngineDriver.PersistentDataPath = persistentDataPath ?? Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
             EngineDriver.FrameSleepMs = 3;
+            // What the client loaded from the device (LocalSetting's settings) sits in static
+            // fields that outlive a run in this process: each run reads its own device again, as
+            // a client just started does.
+            foreach (FieldInfo f in typeof(LocalSetting).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+            {
+                if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, null);
+            }
             EngineDriver.LoadScene("GameStartScene");
         }
 

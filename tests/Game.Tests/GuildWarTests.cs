@@ -57,7 +57,7 @@ namespace Game.Tests
                 run.Click(Center + "/UIMainMenu/Btn_CloseMenu");
                 run.WaitFor("Btn_TradeWarStart");
                 run.Click(Hud + "/Anchor(BottomRight)/Btn_TradeWarStart");
-                run.WaitFor("name  label \"Ravens\"");
+                run.WaitFor("Label1  label \"Bobby\"");
                 Assert.Equal(GuildWar.MAP_MODEL, me.MapModelId);
                 Assert.Equal((int)PkStateType.PKMODEL_GUILDMODE, me.PkState);
                 // Each click of the bar's first skill walks up to Bobby and strikes him.
