@@ -493,7 +493,8 @@ namespace Game.Tests
                 run.Click(Transmit + "/CheckGem");
                 run.WaitFor("Success rate %: 100");
                 run.Click(Transmit + "/Button_transmit");
-                run.Wait(1);
+                // The answer moves the level from the left box (which shows "1" until then) to the right one.
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => Block(run, "07Transmit/ObjectRight").Contains("Label  label \"1\""), 30f), run.Screen());
                 var sword = role.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_SWORD);
                 var steel = role.Bag.Single(i => i.modelId == 10002);
                 Assert.Equal(0, ServerStandIn.GameTcp.StrengthenLevel(sword));
