@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using ServerStandIn;
 using UnityEngine;
 
@@ -27,6 +28,13 @@ namespace Game.Tests
             EngineDriver.Reset();
             EngineDriver.PersistentDataPath = persistentDataPath ?? Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
             EngineDriver.FrameSleepMs = 3;
+            // What the client loaded from the device (LocalSetting's settings) sits in static
+            // fields that outlive a run in this process: each run reads its own device again, as
+            // a client just started does.
+            foreach (FieldInfo f in typeof(LocalSetting).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+            {
+                if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, null);
+            }
             EngineDriver.LoadScene("GameStartScene");
         }
 
@@ -90,9 +98,9 @@ namespace Game.Tests
 
         /// <summary>
         /// A new run logged in as ACCOUNT with one role ROLE of level LEVEL standing on map MAPID,
-        /// entered into the game with it from the role list.
+        /// entered into the game with it from the role list; SETUP sets up the server's role before.
         /// </summary>
-        public static ClientRun EnterWithRoleOn(string account, string role, int mapId, int level = 1)
+        public static ClientRun EnterWithRoleOn(string account, string role, int mapId, int level = 1, Action<ServerStandIn.Role> setup = null)
         {
             var run = new ClientRun();
             var acc = run.Server.State.AddAccount(account, "pw");
@@ -100,6 +108,7 @@ namespace Game.Tests
             r.MapId = mapId;
             r.MapModelId = mapId;
             r.Level = level;
+            setup?.Invoke(r);
             run.LogIn(account, "pw");
             run.WaitFor("Gread_Maxserver");
             run.Click(Panel + "/ServerUI/Btn_EnterServer");
