@@ -1,10 +1,10 @@
 /// <summary>
 /// Language string ids (DataManager.GetString) of the guild window. The ids are not pinned by the
-/// client code; the members follow declaration order.
+/// client code: they start at 997700 (0 stands for "no text" in the data) and follow declaration order.
 /// </summary>
 public enum _EString
 {
-    All_Level = 0,
+    All_Level = 997700,
     All_Max,
     Buff_Done,
     Buff_Get,
