@@ -177,14 +177,7 @@ namespace ServerStandIn
         /// </summary>
         private void BattleSkill(Session s, Role role, ReqUseSkillMessage m)
         {
-            LoadFightData();
-            int level;
-            if (!role.Skills.TryGetValue(m.SkillID, out level))
-            {
-                level = 1;
-            }
-            SkillRow skill;
-            skillRows.TryGetValue(m.SkillID + "_" + level, out skill);
+            SkillRow skill = SkillOf(role, m.SkillID);
             Session ts = Sessions.Find(x => x.InMap && x.Role != null && x.Role.Id == m.TargetID && x.Role.MapId == role.MapId && x.Role.Line == role.Line);
             BattleEntry mine = Battle[role.Id], theirs = null;
             bool ok = skill != null && role.Skills.ContainsKey(m.SkillID) && ts != null && Battle.TryGetValue(ts.Role.Id, out theirs)
@@ -201,7 +194,7 @@ namespace ServerStandIn
                 Send(s, new ResPlayerMpChangeMessage { personId = role.Id, currentMp = (int)role.Mp });
             }
             Role target = ts.Role;
-            int damage = RoleAttack(role) * (2 + level - 1) / 2;
+            int damage = RoleAttack(role) * (2 + skill.Level - 1) / 2;
             foreach (Session other in InMapLine(role.MapId, role.Line))
             {
                 Send(other, new ResBeginSkillMessage

@@ -389,6 +389,20 @@ namespace ServerStandIn
             return 10 + 5 * role.Level + (role.Equips.Count > 0 ? 15 : 0);
         }
 
+        /// <summary>The q_skill row of ROLE's level of skill SKILLID (level 1 when not learned); null when the data has none.</summary>
+        private SkillRow SkillOf(Role role, int skillId)
+        {
+            LoadFightData();
+            int level;
+            if (!role.Skills.TryGetValue(skillId, out level))
+            {
+                level = 1;
+            }
+            SkillRow skill;
+            skillRows.TryGetValue(skillId + "_" + level, out skill);
+            return skill;
+        }
+
         /// <summary>
         /// A learned skill (or the class's basic attack) on a living monster of the role's map within
         /// the skill's range (q_range_limit, plus the monster's reach), once the shared cooldown of the
@@ -399,14 +413,7 @@ namespace ServerStandIn
         /// </summary>
         private void UseSkill(Session s, Role role, ReqUseSkillMessage m)
         {
-            LoadFightData();
-            int level;
-            if (!role.Skills.TryGetValue(m.SkillID, out level))
-            {
-                level = 1;
-            }
-            SkillRow skill;
-            skillRows.TryGetValue(m.SkillID + "_" + level, out skill);
+            SkillRow skill = SkillOf(role, m.SkillID);
             WorldMonster target = m.TargetType == TYPE_ROLE_MONSTER ? monsters.Find(x => x.Id == m.TargetID && !x.Dead && x.MapId == role.MapId && x.Line == role.Line) : null;
             bool known = skill != null && role.Skills.ContainsKey(m.SkillID);
             DateTime ready;
@@ -423,7 +430,7 @@ namespace ServerStandIn
                 role.Mp -= (uint)skill.NeedMp;
                 Send(s, new ResPlayerMpChangeMessage { personId = role.Id, currentMp = (int)role.Mp });
             }
-            int damage = RoleAttack(role) * (2 + level - 1) / 2;
+            int damage = RoleAttack(role) * (2 + skill.Level - 1) / 2;
             ResBeginSkillMessage begin = new ResBeginSkillMessage
             {
                 CasterID = role.Id, CasterType = TYPE_ROLE_PLAYER, SkillID = m.SkillID, TargetID = target.Id, TargetType = TYPE_ROLE_MONSTER,

@@ -430,14 +430,7 @@ namespace ServerStandIn
         /// </summary>
         private void WarSkill(Session s, Role role, Battle war, ReqUseSkillMessage m)
         {
-            LoadFightData();
-            int level;
-            if (!role.Skills.TryGetValue(m.SkillID, out level))
-            {
-                level = 1;
-            }
-            SkillRow skill;
-            skillRows.TryGetValue(m.SkillID + "_" + level, out skill);
+            SkillRow skill = SkillOf(role, m.SkillID);
             Role target = InWar(war).Find(r => r.Id == m.TargetID);
             Guild mine = state.Guilds.Of(role.Id), theirs = target != null ? state.Guilds.Of(target.Id) : null;
             DateTime ready;
@@ -456,7 +449,7 @@ namespace ServerStandIn
                 role.Mp -= (uint)skill.NeedMp;
                 Send(s, new ResPlayerMpChangeMessage { personId = role.Id, currentMp = (int)role.Mp });
             }
-            int damage = RoleAttack(role) * (2 + level - 1) / 2;
+            int damage = RoleAttack(role) * (2 + skill.Level - 1) / 2;
             foreach (Session other in InMapLine(war.MapId, LINE))
             {
                 Send(other, new ResBeginSkillMessage
