@@ -188,13 +188,8 @@ namespace ServerStandIn
                 Send(s, new ResBeginSkillFailMessage { CasterID = role.Id, CasterType = TYPE_ROLE_PLAYER });
                 return;
             }
-            if (skill.NeedMp > 0)
-            {
-                role.Mp -= (uint)skill.NeedMp;
-                Send(s, new ResPlayerMpChangeMessage { personId = role.Id, currentMp = (int)role.Mp });
-            }
             Role target = ts.Role;
-            int damage = RoleAttack(role) * (2 + skill.Level - 1) / 2;
+            int damage = SpendCast(s, role, skill);
             foreach (Session other in InMapLine(role.MapId, role.Line))
             {
                 Send(other, new ResBeginSkillMessage

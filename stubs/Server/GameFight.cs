@@ -389,6 +389,17 @@ namespace ServerStandIn
             return 10 + 5 * role.Level + (role.Equips.Count > 0 ? 15 : 0);
         }
 
+        /// <summary>ROLE casts SKILL: its MP (q_need_mp) is spent and pushed; the damage of the blow, the role's attack times (1 + half a level above the first).</summary>
+        private int SpendCast(Session s, Role role, SkillRow skill)
+        {
+            if (skill.NeedMp > 0)
+            {
+                role.Mp -= (uint)skill.NeedMp;
+                Send(s, new ResPlayerMpChangeMessage { personId = role.Id, currentMp = (int)role.Mp });
+            }
+            return RoleAttack(role) * (2 + skill.Level - 1) / 2;
+        }
+
         /// <summary>The q_skill row of ROLE's level of skill SKILLID (level 1 when not learned); null when the data has none.</summary>
         private SkillRow SkillOf(Role role, int skillId)
         {
@@ -425,12 +436,7 @@ namespace ServerStandIn
                 return;
             }
             castReady[role.Id] = DateTime.UtcNow.AddMilliseconds(skill.PublicCdMs);
-            if (skill.NeedMp > 0)
-            {
-                role.Mp -= (uint)skill.NeedMp;
-                Send(s, new ResPlayerMpChangeMessage { personId = role.Id, currentMp = (int)role.Mp });
-            }
-            int damage = RoleAttack(role) * (2 + skill.Level - 1) / 2;
+            int damage = SpendCast(s, role, skill);
             ResBeginSkillMessage begin = new ResBeginSkillMessage
             {
                 CasterID = role.Id, CasterType = TYPE_ROLE_PLAYER, SkillID = m.SkillID, TargetID = target.Id, TargetType = TYPE_ROLE_MONSTER,

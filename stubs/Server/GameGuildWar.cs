@@ -444,12 +444,7 @@ namespace ServerStandIn
                 return;
             }
             castReady[role.Id] = DateTime.UtcNow.AddMilliseconds(skill.PublicCdMs);
-            if (skill.NeedMp > 0)
-            {
-                role.Mp -= (uint)skill.NeedMp;
-                Send(s, new ResPlayerMpChangeMessage { personId = role.Id, currentMp = (int)role.Mp });
-            }
-            int damage = RoleAttack(role) * (2 + skill.Level - 1) / 2;
+            int damage = SpendCast(s, role, skill);
             foreach (Session other in InMapLine(war.MapId, LINE))
             {
                 Send(other, new ResBeginSkillMessage

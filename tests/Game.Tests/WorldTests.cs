@@ -212,13 +212,19 @@ namespace Game.Tests
                 run.Click(Hud + "/Anchor(Center)/UIMap/UI_WorldMap/mapPanel/map2");
                 run.WaitFor("VIP flights left");
                 run.Click(Hud + "/Anchor(Center)/UIMap/UI_WorldMap/minmap/Btn_FindWay");
-                run.WaitFor("Label_MapName  label \"Ember Gorge");
-                Assert.Equal(2, role.MapId);
-                Assert.Equal(ServerStandIn.GameTcp.Portals[0].ToX, role.X);
-                Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.Sessions.Single().InMap, 30f));
-                // Map 2's boss intro runs 20 s; it is left to end before the client is torn down.
-                run.Wait(21);
+                ArrivesThroughThePortal(run, role);
             }
+        }
+
+        /// <summary>ROLE comes out of Green Valley's portal in Ember Gorge (map 2) and its map loads.</summary>
+        static void ArrivesThroughThePortal(ClientRun run, ServerStandIn.Role role)
+        {
+            run.WaitFor("Label_MapName  label \"Ember Gorge");
+            Assert.Equal(2, role.MapId);
+            Assert.Equal(ServerStandIn.GameTcp.Portals[0].ToX, role.X);
+            Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.Sessions.Single().InMap, 30f));
+            // Map 2's boss intro runs 20 s; it is left to end before the client is torn down.
+            run.Wait(21);
         }
 
         [Fact]
@@ -234,12 +240,7 @@ namespace Game.Tests
                 run.Click(Hud + "/Anchor(Center)/UIGuide/Btn_Skeep");
                 FightTests.Drag(0, 100, 3);
                 FightTests.Drag(100, 0, 3);
-                run.WaitFor("Label_MapName  label \"Ember Gorge");
-                Assert.Equal(2, role.MapId);
-                Assert.Equal(ServerStandIn.GameTcp.Portals[0].ToX, role.X);
-                Assert.True(UnityEngine.EngineDriver.RunUntil(() => run.Server.Sessions.Single().InMap, 30f));
-                // Map 2's boss intro runs 20 s; it is left to end before the client is torn down.
-                run.Wait(21);
+                ArrivesThroughThePortal(run, role);
             }
         }
 
