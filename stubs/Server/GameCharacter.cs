@@ -71,7 +71,6 @@ namespace ServerStandIn
         public class Row
         {
             public int Job;
-            public int MaxLevel;
             public int NeedLevel;
             public int CostGold;
         }
@@ -123,8 +122,7 @@ namespace ServerStandIn
                         }
                         map[id][level] = new Row
                         {
-                            Job = Int(e, "q_skill_job"), MaxLevel = Int(e, "q_max_level"),
-                            NeedLevel = Int(e, "q_needgrade"), CostGold = Int(e, "q_costgold"),
+                            Job = Int(e, "q_skill_job"), NeedLevel = Int(e, "q_needgrade"), CostGold = Int(e, "q_costgold"),
                         };
                     }
                 }

@@ -41,7 +41,6 @@ namespace ServerStandIn
     public class RechargeOrder
     {
         public string Id;
-        public int PackageId;
         public int Money;
         public bool Paid;
     }
@@ -669,7 +668,6 @@ namespace ServerStandIn
             RechargeOrder order = new RechargeOrder
             {
                 Id = "R" + s.Role.Id + "-" + (r.Orders.Count + 1),
-                PackageId = id,
                 Money = money != 0 ? money : package.Money,
             };
             r.Orders.Add(order);

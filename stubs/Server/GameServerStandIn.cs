@@ -20,8 +20,6 @@ namespace ServerStandIn
             tcp = new GameTcp(State);
         }
 
-        public int HttpPort { get; private set; }
-
         /// <summary>The game server, for world events that no request starts (GameTcp.HitRole).</summary>
         public GameTcp Tcp
         {
@@ -51,7 +49,6 @@ namespace ServerStandIn
             State.LoadBadWords();
             tcp.Start(tcpPort);
             http.Start(httpPort);
-            HttpPort = httpPort;
             Console.WriteLine("[server] login http://127.0.0.1:" + httpPort + "/, game 127.0.0.1:" + TcpPort);
         }
 

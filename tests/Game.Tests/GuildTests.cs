@@ -231,7 +231,7 @@ namespace Game.Tests
                 run.Click(Row + "/btn_Join");
                 run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
                 // Given up, the row goes; the quest is offered again the next time the tab opens.
-                UnityEngine.EngineDriver.RunUntil(() => !run.Screen().Contains("Wolves at the Guild Gate"), 30f);
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => !run.Screen().Contains("Wolves at the Guild Gate"), 30f));
                 run.Click(Manage + "/BtnCheck_/1Checkbox_Info");
                 run.Click(Manage + "/BtnCheck_/5Checkbox_Quest");
                 run.WaitFor("label  label \"Accept\"");

@@ -67,12 +67,16 @@ namespace Game.Tests
         {
             using (var run = new ClientRun())
             {
-                run.EnterGame("cur1");
+                OpenAchievements(run, "cur1");
+                // The achievement's reward adds 100 gold, which the currency tab then shows.
+                run.Click(Welfare + "/ui_achievement/rightPanel/rightGrid/achItem_00/btn_Get");
+                run.WaitFor("finished  sprite \"Dacheng\"");
+                run.Click(Welfare + "/btn_Close");
                 run.Click("MainUI/Camera/Anchor/Panel/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
                 run.Click(Center + "/UIMainMenu/UI_01Character/CheckBox_ChaType/Btn_Currency");
                 string screen = run.WaitFor("CurrencyItem02");
                 Assert.Contains("TypeLabel  label \"Gold\"", screen);
-                Assert.Contains("NumLabel  label \"0\"", screen);
+                Assert.Contains("NumLabel  label \"100\"", screen);
                 Assert.Contains("TypeLabel  label \"Essence\"", screen);
             }
         }
@@ -247,7 +251,6 @@ namespace Game.Tests
                 run.Click(Character + "/CheckBox_ChaType/Btn_Presite");
                 string screen = run.WaitFor("Percent  label \"5/3000\"");
                 Assert.Contains("Wayname  label \"Elder Rowan\"", screen);
-
             }
         }
     }

@@ -251,7 +251,7 @@ namespace Game.Tests
                 Assert.Empty(run.RoleOf("promo1").Rewards.Promotions);
             }
         }
-            /// <summary>J79: a turn of the lucky wheel costs its diamonds and puts the prize in the prize warehouse, whose "get all" moves it to the bag; without diamonds nothing turns.</summary>
+        /// <summary>J79: a turn of the lucky wheel costs its diamonds and puts the prize in the prize warehouse, whose "get all" moves it to the bag; without diamonds nothing turns.</summary>
         [Fact]
         public void LuckyDrawPrizeGoesThroughTheWarehouse()
         {
