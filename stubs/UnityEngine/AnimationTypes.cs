@@ -22,7 +22,6 @@ namespace UnityEngine
     public struct AnimatorClipInfo
     {
         public AnimationClip clip { get; set; }
-        public float weight { get; set; }
     }
 
     public struct AnimatorStateInfo
@@ -58,10 +57,7 @@ namespace UnityEngine
         public void SetBool(string name, bool value) { m_params[name] = value; }
         public void SetFloat(string name, float value) { m_params[name] = value; }
         public void SetInteger(string name, int value) { m_params[name] = value; }
-        public void SetTrigger(string name) { m_params[name] = true; }
-        public bool GetBool(string name) { return m_params.TryGetValue(name, out object v) && v is bool b && b; }
         public float GetFloat(string name) { return m_params.TryGetValue(name, out object v) && v is float f ? f : 0f; }
-        public int GetInteger(string name) { return m_params.TryGetValue(name, out object v) && v is int i ? i : 0; }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
         public AnimatorTransitionInfo GetAnimatorTransitionInfo(int layerIndex) { return new AnimatorTransitionInfo(); }
         public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex) { return new AnimatorClipInfo[0]; }

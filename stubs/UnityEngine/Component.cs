@@ -75,7 +75,5 @@ namespace UnityEngine
                 else Engine.CallDisable(this);
             }
         }
-
-        public bool isActiveAndEnabled { get { return m_enabled && !(m_gameObject is null) && m_gameObject.activeInHierarchy; } }
     }
 }

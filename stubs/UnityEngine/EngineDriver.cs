@@ -68,9 +68,6 @@ namespace UnityEngine
         /// <summary>Exceptions thrown by scripts (life cycle, coroutines, Invoke, SendMessage) since the last Reset; they are also printed.</summary>
         public static IReadOnlyList<Exception> Exceptions { get { return s_exceptions; } }
 
-        /// <summary>HTTP requests of WWW still running.</summary>
-        public static int PendingRequests { get { return s_pendingRequests; } }
-
         // ---- running ----
 
         /// <summary>One frame: Start, FixedUpdate, Update, Invoke timers, coroutines, LateUpdate, end-of-frame coroutines, destroys.</summary>

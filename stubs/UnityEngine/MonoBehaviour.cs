@@ -7,8 +7,6 @@ namespace UnityEngine
 {
     public class MonoBehaviour : Behaviour
     {
-        public bool useGUILayout { get; set; } = true;
-
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             if (routine == null) return null;
@@ -55,7 +53,5 @@ namespace UnityEngine
         public bool IsInvoking(string methodName) { return Invokes.IsInvoking(this, methodName); }
 
         public bool IsInvoking() { return Invokes.IsInvoking(this, null); }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 }

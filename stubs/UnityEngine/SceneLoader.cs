@@ -20,7 +20,6 @@ namespace UnityEngine
         public bool isDone { get { return m_done; } }
         public float progress { get { return m_progress; } }
         public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
     }
 
     internal static class SceneLoader

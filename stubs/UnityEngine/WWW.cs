@@ -47,11 +47,9 @@ namespace UnityEngine
         public string url { get { return m_url; } }
         public bool isDone { get { return m_done; } }
         public float progress { get { return m_done ? 1f : 0f; } }
-        public float uploadProgress { get { return m_done ? 1f : 0f; } }
         public override bool keepWaiting { get { return !m_done; } }
         public string error { get { return m_done ? m_error : null; } }
         public byte[] bytes { get { return m_done ? m_bytes : new byte[0]; } }
-        public int bytesDownloaded { get { return bytes.Length; } }
         public string text { get { return m_done ? DecodeText(m_bytes) : ""; } }
 
         public AssetBundle assetBundle
