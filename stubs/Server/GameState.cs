@@ -184,6 +184,35 @@ namespace ServerStandIn
             }
         }
 
+        /// <summary>
+        /// The stand-in's settings (Program reads the file named by its start argument, else
+        /// stubs/Server/settings.txt), one a line, "#" a comment: "activate ACCOUNT" an account whose
+        /// login asks for an activation code, "cdkey KEY" a code that activates one, once;
+        /// "rename ACCOUNT PASSWORD ROLE" an account holding a role the server asks to rename.
+        /// </summary>
+        public void LoadSettings(IEnumerable<string> lines)
+        {
+            lock (this)
+            {
+                foreach (string line in lines)
+                {
+                    string[] w = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+                    if (w.Length == 2 && w[0] == "activate")
+                    {
+                        NeedActivation.Add(w[1]);
+                    }
+                    else if (w.Length == 2 && w[0] == "cdkey")
+                    {
+                        ValidCdKeys.Add(w[1]);
+                    }
+                    else if (w.Length == 4 && w[0] == "rename")
+                    {
+                        AddRole(FindAccount(w[1]) ?? AddAccount(w[1], w[2]), w[3], 1, 1, 5004).NeedRename = true;
+                    }
+                }
+            }
+        }
+
         public bool HasBadWord(string name)
         {
             lock (this)

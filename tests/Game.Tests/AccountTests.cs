@@ -58,9 +58,7 @@ namespace Game.Tests
         {
             using (var run = new ClientRun())
             {
-                run.Server.State.AddAccount("bob", "pw");
-                run.Server.State.NeedActivation.Add("bob");
-                run.Server.State.ValidCdKeys.Add("KEY-1");
+                run.Server.State.LoadSettings(System.IO.File.ReadAllLines(ServerStandIn.GameState.FindUp("stubs/Server/settings.txt")));
                 run.LogIn("bob", "pw");
                 run.WaitFor("UserCDK");
                 run.Type(Panel + "/Login/UserCDK/Input", "NOT-A-KEY");

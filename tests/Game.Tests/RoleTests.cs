@@ -82,8 +82,8 @@ namespace Game.Tests
             var run = new ClientRun();
             using (run)
             {
-                var acc = run.Server.State.AddAccount("jill", "pw");
-                run.Server.State.AddRole(acc, "Old", 1, 1, 5004).NeedRename = true;
+                run.Server.State.LoadSettings(System.IO.File.ReadAllLines(ServerStandIn.GameState.FindUp("stubs/Server/settings.txt")));
+                var acc = run.Server.State.FindAccount("jill");
                 run.LogIn("jill", "pw");
                 run.WaitFor("Gread_Maxserver");
                 run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
