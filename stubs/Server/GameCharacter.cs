@@ -666,6 +666,7 @@ namespace ServerStandIn
             res.Reslut.updatalist.Add(RefineLuck(item));
             res.Reslut.updatalist.AddRange(roll);
             Send(s, res);
+            PushAttributes(s, role);
         }
 
         /// <summary>The highest refine star.</summary>

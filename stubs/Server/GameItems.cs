@@ -266,6 +266,7 @@ namespace ServerStandIn
             }
             title.show = show;
             Send(s, new ResShowOrHideTitleMessage { playerid = s.Role.Id, titleInfo = title });
+            PushAttributes(s, s.Role);
         }
     
         /// <summary>The factions of the client's q_reputation table (ids 1 and 2).</summary>
@@ -422,6 +423,7 @@ namespace ServerStandIn
             {
                 Send(other, res);
             }
+            PushAttributes(s, role);
         }
 
         /// <summary>Essence a decomposed item gives: 10 a quality level.</summary>

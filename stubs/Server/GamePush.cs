@@ -81,13 +81,17 @@ namespace ServerStandIn
             }
         }
 
+        /// <summary>What a shown title adds (q_title q_desproperty texts 991303 "HP +10", 991306 "Attack +5"): HP and attack.</summary>
+        private static readonly Dictionary<int, (int Hp, int Attack)> TitleBonus = new Dictionary<int, (int, int)> { { 1, (10, 0) }, { 2, (0, 5) } };
+
         /// <summary>
-        /// Attack: the attack addons (ADDON_ATTACK, e.g. of strengthening) of the worn items.
-        /// Power: 10 a level, 10 a worn item and the top attack, plus a demon tower blessing (GameActivities).
+        /// Attack: the attack addons (ADDON_ATTACK, of strengthening and kept refine rolls) of the
+        /// worn items, the look's (changejob JobAttribe 404) and the shown title's. HP: the shown title's on top.
+        /// Power: 10 a level, 10 a worn item, the top attack and the title's HP, plus a demon tower blessing (GameActivities).
         /// </summary>
-        private static ResPlayerAttributeMessage AttributesOf(Role role)
+        public static ResPlayerAttributeMessage AttributesOf(Role role)
         {
-            int attackMin = 0, attackMax = 0;
+            int attackMin = 0, attackMax = 0, hp = 0;
             foreach (ItemAttribute item in role.Equips)
             {
                 foreach (ItemAddition a in item.addition)
@@ -99,9 +103,27 @@ namespace ServerStandIn
                     }
                 }
             }
-            role.Power = 10 * role.Level + 10 * role.Equips.Count + attackMax + role.Activities.TowerBuffPower;
+            XElement look = DataTable.Rows("xml_other_changejob", "ChangeJob", "JobItem").Find(e => DataTable.Int(e, "modelid") == role.CharacterModelId);
+            foreach (XElement a in look != null ? look.Elements("JobAttribe") : Enumerable.Empty<XElement>())
+            {
+                if (DataTable.Int(a, "attributetype") == ADDON_ATTACK)
+                {
+                    attackMin += DataTable.Int(a, "value1");
+                    attackMax += DataTable.Int(a, "value2");
+                }
+            }
+            foreach (TitleInfo title in role.Items.Titles.Values)
+            {
+                if (title.show && TitleBonus.TryGetValue(title.titleid, out var bonus))
+                {
+                    hp += bonus.Hp;
+                    attackMin += bonus.Attack;
+                    attackMax += bonus.Attack;
+                }
+            }
+            role.Power = 10 * role.Level + 10 * role.Equips.Count + attackMax + hp + role.Activities.TowerBuffPower;
             ResPlayerAttributeMessage ability = new ResPlayerAttributeMessage { reason = 0, ability = new PlayerAbilityAttribute() };
-            ability.ability.HpMax = (int)role.MaxHp;
+            ability.ability.HpMax = (int)role.MaxHp + hp;
             ability.ability.MpMax = (int)role.MaxMp;
             ability.ability.speed = role.Speed;
             ability.ability.dcmin = attackMin;

@@ -1042,12 +1042,13 @@ namespace ServerStandIn
                 Tell(s.Role, "There is no such player.");
                 return;
             }
+            PlayerAbilityAttribute attributes = AttributesOf(r).ability;
             ResSelectPlayerAttributeMessage res = new ResSelectPlayerAttributeMessage
             {
                 SelectType = m.type, hp = r.Hp, mp = r.Mp, level = r.Level, exp = r.Exp, job = r.Job, sex = r.Sex,
                 country = r.Country, mapID = r.MapId, playerID = r.Id, playerName = r.Name, fighting = r.Power,
                 playerModeID = r.CharacterModelId,
-                playerAttribute = new PlayerAbilityAttribute { HpMax = (int)r.MaxHp, MpMax = (int)r.MaxMp, speed = r.Speed, FightValue = r.Power },
+                playerAttribute = attributes,
                 equipDataList = new ResRoleEquipentListMessage { playerid = r.Id },
             };
             res.equipDataList.equips.AddRange(r.Equips);

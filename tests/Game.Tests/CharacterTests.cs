@@ -323,7 +323,7 @@ namespace Game.Tests
             }
         }
 
-        // J24: the forge's refine tab takes the sword from its bag tip; Refine rolls a new attack bonus and Replace keeps it.
+        // J24: the forge's refine tab takes the worn sword from its tip; Refine rolls a new attack bonus and Replace keeps it, which the power counts.
         [Fact]
         public void ForgeRefinesSword()
         {
@@ -331,8 +331,15 @@ namespace Game.Tests
             {
                 var role = EnterWith(run, "chr24", r => r.Money = 100);
                 const string Refine = Forge + "/03EquipRefine";
-                OpenForge(run, "Icon_Sword", "Btn_Refine");
-                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowPackage");
+                run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_Sword");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("\"Put on\"");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Wait(1);
+                run.Click(Menu + "/CheckBox_Menu/Check_Forge");
+                run.Click(Forge + "/CheckBoxList/Grid/Btn_Refine");
+                run.Click(Menu + "/UI_Package/CheckType/Btn_ShowEquip");
                 run.WaitFor("Icon_Sword");
                 run.Click(Grid + "/Box_PackageItem0");
                 run.WaitFor("\"Store\"");
@@ -343,9 +350,10 @@ namespace Game.Tests
                 Assert.Equal(50, role.Money);
                 run.Click(Refine + "/CheckBtn/Btn_Replace");
                 run.WaitFor("LabelOld  label \"Attack:+");
-                var sword = role.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_SWORD);
+                var sword = role.Equips.Single(i => i.modelId == ServerStandIn.GameState.START_SWORD);
                 var bonus = sword.addition.Single(a => a.type == 404 && a.flag == 2);
                 Assert.Contains("Attack:+" + bonus.minvalue, Block(run, "03EquipRefine/ArributeOld/LabelOld"));
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => PlayerManager.Instance.GetMainPlayer().PowerValue == 20 + bonus.maxvalue, 10f));
                 Assert.Contains("LabelNew  label \"\"", Block(run, "03EquipRefine/ArributeNew"));
             }
         }

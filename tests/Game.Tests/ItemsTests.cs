@@ -60,6 +60,8 @@ namespace Game.Tests
                 {
                     Assert.True(role.Items.Titles[1].show);
                 }
+                // The shown title's HP +10 counts in the power (10 a level).
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => PlayerManager.Instance.GetMainPlayer().PowerValue == 20, 10f));
             }
         }
         [Fact]
@@ -168,7 +170,7 @@ namespace Game.Tests
             }
         }
 
-        // J33: the character window's transformation tab pages to the veteran look and takes it, then goes back to the starting look.
+        // J33: the character window's transformation tab pages to the veteran look and takes it (its attack +20 counts in the power), then goes back to the starting look.
         [Fact]
         public void TheTransformationTabTakesTheVeteranLook()
         {
@@ -187,6 +189,7 @@ namespace Game.Tests
                 run.Click(Character + "/UI_LevelUp/Btn_Check");
                 run.WaitFor("Your look has changed.");
                 Assert.Equal(start + 1, role.CharacterModelId);
+                run.WaitFor("Label_power  label \"30\"");
                 run.Click(Character + "/UI_LevelUp/Btn_Left");
                 run.WaitFor("TitleLabel  label \"Recruit\"");
                 run.Click(Character + "/UI_LevelUp/Btn_Check");

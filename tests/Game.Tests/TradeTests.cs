@@ -348,7 +348,7 @@ namespace Game.Tests
             {
                 run.EnterGame("view1");
                 ServerStandIn.Role eve = OtherPlayer(run, "Evelyn");
-                lock (run.Server.State) { eve.Level = 40; eve.Power = 1234; }
+                lock (run.Server.State) { eve.Level = 40; eve.CharacterModelId = 5005; }
                 run.Click(TopRight + "/MainBtn/Function/Btn_Rank");
                 run.WaitFor("Evelyn");
                 run.Click(Center + "/UIRankList(Clone)/ListPanel/Grid/RankItem000/Btn_Find");
@@ -356,7 +356,9 @@ namespace Game.Tests
                 string info = screen.Substring(screen.IndexOf("UICheckInfo"));
                 Assert.Contains("label_name  label \"Evelyn\"", info);
                 Assert.Contains("Label_Lv  label \"40\"", info);
-                Assert.Contains("AtackValueLable  label \"1234\"", info);
+                // Power: 10 a level and the veteran look's attack +20, which the attributes show.
+                Assert.Contains("AtackValueLable  label \"420\"", info);
+                Assert.Contains("Label_PhyAtk  label \"20 - 20\"", info);
             }
         }
 
