@@ -616,7 +616,7 @@ public partial class NetManager : UnitySingleton<NetManager>,IManager
         UnitySingleton<DataManager>.Instance.MyTradeInfo.rank = message.baseInfo.rank;
         UnitySingleton<DataManager>.Instance.MyTradeInfo.isgetbuff = message.baseInfo.isBuff;
         UnitySingleton<DataManager>.Instance.MyTradeInfo.notice = message.baseInfo.guildNotice;
-        UnitySingleton<DataManager>.Instance.MyTradeInfo.Contributegold = message.baseInfo.moneyValue;
+        UnitySingleton<DataManager>.Instance.MyTradeInfo.money = message.baseInfo.moneyValue;
         UnitySingleton<DataManager>.Instance.MyTradeInfo.Contributestone = message.baseInfo.goldValue;
         int buildLv = message.baseInfo.Building[0].BuildingCurLv;
         UnitySingleton<UIManager>.Instance.SendBuildLv(buildLv);

@@ -207,11 +207,11 @@ namespace ServerStandIn
         /// <summary>Guild level table (the client's q_guild): members a guild of level N may hold.</summary>
         public static readonly int[] MaxMembers = { 0, 20, 30, 40 };
         /// <summary>Funds a guild of level N holds at most (q_guild q_maxguildmoney); reaching them pays its level-up.</summary>
-        public static readonly long[] MaxMoney = { 0, 100000, 200000, 400000 };
+        public static readonly long[] MaxMoney = { 0, 2000, 3000, 6000 };
         public static int TopLevel { get { return MaxMembers.Length - 1; } }
         /// <summary>Highest building level (q_guildbuilding rows), and the guild funds one building level costs per current level.</summary>
         public const int BUILDING_MAX_LEVEL = 5;
-        public const long BUILDING_COST = 10000;
+        public const long BUILDING_COST = 1000;
         /// <summary>
         /// Prayers of the pray panel (kind = index + 1): the price (kind 3 in diamonds, the others
         /// in gold coins), the contribution it earns, and the potions its reward gives.
@@ -1162,6 +1162,11 @@ namespace ServerStandIn
             }
             g.Money -= cost;
             g.HouseDraws++;
+            // The guild data first (funds), then the draw, which the open house view shows.
+            foreach (Session other in MemberSessions(g))
+            {
+                Send(other, GuildBaseInfo(g, other.Role));
+            }
             SendToMembers(g, new ResGuildCharacterHouseMessage { number = g.HouseDraws, playerName = winner.Role.Name, goodsindex = goods, goodsnumber = count });
         }
 
@@ -1511,6 +1516,7 @@ namespace ServerStandIn
             GuildMember me = g.Member(viewer.Id);
             if (me != null)
             {
+                res.baseInfo.isBuff = me.BuffClaimed;
                 res.baseInfo.Pray = Prayers(me);
                 res.baseInfo.Moneytree = Tree(me);
                 res.baseInfo.DrawCard = new TradeDrawCard();

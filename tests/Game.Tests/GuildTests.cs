@@ -152,7 +152,7 @@ namespace Game.Tests
             }
         }
 
-        /// <summary>J66: the guild buff is claimed, a locked activity names its level, a card is drawn, a prayer is made and rewarded, the tree is watered, the leader raises the treasury.</summary>
+        /// <summary>J66: the guild buff is claimed, a locked activity names its level, a card is drawn, a prayer is made and rewarded, the tree is watered, the leader raises the treasury; reopened, the window keeps the buff claimed.</summary>
         [Fact]
         public void LeaderClaimsTheBuffAndRaisesTheTreasury()
         {
@@ -162,7 +162,7 @@ namespace Game.Tests
                 Guild lions = FoundGuild(run, "Lions");
                 lock (run.Server.State)
                 {
-                    lions.Money = 330000;
+                    lions.Money = 6000;
                     run.RoleOf("acc1").Money = 1000;
                 }
                 run.Click(Manage + "/TradeInfo/TradeBuff/Btn_GetBuff");
@@ -199,10 +199,15 @@ namespace Game.Tests
                 run.WaitFor("name  label \"Treasury 1 level\"");
                 run.Click(Manage + "/TradeBuilding/Btn_BuildingUp");
                 run.WaitFor("name  label \"Treasury 2 level\"");
+                // Reopened, the window shows the funds left and today's buff still claimed.
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Center)/UIMainMenu/Btn_CloseMenu");
+                OpenGuild(run);
+                run.WaitFor("gold  label \"0\"");
+                Assert.Contains("label  label \"Buff claimed today\"", run.Screen());
                 lock (run.Server.State)
                 {
                     Assert.Equal(2, lions.Buildings[1]);
-                    Assert.Equal(20000, lions.Money);
+                    Assert.Equal(0, lions.Money);
                     Assert.True(lions.Members[0].BuffClaimed);
                     Assert.NotEqual(0, lions.Members[0].Cards[2]);
                     Assert.True(lions.Members[0].PrayClaimed[0]);
@@ -277,6 +282,7 @@ namespace Game.Tests
                 run.WaitFor("BeginLabel  label \"Distribute0/3\"");
                 run.Click(Manage + "/HumanQualityHouse/Panel/Btn_Begin");
                 run.WaitFor("BeginLabel  label \"Distribute1/3\"");
+                run.WaitFor("gold  label \"3000\"");
                 lock (run.Server.State)
                 {
                     Assert.Equal(3000, run.Server.State.Guilds.FindByName("Ravens").Money);
