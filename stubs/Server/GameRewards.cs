@@ -697,12 +697,15 @@ namespace ServerStandIn
 
         /// <summary>Draws of the turntable: how many at once, the text naming them, diamonds they cost.</summary>
         private static readonly (int Count, int Text, int Cost)[] LuckDraws = { (1, 799041, 20), (10, 799042, 180) };
-        /// <summary>The big prizes (goodsInfos1) and the ten slots of the wheel (goodsInfos2), each drawn with the same chance.</summary>
-        private static readonly (int Model, int Count)[] LuckTopPrizes = { (10001, 1), (20101, 5) };
+        /// <summary>
+        /// The big prizes (goodsInfos1) and the ten slots of the wheel (goodsInfos2), each drawn with
+        /// the same chance; each slot holds its own goods (the client lights the slot of the goods won).
+        /// </summary>
+        private static readonly (int Model, int Count)[] LuckTopPrizes = { (10002, 1), (45001, 1) };
         private static readonly (int Model, int Count)[] LuckSlots =
         {
-            (20001, 1), (20001, 2), (20001, 3), (20101, 1), (20001, 5),
-            (20101, 2), (20001, 8), (20101, 3), (20001, 10), (20101, 4),
+            (20001, 5), (20101, 2), (20002, 5), (30001, 2), (40001, 1),
+            (40011, 1), (40002, 1), (34061, 5), (34105, 1), (10001, 1),
         };
         private const int TIP_NO_DIAMONDS = 799043;
         private readonly Random luck = new Random();

@@ -616,7 +616,8 @@ namespace ServerStandIn
         /// </summary>
         private static readonly Dictionary<int, Offer[]> Shops = new Dictionary<int, Offer[]>
         {
-            { (int)ShopType.NpcShop, new[] { new Offer { ShopId = 1, Goods = 20001, Cost = MoneyType.Gold, Price = 10 }, new Offer { ShopId = 2, Goods = 20101, Cost = MoneyType.Gold, Price = 25 } } },
+            { (int)ShopType.NpcShop, new[] { new Offer { ShopId = 1, Goods = 20001, Cost = MoneyType.Gold, Price = 10 }, new Offer { ShopId = 2, Goods = 20101, Cost = MoneyType.Gold, Price = 25 },
+                new Offer { ShopId = 3, Goods = 10002, Cost = MoneyType.Gold, Price = 500 } } },
             // The guild shop sells for guild contribution; its purchases are GameGuild's (GuildShopBuy).
             { (int)ShopType.GuildShop, new[] { new Offer { ShopId = 1, Goods = 20101, Cost = MoneyType.Contribute, Price = 20 }, new Offer { ShopId = 2, Goods = 20001, Cost = MoneyType.Contribute, Price = 5 } } },
             { (int)ShopType.Shop, new[] { new Offer { ShopId = 1, Goods = 20101, Cost = MoneyType.Diamonds, Price = 5, Tab = 2 }, new Offer { ShopId = 2, Goods = 20001, Cost = MoneyType.BindDiamonds, Price = 2, Tab = 6 },

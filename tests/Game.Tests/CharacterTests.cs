@@ -536,14 +536,20 @@ namespace Game.Tests
             }
         }
 
-        // J30: the steel sword's tip offers its look to the worn weapon (refused while none is worn); the iron sword takes it, then the illusion comes off again.
+        // J30: the steel sword, bought in the quick shop, offers its look to the worn weapon (refused while none is worn); the iron sword takes it, then the illusion comes off again.
         [Fact]
         public void IllusionGivesWeaponAnotherLook()
         {
             using (var run = new ClientRun())
             {
-                var role = EnterWith(run, "chr30", r => r.Money = 200, (10002, 1));
+                var role = EnterWith(run, "chr30", r => r.Money = 700);
                 const string Magc = Tips + "/UIMagicChange";
+                run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
+                run.Click(Menu + "/UI_Package/Btn_FastShop");
+                run.WaitFor("Steel Sword");
+                run.Click(Menu + "/UIShop/ShopPanel/GoodsPanel/Grid/Shop_Item02/Btn_buy");
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => role.Money == 200, 10f));
+                run.Click(Menu + "/Btn_CloseMenu");
                 run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_RoleInfo");
                 run.WaitFor("Icon_SteelSword");
                 var steel = role.Bag.Single(i => i.modelId == 10002);

@@ -251,7 +251,7 @@ namespace Game.Tests
                 Assert.Empty(run.RoleOf("promo1").Rewards.Promotions);
             }
         }
-            /// <summary>J79: a turn of the lucky wheel costs its diamonds and puts the prize in the prize warehouse, whose "get all" moves it to the bag; without diamonds nothing turns.</summary>
+            /// <summary>J79: a turn of the lucky wheel costs its diamonds, lights the prize's slot and puts the prize in the prize warehouse, whose "get all" moves it to the bag; without diamonds nothing turns.</summary>
         [Fact]
         public void LuckyDrawPrizeGoesThroughTheWarehouse()
         {
@@ -267,8 +267,12 @@ namespace Game.Tests
                 run.Click(Center + "/UIChargeAction/Right/LuckyDraw/Point/Btn_one");
                 run.WaitFor("You won ");
                 Assert.Equal(10, run.RoleOf("luck1").Gold);
-                int prize;
-                lock (run.Server.State) prize = run.RoleOf("luck1").Rewards.Warehouse.Single().count;
+                int prize, won;
+                lock (run.Server.State) (prize, won) = (run.RoleOf("luck1").Rewards.Warehouse.Single().count, run.RoleOf("luck1").Rewards.Warehouse.Single().modelId);
+                // The wheel lights the slot that holds the goods won (each slot its own goods).
+                string wheel = run.WaitFor("bg_check");
+                wheel = wheel.Substring(0, wheel.IndexOf("bg_check"));
+                Assert.StartsWith("good  sprite \"" + UnitySingleton<GoodsManager>.Instance.GetGoods(won).IconName + "\"", wheel.Substring(wheel.LastIndexOf("good  sprite")));
                 Assert.Equal(items, run.RoleOf("luck1").Bag.Sum(i => i.count));
                 run.Click(Center + "/UIChargeAction/Right/LuckyDraw/Point/Btn_one");
                 run.WaitFor("You do not have enough diamonds.");
