@@ -616,7 +616,8 @@ namespace ServerStandIn
         /// </summary>
         private static readonly Dictionary<int, Offer[]> Shops = new Dictionary<int, Offer[]>
         {
-            { (int)ShopType.NpcShop, new[] { new Offer { ShopId = 1, Goods = 20001, Cost = MoneyType.Gold, Price = 10 }, new Offer { ShopId = 2, Goods = 20101, Cost = MoneyType.Gold, Price = 25 } } },
+            { (int)ShopType.NpcShop, new[] { new Offer { ShopId = 1, Goods = 20001, Cost = MoneyType.Gold, Price = 10 }, new Offer { ShopId = 2, Goods = 20101, Cost = MoneyType.Gold, Price = 25 },
+                new Offer { ShopId = 3, Goods = 10002, Cost = MoneyType.Gold, Price = 500 } } },
             // The guild shop sells for guild contribution; its purchases are GameGuild's (GuildShopBuy).
             { (int)ShopType.GuildShop, new[] { new Offer { ShopId = 1, Goods = 20101, Cost = MoneyType.Contribute, Price = 20 }, new Offer { ShopId = 2, Goods = 20001, Cost = MoneyType.Contribute, Price = 5 } } },
             { (int)ShopType.Shop, new[] { new Offer { ShopId = 1, Goods = 20101, Cost = MoneyType.Diamonds, Price = 5, Tab = 2 }, new Offer { ShopId = 2, Goods = 20001, Cost = MoneyType.BindDiamonds, Price = 2, Tab = 6 },
@@ -1042,12 +1043,13 @@ namespace ServerStandIn
                 Tell(s.Role, "There is no such player.");
                 return;
             }
+            PlayerAbilityAttribute attributes = AttributesOf(r).ability;
             ResSelectPlayerAttributeMessage res = new ResSelectPlayerAttributeMessage
             {
                 SelectType = m.type, hp = r.Hp, mp = r.Mp, level = r.Level, exp = r.Exp, job = r.Job, sex = r.Sex,
                 country = r.Country, mapID = r.MapId, playerID = r.Id, playerName = r.Name, fighting = r.Power,
                 playerModeID = r.CharacterModelId,
-                playerAttribute = new PlayerAbilityAttribute { HpMax = (int)r.MaxHp, MpMax = (int)r.MaxMp, speed = r.Speed, FightValue = r.Power },
+                playerAttribute = attributes,
                 equipDataList = new ResRoleEquipentListMessage { playerid = r.Id },
             };
             res.equipDataList.equips.AddRange(r.Equips);
