@@ -1,7 +1,7 @@
 /// <summary>
-/// Pages of the login window (UIManager.ShowLoginUIByType). Not pinned by the client code: the numbers follow declaration order.
+/// Pages of the login window (UIManager.ShowLoginUIByType): the register page is UILoginController.ShowByType's page 4.
 /// </summary>
 public enum UILoginorRegistType
 {
-    eUILoginorRegistType_Register = 1,
+    eUILoginorRegistType_Register = 4,
 }

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>J04: recover the password; the work goes to the platform SDK.</summary>
+    /// <summary>J04: recover the password; the work goes to the platform SDK; closing goes to the register page.</summary>
     public class AccountSecurityTests
     {
         const string Find = "UIRoot/Camera/UI_TiedPhone_FindKey(Clone)";
@@ -24,6 +24,9 @@ namespace Game.Tests
                 run.Type(Find + "/InputPhone", "5550100");
                 run.Click(Find + "/btn/btn_ok");
                 run.WaitFor("WaitForServer");
+                // Closing it in the login flow goes to the register page.
+                run.Click(Find + "/btn/btn_close");
+                Assert.DoesNotContain("UI_TiedPhone_FindKey", run.WaitFor("Input_KeyAgin"));
             }
         }
     }
