@@ -23,6 +23,7 @@ namespace ServerStandIn
         /// <summary>Goods (q_goods q_id) that heal when used, by id.</summary>
         private static readonly Dictionary<int, PotionRule> Potions = new Dictionary<int, PotionRule>
         {
+            { GameState.START_POTION, new PotionRule { Heal = 30 } },
             { GameState.START_QUICK_POTION, new PotionRule { Heal = 50, CdSeconds = 5 } },
         };
 
