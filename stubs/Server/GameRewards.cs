@@ -510,11 +510,13 @@ namespace ServerStandIn
         /// <summary>The recharge promotions: id, kind (eActionType), name, rewards by job "job,modelId=count,...".</summary>
         private static readonly (int Id, int Type, string Name, string Award)[] Promotions =
         {
-            (101, BUSINESS_FIRST_PAY, "First recharge gift", "0,20001=10,20101=5"),
+            (101, BUSINESS_FIRST_PAY, "First recharge gift", "0,20001=10,20101=5,10002=1"),
             (102, BUSINESS_LUCK_DRAW, "Lucky draw", ""),
             (103, BUSINESS_FESTIVAL, "Festival exchange", ""),
             (104, BUSINESS_TEAM_BUY, "Team buy", ""),
         };
+        /// <summary>The first recharge gift's preview (q_showaward, by class 1-5): the Steel Sword it gives.</summary>
+        private const string FIRST_PAY_SHOW = "1,10002=1;2,10002=1;3,10002=1;4,10002=1;5,10002=1";
         private const int BUSINESS_TEAM_BUY = 13;
         /// <summary>Goods list kind of a team buy (nlist q_type, MONEYCATEGORY.PAYTYPE_JIANRUCANYU).</summary>
         private const int TEAM_BUY_LIST = 19;
@@ -608,7 +610,7 @@ namespace ServerStandIn
                     q_time1 = "-1",
                     q_guoqitime = "",
                     q_timeend = 1,
-                    q_showaward = "",
+                    q_showaward = p.Type == BUSINESS_FIRST_PAY ? FIRST_PAY_SHOW : "",
                     q_award = p.Award,
                     q_xhxianzhicishu = p.Type == BUSINESS_FESTIVAL ? FESTIVAL_TIMES : 0,
                 });
