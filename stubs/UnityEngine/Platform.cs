@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: the Android bridge, the movie player and IMGUI, none of which
 // exist here. Each Android call is printed and returns the type's default (a Java object comes back as
-// a stand-in object whose calls are printed too); a movie "plays" at once.
+// a stand-in object whose calls are printed too); the Java side's answers sent back to a game object
+// (UnityPlayer.UnitySendMessage) come from AndroidBridge; a movie "plays" at once.
 using System;
 
 namespace UnityEngine
@@ -15,7 +16,7 @@ namespace UnityEngine
             Console.WriteLine("[android] new " + className + "(" + string.Join(", ", args ?? new object[0]) + ")");
         }
 
-        public void Call(string methodName, params object[] args) { Print("Call", methodName, args); }
+        public void Call(string methodName, params object[] args) { Print("Call", methodName, args); AndroidBridge.Answer(methodName); }
 
         public T Call<T>(string methodName, params object[] args) { Print("Call", methodName, args); return Result<T>(methodName); }
 
@@ -39,6 +40,31 @@ namespace UnityEngine
         }
 
         public void Dispose() { }
+    }
+
+    /// <summary>
+    /// Not Unity's API: what the Java side of the bridge holds and how it answers a call, as its
+    /// UnityPlayer.UnitySendMessage(object, method, text) does: to the named game object's method.
+    /// </summary>
+    public static class AndroidBridge
+    {
+        /// <summary>The platform's Facebook activities open to the player (GetFBActivityNum counts them).</summary>
+        public static int FacebookActivities = 1;
+
+        internal static void Answer(string methodName)
+        {
+            if (methodName == "GetFBActivityNum")
+            {
+                // "count,code": code 0 is no error.
+                SendMessage("AllSDKManager", "GetFaceBookActivityCount", FacebookActivities + ",0");
+            }
+        }
+
+        private static void SendMessage(string objectName, string methodName, string text)
+        {
+            GameObject go = GameObject.Find(objectName);
+            if (go != null) go.SendMessage(methodName, text, SendMessageOptions.DontRequireReceiver);
+        }
     }
 
     public class AndroidJavaClass : AndroidJavaObject
