@@ -472,9 +472,14 @@ namespace ServerStandIn
             WorldNpc statue = Npcs.Find(n => n.Id == npcId && n.MapId == role.MapId && Array.Exists(n.Services, x => x[0] == (int)NPCServiceType.Statue));
             bool gems = type == 2;
             if (statue == null || Math.Abs(statue.X - role.X) > 6f || Math.Abs(statue.Z - role.Z) > 6f || a.Worshipped >= WORSHIP_MAX
-                || (type != 1 && type != 2) || (gems ? role.Gold < WORSHIP_GEMS : role.Money < WORSHIP_GOLD) || Champion(role) == null)
+                || (type != 1 && type != 2) || Champion(role) == null)
             {
                 Console.WriteLine("[tcp] worship refused");
+                return;
+            }
+            if (gems ? role.Gold < WORSHIP_GEMS : role.Money < WORSHIP_GOLD)
+            {
+                Send(s, new ResAlertMessage { index = gems ? TIP_NO_GEMS : TIP_NO_COINS });
                 return;
             }
             if (gems)
@@ -530,16 +535,24 @@ namespace ServerStandIn
             return res;
         }
 
-        /// <summary>Opens a chest the role has the points for and has not claimed: its gold and exp go to the role.</summary>
+        /// <summary>Stand-in text (activities.xml): "not enough liveness points for this chest".</summary>
+        private const int LIVENESS_SHORT = 996170;
+
+        /// <summary>Opens a chest the role has the points for (else it is told so) and has not claimed: its gold and exp go to the role.</summary>
         private void ClaimLiveness(Session s, int id)
         {
             Role role = s.Role;
             RoleActivities a = role.Activities;
             int i = Array.FindIndex(LivenessChests, c => c.Id == id);
             int points = LivenessPoints(a);
-            if (i < 0 || a.LivenessClaimed.Contains(id) || points < LivenessChests[i].Cost)
+            if (i < 0 || a.LivenessClaimed.Contains(id))
             {
                 Console.WriteLine("[tcp] liveness chest " + id + " cannot be claimed");
+                return;
+            }
+            if (points < LivenessChests[i].Cost)
+            {
+                Send(s, new ResAlertMessage { index = LIVENESS_SHORT });
                 return;
             }
             a.LivenessClaimed.Add(id);
@@ -796,7 +809,7 @@ namespace ServerStandIn
             bool gems = goods == 34053;
             if ((gems ? role.Gold : role.Money) < price)
             {
-                Console.WriteLine("[tcp] the tower buff is not paid");
+                Send(s, new ResAlertMessage { index = gems ? TIP_NO_GEMS : TIP_NO_COINS });
                 return;
             }
             if (gems)
@@ -971,16 +984,29 @@ namespace ServerStandIn
         /// <summary>A daily quest's refresh: 10 bound gems (type 1; VIP 10's type 3 is free) for one star more, up to 5; the multiple is stars - 2.</summary>
         private const int DAILY_REFRESH_BIND_GEMS = 10, DAILY_MAX_QUALITY = 5;
 
-        /// <summary>Refreshes a held daily quest: charges, raises its stars and multiple and sends them back.</summary>
+        /// <summary>Stand-in texts (activities.xml): "accept the quest before refreshing it", "not enough bound diamonds".</summary>
+        private const int DAILY_NOT_HELD = 996171, DAILY_NO_BIND_GEMS = 996172;
+
+        /// <summary>Refreshes a held daily quest: charges, raises its stars and multiple and sends them back. A quest not held or a refresh not paid is refused with its text.</summary>
         private void RefreshDailyQuest(Session s, ReqDailyTasksRefreshMessage m)
         {
             Role role = s.Role;
             RoleQuest rq = role.Activities.Quests.Find(r => r.Chapter == m.q_chapter && r.TaskId == m.q_taskid);
             QuestDef q = rq == null ? null : QuestOf(rq.Chapter, rq.TaskId);
             int cost = m.q_RefreshType == 1 ? DAILY_REFRESH_BIND_GEMS : 0;
-            if (q == null || q.Type != QUEST_ACTIVITY || rq.Quality >= DAILY_MAX_QUALITY || role.BindGold < cost)
+            if (rq == null)
+            {
+                Send(s, new ResAlertMessage { index = DAILY_NOT_HELD });
+                return;
+            }
+            if (q == null || q.Type != QUEST_ACTIVITY || rq.Quality >= DAILY_MAX_QUALITY)
             {
                 Console.WriteLine("[tcp] daily quest " + m.q_chapter + "/" + m.q_taskid + " cannot be refreshed");
+                return;
+            }
+            if (role.BindGold < cost)
+            {
+                Send(s, new ResAlertMessage { index = DAILY_NO_BIND_GEMS });
                 return;
             }
             if (cost > 0)

@@ -415,21 +415,30 @@ namespace ServerStandIn
         /// <summary>
         /// Learns a skill of the role's class at level 1, or raises a learned one by a level, when
         /// the next level exists, the role's level reaches its q_needgrade and the role can pay its
-        /// q_costgold (money). The new level goes back in ResLearnSkill.
+        /// q_costgold (money). The new level goes back in ResLearnSkill; a role below the level or
+        /// short of the money is told so (ResAlert).
         /// </summary>
         private void LearnSkill(Session s, Role role, int skillId)
         {
             int level;
             role.Skills.TryGetValue(skillId, out level);
             SkillTable.Row next = SkillTable.Get(skillId, level + 1);
-            if (next == null || next.Job != role.Job || role.Level < next.NeedLevel || role.Money < next.CostGold)
+            if (next == null || next.Job != role.Job)
             {
+                return;
+            }
+            if (role.Level < next.NeedLevel || role.Money < next.CostGold)
+            {
+                Send(s, new ResAlertMessage { index = role.Level < next.NeedLevel ? SKILL_LEVEL_LOW : TIP_NO_COINS });
                 return;
             }
             role.Money -= next.CostGold;
             role.Skills[skillId] = level + 1;
             Send(s, new ResLearnSkillMessage { skill = new SkillInfo { skillID = skillId, skillLv = level + 1 } });
         }
+
+        /// <summary>Stand-in text (character.xml): "your level is too low for the skill's next level".</summary>
+        private const int SKILL_LEVEL_LOW = 992041;
 
         /// <summary>The strengthen stone goods (goods_basic.xml) the higher strengthen levels use.</summary>
         public const int STRENGTHEN_STONE = 30001;
@@ -501,8 +510,8 @@ namespace ServerStandIn
         /// Strengthens an item by a level when it is below the top level and the role can pay the
         /// money and the stones (type 1), or the money and diamonds for the missing stones (type 2).
         /// The payment is taken either way; the dice then decide: success raises the level and
-        /// answers the item's new strengthen addons, failure answers IsFalied. Nothing is answered
-        /// when the role cannot pay.
+        /// answers the item's new strengthen addons, failure answers IsFalied. A role that cannot
+        /// pay the money or the diamonds is told so (ResAlert).
         /// </summary>
         private void StrengthenUp(Session s, Role role, ReqStrengthenUpMessage m)
         {
@@ -523,8 +532,13 @@ namespace ServerStandIn
                 }
             }
             int gems = m.type == 2 ? Math.Max(0, stones - owned) * STRENGTHEN_STONE_GEMS : 0;
-            if (level >= STRENGTHEN_MAX || role.Money < price || role.Gold < gems || (m.type != 2 && owned < stones))
+            if (level >= STRENGTHEN_MAX || (m.type != 2 && owned < stones))
             {
+                return;
+            }
+            if (role.Money < price || role.Gold < gems)
+            {
+                Send(s, new ResAlertMessage { index = role.Money < price ? TIP_NO_COINS : TIP_NO_GEMS });
                 return;
             }
             role.Money -= price;
@@ -610,8 +624,13 @@ namespace ServerStandIn
         private void RefineRoll(Session s, Role role, ReqObjRefineMessage m)
         {
             ItemAttribute item = RefinableItem(role, m.ID);
-            if (item == null || (m.type == 1 ? role.Gold < REFINE_GEMS : role.Money < REFINE_MONEY))
+            if (item == null)
             {
+                return;
+            }
+            if (m.type == 1 ? role.Gold < REFINE_GEMS : role.Money < REFINE_MONEY)
+            {
+                Send(s, new ResAlertMessage { index = m.type == 1 ? TIP_NO_GEMS : TIP_NO_COINS });
                 return;
             }
             if (m.type == 1)
@@ -698,8 +717,13 @@ namespace ServerStandIn
         private void RefineStar(Session s, Role role, long id)
         {
             ItemAttribute item = RefinableItem(role, id);
-            if (item == null || role.Gold < REFINE_STAR_GEMS)
+            if (item == null)
             {
+                return;
+            }
+            if (role.Gold < REFINE_STAR_GEMS)
+            {
+                Send(s, new ResAlertMessage { index = TIP_NO_GEMS });
                 return;
             }
             ItemAddition luck = item.addition.Find(x => x.type == ADDON_LUCK && x.flag == FLAG_REFINE);

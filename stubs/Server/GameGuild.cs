@@ -348,6 +348,7 @@ namespace ServerStandIn
         public const int GUILD_HOUSE_FUNDS = 997008;
         public const int GUILD_HOUSE_USED = 997009;
         public const int GUILD_BOSS_FUNDS = 997011;
+        public const int GUILD_BOSS_STANDS = 997012;
 
         /// <summary>Answers MSG when it is one of this part's requests; false leaves it to the others.</summary>
         private bool HandleGuild(Session s, object msg)
@@ -569,11 +570,13 @@ namespace ServerStandIn
         public const int FULL_STAR_APPEARANCE = 101;
         /// <summary>Stand-in text (rewards.xml): "collect every mount of this set first".</summary>
         public const int COLLECTION_NOT_COMPLETE = 998030;
+        /// <summary>The client's "not enough items for a star-up" (UIMount's auto star-up).</summary>
+        public const int MOUNT_NO_ITEMS = 710497;
 
         /// <summary>
         /// Pays one star-up try: the goods of COST (34050 from Money, others from the bag); when bag
         /// goods are short and the client allows diamonds (useStone 1), STONE diamonds instead of them.
-        /// False, paying nothing, when it can't be paid.
+        /// False, paying nothing, when it can't be paid: the role is told what it lacks (ResAlert).
         /// </summary>
         private bool PayStarUp(Session s, Role role, Dictionary<int, int> cost, int stone, int useStone)
         {
@@ -581,6 +584,7 @@ namespace ServerStandIn
             bool itemsShort = cost.Any(c => c.Key != GOODS_MONEY && role.Bag.Where(i => i.modelId == c.Key).Sum(i => i.count) < c.Value);
             if (role.Money < gold || (itemsShort && (useStone != 1 || role.Gold < stone)))
             {
+                Send(s, new ResAlertMessage { index = role.Money < gold ? TIP_NO_COINS : useStone != 1 ? MOUNT_NO_ITEMS : TIP_NO_GEMS });
                 return false;
             }
             role.Money -= gold;
@@ -1271,8 +1275,13 @@ namespace ServerStandIn
             GuildMember me = g != null ? g.Member(s.Role.Id) : null;
             int i = Array.FindIndex(GuildBook.GuildBosses, b => b.Boss == bossId);
             if (me == null || i < 0 || me.Job != GuildMember.LEADER || s.Role.MapId != GuildBook.GUILD_MAP_BASE + g.Id
-                || g.BossesCalled.Contains(bossId) || g.Boss != null && !g.Boss.Dead)
+                || g.BossesCalled.Contains(bossId))
             {
+                return;
+            }
+            if (g.Boss != null && !g.Boss.Dead)
+            {
+                Send(s, new ResAlertMessage { index = GUILD_BOSS_STANDS });
                 return;
             }
             long cost = GuildBook.GuildBosses[i].Cost;

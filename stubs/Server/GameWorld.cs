@@ -406,6 +406,7 @@ namespace ServerStandIn
             {
                 if (role.Gold < REVIVE_GEMS)
                 {
+                    Send(s, new ResAlertMessage { index = TIP_NO_GEMS });
                     return;
                 }
                 role.Gold -= REVIVE_GEMS;
