@@ -1,6 +1,6 @@
 // The start: does what Unity does for this client and no more. It loads the first scene
 // (Assets/Scenes/GameStartScene), runs frames, and reads commands from standard input:
-//   click PATH | type PATH TEXT | wait SECONDS | screen | drag X Y SECONDS
+//   click PATH | type PATH TEXT | wait SECONDS | screen | drag X Y SECONDS | tap PATH
 using System;
 using UnityEngine;
 
@@ -8,8 +8,8 @@ public static class Program
 {
     public static int Main(string[] args)
     {
-        // Frames are paced a little so that replies of the servers arrive in virtual time.
-        EngineDriver.FrameSleepMs = 2;
+        // Frames keep step with the wall clock, as Unity's do: the servers and the client's own clock follow it.
+        EngineDriver.WallClock = true;
         EngineDriver.LoadScene("GameStartScene");
         EngineDriver.RunSeconds(1f);
         string line;
@@ -49,12 +49,33 @@ public static class Program
             case "screen":
                 Console.Write(UIInputDriver.Screen());
                 break;
+            case "tap":
+                Tap(parts[1]);
+                break;
             case "drag":
                 Drag(line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
                 break;
             default:
                 throw new ArgumentException("unknown command: " + parts[0]);
         }
+    }
+
+    /// <summary>
+    /// tap PATH: a finger on the 3D world at the screen point of the object at PATH (the middle of
+    /// its character controller): the press lands on the HUD's UIOther, which hands it to the UI
+    /// manager (UIManager.TouchEvent) as a press, its release and a click.
+    /// </summary>
+    static void Tap(string path)
+    {
+        GameObject go = UIInputDriver.Find(path);
+        CharacterController body = go.GetComponent<CharacterController>();
+        Vector2 at = Camera.main.WorldToScreenPoint(body != null ? go.transform.TransformPoint(body.center) : go.transform.position);
+        UIInputDriver.Find("UIOther");
+        UIManager ui = UnitySingleton<UIManager>.Instance;
+        ui.TouchEvent("UIOther", "OnPress", true, at);
+        ui.TouchEvent("UIOther", "OnPress", false, at);
+        ui.TouchEvent("UIOther", "OnClick", null, at);
+        EngineDriver.RunFrames(2);
     }
 
     /// <summary>

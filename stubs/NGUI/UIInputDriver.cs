@@ -3,7 +3,8 @@
 // `screen` commands and the tests call it.
 //
 // PATH is a slash path starting at a root object's name, e.g. "UIRoot/LoginPanel/BtnLogin" (a path
-// starting below a root also works, as with GameObject.Find); only active objects are found.
+// starting below a root also works, as with GameObject.Find); only active objects are found. Of
+// siblings of one name, NAME is the first and NAME#N the N-th (N from 2), as the screen dump writes them.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -60,13 +61,43 @@ public static class UIInputDriver
     /// <summary>The active object at PATH; ArgumentException when there is none.</summary>
     public static GameObject Find(string path)
     {
-        GameObject go = string.IsNullOrEmpty(path) ? null : GameObject.Find(path);
+        GameObject go = string.IsNullOrEmpty(path) ? null : path.Contains("#") ? FindNumbered(path) : GameObject.Find(path);
         if (go == null || !go.activeInHierarchy)
         {
             bool inactive = !string.IsNullOrEmpty(path) && EngineDriver.FindByPath(path) != null;
             throw new ArgumentException((inactive ? "the object at '" + path + "' is inactive" : "no object at '" + path + "'"));
         }
         return go;
+    }
+
+    /// <summary>The first active object at a PATH with NAME#N parts: its first part names any object, the others its children.</summary>
+    static GameObject FindNumbered(string path)
+    {
+        string[] parts = path.Trim('/').Split('/');
+        foreach (GameObject g in EngineDriver.GetAllObjects())
+        {
+            Transform t = g.transform;
+            if (!g.activeInHierarchy || Label(t) != parts[0]) continue;
+            for (int i = 1; i < parts.Length && t != null; i++)
+            {
+                Transform parent = t;
+                t = null;
+                for (int c = 0; c < parent.childCount && t == null; c++)
+                    if (Label(parent.GetChild(c)) == parts[i]) t = parent.GetChild(c);
+            }
+            if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+        }
+        return null;
+    }
+
+    /// <summary>T's name in a path: NAME, or NAME#N when it is the N-th (N from 2) of its parent's children of that name.</summary>
+    static string Label(Transform t)
+    {
+        int n = 1;
+        if (t.parent != null)
+            for (int i = 0; t.parent.GetChild(i) != t; i++)
+                if (t.parent.GetChild(i).name == t.name) n++;
+        return n > 1 ? t.name + "#" + n : t.name;
     }
 
     static List<GameObject> Roots()
@@ -104,7 +135,7 @@ public static class UIInputDriver
         if (panel != null && panel.enabled && panel.alpha <= 0.001f) return false;
 
         int start = sb.Length;
-        sb.Append(' ', depth * 2).Append(t.name);
+        sb.Append(' ', depth * 2).Append(Label(t));
         string state = State(t.gameObject);
         sb.Append(state).Append('\n');
         bool shown = state.Length > 0;

@@ -93,9 +93,27 @@ namespace UnityEngine
         /// <summary>Real milliseconds to sleep before every frame run by RunFrames/RunSeconds/RunUntil (default 0; the host may pace frames with it).</summary>
         public static int FrameSleepMs { get; set; }
 
+        /// <summary>
+        /// Whether frames keep step with the wall clock (the host sets it, as Unity's frames follow real
+        /// time): a frame waits while the virtual clock is ahead of the real seconds since it was set.
+        /// </summary>
+        public static bool WallClock
+        {
+            get { return s_wallStart != null; }
+            set { s_wallStart = value ? System.Diagnostics.Stopwatch.StartNew() : null; s_wallOffset = Time.unscaledTime; }
+        }
+
+        private static System.Diagnostics.Stopwatch s_wallStart;
+        private static float s_wallOffset;
+
         private static void WaitNetwork()
         {
             if (FrameSleepMs > 0) System.Threading.Thread.Sleep(FrameSleepMs);
+            if (s_wallStart != null)
+            {
+                double ahead = Time.unscaledTime - s_wallOffset - s_wallStart.Elapsed.TotalSeconds;
+                if (ahead > 0) System.Threading.Thread.Sleep(TimeSpan.FromSeconds(ahead));
+            }
             for (int i = 0; i < 5 && s_pendingRequests > 0; i++) System.Threading.Thread.Sleep(1);
         }
 

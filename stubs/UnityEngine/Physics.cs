@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine: physics. There is no physics world: casts hit nothing,
-// colliders hold values, CharacterController.Move moves the transform, landing on the ground plane y = 0,
+// Stand-in for the Unity engine: physics. There is no physics world: RaycastAll hits the colliders
+// (boxes, and character controllers as the box round their capsule, rotation left out) that are
+// enabled on active objects of the mask's layers; the other casts hit nothing; colliders hold values, CharacterController.Move moves the transform, landing on the ground plane y = 0,
 // and sends OnTriggerEnter / OnTriggerExit to the trigger boxes (BoxCollider.isTrigger) it comes into or
 // leaves, by plain overlap of their axis-aligned bounds.
 using System.Collections.Generic;
@@ -28,7 +29,26 @@ namespace UnityEngine
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = new RaycastHit(); return false; }
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { hitInfo = new RaycastHit(); return false; }
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = new RaycastHit(); return false; }
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask) { return new RaycastHit[0]; }
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask)
+        {
+            List<RaycastHit> hits = new List<RaycastHit>();
+            foreach (GameObject g in Engine.AllLive())
+            {
+                if (!g.activeInHierarchy || (layerMask & (1 << g.layer)) == 0)
+                {
+                    continue;
+                }
+                foreach (Collider c in g.GetComponents<Collider>())
+                {
+                    float d;
+                    if (c.enabled && c.Hit(ray, out d) && d <= maxDistance)
+                    {
+                        hits.Add(new RaycastHit { collider = c, point = ray.GetPoint(d), distance = d });
+                    }
+                }
+            }
+            return hits.ToArray();
+        }
         public static Collider[] OverlapSphere(Vector3 position, float radius) { return new Collider[0]; }
         public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask) { return new Collider[0]; }
     }
@@ -37,6 +57,30 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
+
+        /// <summary>The collider's world box: centre and half size (not Unity API).</summary>
+        internal virtual void Box(out Vector3 centre, out Vector3 half) { centre = transform.position; half = Vector3.zero; }
+
+        /// <summary>Whether RAY enters the world box, and at what distance DISTANCE (0 when it starts inside) (not Unity API).</summary>
+        internal bool Hit(Ray ray, out float distance)
+        {
+            Box(out Vector3 c, out Vector3 h);
+            float near = 0f, far = float.MaxValue;
+            for (int i = 0; i < 3; i++)
+            {
+                float o = ray.origin[i] - c[i], d = ray.direction[i], e = Mathf.Abs(h[i]);
+                if (Mathf.Abs(d) < 1e-6f)
+                {
+                    if (Mathf.Abs(o) > e) { distance = 0f; return false; }
+                    continue;
+                }
+                float t1 = (-e - o) / d, t2 = (e - o) / d;
+                near = Mathf.Max(near, Mathf.Min(t1, t2));
+                far = Mathf.Min(far, Mathf.Max(t1, t2));
+            }
+            distance = near;
+            return near <= far;
+        }
     }
 
     public class BoxCollider : Collider
@@ -56,10 +100,15 @@ namespace UnityEngine
         }
 
         /// <summary>Whether the box's world bounds (rotation left out) overlap the box CENTRE +- HALF (not Unity API).</summary>
+        internal override void Box(out Vector3 c, out Vector3 half)
+        {
+            c = transform.TransformPoint(center);
+            half = Vector3.Scale(size, transform.lossyScale) * 0.5f;
+        }
+
         internal bool Overlaps(Vector3 centre, Vector3 half)
         {
-            Vector3 c = transform.TransformPoint(center);
-            Vector3 s = Vector3.Scale(size, transform.lossyScale) * 0.5f;
+            Box(out Vector3 c, out Vector3 s);
             return Mathf.Abs(c.x - centre.x) <= Mathf.Abs(s.x) + half.x
                 && Mathf.Abs(c.y - centre.y) <= Mathf.Abs(s.y) + half.y
                 && Mathf.Abs(c.z - centre.z) <= Mathf.Abs(s.z) + half.z;
@@ -91,6 +140,14 @@ namespace UnityEngine
             return CollisionFlags.CollidedBelow;
         }
 
+        /// <summary>The box round the controller's capsule.</summary>
+        internal override void Box(out Vector3 centre, out Vector3 half)
+        {
+            Vector3 s = transform.lossyScale;
+            centre = transform.TransformPoint(center);
+            half = new Vector3(radius * Mathf.Abs(s.x), Mathf.Max(height * 0.5f, radius) * Mathf.Abs(s.y), radius * Mathf.Abs(s.z));
+        }
+
         /// <summary>The trigger boxes the controller is in.</summary>
         private readonly List<BoxCollider> m_inTriggers = new List<BoxCollider>();
 
@@ -106,9 +163,7 @@ namespace UnityEngine
             {
                 return;
             }
-            Vector3 s = transform.lossyScale;
-            Vector3 centre = transform.TransformPoint(center);
-            Vector3 half = new Vector3(radius * Mathf.Abs(s.x), Mathf.Max(height * 0.5f, radius) * Mathf.Abs(s.y), radius * Mathf.Abs(s.z));
+            Box(out Vector3 centre, out Vector3 half);
             foreach (BoxCollider box in BoxCollider.s_all.ToArray())
             {
                 if (!box.IsLiveTrigger || box.m_gameObject == m_gameObject)

@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine: rendering types. There is no renderer: they only hold values.
+// Stand-in for the Unity engine: rendering types. There is no renderer: they only hold values; a
+// camera maps screen points to rays and world points to the screen.
 namespace UnityEngine
 {
     public class Camera : Behaviour
@@ -25,8 +26,21 @@ namespace UnityEngine
             }
         }
 
-        public Ray ScreenPointToRay(Vector3 position) { return new Ray(transform.position, transform.forward); }
-        public Vector3 WorldToScreenPoint(Vector3 position) { return position; }
+        /// <summary>The ray from the camera through a screen point: a perspective view of fieldOfView (vertical) over the whole screen, as WorldToScreenPoint maps.</summary>
+        public Ray ScreenPointToRay(Vector3 position)
+        {
+            float t = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad), aspect = (float)Screen.width / Screen.height;
+            Vector3 d = new Vector3((2f * position.x / Screen.width - 1f) * t * aspect, (2f * position.y / Screen.height - 1f) * t, 1f);
+            return new Ray(transform.position, transform.rotation * d);
+        }
+
+        /// <summary>Screen pixels (x, y) of a world point, and its depth (z) in front of the camera.</summary>
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            Vector3 v = Quaternion.Inverse(transform.rotation) * (position - transform.position);
+            float t = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad), aspect = (float)Screen.width / Screen.height;
+            return new Vector3((v.x / (v.z * t * aspect) + 1f) * 0.5f * Screen.width, (v.y / (v.z * t) + 1f) * 0.5f * Screen.height, v.z);
+        }
         public Vector3 ScreenToViewportPoint(Vector3 position)
         {
             return new Vector3(position.x / Screen.width, position.y / Screen.height, position.z);

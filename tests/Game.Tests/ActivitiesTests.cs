@@ -250,9 +250,9 @@ namespace Game.Tests
         }
 
         // J57: mining from the calendar: the mine's window leads into the crystal mine, which shows the
-        // day's digs left; leaving goes back to the field. (Its vein is touched in the 3D world only.)
+        // day's digs left; a tap on its vein digs (one left less, the ore in the bag); leaving goes back to the field.
         [Fact]
-        public void CrystalMineIsEnteredAndLeft()
+        public void CrystalMineIsEnteredDugAndLeft()
         {
             using (var run = new ClientRun())
             {
@@ -268,6 +268,9 @@ namespace Game.Tests
                 run.WaitFor("Label_MapName  label \"Crystal Mine");
                 run.WaitFor("residueLabel  label \"5\"");
                 Assert.Equal(ServerStandIn.GameTcp.MINE_MAP, role.MapModelId);
+                run.Tap("DynamicObject/M_900003");
+                run.WaitFor("residueLabel  label \"4\"");
+                Assert.Contains(role.Bag, i => i.modelId == ServerStandIn.GameTcp.MINE_ORE);
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_010");
                 run.WaitFor("Label_MapName  label \"Green Valley");
                 Assert.Equal(ServerStandIn.GameState.MAP_ID, role.MapModelId);

@@ -54,6 +54,19 @@ namespace Game.Tests
 
         public void Wait(float seconds) { EngineDriver.RunSeconds(seconds); }
 
+        /// <summary>What the host's tap does: a finger on the 3D world at the object at PATH, pressed on the HUD's UIOther.</summary>
+        public void Tap(string path)
+        {
+            GameObject go = UIInputDriver.Find(path);
+            CharacterController body = go.GetComponent<CharacterController>();
+            Vector2 at = Camera.main.WorldToScreenPoint(body != null ? go.transform.TransformPoint(body.center) : go.transform.position);
+            UIInputDriver.Find("UIOther");
+            UnitySingleton<UIManager>.Instance.TouchEvent("UIOther", "OnPress", true, at);
+            UnitySingleton<UIManager>.Instance.TouchEvent("UIOther", "OnPress", false, at);
+            UnitySingleton<UIManager>.Instance.TouchEvent("UIOther", "OnClick", null, at);
+            EngineDriver.RunFrames(2);
+        }
+
         /// <summary>Runs until the screen shows TEXT; fails with the screen when it doesn't.</summary>
         public string WaitFor(string text, float maxSeconds = 120f)
         {
