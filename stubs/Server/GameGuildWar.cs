@@ -1,5 +1,5 @@
 // Stand-in for the game's servers: the game server's guild war ("trade war", J70): sign-up, fighters,
-// the war in its own map (model 64, SCENETYPE.ROOM_USAGE_TRADEWAR), kills between the two guilds' roles there and its end.
+// the war in its own map (model 64, SCENETYPE.ROOM_USAGE_TRADEWAR), kills between the two guilds' roles there, its altars and its end.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,6 +31,14 @@ namespace ServerStandIn
         public static readonly (float X, float Z) SideA = (6f, 16f), SideB = (26f, 16f);
         /// <summary>Seconds a slain role the server plays lies dead before it revives where it fell.</summary>
         public const int REVIVE_SECONDS = 3;
+        /// <summary>
+        /// The altars of a war map (NPCs of model ALTAR_MODEL, q_NpcType 11), one a little way in
+        /// front of each side's entry. A role claims one within ALTAR_REACH (the client asks
+        /// within 5 units); the claim takes CLAIM_MS, then the altar is its guild's.
+        /// </summary>
+        public static readonly (long Id, float X, float Z)[] Altars = { (960001, 10f, 16f), (960002, 22f, 16f) };
+        public const int ALTAR_MODEL = 40004, CLAIM_MS = 3000;
+        public const float ALTAR_REACH = 6f;
 
         /// <summary>When the next sign-up opens, and when the open one ends (MinValue: none open).</summary>
         public DateTime NextSignUp = DateTime.UtcNow + SIGNUP_FIRST;
@@ -62,6 +70,9 @@ namespace ServerStandIn
         public readonly Dictionary<long, (int Kills, int Deaths)> Roles = new Dictionary<long, (int, int)>();
         /// <summary>The roles the server plays in the war map, and when each slain one revives.</summary>
         public readonly Dictionary<long, DateTime> Played = new Dictionary<long, DateTime>();
+        /// <summary>The guild holding each altar claimed, and the claims under way (the role, when it is done).</summary>
+        public readonly Dictionary<long, long> AltarOwners = new Dictionary<long, long>();
+        public readonly Dictionary<long, (long Role, DateTime Done)> Claims = new Dictionary<long, (long, DateTime)>();
     }
 
     public partial class GameTcp
@@ -106,9 +117,8 @@ namespace ServerStandIn
                 case ReqOutBattleMessage _ when role.MapModelId == GuildWar.MAP_MODEL:
                     LeaveWar(s);
                     return true;
-                case ReqGuildBattleVictoryMessage _:
-                    // An altar's claim (a tap on an altar's model in the war map): this war map
-                    // holds no altar, so there is none to claim.
+                case ReqGuildBattleVictoryMessage m:
+                    ClaimAltar(s, mine, m.victoryID);
                     return true;
             }
             return false;
@@ -333,11 +343,13 @@ namespace ServerStandIn
             Send(s, new ResBattleTimerMessage { battleid = war.Id, battleModelid = GuildWar.MAP_MODEL, surplustime = left + 30000 });
             Send(s, WarInfo(war));
             List<Role> others = InWar(war).FindAll(r => r != s.Role);
-            ResRoundObjectsMessage played = new ResRoundObjectsMessage();
-            played.players.AddRange(others.Where(r => war.Played.ContainsKey(r.Id)).Select(WarAttribute));
-            if (played.players.Count > 0)
+            ResRoundObjectsMessage round = new ResRoundObjectsMessage();
+            round.players.AddRange(others.Where(r => war.Played.ContainsKey(r.Id)).Select(WarAttribute));
+            round.npcs.AddRange(GuildWar.Altars.Select(x => new NpcAttribute { npcId = x.Id, npcModelId = GuildWar.ALTAR_MODEL, x = x.X, z = x.Z }));
+            Send(s, round);
+            foreach (long altar in war.AltarOwners.Keys)
             {
-                Send(s, played);
+                Send(s, AltarHeld(war, altar));
             }
             ResUpdataRoundPlayerTradeMessage guilds = new ResUpdataRoundPlayerTradeMessage();
             guilds.infolist.AddRange(others.Select(r => new RoundPlayerTradeInfo { playerid = r.Id, info = GuildOf(r) }));
@@ -349,6 +361,63 @@ namespace ServerStandIn
                 if (os != null && os.InMap)
                 {
                     Send(os, new ResChangePKStateMessage { personId = s.Role.Id, pkState = s.Role.PkState });
+                }
+            }
+        }
+
+        /// <summary>
+        /// A role of a guild at war claims an altar of its war map within reach that its guild
+        /// does not hold and no one is claiming: everyone there sees its progress bar (type 11);
+        /// the clock ends the claim (GuildWarTick).
+        /// </summary>
+        private void ClaimAltar(Session s, Guild g, long altarId)
+        {
+            Role role = s.Role;
+            Battle war = g != null ? GuildWars.Of(g.Id) : null;
+            (long Id, float X, float Z) altar = Array.Find(GuildWar.Altars, x => x.Id == altarId);
+            long owner;
+            if (war == null || role.MapId != war.MapId || altar.Id == 0 || role.Hp == 0 || war.Claims.ContainsKey(altarId)
+                || (war.AltarOwners.TryGetValue(altarId, out owner) && owner == g.Id) || Distance(role.X, role.Z, altar.X, altar.Z) > GuildWar.ALTAR_REACH)
+            {
+                Console.WriteLine("[tcp] altar " + altarId + " cannot be claimed");
+                return;
+            }
+            war.Claims[altarId] = (role.Id, DateTime.UtcNow.AddMilliseconds(GuildWar.CLAIM_MS));
+            foreach (Session other in InMapLine(war.MapId, LINE))
+            {
+                Send(other, new ResProgressBarMessage { playerID = role.Id, type = 11, builderID = altarId, lastTime = GuildWar.CLAIM_MS, loopTime = 1 });
+            }
+        }
+
+        /// <summary>Who holds ALTAR: its guild's name and side (1 A, 2 B).</summary>
+        private ResGuildBattleVictoryMessage AltarHeld(Battle war, long altar)
+        {
+            Guild g = state.Guilds.Find(war.AltarOwners[altar]);
+            return new ResGuildBattleVictoryMessage { victoryID = altar, guildname = g != null ? g.Name : "", group = war.AltarOwners[altar] == war.A ? 1 : 2 };
+        }
+
+        /// <summary>
+        /// Claims whose time is up: the bar stops for everyone there, and the altar is the
+        /// claimer's guild's while it is alive in the war map (else the claim is lost).
+        /// </summary>
+        private void EndClaims(Battle war, DateTime now)
+        {
+            foreach (KeyValuePair<long, (long Role, DateTime Done)> kv in war.Claims.Where(x => now >= x.Value.Done).ToList())
+            {
+                war.Claims.Remove(kv.Key);
+                Role r = RoleById(kv.Value.Role);
+                Guild g = r != null && r.MapId == war.MapId && r.Hp > 0 ? state.Guilds.Of(r.Id) : null;
+                if (g != null)
+                {
+                    war.AltarOwners[kv.Key] = g.Id;
+                }
+                foreach (Session other in InMapLine(war.MapId, LINE))
+                {
+                    Send(other, new ResStopGatherMessage { personId = kv.Value.Role, builderID = kv.Key });
+                    if (g != null)
+                    {
+                        Send(other, AltarHeld(war, kv.Key));
+                    }
                 }
             }
         }
@@ -600,6 +669,7 @@ namespace ServerStandIn
                         }
                     }
                 }
+                EndClaims(war, now);
                 if (now >= war.Ends)
                 {
                     EndWar(war);

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The guild war (J70): sign-up by the server's clock, the war map, kills between the guilds, its end.</summary>
+    /// <summary>The guild war (J70): sign-up by the server's clock, the war map, an altar claimed, kills between the guilds, its end.</summary>
     public class GuildWarTests
     {
         const string Hud = "MainUI/Camera/Anchor/Panel";
@@ -14,7 +14,8 @@ namespace Game.Tests
 
         // Ravens (their leader Bobby, a level-16 role the server plays) have signed up when the
         // sign-up opens (server clock): the leader of Lions signs up too, which starts the war
-        // and puts Bobby in the war map. Lions enter it, the skill bar slays Bobby three times
+        // and puts Bobby in the war map. Lions enter it and claim the altar by their entry (a tap
+        // on it: the claim's bar, then the altar's blue light of side B), the skill bar slays Bobby three times
         // (he revives at his side), which wins the war: the bar counts the kills, the result
         // board shows the win and each role's kills and deaths; its button goes back.
         [Fact]
@@ -60,6 +61,13 @@ namespace Game.Tests
                 run.WaitFor("Label1  label \"Bobby\"");
                 Assert.Equal(GuildWar.MAP_MODEL, me.MapModelId);
                 Assert.Equal((int)PkStateType.PKMODEL_GUILDMODE, me.PkState);
+                run.Tap("DynamicObject/M_960002");
+                run.WaitFor("Label_Tip  label \"In progress\"");
+                Assert.True(EngineDriver.RunUntil(() => EngineDriver.FindByPath("DynamicObject/M_960002/M_jitanshuijing_01/effect_jitan/fuwen_blue").activeSelf, 60f));
+                lock (run.Server.State)
+                {
+                    Assert.Equal(run.Server.State.Guilds.Of(me.Id).Id, run.Server.Tcp.GuildWars.Battles[0].AltarOwners[960002]);
+                }
                 // Each click of the bar's first skill walks up to Bobby and strikes him.
                 for (int i = 0; i < 1000 && !run.Screen().Contains("bgsucess"); i++)
                 {
