@@ -90,7 +90,7 @@ namespace UnityEngine
             while (Time.unscaledTime < end) { WaitNetwork(); Frame(); }
         }
 
-        /// <summary>Real milliseconds to sleep before every frame run by RunFrames/RunSeconds/RunUntil (default 0; the host may pace frames with it).</summary>
+        /// <summary>Real milliseconds to sleep before every frame run by RunFrames/RunSeconds/RunUntil (default 0; the tests pace frames with it).</summary>
         public static int FrameSleepMs { get; set; }
 
         /// <summary>

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: physics. There is no physics world: RaycastAll hits the colliders
 // (boxes, and character controllers as the box round their capsule, rotation left out) that are
-// enabled on active objects of the mask's layers; the other casts hit nothing; colliders hold values, CharacterController.Move moves the transform, landing on the ground plane y = 0,
+// enabled on active objects of the mask's layers; the other casts hit nothing; colliders hold values,
+// CharacterController.Move moves the transform, landing on the ground plane y = 0,
 // and sends OnTriggerEnter / OnTriggerExit to the trigger boxes (BoxCollider.isTrigger) it comes into or
 // leaves, by plain overlap of their axis-aligned bounds.
 using System.Collections.Generic;
@@ -99,13 +100,13 @@ namespace UnityEngine
             get { return !m_destroyed && enabled && isTrigger && !(m_gameObject is null) && m_gameObject.activeInHierarchy; }
         }
 
-        /// <summary>Whether the box's world bounds (rotation left out) overlap the box CENTRE +- HALF (not Unity API).</summary>
         internal override void Box(out Vector3 c, out Vector3 half)
         {
             c = transform.TransformPoint(center);
             half = Vector3.Scale(size, transform.lossyScale) * 0.5f;
         }
 
+        /// <summary>Whether the box's world bounds (rotation left out) overlap the box CENTRE +- HALF (not Unity API).</summary>
         internal bool Overlaps(Vector3 centre, Vector3 half)
         {
             Box(out Vector3 c, out Vector3 s);
