@@ -14,9 +14,6 @@ namespace UnityEngine
         internal static int s_pendingRequests;
         internal static readonly List<Exception> s_exceptions = new List<Exception>();
 
-        /// <summary>Virtual seconds a frame (default 1/30).</summary>
-        public static float FrameStep { get { return Time.s_step; } set { Time.s_step = value; } }
-
         /// <summary>
         /// Host name -> address used by WWW instead of it (the name stays in the client's code).
         /// Holds resource.game.example -> 127.0.0.1 (GameApp's config host) from the start.

@@ -25,9 +25,7 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
     }
 
@@ -41,7 +39,6 @@ namespace UnityEngine
         public static Vector3 mousePosition { get; internal set; }
         public static Vector3 acceleration { get; internal set; }
         public static int touchCount { get { return s_touches.Count; } }
-        public static bool anyKeyDown { get { return s_down.Count > 0; } }
 
         public static Touch GetTouch(int index) { return s_touches[index]; }
         public static bool GetKeyDown(KeyCode key) { return s_down.Contains(key); }

@@ -122,7 +122,6 @@ namespace UnityEngine
         public float height { get; set; } = 2f;
         public float radius { get; set; } = 0.5f;
         public Vector3 velocity { get; private set; }
-        public bool isGrounded { get { return true; } }
 
         /// <summary>
         /// Moves by MOTION but not below the ground, which in the placeholder maps is the plane

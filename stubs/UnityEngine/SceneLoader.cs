@@ -51,7 +51,6 @@ namespace UnityEngine
             {
                 Engine.DestroyScene(true);
                 s_current = name;
-                Time.s_levelLoadTime = Time.time;
             }
             if (file != null) ViewLoader.LoadIntoScene(file);
         }

@@ -24,6 +24,5 @@ namespace UnityEngine
     {
         /// <summary>Fixed id for the stand-in device (settable by the driver through EngineDriver.DeviceId).</summary>
         public static string deviceUniqueIdentifier { get { return EngineDriver.DeviceId; } }
-        public static string deviceModel { get { return "StandIn"; } }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: Time. Virtual time: each frame of the engine loop advances it by
-// EngineDriver.FrameStep (1/30 s) times timeScale, so runs repeat exactly.
+// a fixed step (1/30 s) times timeScale, so runs repeat exactly.
 namespace UnityEngine
 {
     public static class Time
@@ -11,14 +11,9 @@ namespace UnityEngine
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float realtimeSinceStartup { get; private set; }
-        public static float timeSinceLevelLoad { get { return time - s_levelLoadTime; } }
         public static int frameCount { get; private set; }
         public static float timeScale { get; set; } = 1f;
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float fixedTime { get { return time; } }
-        public static float smoothDeltaTime { get { return deltaTime; } }
-
-        internal static float s_levelLoadTime;
 
         internal static void Advance()
         {
@@ -33,7 +28,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             time = 0f; deltaTime = 0f; unscaledTime = 0f; unscaledDeltaTime = 0f;
-            realtimeSinceStartup = 0f; frameCount = 0; timeScale = 1f; fixedDeltaTime = 0.02f; s_levelLoadTime = 0f;
+            realtimeSinceStartup = 0f; frameCount = 0; timeScale = 1f; fixedDeltaTime = 0.02f;
         }
     }
 }
