@@ -149,16 +149,17 @@ namespace ServerStandIn
                 rank.BattleRankList.Add(RankOf(e.Role));
             }
             Send(s, rank);
-            // The others there (who saw the newcomer come in, GameTcp.EnterMap) learn its side
-            // and score; it learns theirs.
-            ResBattleChangeInfoMessage change = new ResBattleChangeInfoMessage { groupAScore = battleScoreA, groupBScore = battleScoreB };
-            change.changeInfo.Add(RankOf(s.Role));
+            // The others there (who saw the newcomer come in, GameTcp.EnterMap) get its row on
+            // their board (a rank message adds rows; a change message only updates those held);
+            // it learns their sides.
+            ResBattleRankInfoMessage joined = new ResBattleRankInfoMessage { groupAScore = battleScoreA, groupBScore = battleScoreB };
+            joined.BattleRankList.Add(RankOf(s.Role));
             foreach (Session other in InMapLine(BATTLE_MAP, s.Role.Line))
             {
                 if (other != s && Battle.ContainsKey(other.Role.Id))
                 {
                     Send(other, new ResChangePKStateMessage { personId = s.Role.Id, pkState = s.Role.PkState });
-                    Send(other, change);
+                    Send(other, joined);
                     Send(s, new ResChangePKStateMessage { personId = other.Role.Id, pkState = other.Role.PkState });
                 }
             }

@@ -324,16 +324,23 @@ namespace Game.Tests
         }
 
         // J58: challenging the demon tower leads into its first floor with its wolves counted; a
-        // blessing bought there with gold raises the role's power on the server; leaving goes back to
-        // the field. (Clearing a floor needs the fights of J10.)
+        // blessing bought there with gold raises the role's power on the server; the skill bar
+        // clears the floor: its reward window's Next leads to floor 2; leaving goes back to the
+        // field and the tower shows the floor reached.
         [Fact]
-        public void DemonTowerIsEnteredBlessedAndLeft()
+        public void DemonTowerIsEnteredBlessedClearedAndLeft()
         {
             using (var run = new ClientRun())
             {
                 var role = EnterWithOwnRole(run, "twr58b", r =>
                 {
                     r.Money = 150;
+                    r.Skills[1002] = 1;
+                    r.HotKeys[1] = 1002;
+                    var sword = r.Bag.Find(i => i.modelId == ServerStandIn.GameState.START_SWORD);
+                    r.Bag.Remove(sword);
+                    sword.equipAttribute = new com.game.proto.ItemEquipAttribute { equipPos = 10 };
+                    r.Equips.Add(sword);
                 });
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
                 run.WaitFor("label_name  label \"Daily Quests\"");
@@ -353,11 +360,30 @@ namespace Game.Tests
                     Assert.Equal(50, role.Money);
                     Assert.Equal(power + System.Math.Max(1, power / 5), role.Power);
                 }
+                // The skill's cooldown runs on the clock (GameApp.ServerTime), so it is pressed
+                // until it strikes again; each strike picks the nearest wolf and walks to it.
+                for (int press = 0; press < 600 && role.Activities.TowerCleared == 0; press++)
+                {
+                    run.Click(HUD + "/Anchor(BottomRight)/Skills/Item_Skill2");
+                    run.Wait(0.5f);
+                }
+                string screen = run.WaitFor("UITowerReword");
+                Assert.Contains("NumLab  label \"Monsters left：0\"", screen);
+                Assert.Equal(1000 + 50, role.Money);
+                run.Click(HUD + "/Anchor(Center)/UITowerReword(Clone)/Btn_Next");
+                run.WaitFor("NumLab  label \"Monsters left：7\"");
+                Assert.Equal(2, role.Activities.TowerFloor);
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_010");
                 run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
                 run.WaitFor("Label_MapName  label \"Green Valley");
                 Assert.Equal(0, role.Activities.TowerFloor);
-                Assert.Equal(power, role.Power);
+                Assert.Equal(0, role.Activities.TowerBuffPower);
+                run.WaitFor("miniMap  texture \"map1\"");
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
+                run.WaitFor("label_name  label \"Daily Quests\"");
+                run.Click(Calendar + "/Left/ActivePanel/Grid/ActiveItem_04");
+                run.Click(Calendar + "/Right/btn_Join");
+                run.WaitFor("MyNumLabel  label \"Floor 1\"");
             }
         }
 

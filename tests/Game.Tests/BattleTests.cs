@@ -16,7 +16,8 @@ namespace Game.Tests
         const string War = HUD + "/Anchor(Center)/UIWar(Clone)";
 
         // J61: the calendar's Battlefield opens the room list; Join takes the role to the
-        // battlefield on a side, with the time left and the score board; leaving goes back.
+        // battlefield on a side, with the time left and the score board, where a player who comes
+        // later shows too; leaving goes back.
         [Fact]
         public void BattlefieldIsJoinedWithItsScoreBoardAndLeft()
         {
@@ -40,11 +41,27 @@ namespace Game.Tests
                 screen = run.WaitFor("InfoItem000");
                 Assert.Contains("Label3  label \"" + role.Name + "\"", screen);
                 run.Click(HUD + "/Anchor(Center)/UIWarRankInfo(Clone)/Btn_Close");
+                // A player who comes later shows on the board too.
+                var later = run.Server.State.AddAccount("war61l", "pw");
+                later.Token = "later-token";
+                var laterRole = run.Server.State.AddRole(later, "Wren", 1, 1, 5004);
+                using (var other = new SecondPlayer(run.Server.Tcp.Port))
+                {
+                    other.Send((int)Protos_Login.ReqTokenLogin, new ReqTokenLoginMessage { token = later.Token, userID = later.UserID, username = later.Name });
+                    other.Send((int)Protos_Login.ReqSelectPlayer, new ReqSelectPlayerMessage { playerid = laterRole.Id });
+                    other.Send((int)Protos_Login.ReqLoadFinish, new ReqLoadFinishMessage());
+                    other.Send((int)Protos_Battle.ReqEnterBattle, new ReqEnterBattleMessage { battleModelid = 1 });
+                    other.Send((int)Protos_Login.ReqLoadFinish, new ReqLoadFinishMessage());
+                    run.WaitFor("Label1  label \"Wren\"");
+                    run.Click(HUD + "/Anchor(Left)/UIWarTime/Btn_WarInfo");
+                    run.WaitFor("Label3  label \"Wren\"");
+                }
+                run.Click(HUD + "/Anchor(Center)/UIWarRankInfo(Clone)/Btn_Close");
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_010");
                 run.WaitFor("Label_MapName  label \"Green Valley");
                 Assert.Equal(ServerStandIn.GameState.MAP_ID, role.MapModelId);
                 Assert.Equal((int)PkStateType.PKMODEL_PEACEMODE, role.PkState);
-                Assert.Empty(run.Server.Tcp.Battle);
+                Assert.False(run.Server.Tcp.Battle.ContainsKey(role.Id));
             }
         }
 
