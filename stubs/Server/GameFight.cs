@@ -692,7 +692,8 @@ namespace ServerStandIn
         }
 
         /// <summary>
-        /// Each half second: rolls whose time is up end; dead monsters whose time is up come back at
+        /// Each half second: rolls whose time is up end; dead roles whose death window ran out go
+        /// back to town (GameWorld.ReturnTheDead); dead monsters whose time is up come back at
         /// home (under a new id); a living monster fights the role that hit it (running up to it
         /// within MONSTER_CHASE) or the first living role within MONSTER_REACH, a blow of 5 + 5 a
         /// level every MONSTER_BLOW_SECONDS (GameWorld's HitRole), and forgets a role that is dead,
@@ -707,6 +708,7 @@ namespace ServerStandIn
                 {
                     EndRoll(r);
                 }
+                ReturnTheDead();
                 foreach (WorldMonster m in monsters.ToList())
                 {
                     if (m.Dead)

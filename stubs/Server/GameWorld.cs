@@ -10,6 +10,12 @@ namespace ServerStandIn
         /// <summary>Gems (not bound, PlayerAttribute.gold) a revive on the spot costs.</summary>
         public const int REVIVE_GEMS = 2;
 
+        /// <summary>Seconds the client's death window counts down (NetManager's ShowDeathTip) before a role still dead goes back to town.</summary>
+        public const int DEATH_SECONDS = 25;
+
+        /// <summary>When each dead role (by id) goes back to town (read and set under lock(state)).</summary>
+        public readonly Dictionary<long, DateTime> ReturnDeadAt = new Dictionary<long, DateTime>();
+
         /// <summary>Lines (channels) each map has.</summary>
         public const int LINES = 3;
 
@@ -379,6 +385,11 @@ namespace ServerStandIn
                     return false;
                 }
                 role.Hp = (uint)Math.Max(0, (int)role.Hp - damage);
+                if (role.Hp == 0)
+                {
+                    ReturnDeadAt[role.Id] = DateTime.UtcNow.AddSeconds(DEATH_SECONDS);
+                    StartFightTimer();
+                }
                 foreach (Session other in SameMap(s))
                 {
                     Send(other, new ResPlayerHpChangeMessage { personId = role.Id, currentHp = (int)role.Hp });
@@ -420,6 +431,27 @@ namespace ServerStandIn
             if (reviveType == 2)
             {
                 MoveToTown(s, role);
+            }
+        }
+
+        /// <summary>
+        /// Each role still dead when its death window has run out goes back to town, as the
+        /// window's return button asks (ReqRevive type 2, answered by the part of its map).
+        /// </summary>
+        private void ReturnTheDead()
+        {
+            foreach (long id in new List<long>(ReturnDeadAt.Keys))
+            {
+                if (ReturnDeadAt[id] > DateTime.UtcNow)
+                {
+                    continue;
+                }
+                ReturnDeadAt.Remove(id);
+                Session s = Sessions.Find(x => x.InMap && x.Role != null && x.Role.Id == id);
+                if (s != null && s.Role.Hp == 0)
+                {
+                    Handle(s, new ReqReviveMessage { reviveType = 2 });
+                }
             }
         }
 

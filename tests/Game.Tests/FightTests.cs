@@ -128,7 +128,8 @@ namespace Game.Tests
         }
 
         // J13: a weak role walking among the wolves is slain, sees the death window and revives
-        // where it fell for its gems.
+        // where it fell for its gems; slain again, its window runs out and the server returns it
+        // to town.
         [Fact]
         public void WolvesSlayARoleThatRevivesOnTheSpot()
         {
@@ -150,6 +151,14 @@ namespace Game.Tests
                 Assert.DoesNotContain("You have fallen.", screen);
                 Assert.Equal(0, role.Gold);
                 Assert.True(role.X > ServerStandIn.GameState.START_X + 5);
+                // Slain again, it lets the death window run out: the server takes it back to town.
+                lock (run.Server.State) { role.Hp = 10; }
+                run.WaitFor("You have fallen.");
+                Assert.True(EngineDriver.RunUntil(() => !run.Screen().Contains("You have fallen."), 60f));
+                Assert.Equal(0u, role.Hp);
+                lock (run.Server.State) { run.Server.Tcp.ReturnDeadAt[role.Id] = System.DateTime.UtcNow; }
+                run.WaitFor("label_hp  label \"100/100\"");
+                Assert.Equal(ServerStandIn.GameState.START_X, role.X);
             }
         }
 
