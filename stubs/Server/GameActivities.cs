@@ -1266,6 +1266,90 @@ namespace ServerStandIn
             return res;
         }
 
+        /// <summary>Where a field boss stands on its map (away from the start point and the wolves).</summary>
+        private const float FIELD_BOSS_X = 6f, FIELD_BOSS_Z = 26f;
+        /// <summary>Minutes a slain field boss stays away.</summary>
+        public const int FIELD_BOSS_MINUTES = 30;
+
+        /// <summary>The field bosses standing (by monster model), and the damage each role (by name) dealt the one standing.</summary>
+        private readonly Dictionary<int, WorldMonster> fieldBosses = new Dictionary<int, WorldMonster>();
+        private readonly Dictionary<WorldMonster, Dictionary<string, long>> fieldBossHurt = new Dictionary<WorldMonster, Dictionary<string, long>>();
+
+        /// <summary>Each field boss of q_fieldboss (q_monsterid) whose time has come stands on its map (q_mapid), line LINE, once the line is filled.</summary>
+        private void SpawnFieldBosses(long mapId, int line)
+        {
+            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            foreach (System.Xml.Linq.XElement e in XmlRows("xml_other_q_fieldboss.unity3d", "q_fieldboss"))
+            {
+                int boss = IntAt(e, "q_monsterid");
+                long back;
+                if (IntAt(e, "q_mapid") == mapId && line == LINE && !fieldBosses.ContainsKey(boss)
+                    && state.FieldBosses.TryGetValue(boss, out back) && back <= now)
+                {
+                    fieldBosses[boss] = NewMonster(mapId, line, boss, FIELD_BOSS_X, FIELD_BOSS_Z, true);
+                    fieldBossHurt[fieldBosses[boss]] = new Dictionary<string, long>();
+                }
+            }
+        }
+
+        /// <summary>A blow at a field boss counts for the striker; everyone on its map line sees the damage ranking (share of its HP, in hundredths of a per cent).</summary>
+        private void FieldBossHurt(Role role, WorldMonster target, int damage)
+        {
+            Dictionary<string, long> hurt;
+            if (!fieldBossHurt.TryGetValue(target, out hurt))
+            {
+                return;
+            }
+            long dealt;
+            hurt.TryGetValue(role.Name, out dealt);
+            hurt[role.Name] = dealt + damage;
+            List<KeyValuePair<string, long>> rows = new List<KeyValuePair<string, long>>(hurt);
+            rows.Sort((a, b) => b.Value.CompareTo(a.Value));
+            ResWorldBossHurtRankMessage ranking = new ResWorldBossHurtRankMessage();
+            foreach (KeyValuePair<string, long> kv in rows)
+            {
+                ranking.bossHurtRank.Add(new WorldBossHurt { playerName = kv.Key, bossHurtValue = kv.Value, hurtPercentage = (int)(kv.Value * 10000 / target.MaxHp) });
+            }
+            foreach (Session other in InMapLine(target.MapId, target.Line))
+            {
+                Send(other, ranking);
+            }
+        }
+
+        /// <summary>A field boss falls: it comes back in FIELD_BOSS_MINUTES; everyone in the game hears who slew it and when it is back.</summary>
+        private void FieldBossKill(Role role, WorldMonster m)
+        {
+            if (!fieldBossHurt.ContainsKey(m))
+            {
+                return;
+            }
+            fieldBossHurt[m].Clear();
+            m.RespawnAt = DateTime.UtcNow.AddMinutes(FIELD_BOSS_MINUTES);
+            state.FieldBosses[m.ModelId] = new DateTimeOffset(m.RespawnAt).ToUnixTimeMilliseconds();
+            ResOutSideBossKilledMessage told = new ResOutSideBossKilledMessage
+            {
+                playerName = role.Name, boss = new com.game.proto.OutSideBossInfo { bossID = m.ModelId, bossRelive = state.FieldBosses[m.ModelId] },
+            };
+            foreach (Session other in Sessions.FindAll(x => x.InMap && x.Role != null))
+            {
+                Send(other, told);
+            }
+        }
+
+        /// <summary>A field boss back on its map: everyone in the game hears it is up.</summary>
+        private void FieldBossBack(WorldMonster m)
+        {
+            if (!fieldBossHurt.ContainsKey(m))
+            {
+                return;
+            }
+            state.FieldBosses[m.ModelId] = 0;
+            foreach (Session other in Sessions.FindAll(x => x.InMap && x.Role != null))
+            {
+                Send(other, new ResOutSideBossRefushMessage { RefushBossID = m.ModelId });
+            }
+        }
+
         /// <summary>Main and branch quests the role neither holds nor has delivered.</summary>
         private static List<QuestDef> Takeable(Role role)
         {

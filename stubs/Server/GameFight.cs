@@ -233,7 +233,7 @@ namespace ServerStandIn
             return m;
         }
 
-        /// <summary>The first time a role enters a map line, its monster areas are filled (monsters that can be attacked; NPCs are GameWorld's).</summary>
+        /// <summary>The first time a role enters a map line, its monster areas are filled (monsters that can be attacked; NPCs are GameWorld's), and its field bosses that are up stand there.</summary>
         private void SpawnMapMonsters(long mapId, int line)
         {
             LoadFightData();
@@ -257,6 +257,7 @@ namespace ServerStandIn
                     NewMonster(mapId, line, row.Id, x, z, true);
                 }
             }
+            SpawnFieldBosses(mapId, line);
         }
 
         private static MonsterAttribute MonsterInfo(WorldMonster m)
@@ -445,6 +446,7 @@ namespace ServerStandIn
             target.Hp = Math.Max(0, target.Hp - damage);
             target.TargetRole = role.Id;
             CityWarHurt(role, target, damage);
+            FieldBossHurt(role, target, damage);
             ResSkillHurtResultMessage hurt = new ResSkillHurtResultMessage
             {
                 CasterID = role.Id, CasterType = TYPE_ROLE_PLAYER, TargetID = target.Id, TargetType = TYPE_ROLE_MONSTER, SkillID = m.SkillID, HpHurt = damage,
@@ -502,6 +504,7 @@ namespace ServerStandIn
             DungeonKill(s, role, m);
             TowerOnMonsterKilled(s, role, m);
             CityWarKill(m);
+            FieldBossKill(role, m);
             PrestigeForDeed(role, DEED_KILL, m.ModelId);
         }
 
@@ -722,6 +725,7 @@ namespace ServerStandIn
                             m.X = m.HomeX;
                             m.Z = m.HomeZ;
                             ShowMonster(m);
+                            FieldBossBack(m);
                         }
                         continue;
                     }

@@ -36,6 +36,7 @@ namespace Game.Tests
         }
 
         const string Calendar = HUD + "/Anchor(Center)/UI_Activity/UIActivity";
+        const string Boss = HUD + "/Anchor(Center)/UI_OutSideBoss";
 
         // J48: the calendar opens with the activities and today's joins the server counts; joining
         // one uses up a join on the server.
@@ -275,14 +276,25 @@ namespace Game.Tests
         }
 
         // J56: the field boss activity lists the bosses with the state the server pushed: one up,
-        // one back in about an hour.
+        // one back in about an hour. The Wolf King stands on its map: flown to from the list and
+        // struck from the skill bar, its damage ranking shows; its fall is told and the list shows
+        // when it comes back.
         [Fact]
-        public void FieldBossListShowsWhichBossesAreUp()
+        public void FieldBossListShowsWhichBossesAreUpAndOneIsSlain()
         {
             using (var run = new ClientRun())
             {
                 run.Server.State.FieldBosses[30102] = System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + 3600 * 1000;
-                run.EnterGame("bos56");
+                var role = EnterWithOwnRole(run, "bos56", r =>
+                {
+                    r.Money = 100;
+                    r.Skills[1002] = 1;
+                    r.HotKeys[1] = 1002;
+                    var sword = r.Bag.Find(i => i.modelId == ServerStandIn.GameState.START_SWORD);
+                    r.Bag.Remove(sword);
+                    sword.equipAttribute = new com.game.proto.ItemEquipAttribute { equipPos = 10 };
+                    r.Equips.Add(sword);
+                });
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
                 run.WaitFor("label_name  label \"Daily Quests\"");
                 run.Click(Calendar + "/Left/ActivePanel/Grid/ActiveItem_03");
@@ -292,6 +304,23 @@ namespace Game.Tests
                 Assert.Contains("label_name  label \"Wolf King\"", screen);
                 Assert.Contains("label_time  label \"Up now\"", screen);
                 Assert.Matches("label_time  label \"00:59:[0-9]{2}\"", screen);
+                run.Click(Boss + "/uipanel/grid/BossItem00");
+                run.Click(Boss + "/btn_transform");
+                run.WaitFor("Wolf King");
+                FightTests.Drag(0, 100, 3);
+                for (int press = 0; press < 200 && !run.Screen().Contains("has slain the Wolf King!"); press++)
+                {
+                    run.Click(HUD + "/Anchor(BottomRight)/Skills/Item_Skill2");
+                    run.Wait(0.5f);
+                }
+                screen = run.WaitFor(role.Name + " has slain the Wolf King!");
+                Assert.Contains("labelRank  label \"" + role.Name + "\"", screen);
+                Assert.Contains("labelhurt  label \"60(100%)\"", screen);
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
+                run.Click(Calendar + "/Left/ActivePanel/Grid/ActiveItem_03");
+                run.Click(Calendar + "/Right/btn_Join");
+                screen = run.WaitFor("label_time  label \"00:29:");
+                Assert.DoesNotContain("Up now", screen);
             }
         }
 
