@@ -577,7 +577,7 @@ namespace ServerStandIn
         /// </summary>
         public const int TOWER_ZONE = 901, TOWER_MAP = 50;
         private const long TOWER_INSTANCE = 50000000;
-        private const float TOWER_X = 16f, TOWER_Z = 16f;
+        private const float TOWER_X = 16f, TOWER_Z = 16f, TOWER_RING = 10f;
         /// <summary>Power a bought tower buff adds (in per cent) until the role leaves the tower.</summary>
         private const int TOWER_BUFF_PERCENT = 20;
 
@@ -692,7 +692,11 @@ namespace ServerStandIn
             Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
         }
 
-        /// <summary>The floor's monsters (q_shuliang wolves) on a ring round the tower's middle; they do not come back.</summary>
+        /// <summary>
+        /// The floor's monsters (q_shuliang wolves) on a ring round the tower's middle, far enough
+        /// apart that a role fighting one is out of its neighbours' reach (MONSTER_REACH); they do
+        /// not come back.
+        /// </summary>
         private void SpawnTowerFloor(Role role)
         {
             long instance = TowerInstance(role);
@@ -701,7 +705,7 @@ namespace ServerStandIn
             for (int i = 0; i < row.Monsters; i++)
             {
                 double angle = 2 * Math.PI * i / row.Monsters;
-                SpawnMonster(instance, role.Line, WOLF, TOWER_X + 6f * (float)Math.Cos(angle), TOWER_Z + 6f * (float)Math.Sin(angle), false);
+                SpawnMonster(instance, role.Line, WOLF, TOWER_X + TOWER_RING * (float)Math.Cos(angle), TOWER_Z + TOWER_RING * (float)Math.Sin(angle), false);
             }
         }
 

@@ -70,6 +70,8 @@ namespace ServerStandIn
         public const float MONSTER_CHASE = 15f;
         /// <summary>Seconds between two blows of a monster.</summary>
         public const float MONSTER_BLOW_SECONDS = 1.5f;
+        /// <summary>MP a living role in a map gets back each second.</summary>
+        public const uint MP_REGEN = 1;
 
         /// <summary>A row of the client's monster table (monster_basic.xml) the server needs.</summary>
         private sealed class MonsterRow
@@ -114,6 +116,7 @@ namespace ServerStandIn
         private static long nextMonsterId = 700001, nextDropId = 800001;
         private long nextRollId = 1;
         private Timer fightTimer;
+        private DateTime nextMpRegen;
 
         /// <summary>Every monster in the world, living or dead (read under lock(state)).</summary>
         public List<WorldMonster> Monsters
@@ -696,7 +699,8 @@ namespace ServerStandIn
 
         /// <summary>
         /// Each half second: rolls whose time is up end; dead roles whose death window ran out go
-        /// back to town (GameWorld.ReturnTheDead); dead monsters whose time is up come back at
+        /// back to town (GameWorld.ReturnTheDead); living roles get back MP_REGEN MP a second
+        /// (without it a role that spent its MP could cast no skill again); dead monsters whose time is up come back at
         /// home (under a new id); a living monster fights the role that hit it (running up to it
         /// within MONSTER_CHASE) or the first living role within MONSTER_REACH, a blow of 5 + 5 a
         /// level every MONSTER_BLOW_SECONDS (GameWorld's HitRole), and forgets a role that is dead,
@@ -712,6 +716,16 @@ namespace ServerStandIn
                     EndRoll(r);
                 }
                 ReturnTheDead();
+                if (now >= nextMpRegen)
+                {
+                    // Living roles in a map get back MP_REGEN MP a second, up to their most.
+                    nextMpRegen = now.AddSeconds(1);
+                    foreach (Session s in Sessions.FindAll(x => x.InMap && x.Role != null && x.Role.Hp > 0 && x.Role.Mp < x.Role.MaxMp))
+                    {
+                        s.Role.Mp = Math.Min(s.Role.MaxMp, s.Role.Mp + MP_REGEN);
+                        Send(s, new ResPlayerMpChangeMessage { personId = s.Role.Id, currentMp = (int)s.Role.Mp });
+                    }
+                }
                 foreach (WorldMonster m in monsters.ToList())
                 {
                     if (m.Dead)
