@@ -590,7 +590,7 @@ namespace ServerStandIn
         /// </summary>
         public const int TOWER_ZONE = 901, TOWER_MAP = 50;
         private const long TOWER_INSTANCE = 50000000;
-        private const float TOWER_X = 16f, TOWER_Z = 16f;
+        private const float TOWER_X = 16f, TOWER_Z = 16f, TOWER_RING = 10f;
         /// <summary>Power a bought tower buff adds (in per cent) until the role leaves the tower.</summary>
         private const int TOWER_BUFF_PERCENT = 20;
 
@@ -705,7 +705,11 @@ namespace ServerStandIn
             Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
         }
 
-        /// <summary>The floor's monsters (q_shuliang wolves) on a ring round the tower's middle; they do not come back.</summary>
+        /// <summary>
+        /// The floor's monsters (q_shuliang wolves) on a ring round the tower's middle, far enough
+        /// apart that a role fighting one is out of its neighbours' reach (MONSTER_REACH); they do
+        /// not come back.
+        /// </summary>
         private void SpawnTowerFloor(Role role)
         {
             long instance = TowerInstance(role);
@@ -714,7 +718,7 @@ namespace ServerStandIn
             for (int i = 0; i < row.Monsters; i++)
             {
                 double angle = 2 * Math.PI * i / row.Monsters;
-                SpawnMonster(instance, role.Line, WOLF, TOWER_X + 6f * (float)Math.Cos(angle), TOWER_Z + 6f * (float)Math.Sin(angle), false);
+                SpawnMonster(instance, role.Line, WOLF, TOWER_X + TOWER_RING * (float)Math.Cos(angle), TOWER_Z + TOWER_RING * (float)Math.Sin(angle), false);
             }
         }
 
@@ -1290,6 +1294,90 @@ namespace ServerStandIn
                 }
             }
             return res;
+        }
+
+        /// <summary>Where a field boss stands on its map (away from the start point and the wolves).</summary>
+        private const float FIELD_BOSS_X = 6f, FIELD_BOSS_Z = 26f;
+        /// <summary>Minutes a slain field boss stays away.</summary>
+        public const int FIELD_BOSS_MINUTES = 30;
+
+        /// <summary>The field bosses standing (by monster model), and the damage each role (by name) dealt the one standing.</summary>
+        private readonly Dictionary<int, WorldMonster> fieldBosses = new Dictionary<int, WorldMonster>();
+        private readonly Dictionary<WorldMonster, Dictionary<string, long>> fieldBossHurt = new Dictionary<WorldMonster, Dictionary<string, long>>();
+
+        /// <summary>Each field boss of q_fieldboss (q_monsterid) whose time has come stands on its map (q_mapid), line LINE, once the line is filled.</summary>
+        private void SpawnFieldBosses(long mapId, int line)
+        {
+            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            foreach (System.Xml.Linq.XElement e in XmlRows("xml_other_q_fieldboss.unity3d", "q_fieldboss"))
+            {
+                int boss = IntAt(e, "q_monsterid");
+                long back;
+                if (IntAt(e, "q_mapid") == mapId && line == LINE && !fieldBosses.ContainsKey(boss)
+                    && state.FieldBosses.TryGetValue(boss, out back) && back <= now)
+                {
+                    fieldBosses[boss] = NewMonster(mapId, line, boss, FIELD_BOSS_X, FIELD_BOSS_Z, true);
+                    fieldBossHurt[fieldBosses[boss]] = new Dictionary<string, long>();
+                }
+            }
+        }
+
+        /// <summary>A blow at a field boss counts for the striker; everyone on its map line sees the damage ranking (share of its HP, in hundredths of a per cent).</summary>
+        private void FieldBossHurt(Role role, WorldMonster target, int damage)
+        {
+            Dictionary<string, long> hurt;
+            if (!fieldBossHurt.TryGetValue(target, out hurt))
+            {
+                return;
+            }
+            long dealt;
+            hurt.TryGetValue(role.Name, out dealt);
+            hurt[role.Name] = dealt + damage;
+            List<KeyValuePair<string, long>> rows = new List<KeyValuePair<string, long>>(hurt);
+            rows.Sort((a, b) => b.Value.CompareTo(a.Value));
+            ResWorldBossHurtRankMessage ranking = new ResWorldBossHurtRankMessage();
+            foreach (KeyValuePair<string, long> kv in rows)
+            {
+                ranking.bossHurtRank.Add(new WorldBossHurt { playerName = kv.Key, bossHurtValue = kv.Value, hurtPercentage = (int)(kv.Value * 10000 / target.MaxHp) });
+            }
+            foreach (Session other in InMapLine(target.MapId, target.Line))
+            {
+                Send(other, ranking);
+            }
+        }
+
+        /// <summary>A field boss falls: it comes back in FIELD_BOSS_MINUTES; everyone in the game hears who slew it and when it is back.</summary>
+        private void FieldBossKill(Role role, WorldMonster m)
+        {
+            if (!fieldBossHurt.ContainsKey(m))
+            {
+                return;
+            }
+            fieldBossHurt[m].Clear();
+            m.RespawnAt = DateTime.UtcNow.AddMinutes(FIELD_BOSS_MINUTES);
+            state.FieldBosses[m.ModelId] = new DateTimeOffset(m.RespawnAt).ToUnixTimeMilliseconds();
+            ResOutSideBossKilledMessage told = new ResOutSideBossKilledMessage
+            {
+                playerName = role.Name, boss = new com.game.proto.OutSideBossInfo { bossID = m.ModelId, bossRelive = state.FieldBosses[m.ModelId] },
+            };
+            foreach (Session other in Sessions.FindAll(x => x.InMap && x.Role != null))
+            {
+                Send(other, told);
+            }
+        }
+
+        /// <summary>A field boss back on its map: everyone in the game hears it is up.</summary>
+        private void FieldBossBack(WorldMonster m)
+        {
+            if (!fieldBossHurt.ContainsKey(m))
+            {
+                return;
+            }
+            state.FieldBosses[m.ModelId] = 0;
+            foreach (Session other in Sessions.FindAll(x => x.InMap && x.Role != null))
+            {
+                Send(other, new ResOutSideBossRefushMessage { RefushBossID = m.ModelId });
+            }
         }
 
         /// <summary>Main and branch quests the role neither holds nor has delivered.</summary>
