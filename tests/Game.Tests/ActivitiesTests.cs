@@ -291,12 +291,7 @@ namespace Game.Tests
                 var role = EnterWithOwnRole(run, "bos56", r =>
                 {
                     r.Money = 100;
-                    r.Skills[1002] = 1;
-                    r.HotKeys[1] = 1002;
-                    var sword = r.Bag.Find(i => i.modelId == ServerStandIn.GameState.START_SWORD);
-                    r.Bag.Remove(sword);
-                    sword.equipAttribute = new com.game.proto.ItemEquipAttribute { equipPos = 10 };
-                    r.Equips.Add(sword);
+                    ClientRun.Arm(r);
                 });
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
                 run.WaitFor("label_name  label \"Daily Quests\"");
@@ -367,12 +362,7 @@ namespace Game.Tests
                 var role = EnterWithOwnRole(run, "twr58b", r =>
                 {
                     r.Money = 150;
-                    r.Skills[1002] = 1;
-                    r.HotKeys[1] = 1002;
-                    var sword = r.Bag.Find(i => i.modelId == ServerStandIn.GameState.START_SWORD);
-                    r.Bag.Remove(sword);
-                    sword.equipAttribute = new com.game.proto.ItemEquipAttribute { equipPos = 10 };
-                    r.Equips.Add(sword);
+                    ClientRun.Arm(r);
                 });
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_008");
                 run.WaitFor("label_name  label \"Daily Quests\"");

@@ -121,12 +121,7 @@ namespace Game.Tests
                     foeAccount.Token = "foe-token";
                     foe = run.Server.State.AddRole(foeAccount, "Grimlock", 1, 1, 5004);
                     me.Level = foe.Level = ServerStandIn.GameTcp.PVP_MIN_LEVEL;
-                    me.Skills[1002] = 1;
-                    me.HotKeys[1] = 1002;
-                    var sword = me.Bag.Find(i => i.modelId == ServerStandIn.GameState.START_SWORD);
-                    me.Bag.Remove(sword);
-                    sword.equipAttribute = new ItemEquipAttribute { equipPos = 10 };
-                    me.Equips.Add(sword);
+                    ClientRun.Arm(me);
                 }
                 using (var other = new SecondPlayer(run.Server.Tcp.Port))
                 {

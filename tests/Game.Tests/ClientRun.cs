@@ -131,6 +131,17 @@ namespace Game.Tests
             return run;
         }
 
+        /// <summary>Gives the server's role R skill 1002 on its first hot key and puts its sword on, so the skill bar strikes.</summary>
+        public static void Arm(ServerStandIn.Role r)
+        {
+            r.Skills[1002] = 1;
+            r.HotKeys[1] = 1002;
+            var sword = r.Bag.Find(i => i.modelId == ServerStandIn.GameState.START_SWORD);
+            r.Bag.Remove(sword);
+            sword.equipAttribute = new com.game.proto.ItemEquipAttribute { equipPos = 10 };
+            r.Equips.Add(sword);
+        }
+
         /// <summary>The server's first role of ACCOUNT.</summary>
         public ServerStandIn.Role RoleOf(string account)
         {

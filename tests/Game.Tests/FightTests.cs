@@ -92,15 +92,7 @@ namespace Game.Tests
         [Fact]
         public void TheSkillBarShowsTheHotKeysOnEnteringFromTheRoleList()
         {
-            using (var run = ClientRun.EnterWithRoleOn("fgt10e", "Hero", 1, 1, r =>
-            {
-                r.Skills[1002] = 1;
-                r.HotKeys[1] = 1002;
-                var sword = r.Bag.Find(i => i.modelId == ServerStandIn.GameState.START_SWORD);
-                r.Bag.Remove(sword);
-                sword.equipAttribute = new com.game.proto.ItemEquipAttribute { equipPos = 10 };
-                r.Equips.Add(sword);
-            }))
+            using (var run = ClientRun.EnterWithRoleOn("fgt10e", "Hero", 1, 1, ClientRun.Arm))
             {
                 string screen = run.WaitFor("Sprit_Icon  sprite \"Skill_1002\"");
                 Assert.Contains("Item_Skill2\n              Sprit_Icon  sprite \"Skill_1002\"", screen.Replace("\r", ""));
