@@ -59,7 +59,7 @@ namespace Game.Tests
             using (var run = new ClientRun())
             {
                 run.Server.State.LoadSettings(System.IO.File.ReadAllLines(ServerStandIn.GameState.FindUp("stubs/Server/settings.txt")));
-                run.LogIn("bob", "pw");
+                run.LogIn("invitee", "pw");
                 run.WaitFor("UserCDK");
                 run.Type(Panel + "/Login/UserCDK/Input", "NOT-A-KEY");
                 run.Click(Panel + "/Login/UserCDK/btn_cdkOk");
@@ -70,7 +70,7 @@ namespace Game.Tests
                 run.Type(Panel + "/Login/UserCDK/Input", "KEY-1");
                 run.Click(Panel + "/Login/UserCDK/btn_cdkOk");
                 run.WaitFor("The account is activated.");
-                Assert.DoesNotContain("bob", run.Server.State.NeedActivation);
+                Assert.DoesNotContain("invitee", run.Server.State.NeedActivation);
                 run.CloseTip();
                 run.Click(Panel + "/Login/Left/btn_GameLogin");
                 run.WaitFor("Gread_Maxserver");
