@@ -35,6 +35,12 @@ namespace Game.Tests
             {
                 if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, null);
             }
+            // So do NetManager's static events: a window left open by a run (the mount window's
+            // money handler) would be called on its destroyed objects in the next.
+            foreach (FieldInfo f in typeof(NetManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+            {
+                if (typeof(Delegate).IsAssignableFrom(f.FieldType)) f.SetValue(null, null);
+            }
             EngineDriver.LoadScene("GameStartScene");
         }
 
