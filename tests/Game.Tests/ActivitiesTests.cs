@@ -440,12 +440,7 @@ namespace Game.Tests
         {
             var role = run.Server.State.AddRole(run.Server.State.AddAccount(account, "pw"), "Hunter" + account, 1, 1, 5004);
             setUp(role);
-            run.LogIn(account, "pw");
-            run.WaitFor("Gread_Maxserver");
-            run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
-            run.WaitFor("EnterGameUI");
-            run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
-            run.WaitFor("Label_Lv");
+            run.EnterFromRoleList(account);
             return role;
         }
 

@@ -130,11 +130,7 @@ namespace Game.Tests
                     other.Send((int)Protos_Login.ReqLoadFinish, new ReqLoadFinishMessage());
                     other.Send((int)Protos_Battle.ReqEnterBattle, new ReqEnterBattleMessage { battleModelid = 1 });
                     other.Send((int)Protos_Login.ReqLoadFinish, new ReqLoadFinishMessage());
-                    run.LogIn("war61k", "pw");
-                    run.WaitFor("Gread_Maxserver");
-                    run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
-                    run.WaitFor("EnterGameUI");
-                    run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
+                    run.EnterFromRoleList("war61k");
                     run.WaitFor("GuideStart");
                     run.Click(HUD + "/Anchor(Center)/UIGuide/Btn_Skeep");
                     run.WaitFor("Sprit_Icon  sprite \"Skill_1002\"");

@@ -14,17 +14,6 @@ namespace Game.Tests
         const string KingButton = Hud + "/Anchor(Top)/FountionBtnList/Btn_KingBroad";
         const string JoinWar = Hud + "/Anchor(BottomRight)/Btn_CityWarStart";
 
-        /// <summary>Logs in as ACCOUNT and enters the game with its role from the role list.</summary>
-        static void Enter(ClientRun run, string account)
-        {
-            run.LogIn(account, "pw");
-            run.WaitFor("Gread_Maxserver");
-            run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
-            run.WaitFor("EnterGameUI");
-            run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
-            run.WaitFor("Label_Lv");
-        }
-
         /// <summary>
         /// A guild leader puts on a sword and a learned skill on the bar, and is asked to sign up and signs up; the war starts
         /// by the server's clock (the sides listed, the join button shown); on the war ground the
@@ -44,7 +33,7 @@ namespace Game.Tests
                     alina = run.Server.State.AddRole(run.Server.State.AddAccount("cw1", "pw"), "Alina", 1, 1, 5004);
                     lions = run.Server.State.Guilds.Create("Lions", alina);
                 }
-                Enter(run, "cw1");
+                run.EnterFromRoleList("cw1");
                 run.WaitFor("GuideStart");
                 run.Click(Center + "/UIGuide/Btn_Skeep");
                 run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
@@ -108,7 +97,7 @@ namespace Game.Tests
                     run.Server.State.CityWar.Holder = lions.Id;
                     run.Server.State.CityWar.Seats[0] = new KingSeat { Role = alina };
                 }
-                Enter(run, "cw2");
+                run.EnterFromRoleList("cw2");
                 run.Click(KingButton);
                 run.WaitFor("King  Alina");
                 run.Click(King + "/RoleList/player1");

@@ -128,13 +128,19 @@ namespace Game.Tests
             r.MapModelId = mapId;
             r.Level = level;
             setup?.Invoke(r);
-            run.LogIn(account, "pw");
-            run.WaitFor("Gread_Maxserver");
-            run.Click(Panel + "/ServerUI/Btn_EnterServer");
-            run.WaitFor("EnterGameUI");
-            run.Click(Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
-            run.WaitFor("Label_Lv");
+            run.EnterFromRoleList(account);
             return run;
+        }
+
+        /// <summary>Logs in as ACCOUNT (password "pw") and enters the game with its role from the role list.</summary>
+        public void EnterFromRoleList(string account)
+        {
+            LogIn(account, "pw");
+            WaitFor("Gread_Maxserver");
+            Click(Panel + "/ServerUI/Btn_EnterServer");
+            WaitFor("EnterGameUI");
+            Click(Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
+            WaitFor("Label_Lv");
         }
 
         /// <summary>Gives the server's role R skill 1002 on its first hot key and puts its sword on, so the skill bar strikes.</summary>

@@ -171,11 +171,7 @@ namespace Game.Tests
                     errand.Progress[30001] = 1;
                     role.Activities.Quests.Add(errand);
                 }
-                run.LogIn("fgt52", "pw");
-                run.WaitFor("Gread_Maxserver");
-                run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
-                run.WaitFor("EnterGameUI");
-                run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
+                run.EnterFromRoleList("fgt52");
                 run.WaitFor("A Hunter's Errand\\nReport to Elder Rowan to hand it in");
                 Assert.True(EngineDriver.RunUntil(() => MonsterManager.Instance.InMonsterList(900001), 30f));
                 run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/TouchMini");

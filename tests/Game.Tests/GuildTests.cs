@@ -378,12 +378,7 @@ namespace Game.Tests
                     me.Money = 1000;
                     me.Bag.Add(run.Server.State.NewItem(34061, 3, 5));
                 }
-                run.LogIn("mount1", "pw");
-                run.WaitFor("Gread_Maxserver");
-                run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
-                run.WaitFor("EnterGameUI");
-                run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
-                run.WaitFor("Label_Lv");
+                run.EnterFromRoleList("mount1");
                 const string Mount = Hud + "/Anchor(Center)/UIMount";
                 // The HUD button opens the window only once the server's mount has arrived.
                 Assert.True(UnityEngine.EngineDriver.RunUntil(() => UnitySingleton<DataManager>.Instance.CurMountList.ID > 0, 30f));

@@ -374,12 +374,7 @@ namespace Game.Tests
                 // Brom's five healing potions, 3 gems each; his sword stays in his bag.
                 var potions = seller.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_POTION);
                 Assert.NotNull(run.Server.Tcp.PutUpForSale(seller, potions.id, 3));
-                run.LogIn("buyer1", "pw");
-                run.WaitFor("Gread_Maxserver");
-                run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
-                run.WaitFor("EnterGameUI");
-                run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
-                run.WaitFor("Label_Lv");
+                run.EnterFromRoleList("buyer1");
 
                 const string Auction = Center + "/UIMainMenu/UI_Auction";
                 run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_UIAuction");
@@ -431,12 +426,7 @@ namespace Game.Tests
                 var potions = seller.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_POTION);
                 // A lot whose time ran out while Brom was away.
                 run.Server.Tcp.PutUpForSale(seller, potions.id, 3).Expire = 0;
-                run.LogIn("seller3", "pw");
-                run.WaitFor("Gread_Maxserver");
-                run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
-                run.WaitFor("EnterGameUI");
-                run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
-                run.WaitFor("Label_Lv");
+                run.EnterFromRoleList("seller3");
 
                 run.Wait(2);
                 run.Click(TopRight + "/MainBtn/Function/Btn_Email");
@@ -465,12 +455,7 @@ namespace Game.Tests
                 ServerStandIn.Role seller = state.AddRole(state.AddAccount("seller2", "pw"), "Brom", 1, 1, 5004);
                 seller.Money = GameTcp.AUCTION_FEE + 5;
                 var potions = seller.Bag.Single(i => i.modelId == ServerStandIn.GameState.START_POTION);
-                run.LogIn("seller2", "pw");
-                run.WaitFor("Gread_Maxserver");
-                run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
-                run.WaitFor("EnterGameUI");
-                run.Click(ClientRun.Panel + "/EnterGameUI/Bottom/Btn_EnterGame");
-                run.WaitFor("Label_Lv");
+                run.EnterFromRoleList("seller2");
 
                 const string Sell = Center + "/UIMainMenu/UIAuctionSell";
                 run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_UIAuction");
