@@ -63,8 +63,8 @@ public class UIReg : UIWindow
         switch (name)
         {
             case "btn_GameReg":
-                // Only the password check runs here; its result is not used.
-                CheckKeyEquals();
+                if (CheckKeyEquals())
+                    ReigsterUser(inputid.value, inputkey.value);
                 break;
             case "btn_RegReturn":
                 UIManager.Instance.ShowLoginUIByType(0);

@@ -291,11 +291,13 @@ namespace UnityEngine
 
             s_fixedAccum += Time.deltaTime;
             int guard = 0;
+            Time.s_inFixedUpdate = true;
             while (Time.fixedDeltaTime > 0f && s_fixedAccum >= Time.fixedDeltaTime - 1e-6f && guard++ < 10)
             {
                 s_fixedAccum -= Time.fixedDeltaTime;
                 RunPhase(snap, "FixedUpdate");
             }
+            Time.s_inFixedUpdate = false;
 
             RunPhase(snap, "Update");
             Invokes.Tick();

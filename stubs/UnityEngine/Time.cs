@@ -7,7 +7,11 @@ namespace UnityEngine
         internal static float s_step = 1f / 30f;
 
         public static float time { get; private set; }
-        public static float deltaTime { get; private set; }
+        private static float s_deltaTime;
+        /// <summary>During the FixedUpdate phase the engine sets this, and deltaTime reads fixedDeltaTime (as in Unity).</summary>
+        internal static bool s_inFixedUpdate;
+
+        public static float deltaTime { get { return s_inFixedUpdate ? fixedDeltaTime : s_deltaTime; } private set { s_deltaTime = value; } }
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float realtimeSinceStartup { get; private set; }
@@ -28,7 +32,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             time = 0f; deltaTime = 0f; unscaledTime = 0f; unscaledDeltaTime = 0f;
-            realtimeSinceStartup = 0f; frameCount = 0; timeScale = 1f; fixedDeltaTime = 0.02f;
+            realtimeSinceStartup = 0f; frameCount = 0; timeScale = 1f; fixedDeltaTime = 0.02f; s_inFixedUpdate = false;
         }
     }
 }

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>J04: recover the password; the work goes to the platform SDK; closing goes to the register page.</summary>
+    /// <summary>J04: recover the password; the work goes to the platform SDK; closing goes to the register page (J03).</summary>
     public class AccountSecurityTests
     {
         const string Find = "UIRoot/Camera/UI_TiedPhone_FindKey(Clone)";
@@ -27,6 +27,19 @@ namespace Game.Tests
                 // Closing it in the login flow goes to the register page.
                 run.Click(Find + "/btn/btn_close");
                 Assert.DoesNotContain("UI_TiedPhone_FindKey", run.WaitFor("Input_KeyAgin"));
+                // J03: the register page makes a new account; a taken name is refused.
+                const string Reg = ClientRun.Panel + "/RegAccount";
+                run.Server.State.AddAccount("erin", "pw");
+                run.Type(Reg + "/Left/Input_ID", "erin");
+                run.Type(Reg + "/Left/Input_Key", "pw3");
+                run.Type(Reg + "/Left/Input_KeyAgin", "pw3");
+                run.Click(Reg + "/btn_GameReg");
+                run.WaitFor("This account name is already registered.");
+                run.CloseTip();
+                run.Type(Reg + "/Left/Input_ID", "reg03");
+                run.Click(Reg + "/btn_GameReg");
+                run.WaitFor("Gread_Maxserver");
+                Assert.Equal("pw3", run.Server.State.FindAccount("reg03").Password);
             }
         }
     }

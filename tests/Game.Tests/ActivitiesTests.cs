@@ -154,6 +154,17 @@ namespace Game.Tests
                 run.WaitFor("label_time  label \"0 min\"");
                 Assert.Equal(0, role.Exp);
                 Assert.Equal(0, role.Activities.MeditationMinutes);
+                // The menu hidden by the first choice comes back from Btn_004: meditation opens again.
+                run.Click(Meditation + "/btn/btn_Meditation");
+                run.WaitFor("label  label \"Meditate\"");
+                lock (run.Server.State) { role.Activities.MeditationMinutes = 30; }
+                run.Click(Meditation + "/btn_close");
+                Assert.DoesNotContain("UI_Menu", run.Screen());
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_004");
+                run.Click(HUD + "/Anchor(Center)/UI_Menu/Btn_Meditation");
+                run.WaitFor("label_time  label \"30 min\"");
+                run.Click(Meditation + "/btn/btn_X1Exp");
+                Assert.True(UnityEngine.EngineDriver.RunUntil(() => role.Activities.MeditationMinutes == 0, 10f));
             }
         }
 
@@ -280,8 +291,8 @@ namespace Game.Tests
 
         // J56: the field boss activity lists the bosses with the state the server pushed: one up,
         // one back in about an hour. The Wolf King stands on its map: flown to from the list and
-        // struck from the skill bar, its damage ranking shows; its fall is told and the list shows
-        // when it comes back.
+        // struck from the skill bar, its damage ranking shows; its fall is told, the list shows
+        // when it comes back, and its return is told.
         [Fact]
         public void FieldBossListShowsWhichBossesAreUpAndOneIsSlain()
         {
@@ -319,6 +330,9 @@ namespace Game.Tests
                 run.Click(Calendar + "/Right/btn_Join");
                 screen = run.WaitFor("label_time  label \"00:29:");
                 Assert.DoesNotContain("Up now", screen);
+                // Its return is told.
+                lock (run.Server.State) { run.Server.Tcp.Monsters.Find(m => m.ModelId == 30101 && m.Dead).RespawnAt = System.DateTime.UtcNow; }
+                run.WaitFor("The Wolf King has returned!");
             }
         }
 

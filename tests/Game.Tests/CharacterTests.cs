@@ -323,7 +323,7 @@ namespace Game.Tests
             }
         }
 
-        // J24: the forge's refine tab takes the worn sword from its tip; Refine rolls a new attack bonus and Replace keeps it, which the power counts.
+        // J24: the forge's refine tab takes the worn sword from its tip; Refine rolls a new attack bonus, shown with the power it adds, and Replace keeps it, which the power counts.
         [Fact]
         public void ForgeRefinesSword()
         {
@@ -348,12 +348,15 @@ namespace Game.Tests
                 run.Click(Refine + "/Btn_Refine");
                 run.WaitFor("LabelNew  label \"Attack:+");
                 Assert.Equal(50, role.Money);
+                string rolled = Block(run, "03EquipRefine/ArributeNew/LabelNew_");
                 run.Click(Refine + "/CheckBtn/Btn_Replace");
                 run.WaitFor("LabelOld  label \"Attack:+");
                 var sword = role.Equips.Single(i => i.modelId == ServerStandIn.GameState.START_SWORD);
                 var bonus = sword.addition.Single(a => a.type == 404 && a.flag == 2);
                 Assert.Contains("Attack:+" + bonus.minvalue, Block(run, "03EquipRefine/ArributeOld/LabelOld"));
                 Assert.True(UnityEngine.EngineDriver.RunUntil(() => PlayerManager.Instance.GetMainPlayer().PowerValue == 20 + bonus.maxvalue, 10f));
+                // The roll's power is the power it adds.
+                Assert.Contains("label \"New roll(Power+" + bonus.maxvalue + ")\"", rolled);
                 Assert.Contains("LabelNew  label \"\"", Block(run, "03EquipRefine/ArributeNew"));
             }
         }

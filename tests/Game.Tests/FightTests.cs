@@ -120,8 +120,8 @@ namespace Game.Tests
         }
 
         // J13: a weak role walking among the wolves is slain, sees the death window and revives
-        // where it fell for its gems; slain again, its window runs out and the server returns it
-        // to town.
+        // where it fell for its gems; slain again, its window runs out after its 25 s and the server
+        // returns it to town.
         [Fact]
         public void WolvesSlayARoleThatRevivesOnTheSpot()
         {
@@ -146,7 +146,10 @@ namespace Game.Tests
                 // Slain again, it lets the death window run out: the server takes it back to town.
                 lock (run.Server.State) { role.Hp = 10; }
                 run.WaitFor("You have fallen.");
+                float fell = UnityEngine.Time.time;
                 Assert.True(EngineDriver.RunUntil(() => !run.Screen().Contains("You have fallen."), 60f));
+                // Its 25 s count in FixedUpdate, on fixedDeltaTime.
+                Assert.InRange(UnityEngine.Time.time - fell, 23f, 26f);
                 Assert.Equal(0u, role.Hp);
                 lock (run.Server.State) { run.Server.Tcp.ReturnDeadAt[role.Id] = System.DateTime.UtcNow; }
                 run.WaitFor("label_hp  label \"100/100\"");

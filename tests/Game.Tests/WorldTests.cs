@@ -35,6 +35,7 @@ namespace Game.Tests
                 run.WaitFor("DrugItem0");
                 run.Click(Hud + "/Anchor(Right)/UIDrugList/DrugGrid/DrugItem0");
                 Assert.DoesNotContain("DrugItem0", run.Screen());
+                run.WaitFor("Quick potion set.");
                 run.Click(Hud + "/Anchor(BottomRight)/PlaneToRight/Btn_Drug1");
                 run.WaitFor("label_hp  label \"90/100\"");
                 run.WaitFor("Lable_Num  label \"2\"");
