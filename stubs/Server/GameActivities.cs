@@ -325,7 +325,11 @@ namespace ServerStandIn
             return res;
         }
 
-        /// <summary>Recovers an activity's missed joins: type 1 pays gold for three quarters of the rewards, type 2 gems for all.</summary>
+        /// <summary>Stand-in text (activities.xml): "nothing of this activity to call back".</summary>
+        private const int CALLBACK_NOTHING = 996173;
+
+        /// <summary>Recovers an activity's missed joins: type 1 pays gold for three quarters of the rewards, type 2 gems for all.
+        /// Nothing missed or a price not paid is refused with its text.</summary>
         private void CallBack(Session s, int id, int type)
         {
             Role role = s.Role;
@@ -333,9 +337,14 @@ namespace ServerStandIn
             TurnDay(a);
             int missed;
             string needs;
-            if (!CallBackNeeds.TryGetValue(id, out needs) || !a.Missed.TryGetValue(id, out missed) || missed <= 0 || (type != 1 && type != 2))
+            if (!CallBackNeeds.TryGetValue(id, out needs) || (type != 1 && type != 2))
             {
                 Console.WriteLine("[tcp] nothing of activity " + id + " to call back");
+                return;
+            }
+            if (!a.Missed.TryGetValue(id, out missed) || missed <= 0)
+            {
+                Send(s, new ResAlertMessage { index = CALLBACK_NOTHING });
                 return;
             }
             string[] parts = needs.Split(';');
@@ -345,7 +354,7 @@ namespace ServerStandIn
             bool gems = goods == 34053;
             if ((gems ? role.Gold : role.Money) < price)
             {
-                Console.WriteLine("[tcp] call back of activity " + id + " is not paid");
+                Send(s, new ResAlertMessage { index = gems ? TIP_NO_GEMS : TIP_NO_COINS });
                 return;
             }
             if (gems)
@@ -407,13 +416,22 @@ namespace ServerStandIn
             Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
         }
 
-        /// <summary>The mine's vein (NPC service 6, GameWorld.ClickNpc): one piece of ore into the bag while digs are left today; the count left follows.</summary>
+        /// <summary>Stand-in text (activities.xml): "no digs left today".</summary>
+        private const int MINE_NO_DIGS = 996313;
+
+        /// <summary>The mine's vein (NPC service 6, GameWorld.ClickNpc): one piece of ore into the bag while digs are left today
+        /// (else the role is told so); the count left follows.</summary>
         private void DigOre(Session s, Role role)
         {
             RoleActivities a = role.Activities;
-            if (a.MineReturnMap == 0 || a.Mined >= MINE_DIGS)
+            if (a.MineReturnMap == 0)
             {
                 Console.WriteLine("[tcp] no vein to dig");
+                return;
+            }
+            if (a.Mined >= MINE_DIGS)
+            {
+                Send(s, new ResAlertMessage { index = MINE_NO_DIGS });
                 return;
             }
             if (!AddGoods(s, role, new List<(int, int)> { (MINE_ORE, 1) }))
@@ -798,14 +816,23 @@ namespace ServerStandIn
             Send(s, new ResChangeMapMessage { mapId = role.MapId, mapModelId = role.MapModelId, line = role.Line, x = role.X, z = role.Z });
         }
 
-        /// <summary>The buff shop (UIBuyBuff): in the tower, once a climb, for the floor's gold (type 1) or gem (type 2) price: more power till the role leaves.</summary>
+        /// <summary>Stand-in text (activities.xml): "the blessing is already on you".</summary>
+        private const int TOWER_BLESSED = 996133;
+
+        /// <summary>The buff shop (UIBuyBuff): in the tower, once a climb (a second is refused with its text), for the floor's gold
+        /// (type 1) or gem (type 2) price: more power till the role leaves.</summary>
         private void BuyTowerBuff(Session s, int costType)
         {
             Role role = s.Role;
             RoleActivities a = role.Activities;
-            if (a.TowerFloor == 0 || a.TowerBuffPower > 0)
+            if (a.TowerFloor == 0)
             {
                 Console.WriteLine("[tcp] no tower buff to buy");
+                return;
+            }
+            if (a.TowerBuffPower > 0)
+            {
+                Send(s, new ResAlertMessage { index = TOWER_BLESSED });
                 return;
             }
             TowerRow row = TowerRows()[a.TowerFloor - 1];
@@ -941,14 +968,19 @@ namespace ServerStandIn
             Send(s, ArenaInfo(role));
         }
 
-        /// <summary>Buys one more challenge today for gems, while the day's purchases last.</summary>
+        /// <summary>Buys one more challenge today for gems (else the role is told it lacks them), while the day's purchases last.</summary>
         private void BuyArenaFight(Session s)
         {
             Role role = s.Role;
             RoleActivities a = role.Activities;
-            if (a.ArenaBought >= ARENA_BUYS || role.Gold < ARENA_BUY_GEMS)
+            if (a.ArenaBought >= ARENA_BUYS)
             {
                 Console.WriteLine("[tcp] arena challenge cannot be bought");
+                return;
+            }
+            if (role.Gold < ARENA_BUY_GEMS)
+            {
+                Send(s, new ResAlertMessage { index = TIP_NO_GEMS });
                 return;
             }
             role.Gold -= ARENA_BUY_GEMS;

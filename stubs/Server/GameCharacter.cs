@@ -818,14 +818,18 @@ namespace ServerStandIn
             Send(s, res);
         }
 
+        /// <summary>Stand-in text (character.xml): "open a hole in this item first".</summary>
+        private const int INLAY_NO_HOLE = 992042;
+
         /// <summary>
         /// The inlay window's requests on a bag or worn item. Type 1 opens the next hole for the
         /// strengthen stones its q_goodsinlay row names, type 11 for that row's diamonds. Type 2
         /// sets gem STONEID from the bag into open hole HOLEPOS (1-based) for the gem's
         /// q_InlayCost money; a gem of the same q_StoneType may not be set twice. Type 3 takes the
         /// gem in HOLEPOS back into the bag for its q_UnInlayGold money. Each success pushes the
-        /// item's gem addons, then ResPunchHole with the type done (11 answers as 1); a request the
-        /// role cannot pay or that breaks a rule is refused silently.
+        /// item's gem addons, then ResPunchHole with the type done (11 answers as 1). A hole not
+        /// paid in diamonds or a gem for a hole not open is refused with its text; other requests
+        /// the role cannot pay or that break a rule are refused silently.
         /// </summary>
         private void PunchHole(Session s, Role role, ReqPunchHoleMessage m)
         {
@@ -857,6 +861,7 @@ namespace ServerStandIn
                 {
                     if (role.Gold < gems)
                     {
+                        Send(s, new ResAlertMessage { index = TIP_NO_GEMS });
                         return;
                     }
                     role.Gold -= gems;
@@ -870,7 +875,12 @@ namespace ServerStandIn
             {
                 ItemAttribute gem = role.Bag.Find(i => i.id == m.StoneID);
                 System.Xml.Linq.XElement row = gem != null ? GoodsRow(gem.modelId) : null;
-                if (row == null || DataTable.Int(row, "q_UseType") != 6 || m.HolePos < 1 || m.HolePos > open
+                if (m.HolePos > open)
+                {
+                    Send(s, new ResAlertMessage { index = INLAY_NO_HOLE });
+                    return;
+                }
+                if (row == null || DataTable.Int(row, "q_UseType") != 6 || m.HolePos < 1
                     || GemAddon(item, ADDON_HOLE_1 + m.HolePos - 1, true) != 0 || role.Money < DataTable.Int(row, "q_InlayCost"))
                 {
                     return;

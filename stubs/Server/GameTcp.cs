@@ -471,17 +471,26 @@ namespace ServerStandIn
             return role.MapModelId == GuildWar.MAP_MODEL ? WarAttribute(role) : Attribute(role);
         }
 
+        /// <summary>The client's text for a role name another role holds (login.xml, FAILED_NICKNAME_REPEAT).</summary>
+        private const int NAME_TAKEN = 720134;
+
+        /// <summary>Renames the role; a name another role holds is refused with the client's text (ResRename alone is only logged).</summary>
         private void Rename(Session s, ReqRenameMessage m)
         {
             Role role = s.Account.Roles.Find(r => r.Id == m.playerid);
+            NAMECHECK check = CheckName(m.newname);
             int result = 0;
-            if (role != null && CheckName(m.newname) == NAMECHECK.NAMECHECK_NOT_ERR)
+            if (role != null && check == NAMECHECK.NAMECHECK_NOT_ERR)
             {
                 role.Name = m.newname;
                 role.NeedRename = false;
                 result = 1;
             }
             Send(s, new ResRenameMessage { result = result });
+            if (check == NAMECHECK.NAMECHECK_ERR_REPEAT)
+            {
+                Send(s, new ResAlertMessage { index = NAME_TAKEN });
+            }
             if (result == 1)
             {
                 // ResRename only carries the result (the client just logs it); the role list that

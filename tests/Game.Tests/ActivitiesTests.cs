@@ -190,7 +190,8 @@ namespace Game.Tests
         const string CallBack = HUD + "/Anchor(Center)/UI_Activity/UICallBackAction/UIPancel/UIGrid";
 
         // J51: the call-back tab lists what the role missed yesterday by the server's record; paying
-        // gold recovers three quarters of the missed rewards, and the row turns grey.
+        // gold recovers three quarters of the missed rewards, and the row turns grey; a call-back
+        // without the gold or with nothing left to call back is refused with its text.
         [Fact]
         public void MissedWolfDenRunsAreCalledBackForGold()
         {
@@ -216,6 +217,14 @@ namespace Game.Tests
                     Assert.Equal(2500 - 2000 + 450, role.Money);
                     Assert.False(role.Activities.Missed.ContainsKey(3));
                 }
+                run.Click(CallBack + "/Action2/btn_callbackgold");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("You do not have enough coins.");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.Click(CallBack + "/Action3/btn_callbackgold");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("There is nothing of this activity to call back.");
+                Assert.Equal(4, role.Activities.Missed[2]);
             }
         }
 
@@ -251,7 +260,8 @@ namespace Game.Tests
         }
 
         // J57: mining from the calendar: the mine's window leads into the crystal mine, which shows the
-        // day's digs left; a tap on its vein digs (one left less, the ore in the bag); leaving goes back to the field.
+        // day's digs left; a tap on its vein digs (one left less, the ore in the bag), with no digs left it is refused
+        // with its text; leaving goes back to the field.
         [Fact]
         public void CrystalMineIsEnteredDugAndLeft()
         {
@@ -272,6 +282,10 @@ namespace Game.Tests
                 run.Tap("DynamicObject/M_900003");
                 run.WaitFor("residueLabel  label \"4\"");
                 Assert.Contains(role.Bag, i => i.modelId == ServerStandIn.GameTcp.MINE_ORE);
+                lock (run.Server.State) role.Activities.Mined = ServerStandIn.GameTcp.MINE_DIGS;
+                run.Tap("DynamicObject/M_900003");
+                run.WaitFor("No digs are left today.");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
                 run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_010");
                 run.WaitFor("Label_MapName  label \"Green Valley");
                 Assert.Equal(ServerStandIn.GameState.MAP_ID, role.MapModelId);
@@ -351,7 +365,7 @@ namespace Game.Tests
         }
 
         // J58: challenging the demon tower leads into its first floor with its wolves counted; a
-        // blessing bought there with gold raises the role's power on the server; the skill bar
+        // blessing bought there with gold raises the role's power on the server (a second is refused); the skill bar
         // clears the floor: its reward window's Next leads to floor 2; leaving goes back to the
         // field and the tower shows the floor reached.
         [Fact]
@@ -382,6 +396,10 @@ namespace Game.Tests
                     Assert.Equal(50, role.Money);
                     Assert.Equal(power + System.Math.Max(1, power / 5), role.Power);
                 }
+                run.Click(HUD + "/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_009");
+                run.Click(HUD + "/Anchor(Center)/UIBuyBuff(Clone)/Btn_GoldBuy");
+                run.WaitFor("The blessing is already on you until you leave the tower.");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
                 // The skill's cooldown runs on the clock (GameApp.ServerTime), so it is pressed
                 // until it strikes again; each strike picks the nearest wolf and walks to it.
                 for (int press = 0; press < 600 && role.Activities.TowerCleared == 0; press++)
@@ -410,7 +428,7 @@ namespace Game.Tests
         }
 
         // J59: the arena opens from the calendar with the role's place in the server's ranking and
-        // the champions ranked above it.
+        // the champions ranked above it; a challenge bought without the diamonds is refused with its text.
         [Fact]
         public void ArenaShowsRankAndOpponents()
         {
@@ -432,6 +450,10 @@ namespace Game.Tests
                 Assert.Contains("RLabel  label \"2\"", screen);
                 Assert.Contains("NumLabel  label \"Challenges left today: 5\"", screen);
                 Assert.Equal(2, run.RoleOf("arn59").Activities.ArenaRank);
+                run.Click(HUD + "/Anchor(Center)/UIContest(Clone)/Btn_Buy");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("You do not have enough diamonds.");
+                Assert.Equal(0, run.RoleOf("arn59").Activities.ArenaBought);
             }
         }
 

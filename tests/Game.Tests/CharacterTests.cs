@@ -391,7 +391,8 @@ namespace Game.Tests
             }
         }
 
-        // J25: the HUD's inlay button opens the inlay tab; the sword goes in, a hole is opened with a stone, a ruby is set, a second ruby is refused, the ruby comes out again.
+        // J25: the HUD's inlay button opens the inlay tab; the sword goes in, a ruby before any hole is refused, a hole is opened with a stone, a ruby is set, a second ruby is refused, the ruby comes out again;
+        // the next hole without stones or diamonds is refused.
         [Fact]
         public void InlaySetsAndRemovesGem()
         {
@@ -406,6 +407,14 @@ namespace Game.Tests
                 run.WaitFor("Iron Sword");
                 run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
                 run.WaitFor("numlabel  label \"1/1\"");
+                run.Click(Menu + "/UI_Package/CheckType/Btn_MagicStone");
+                run.WaitFor("Icon_Ruby");
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("A gem that adds attack");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                run.WaitFor("Open a hole in this item first.");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
                 run.Click(Inlay + "/Btn_Bore");
                 run.WaitFor("numlabel  label \"0/2\"");
                 run.Click(Menu + "/UI_Package/CheckType/Btn_MagicStone");
@@ -432,6 +441,10 @@ namespace Game.Tests
                 Assert.DoesNotContain("Icon_Ruby", Block(run, "04UIInlay/Btn_0"));
                 Assert.Equal(2, role.Bag.Single(i => i.modelId == 40001).count);
                 Assert.Equal(850, role.Money);
+                run.Click(Inlay + "/Btn_Bore");
+                run.WaitFor("Open the hole for 20 diamonds instead?");
+                run.Click("MainUI/Camera/CheckTips(Clone)/Btn_OK");
+                run.WaitFor("You do not have enough diamonds.");
             }
         }
 

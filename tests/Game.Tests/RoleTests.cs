@@ -84,10 +84,17 @@ namespace Game.Tests
             {
                 run.Server.State.LoadSettings(System.IO.File.ReadAllLines(ServerStandIn.GameState.FindUp("stubs/Server/settings.txt")));
                 var acc = run.Server.State.FindAccount("jill");
+                run.Server.State.AddRole(run.Server.State.AddAccount("h43rival", "pw"), "Rival", 1, 1, 5004);
                 run.LogIn("jill", "pw");
                 run.WaitFor("Gread_Maxserver");
                 run.Click(ClientRun.Panel + "/ServerUI/Btn_EnterServer");
                 run.WaitFor("ChaneRoleName");
+                // A name another role holds: the server refuses it and says so.
+                run.Type(Roles + "/Center/ChaneRoleName/Input", "Rival");
+                run.Click(Roles + "/Center/ChaneRoleName/Btn_OK");
+                run.WaitFor("This role name is already taken.");
+                Assert.Equal("Old", acc.Roles.Single().Name);
+                run.Click("UIRoot/Camera/MessageTip(Clone)/btn_OK");
                 run.Type(Roles + "/Center/ChaneRoleName/Input", "Jade");
                 run.Click(Roles + "/Center/ChaneRoleName/Btn_OK");
                 run.WaitFor("NameLabel  label \"Jade\"");
