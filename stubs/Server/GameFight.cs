@@ -17,7 +17,7 @@ namespace ServerStandIn
         public long MapId;
         public int Line;
         public float X, Z;
-        /// <summary>Where it spawned and goes back to when it respawns.</summary>
+        /// <summary>Where it spawned and goes back to when it respawns or loses its role.</summary>
         public float HomeX, HomeZ;
         public int Level;
         public int Hp, MaxHp;
@@ -263,11 +263,12 @@ namespace ServerStandIn
             SpawnFieldBosses(mapId, line);
         }
 
+        /// <summary>The monster as its client sees it; its speed in thousandths of a unit a second, as the roles' (3 a second).</summary>
         private static MonsterAttribute MonsterInfo(WorldMonster m)
         {
             return new MonsterAttribute
             {
-                id = m.Id, type = 1, modelId = m.ModelId, m_fPosX = m.X, m_fPosZ = m.Z, m_fSpeed = 3f,
+                id = m.Id, type = 1, modelId = m.ModelId, m_fPosX = m.X, m_fPosZ = m.Z, m_fSpeed = 3000f,
                 m_wState = 0, nLevel = m.Level, wHp = m.Hp, maxHp = m.MaxHp, MonsertName = "", npcRes = "", ownerName = "", strMasterName = "", dynaBlocks = "",
             };
         }
@@ -704,7 +705,7 @@ namespace ServerStandIn
         /// home (under a new id); a living monster fights the role that hit it (running up to it
         /// within MONSTER_CHASE) or the first living role within MONSTER_REACH, a blow of 5 + 5 a
         /// level every MONSTER_BLOW_SECONDS (GameWorld's HitRole), and forgets a role that is dead,
-        /// gone or out of reach.
+        /// gone or out of reach, walking back home.
         /// </summary>
         private void FightTick()
         {
@@ -749,6 +750,21 @@ namespace ServerStandIn
                     if (target == null)
                     {
                         m.TargetRole = 0;
+                        if (m.X != m.HomeX || m.Z != m.HomeZ)
+                        {
+                            // It walks back to where it spawned.
+                            ResMonsterMoveMessage back = new ResMonsterMoveMessage { targetID = m.Id };
+                            back.destX.Add(m.X);
+                            back.destZ.Add(m.Z);
+                            m.X = m.HomeX;
+                            m.Z = m.HomeZ;
+                            back.destX.Add(m.X);
+                            back.destZ.Add(m.Z);
+                            foreach (Session other in InMapLine(m.MapId, m.Line))
+                            {
+                                Send(other, back);
+                            }
+                        }
                         continue;
                     }
                     float d = Distance(target.Role.X, target.Role.Z, m.X, m.Z);

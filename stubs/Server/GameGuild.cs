@@ -112,6 +112,8 @@ namespace ServerStandIn
         public sealed class MountRow
         {
             public int Id, Type, Level, Stone, BoneStone;
+            /// <summary>The speed bonus (q_cqproperty "speed_4500"), which the mount window shows as 4500 * 100 / 3000 percent.</summary>
+            public int Speed;
             /// <summary>Progress a star needs by star (q_starnumber; 0 = full), goods a try costs (q_cost).</summary>
             public Dictionary<int, int> StarNeeds, Cost, BoneNeeds, BoneCost;
         }
@@ -181,6 +183,7 @@ namespace ServerStandIn
                         BoneNeeds = Pairs((string)e.Attribute("q_bonestarvalue")),
                         BoneCost = Pairs((string)e.Attribute("q_bonestarcost")),
                         BoneStone = Second((string)e.Attribute("q_bonecoststone")),
+                        Speed = int.TryParse(((string)e.Attribute("q_cqproperty") ?? "").Split('_').Last(), out int speed) ? speed : 0,
                     });
                 }
             }
@@ -769,7 +772,10 @@ namespace ServerStandIn
             return mount.Collections.Contains(id) ? 2 : models.All(x => HasMountModel(mount, x)) ? 1 : 0;
         }
 
-        /// <summary>Rides (usedType 2) or gets off (3) the mount; everyone on the map sees it.</summary>
+        /// <summary>
+        /// Rides (usedType 2) or gets off (3) the mount; everyone on the map sees it. Riding, the role's
+        /// speed has the mount's bonus in percent as the mount window shows it; off, its speed on foot.
+        /// </summary>
         private void RideMount(Session s, int usedType)
         {
             Role role = s.Role;
@@ -777,6 +783,8 @@ namespace ServerStandIn
             if (usedType == 2 && !mount.Riding)
             {
                 mount.Riding = true;
+                role.Speed = GameState.START_SPEED * (100 + MountTable.Row(mount.Id).Speed * 100 / 3000) / 100;
+                PushAttributes(s, role);
                 foreach (Session other in Sessions)
                 {
                     if (other.InMap && other.Role != null && other.Role.MapId == role.MapId)
@@ -789,6 +797,8 @@ namespace ServerStandIn
             else if (usedType == 3 && mount.Riding)
             {
                 mount.Riding = false;
+                role.Speed = GameState.START_SPEED;
+                PushAttributes(s, role);
                 foreach (Session other in Sessions)
                 {
                     if (other.InMap && other.Role != null && other.Role.MapId == role.MapId)

@@ -120,8 +120,9 @@ namespace Game.Tests
         }
 
         // J13: a weak role walking among the wolves is slain, sees the death window and revives
-        // where it fell for its gems; slain again, its window runs out and the server returns it
-        // to town.
+        // where it fell for its gems; it runs back to town with a wolf after it, is slain again
+        // there and the wolves walk back home; its window runs out and the server returns it to
+        // town.
         [Fact]
         public void WolvesSlayARoleThatRevivesOnTheSpot()
         {
@@ -143,9 +144,22 @@ namespace Game.Tests
                 Assert.DoesNotContain("You have fallen.", screen);
                 Assert.Equal(0, role.Gold);
                 Assert.True(role.X > ServerStandIn.GameState.START_X + 5);
-                // Slain again, it lets the death window run out: the server takes it back to town.
+                // Bitten where it stands, back in town with a wolf after it (the server's wolves in
+                // step with the walk), slain again, it lets the death window run out: the wolves walk home (the
+                // client's too) and the server takes it back to town.
+                var wolves = run.Server.Tcp.Monsters.FindAll(m => m.MapId == role.MapId);
+                EngineDriver.WallClock = true;
+                run.Wait(1f);
+                Drag(-100, -70, 2.4f);
+                Assert.True(EngineDriver.RunUntil(() => wolves.Exists(m => m.X < ServerStandIn.GameState.START_X + 5 && m.Z < ServerStandIn.GameState.START_Z + 5), 5f));
                 lock (run.Server.State) { role.Hp = 10; }
                 run.WaitFor("You have fallen.");
+                Assert.True(EngineDriver.RunUntil(() => wolves.TrueForAll(m =>
+                {
+                    Vector3 at = MonsterManager.Instance.GetMonster(m.Id).transform.localPosition;
+                    return m.X == m.HomeX && m.Z == m.HomeZ && Mathf.Abs(at.x - m.HomeX) < 1 && Mathf.Abs(at.z - m.HomeZ) < 1;
+                }), 20f));
+                EngineDriver.WallClock = false;
                 Assert.True(EngineDriver.RunUntil(() => !run.Screen().Contains("You have fallen."), 60f));
                 Assert.Equal(0u, role.Hp);
                 lock (run.Server.State) { run.Server.Tcp.ReturnDeadAt[role.Id] = System.DateTime.UtcNow; }

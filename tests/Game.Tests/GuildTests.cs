@@ -362,7 +362,8 @@ namespace Game.Tests
         }
     
         /// <summary>
-        /// J72: the HUD button rides the mount and gets off again; auto star-up runs try after try
+        /// J72: the HUD button rides the mount (the role walks faster by its speed bonus) and gets off
+        /// again (on foot again); auto star-up runs try after try
         /// while the fodder lasts, each paid in gold and fodder; an incomplete collection set is
         /// not activated.
         /// </summary>
@@ -380,14 +381,25 @@ namespace Game.Tests
                 }
                 run.EnterFromRoleList("mount1");
                 const string Mount = Hud + "/Anchor(Center)/UIMount";
+                run.WaitFor("GuideStart");
+                run.Click(Hud + "/Anchor(Center)/UIGuide/Btn_Skeep");
+                var player = UnitySingleton<PlayerManager>.Instance.GetMainPlayer();
                 // The HUD button opens the window only once the server's mount has arrived.
                 Assert.True(UnityEngine.EngineDriver.RunUntil(() => UnitySingleton<DataManager>.Instance.CurMountList.ID > 0, 30f));
                 run.Click(Hud + "/Anchor(BottomRight)/PlaneToRight/Btn_Mount");
                 Assert.True(UnityEngine.EngineDriver.RunUntil(() => UnitySingleton<PlayerManager>.Instance.GetMainPlayer().RState == RoleState.State_Mount, 10f));
                 lock (run.Server.State) Assert.True(run.Server.State.Guilds.MountOf(me.Id).Riding);
+                // Over the same 0.8 s, ridden 15 units a second (speed_4500, the window's +150%), on foot 6.
+                float x = player.transform.localPosition.x;
+                FightTests.Drag(100, 0, 0.8f);
+                float ridden = player.transform.localPosition.x - x;
                 run.Click(Hud + "/Anchor(BottomRight)/PlaneToRight/Btn_Mount");
                 Assert.True(UnityEngine.EngineDriver.RunUntil(() => UnitySingleton<PlayerManager>.Instance.GetMainPlayer().RState != RoleState.State_Mount, 10f));
                 lock (run.Server.State) Assert.False(run.Server.State.Guilds.MountOf(me.Id).Riding);
+                x = player.transform.localPosition.x;
+                FightTests.Drag(-100, 0, 0.8f);
+                float walked = x - player.transform.localPosition.x;
+                Assert.True(ridden > 11 && walked > 4 && walked < 6, ridden + " ridden, " + walked + " walked");
 
                 run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_PetInfo");
                 run.WaitFor("num  label \"3/1\"");
