@@ -349,6 +349,7 @@ namespace ServerStandIn
         public const int GUILD_HOUSE_USED = 997009;
         public const int GUILD_BOSS_FUNDS = 997011;
         public const int GUILD_BOSS_STANDS = 997012;
+        public const int GUILD_BOSS_CALLED = 997013;
 
         /// <summary>Answers MSG when it is one of this part's requests; false leaves it to the others.</summary>
         private bool HandleGuild(Session s, object msg)
@@ -1125,7 +1126,7 @@ namespace ServerStandIn
         /// <summary>
         /// The leader draws an heirloom for a member (type 1 the top contributor, 2 an online
         /// member picked at random), paid from the guild funds; the goods go into the winner's bag
-        /// and every member hears who won what. Type 3 (the window's draw shown or closed) only
+        /// and the leader hears who won what. Type 3 (the window's draw shown or closed) only
         /// asks for the count.
         /// </summary>
         private void HouseDraw(Session s, Guild g, int type)
@@ -1171,7 +1172,7 @@ namespace ServerStandIn
             {
                 Send(other, GuildBaseInfo(g, other.Role));
             }
-            SendToMembers(g, new ResGuildCharacterHouseMessage { number = g.HouseDraws, playerName = winner.Role.Name, goodsindex = goods, goodsnumber = count });
+            Send(s, new ResGuildCharacterHouseMessage { number = g.HouseDraws, playerName = winner.Role.Name, goodsindex = goods, goodsnumber = count });
         }
 
         /// <summary>
@@ -1279,9 +1280,13 @@ namespace ServerStandIn
         {
             GuildMember me = g != null ? g.Member(s.Role.Id) : null;
             int i = Array.FindIndex(GuildBook.GuildBosses, b => b.Boss == bossId);
-            if (me == null || i < 0 || me.Job != GuildMember.LEADER || s.Role.MapId != GuildBook.GUILD_MAP_BASE + g.Id
-                || g.BossesCalled.Contains(bossId))
+            if (me == null || i < 0 || me.Job != GuildMember.LEADER || s.Role.MapId != GuildBook.GUILD_MAP_BASE + g.Id)
             {
+                return;
+            }
+            if (g.BossesCalled.Contains(bossId))
+            {
+                Send(s, new ResAlertMessage { index = GUILD_BOSS_CALLED });
                 return;
             }
             if (g.Boss != null && !g.Boss.Dead)
@@ -1301,7 +1306,7 @@ namespace ServerStandIn
             SendToMembers(g, BossList(g));
         }
 
-        /// <summary>A member claims the guild buff once a day (ResGuildBuff greys the button).</summary>
+        /// <summary>A member claims the guild buff once a day (ResGuildBuff greys the button; the guild info after it keeps it claimed on the Info page).</summary>
         private void ClaimBuff(Session s, Guild g)
         {
             GuildMember me = g != null ? g.Member(s.Role.Id) : null;
@@ -1316,6 +1321,7 @@ namespace ServerStandIn
             }
             me.BuffClaimed = true;
             Send(s, new ResGuildBuffMessage());
+            Send(s, GuildBaseInfo(g, s.Role));
         }
 
         /// <summary>
@@ -1578,7 +1584,7 @@ namespace ServerStandIn
             return new GuildMemberBaseData
             {
                 playerId = r.Id, name = r.Name, level = r.Level, job = r.Job, guildJob = m.Job,
-                fight = r.Power, contribute = m.Contribute, contributeMax = m.Contribute,
+                fight = r.Power, contribute = m.Contribute, contributeMax = m.Contribute, contributegold = m.GoldToday, contributestone = m.StoneToday,
                 online = IsOnline(r), place = IsOnline(r) ? (int)r.MapModelId : 0, isjoinguildwar = GuildWars.Fighters.Contains(r.Id),
             };
         }

@@ -77,9 +77,10 @@ namespace ServerStandIn
 
     public partial class GameTcp
     {
-        /// <summary>Stand-in texts (guild.xml): only an officer may sign up, the sign-up is closed.</summary>
+        /// <summary>Stand-in texts (guild.xml): only an officer may sign up, the sign-up is closed, the guild holds that altar.</summary>
         public const int GUILD_WAR_OFFICERS_ONLY = 997301;
         public const int GUILD_WAR_SIGNUP_CLOSED = 997302;
+        public const int GUILD_WAR_ALTAR_HELD = 997304;
 
         public readonly GuildWar GuildWars = new GuildWar();
         private Timer guildWarTimer;
@@ -330,7 +331,7 @@ namespace ServerStandIn
         /// On entering the war map the client gets the war's time left (its bar's clock, which
         /// takes 30 s off what it is told), the war's snapshot (its bar), the roles the server plays
         /// there and the guild and PK mode of everyone there; the others there (who saw it come in,
-        /// GameTcp.EnterMap) learn its PK mode.
+        /// GameTcp.EnterMap) learn its PK mode and get the snapshot too (its row on their board).
         /// </summary>
         private void GuildWarOnEnterMap(Session s)
         {
@@ -341,7 +342,11 @@ namespace ServerStandIn
             }
             int left = (int)Math.Max(0, (war.Ends - DateTime.UtcNow).TotalMilliseconds);
             Send(s, new ResBattleTimerMessage { battleid = war.Id, battleModelid = GuildWar.MAP_MODEL, surplustime = left + 30000 });
-            Send(s, WarInfo(war));
+            ResBattleTradeInfoMessage info = WarInfo(war);
+            foreach (Session other in InMapLine(war.MapId, LINE))
+            {
+                Send(other, info);
+            }
             List<Role> others = InWar(war).FindAll(r => r != s.Role);
             ResRoundObjectsMessage round = new ResRoundObjectsMessage();
             round.players.AddRange(others.Where(r => war.Played.ContainsKey(r.Id)).Select(WarAttribute));
@@ -377,9 +382,14 @@ namespace ServerStandIn
             (long Id, float X, float Z) altar = Array.Find(GuildWar.Altars, x => x.Id == altarId);
             long owner;
             if (war == null || role.MapId != war.MapId || altar.Id == 0 || role.Hp == 0 || war.Claims.ContainsKey(altarId)
-                || (war.AltarOwners.TryGetValue(altarId, out owner) && owner == g.Id) || Distance(role.X, role.Z, altar.X, altar.Z) > GuildWar.ALTAR_REACH)
+                || Distance(role.X, role.Z, altar.X, altar.Z) > GuildWar.ALTAR_REACH)
             {
                 Console.WriteLine("[tcp] altar " + altarId + " cannot be claimed");
+                return;
+            }
+            if (war.AltarOwners.TryGetValue(altarId, out owner) && owner == g.Id)
+            {
+                Send(s, new ResAlertMessage { index = GUILD_WAR_ALTAR_HELD });
                 return;
             }
             war.Claims[altarId] = (role.Id, DateTime.UtcNow.AddMilliseconds(GuildWar.CLAIM_MS));

@@ -152,7 +152,7 @@ namespace Game.Tests
             }
         }
 
-        /// <summary>J66: the guild buff is claimed, a locked activity names its level, a card is drawn, a prayer is made and rewarded, the tree is watered, the leader raises the treasury; reopened, the window keeps the buff claimed.</summary>
+        /// <summary>J66: the guild buff is claimed (kept across the tabs), a locked activity names its level, a card is drawn, a prayer is made and rewarded, the tree is watered, the leader raises the treasury; reopened, the window keeps the buff claimed.</summary>
         [Fact]
         public void LeaderClaimsTheBuffAndRaisesTheTreasury()
         {
@@ -167,6 +167,11 @@ namespace Game.Tests
                 }
                 run.Click(Manage + "/TradeInfo/TradeBuff/Btn_GetBuff");
                 run.WaitFor("label  label \"Buff claimed today\"");
+                run.Click(Manage + "/BtnCheck_/2Checkbox_Member");
+                run.WaitFor("Label_Job  label \"Leader\"");
+                run.Click(Manage + "/BtnCheck_/1Checkbox_Info");
+                run.Wait(1);
+                Assert.Contains("label  label \"Buff claimed today\"", run.Screen());
                 run.Click(Manage + "/TradeInfo/TradeActivities/Panel/Gurid/ActivitiesItem2");
                 run.WaitFor("The guild opens this at level 2.");
 
@@ -247,7 +252,7 @@ namespace Game.Tests
             }
         }
 
-        /// <summary>J68: the guild shop opens at level 2 and sells for contribution; the leader draws an heirloom.</summary>
+        /// <summary>J68: the guild shop opens at level 2 and sells for contribution; another leader's heirloom draw leaves a member who never opened the house alone; the leader draws one.</summary>
         [Fact]
         public void GuildShopSellsForContributionAndTheHouseDraws()
         {
@@ -272,16 +277,36 @@ namespace Game.Tests
                 {
                     Assert.Equal(10, run.Server.State.Guilds.FindByName("Ravens").Members[0].Contribute);
                     Assert.Contains(run.RoleOf("acc1").Bag, i => i.modelId == 20101 && i.count > 3);
-                    run.Server.State.Guilds.FindByName("Ravens").Money = 5000;
+                    run.Server.State.Guilds.FindByName("Ravens").Money = 7000;
                 }
 
-                // The heirloom house: the leader draws for the top contributor (himself).
+                // The heirloom house: a draw by another leader (Bobby, a second connection) is
+                // answered to him only; this member, who never opened the house, is told the funds.
                 run.Click("MainUI/Camera/Anchor/Panel/Anchor(Center)/UIMainMenu/Btn_CloseMenu");
                 OpenGuild(run);
+                Account bob;
+                ServerStandIn.Role bobby;
+                lock (run.Server.State)
+                {
+                    bob = run.Server.State.AddAccount("bob", "pw");
+                    bob.Token = "bob-token";
+                    bobby = run.Server.State.AddRole(bob, "Bobby", 1, 1, 1);
+                    ravens.Members.Add(new GuildMember { Role = bobby, Job = GuildMember.LEADER });
+                }
+                using (var other = new BattleTests.SecondPlayer(run.Server.Tcp.Port))
+                {
+                    other.Send((int)com.game.proto.Protos_Login.ReqTokenLogin, new com.game.proto.ReqTokenLoginMessage { token = bob.Token, userID = bob.UserID, username = bob.Name });
+                    other.Send((int)com.game.proto.Protos_Login.ReqSelectPlayer, new com.game.proto.ReqSelectPlayerMessage { playerid = bobby.Id });
+                    other.Send((int)com.game.proto.Protos_Chat.ReqGuildCharacterHouse, new com.game.proto.ReqGuildCharacterHouseMessage { type = 1 });
+                    run.WaitFor("gold  label \"5000\"");
+                    run.Wait(1);
+                    Assert.Empty(UnityEngine.EngineDriver.Exceptions);
+                }
+                // The leader draws for the top contributor (himself).
                 run.Click(Manage + "/TradeInfo/TradeActivities/Panel/Gurid/ActivitiesItem5");
-                run.WaitFor("BeginLabel  label \"Distribute0/3\"");
-                run.Click(Manage + "/HumanQualityHouse/Panel/Btn_Begin");
                 run.WaitFor("BeginLabel  label \"Distribute1/3\"");
+                run.Click(Manage + "/HumanQualityHouse/Panel/Btn_Begin");
+                run.WaitFor("BeginLabel  label \"Distribute2/3\"");
                 run.WaitFor("gold  label \"3000\"");
                 lock (run.Server.State)
                 {
@@ -290,7 +315,7 @@ namespace Game.Tests
             }
         }
 
-        /// <summary>J69: the leader enters the guild territory, calls a boss for guild funds, and leaves.</summary>
+        /// <summary>J69: the leader enters the guild territory, calls a boss for guild funds (a second call is refused with its text), and leaves.</summary>
         [Fact]
         public void LeaderCallsAGuildBossInTheTerritory()
         {
@@ -325,6 +350,11 @@ namespace Game.Tests
                     Assert.Equal(30101, lions.Boss.ModelId);
                     Assert.Equal(1000, lions.Money);
                 }
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_011");
+                run.Click(Call + "/uipanel/uigrid/GuildBossItem_00");
+                run.Click(Call + "/btn_ok");
+                run.WaitFor("That boss has already been called today.");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
 
                 run.Click("MainUI/Camera/Anchor/Panel/Anchor(TopRight)/RightButtonGroup/Bnt_Group/Btn_010");
                 run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
@@ -353,6 +383,10 @@ namespace Game.Tests
                 run.WaitFor("(0/3)");
                 run.Click(Manage + "/TradeInfo/Contribute/Btn_ContributeGold");
                 run.WaitFor("gold  label \"1000\"");
+                // Reopened, the member list comes again with today's gold given.
+                run.Click(Hud + "/Anchor(Center)/UIMainMenu/Btn_CloseMenu");
+                OpenGuild(run);
+                run.WaitFor("PayGold  label \"1000\"");
                 lock (run.Server.State)
                 {
                     Assert.Equal(1000, run.Server.State.Guilds.FindByName("Lions").Money);

@@ -14,8 +14,9 @@ namespace Game.Tests
 
         // Ravens (their leader Bobby, a level-16 role the server plays) have signed up when the
         // sign-up opens (server clock): the leader of Lions signs up too, which starts the war
-        // and puts Bobby in the war map. Lions enter it and claim the altar by their entry (a tap
-        // on it: the claim's bar, then the altar's blue light of side B), the skill bar slays Bobby three times
+        // and puts Bobby in the war map. Lions enter it, see Rook of Ravens, who comes later, added
+        // to the board, and claim the altar by their entry (a tap on it: the claim's bar, then the
+        // altar's blue light of side B; a second tap is refused with its text), the skill bar slays Bobby three times
         // (he revives at his side), which wins the war: the bar counts the kills, the result
         // board shows the win and each role's kills and deaths; its button goes back.
         [Fact]
@@ -23,7 +24,8 @@ namespace Game.Tests
         {
             using (var run = new ClientRun())
             {
-                ServerStandIn.Role bobby;
+                ServerStandIn.Role bobby, rook;
+                Account rooks;
                 lock (run.Server.State)
                 {
                     bobby = run.Server.State.AddRole(run.Server.State.AddAccount("bob", "pw"), "Bobby", 1, 1, 1);
@@ -31,6 +33,10 @@ namespace Game.Tests
                     bobby.Trade.Online = true;
                     Guild ravens = run.Server.State.Guilds.Create("Ravens", bobby);
                     run.Server.Tcp.GuildWars.Enrolled.Add(ravens.Id);
+                    rooks = run.Server.State.AddAccount("rook", "pw");
+                    rooks.Token = "rook-token";
+                    rook = run.Server.State.AddRole(rooks, "Rook", 1, 1, 1);
+                    ravens.Members.Add(new GuildMember { Role = rook, Job = GuildMember.MEMBER });
                 }
                 run.EnterGame("gw1");
                 ServerStandIn.Role me = run.RoleOf("gw1");
@@ -61,6 +67,19 @@ namespace Game.Tests
                 run.WaitFor("Label1  label \"Bobby\"");
                 Assert.Equal(GuildWar.MAP_MODEL, me.MapModelId);
                 Assert.Equal((int)PkStateType.PKMODEL_GUILDMODE, me.PkState);
+                // Rook of Ravens (a second connection) comes later: he is added to the board.
+                using (var other = new BattleTests.SecondPlayer(run.Server.Tcp.Port))
+                {
+                    other.Send((int)com.game.proto.Protos_Login.ReqTokenLogin, new com.game.proto.ReqTokenLoginMessage { token = rooks.Token, userID = rooks.UserID, username = rooks.Name });
+                    other.Send((int)com.game.proto.Protos_Login.ReqSelectPlayer, new com.game.proto.ReqSelectPlayerMessage { playerid = rook.Id });
+                    other.Send((int)com.game.proto.Protos_Login.ReqLoadFinish, new com.game.proto.ReqLoadFinishMessage());
+                    other.Send((int)com.game.proto.Protos_Chat.ReqEnterGuildBattle, new com.game.proto.ReqEnterGuildBattleMessage());
+                    other.Send((int)com.game.proto.Protos_Login.ReqLoadFinish, new com.game.proto.ReqLoadFinishMessage());
+                    run.WaitFor("Label1  label \"Rook\"");
+                    run.Click(Hud + "/Anchor(Left)/TradeWar/Btn_WarInfo");
+                    run.WaitFor("name  label \"Rook\"");
+                    run.Click(Center + "/TradeWarBroad/Btn_Close");
+                }
                 run.Tap("DynamicObject/M_960002");
                 run.WaitFor("Label_Tip  label \"In progress\"");
                 Assert.True(EngineDriver.RunUntil(() => EngineDriver.FindByPath("DynamicObject/M_960002/M_jitanshuijing_01/effect_jitan/fuwen_blue").activeSelf, 60f));
@@ -68,6 +87,9 @@ namespace Game.Tests
                 {
                     Assert.Equal(run.Server.State.Guilds.Of(me.Id).Id, run.Server.Tcp.GuildWars.Battles[0].AltarOwners[960002]);
                 }
+                run.Tap("DynamicObject/M_960002");
+                run.WaitFor("Your guild already holds this altar.");
+                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
                 // Each click of the bar's first skill walks up to Bobby and strikes him.
                 for (int i = 0; i < 1000 && !run.Screen().Contains("bgsucess"); i++)
                 {
