@@ -410,22 +410,22 @@ namespace Game.Tests
                 run.WaitFor("Iron Sword");
                 run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
                 run.WaitFor("numlabel  label \"1/1\"");
-                run.Click(Menu + "/UI_Package/CheckType/Btn_MagicStone");
-                run.WaitFor("Icon_Ruby");
-                run.Click(Grid + "/Box_PackageItem0");
-                run.WaitFor("A gem that adds attack");
-                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
-                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                // A ruby from the magic stone tab, put in and confirmed.
+                void PutRuby()
+                {
+                    run.Click(Menu + "/UI_Package/CheckType/Btn_MagicStone");
+                    run.WaitFor("Icon_Ruby");
+                    run.Click(Grid + "/Box_PackageItem0");
+                    run.WaitFor("A gem that adds attack");
+                    run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                    run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                }
+                PutRuby();
                 run.WaitFor("Open a hole in this item first.");
                 run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
                 run.Click(Inlay + "/Btn_Bore");
                 run.WaitFor("numlabel  label \"0/2\"");
-                run.Click(Menu + "/UI_Package/CheckType/Btn_MagicStone");
-                run.WaitFor("Icon_Ruby");
-                run.Click(Grid + "/Box_PackageItem0");
-                run.WaitFor("A gem that adds attack");
-                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
-                run.Click("MainUI/Camera/MessageTip(Clone)/btn_OK");
+                PutRuby();
                 run.WaitFor("lable  label \"Ruby\"");
                 Assert.Contains("Icon_Ruby", Block(run, "04UIInlay/Btn_0"));
                 Assert.Equal(900, role.Money);
