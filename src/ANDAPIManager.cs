@@ -287,6 +287,7 @@ public class ANDAPIManager
         if (_www.error != null)
         {
             Helper.LogError.Invoke("请求订单号异常:"+_www.error);
+            UIManager.Instance.ShowServerWait(false);
         }
         else
         {
@@ -294,6 +295,7 @@ public class ANDAPIManager
             if (Info == null)
             {
                 Helper.LogError.Invoke("请求订单号错误:"+_www.text);
+                UIManager.Instance.ShowServerWait(false);
                 yield break;
             }
             if (Info.ContainsKey("errcode"))
