@@ -57,14 +57,15 @@ public class AchieveItem : UIController {
         label_desc.text = UnitySingleton<DataManager>.Instance.GetString(achInfo.Name);
         label_conKey.text = UnitySingleton<DataManager>.Instance.GetString(achInfo.DescID);
         // For type 10 achievements, finishNum is a bit mask. Progress is the number of set bits
-        // from 1 to AchMaxNum, and the result is written back into the shared AchInfo.
+        // from 1 to AchMaxNum, and the shared AchInfo keeps the mask.
+        int finishNum = tempMyAch.finishNum;
         if (achInfo.AchType == 10) {
-            tempMyAch.finishNum = getIntCount(tempMyAch.finishNum, 1, achInfo.AchMaxNum);
+            finishNum = getIntCount(tempMyAch.finishNum, 1, achInfo.AchMaxNum);
         }
-        if (tempMyAch.finishNum >= achInfo.AchMaxNum) {
+        if (finishNum >= achInfo.AchMaxNum) {
             label_conditions.text = "[17e317]" + UnitySingleton<DataManager>.Instance.GetString(720179) + "[-]";
         } else {
-            label_conditions.text = "[ff0000]" + tempMyAch.finishNum + " / " + achInfo.AchMaxNum + "[-]";
+            label_conditions.text = "[ff0000]" + finishNum + " / " + achInfo.AchMaxNum + "[-]";
         }
         label_rewards.text = UnitySingleton<DataManager>.Instance.GetString(achInfo.AchRewardStrID);
         setGetOrFinish();
