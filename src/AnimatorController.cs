@@ -1114,8 +1114,7 @@ public class AnimatorController : MonoBehaviour
             if ( curID > 0 && HashTranID.ContainsKey( id ) && curID == HashTranID[id])
             {
                 curID = 0;
-                // While mounted, the reset is not queued for the character animator.
-                if ( !bMount )
+                // The reset is queued for the character animator, mounted or not.
                 Enqueue( 0 );
             }
         }
