@@ -25,7 +25,7 @@ public class AssetManager : UnitySingleton<AssetManager>, IManager
     {
         string str = string.Empty;
         {
-            str = "file:///mnt/sdcard/" + TargetPath;
+            str = "file:///mnt/sdcard/" + TargetPath + name;
         }
         return str;
     }
@@ -148,7 +148,7 @@ public class AssetManager : UnitySingleton<AssetManager>, IManager
                 resources.Remove(asset);
                 return;
             }
-            if (((WWW)resources[asset]).assetBundle != null)
+            if (resources[asset] is WWW && ((WWW)resources[asset]).assetBundle != null)
             {
                 ((WWW)resources[asset]).assetBundle.Unload(false);
             }
@@ -226,7 +226,7 @@ public class AssetManager : UnitySingleton<AssetManager>, IManager
 
     public List<NeedMaterials> GetMaterials(string _name, AssetType _type)
     {
-        _name = GetTypeName(_name, _type);
+        _name = GetTypeName(_name, _type).ToLower();
         if (AssetsInfo.ContainsKey(_name))
         {
             return AssetsInfo[_name].GetNeedMaterials();
@@ -362,8 +362,7 @@ public class AssetManager : UnitySingleton<AssetManager>, IManager
                     result = PersistentRootPath + _name;
                     break;
                 case AssetPath.SDCardPath:
-                    // The name is not appended here, so SD-card paths resolve to the folder plus
-                    // ".unity3d" only.
+                    // The SD-card folder plus the name, followed by ".unity3d".
                     result = GetSDCardPath(_name);
                     break;
                 default:
