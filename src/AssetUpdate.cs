@@ -198,6 +198,7 @@ public class AssetUpdate : UIWindow {
             allAssetDown = false;
         }
         failNum = 0;
+        downNum = 0;
         for (int i = 0; i < downFailList.Count; i++) {
             StartCoroutine(_DownAsset(downFailList[i], persistentSetting, downFailList.Count));
             while (curDown > 10) {
