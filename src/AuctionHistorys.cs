@@ -82,11 +82,11 @@ public class AuctionHistorys : UIController
 
         int count = msg.logs.Count;
         int j = 0;
-        // Logs are walked from the end so the last entry lands in row 0. With 25 logs, indices 24
-        // to 20 are skipped by i < 20 and rows 0 to 19 get logs 19 down to 0.
+        // Logs are walked from the end so the last entry lands in row 0. With 25 logs, rows 0 to 19
+        // get logs 24 down to 5 and the rest are skipped by j < 20.
         for (int i = count - 1; i >= 0; i--)
         {
-            if (i < 20 && j < 20)
+            if (j < 20)
             {
                 HistoryItem hgoods = historygrid.transform.GetChild(j).GetComponent<HistoryItem>();
                 if (hgoods != null)
