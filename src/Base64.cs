@@ -46,7 +46,7 @@ public class Base64
 
     private static void convert3To4(char[] source, int sourceIndex, char[] target)
     {
-        target[0] = (char)((source[sourceIndex] >> 2));
+        target[0] = (char)(((byte)source[sourceIndex] >> 2));
         target[1] = (char)(((source[sourceIndex] & 0x3) << 4) | ((byte)source[sourceIndex + 1] >> 4));
         target[2] = (char)(((source[sourceIndex + 1] & 0xf) << 2) | ((byte)source[sourceIndex + 2] >> 6));
         target[3] = (char)(source[sourceIndex + 2] & 0x3f);
