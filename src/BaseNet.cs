@@ -350,6 +350,7 @@ public class BaseNet
 
     void ReceiveCallback(IAsyncResult ar)
     {
+        bool received = false;
         try
         {
             if (ClientSocket == null)
@@ -364,6 +365,7 @@ public class BaseNet
                 return;
             }
             int len = ClientSocket.EndReceive(ar);
+            received = true;
             if (len > 0)
             {
                 msgTotalBytes += (ulong)len;
@@ -377,13 +379,12 @@ public class BaseNet
             else
             {
                 Helper.LogError((this is GameNet) + " This ClientSocket is close.");
-                ClientSocket.EndReceive(ar);
                 ClientSocket.Close();
             }
         }
         catch (Exception e)
         {
-            if (ClientSocket != null)
+            if (ClientSocket != null && !received)
             {
                 ClientSocket.EndReceive(ar);
             }
@@ -586,12 +587,15 @@ public class BaseNet
             SocketError errorCode;
             int length = ClientSocket.EndSend(ar, out errorCode);
             msgTotalBytes += (ulong)length;
-            sendDone.Set();
             TestLog.Print("Socket Send: " + errorCode + ". send bytes: " + length);
         }
         catch (Exception e)
         {
             TestLog.Print("Exception SendCallback: " + e.Data);
+        }
+        finally
+        {
+            sendDone.Set();
         }
     }
 
