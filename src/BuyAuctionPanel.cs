@@ -114,22 +114,21 @@ public class BuyAuctionPanel : UIWindow
         Show();
 
         GoodsData data = UnitySingleton<GoodsManager>.Instance.GetGoods(good.goodindex);
-        // If the item has no goods data, fields keep their previous values, including aid and the
-        // amounts.
+        // If the item has no goods data, the icon and name keep their previous values.
         if (data != null)
         {
             goodiocn.spriteName = data.IconName;
             goodqs.spriteName = UnitySingleton<GoodsManager>.Instance.GetLevelIconName(data.Quality);
             goodname.text = data.GoodsName;
-            price.text = good.goodAuction.itemPrice.ToString();
-            // Starts at an amount of 1, so the total equals the unit price.
-            totalprice.text = (good.goodAuction.itemPrice * 1).ToString();
-            maxnumber = good.goodAuction.itemCount;
-            curnumber = 1;
-            curprice = good.goodAuction.itemPrice;
-            aid = good.ID;
-            goodnumber.value = "1";
         }
+        price.text = good.goodAuction.itemPrice.ToString();
+        // Starts at an amount of 1, so the total equals the unit price.
+        totalprice.text = (good.goodAuction.itemPrice * 1).ToString();
+        maxnumber = good.goodAuction.itemCount;
+        curnumber = 1;
+        curprice = good.goodAuction.itemPrice;
+        aid = good.ID;
+        goodnumber.value = "1";
     }
 
     void Start()
@@ -215,9 +214,9 @@ public class BuyAuctionPanel : UIWindow
     }
 
     /// <summary>
-    /// Called when the amount field is committed. A number above stock is clamped to stock; text
-    /// that is not a number resets the amount to 1. With price 30 and "5" typed the total becomes
-    /// 150.
+    /// Called when the amount field is committed. A number above stock is clamped to stock and one
+    /// below 1 is raised to 1; text that is not a number resets the amount to 1. With price 30 and
+    /// "5" typed the total becomes 150.
     /// </summary>
     public void finishchange()
     {
@@ -227,6 +226,10 @@ public class BuyAuctionPanel : UIWindow
             if (num > maxnumber)
             {
                 num = maxnumber;
+            }
+            if (num < 1)
+            {
+                num = 1;
             }
 
             goodnumber.value = num.ToString();
