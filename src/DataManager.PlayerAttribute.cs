@@ -557,7 +557,7 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
     }
     /// <summary>
     /// Unread mail (lower state) comes first. Then mail with attachments. Then the nearest deletion
-    /// time comes last. Never returns 0.
+    /// time comes last. Returns 0 for mails that tie on all three.
     /// </summary>
     private int ComPer(com.game.proto.MailItem a, com.game.proto.MailItem b)
     {
@@ -569,7 +569,7 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
         {
             if (a.accessory == b.accessory)
             {
-                return a.delTime <= b.delTime ? 1 : -1;
+                return a.delTime == b.delTime ? 0 : (a.delTime < b.delTime ? 1 : -1);
             }
             else
             {
