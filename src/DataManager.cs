@@ -1613,13 +1613,14 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
         _www = null;
         for (int i = 0; i < setinfo.sPoints.Count; i++)
         {
-            // Each row's number is stored for the FS, ZS, LS and QS skill IDs. Add throws if the
-            // same skill ID appears twice. SM is not indexed.
+            // Each row's number is stored for the FS, ZS, LS, QS and SM skill IDs. Add throws if the
+            // same skill ID appears twice.
             SkillPointInfo.Add(i, setinfo.sPoints[i]);
             skillPoint.Add(setinfo.sPoints[i].FS, i);
             skillPoint.Add(setinfo.sPoints[i].ZS, i);
             skillPoint.Add(setinfo.sPoints[i].LS, i);
             skillPoint.Add(setinfo.sPoints[i].QS, i);
+            skillPoint.Add(setinfo.sPoints[i].SM, i);
         }
         setinfo = null;
 
