@@ -90,10 +90,15 @@ public class DayGift : UIWindow
 	{
 		Show ();
 
-		// This clears the reward ids from the previous open so that slots unused this time hold 0.
+		// This clears the reward ids and slot contents from the previous open so that slots unused
+		// this time hold 0 and show nothing.
 		for(int i = 0;i<indexlist.Length;i++)
 		{
 			indexlist[i] = 0;
+			goodlist[i].FindChild("Icon").GetComponent<UISprite>().spriteName = "";
+			goodlist[i].FindChild("levelIcon").GetComponent<UISprite>().spriteName = "";
+			goodlist[i].FindChild("NumLabel").GetComponent<UILabel>().text = "";
+			goodlist[i].name = "Goods";
 		}
         Chargemoney item = new Chargemoney();
         // Only the first entry of the table row is used, because of the break. The table is
@@ -306,8 +311,7 @@ public class DayGift : UIWindow
 		if(name.StartsWith("Goods"))
 		{
 			// Skipping 5 characters removes the "Goods" prefix. For example, "Goods1203" gives
-			// 1203. Slots not yet renamed, such as "Goods2", parse to small numbers, which go to
-			// GetGoods.
+			// 1203. Empty slots are named "Goods" and parse to nothing.
 			string idstr = name.Substring(5);
 			int id = 0;
 			
