@@ -228,8 +228,8 @@ public class EffectManager : UnitySingleton<EffectManager>, IManager
     }
     /// <summary>
     /// Each server id is played at most once; a repeat id while the first is still mapped is
-    /// ignored. Here the parameter effectIndex is the config id, while _PlayEffect still uses the
-    /// field counter.
+    /// ignored. Here the parameter effectIndex is the config id; the effect's own index is the
+    /// field counter, as in _PlayEffect.
     /// </summary>
     public IEnumerator PlayerServerEffect(long effectID,int transferID,int effectIndex, Vector3 Point, float lastT, bool loop,  Quaternion quat, string sound, float DelayTime, float fScale,bool bTran)
     {
@@ -251,7 +251,7 @@ public class EffectManager : UnitySingleton<EffectManager>, IManager
 
             Effect obj = GetEffects(EffectName);
 
-            obj.SetEffectData(effectIndex, Point, effectIndex, lastT, loop);
+            obj.SetEffectData(effectIndex, Point, this.effectIndex, lastT, loop);
             obj.transform.localRotation = quat;
             obj.transform.localScale = Vector3.one * fScale;
 
