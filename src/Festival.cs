@@ -107,8 +107,8 @@ public class Festival : UIWindow
             FestivalItem temp = DataManager.Instance.FestivalInfos[0];
             m_id = temp.Id;
             m_NeedGoodsID = GetNeedGoods(temp.GoodsDemand);
-            // No more than m_Num icons are set. GetNeedGoods returns null for an empty demand
-            // string, and the Length check would then throw.
+            // No more than m_Num icons are set. GetNeedGoods returns an empty array for an empty
+            // demand string.
             for (int i = 0; i < m_NeedGoodsID.Length; i++)
             {
                 if (i >= m_Num)
@@ -144,9 +144,13 @@ public class Festival : UIWindow
 
     private void UpdateNums()
     {
-        // This loop has no m_Num bound, so more than four demanded goods would index past m_Nums.
+        // No more than m_Num counts are set, matching the size of m_Nums.
         for (int i = 0; i < m_NeedGoodsID.Length; i++)
         {
+            if (i >= m_Num)
+            {
+                break;
+            }
             int curnum = PlayerManager.Instance.GetMainPlayer().GetGoodsNum(m_NeedGoodsID[i]);
             // A single unit of each demanded item is enough. The count turns red at 0 and green
             // from 1 upward.
@@ -186,7 +190,7 @@ public class Festival : UIWindow
     {
         if (str.Equals(string.Empty))
         {
-            return null;
+            return new int[0];
         }
         int[] temp;
         string[] temp1 = str.Split(',');
@@ -206,7 +210,7 @@ public class Festival : UIWindow
     {
         if (str.Equals(string.Empty))
         {
-            return null;
+            return new Dictionary<int, int>();
         }
         Dictionary<int, int> temp = new Dictionary<int, int>();
         string[] temp1 = str.Split(';');
