@@ -160,8 +160,8 @@ public class FiveStartsGoodCompent: UIWindow
             }
             loadImgNum++;
         }
-        // This line indexes by class without a bounds check, so every class needs an entry.
-        count1 = item.ShowNormalRewardList[occupation].Count;
+        // The class list is read only when the class index is inside the list.
+        count1 = occupation < item.ShowNormalRewardList.Count ? item.ShowNormalRewardList[occupation].Count : 0;
         for (int j = 0; j < count1; j++)
         {
             if (loadImgNum < goodsNumbertemp)
