@@ -578,6 +578,7 @@ public class GameApp : UnitySingleton<GameApp>, IManager
         yield return StartCoroutine("LoadGameConfigure");
         if (bUpdate())
         {
+            btimestart = false;
             UIGameStart.Instance.ShowVesionTip(Gameconfigure.RUrl.DUrl);
             yield break;
         }
