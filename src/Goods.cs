@@ -426,17 +426,16 @@ public class Goods
             return 0;
     }
     /// <summary>
-    /// Reads the hole contents from Addons (flag 1). HaveInlay and GetAttackValue read them from
-    /// StoneAttribute (flag 3) instead.
+    /// Reads the hole contents from StoneAttribute (flag 3), as HaveInlay and GetAttackValue do.
     /// </summary>
     public int GetInlayEffect()
     {
         int[] inlay = new int[5];
-        inlay[0] = GetAddValue(EGOODS_ADDON_PRO.EGAP_INLAY_HOLE_1);
-        inlay[1] = GetAddValue(EGOODS_ADDON_PRO.EGAP_INLAY_HOLE_2);
-        inlay[2] = GetAddValue(EGOODS_ADDON_PRO.EGAP_INLAY_HOLE_3);
-        inlay[3] = GetAddValue(EGOODS_ADDON_PRO.EGAP_INLAY_HOLE_4);
-        inlay[4] = GetAddValue(EGOODS_ADDON_PRO.EGAP_INLAY_HOLE_5);
+        inlay[0] = GetAddValue(EGOODS_ADDON_PRO.EGAP_INLAY_HOLE_1, 3);
+        inlay[1] = GetAddValue(EGOODS_ADDON_PRO.EGAP_INLAY_HOLE_2, 3);
+        inlay[2] = GetAddValue(EGOODS_ADDON_PRO.EGAP_INLAY_HOLE_3, 3);
+        inlay[3] = GetAddValue(EGOODS_ADDON_PRO.EGAP_INLAY_HOLE_4, 3);
+        inlay[4] = GetAddValue(EGOODS_ADDON_PRO.EGAP_INLAY_HOLE_5, 3);
         return GetInlayEffectLV(inlay);
     }
     /// <summary>
