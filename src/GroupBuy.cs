@@ -430,7 +430,7 @@ public class GroupBuy : UIWindow
                     // A later tier overwrites an earlier one, so Makebuyag ends as the price of
                     // the last tier in list order whose buyer count the total has reached. It
                     // stays 0 when no tier is reached.
-                    if (item.totaltimes >= item.person[i])
+                    if (item.person[i] > 0 && item.totaltimes >= item.person[i])
                     {
                         Makebuyag = item.groupprice[i];
                     }
