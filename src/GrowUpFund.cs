@@ -121,13 +121,17 @@ public class GrowUpFund : UIWindow
         }
 
         //生成空格子
-        if (grid.transform.childCount == 0)
+        size = 0;
+        foreach (int key in itemlistdata.Keys)
+        {
+            size += itemlistdata[key].Count;
+        }
+        if (grid.transform.childCount < size)
         {
             
-            // Slots are created only when the grid has no children, so reopening reuses the slots
-            // from the first open. If a later row has more rewards than that, the extra rewards
-            // get no slot because ii is capped by childCount.
-            for (int i = 0; i < size; i++)
+            // Slots from earlier opens are reused, and only the missing ones are created so that
+            // every reward gets a slot.
+            for (int i = grid.transform.childCount; i < size; i++)
             {
                 GameObject obj = Instantiate(this.item.gameObject) as GameObject;
 
@@ -231,14 +235,23 @@ public class GrowUpFund : UIWindow
                             }
                         }
 
-                        // Keyed by level, so a second reward at the same level makes Add throw
-                        // ArgumentException. Every level must therefore have at most one reward.
-                        itemlist.Add(grow.level, grow);
+                        // Keyed by slot index, so several rewards at the same level each keep
+                        // their own entry.
+                        itemlist.Add(ii, grow);
 
                     }
                     ii++;
                 }
                
+            }
+        }
+
+        for (int k = ii; k < grid.transform.childCount; k++)
+        {
+            Transform spare = grid.transform.FindChild((k < 10 ? "item0" : "item") + k);
+            if (spare != null)
+            {
+                spare.gameObject.SetActive(false);
             }
         }
 
