@@ -191,11 +191,16 @@ public class GrowUpFundXM : UIWindow
         {
             return;
         }
-        // Rows are cloned only on first use; later tiers reuse them, so a tier with more levels
-        // than the first gets no extra rows.
-        if (grid.transform.childCount == 0)
+        // Rows from earlier tiers are reused, and only the missing ones are cloned so that every
+        // reward gets a row.
+        tli = 0;
+        foreach (int key in tRewardlist.Keys)
         {
-			for (int i = 0; i < tli; i++)
+            tli += tRewardlist[key].Count;
+        }
+        if (grid.transform.childCount < tli)
+        {
+			for (int i = grid.transform.childCount; i < tli; i++)
             {
                 GameObject gameObject = Instantiate(item.gameObject) as GameObject;
                 gameObject.transform.parent = grid.transform;
@@ -240,8 +245,8 @@ public class GrowUpFundXM : UIWindow
 					    {
 						    GrowUpItem gItem = new GrowUpItem();
 						    gItem.obj = tran;
-							// Level is used as the itemlist key; a second reward at the same level
-							// makes Add throw on the duplicate key.
+							// Level is stored on the item; itemlist is keyed by row index so
+							// several rewards at one level each get an entry.
 							gItem.level = tIndex;
 							gItem.index = tRewardlist[tIndex][j].rewardModelId;
 							gItem.num = tRewardlist[tIndex][j].rewardNum;
@@ -293,11 +298,19 @@ public class GrowUpFundXM : UIWindow
 									tran.FindChild ("Statelabel").GetComponent<UILabel> ().color = Color.white;
 								}
 						  	}
-							itemlist.Add(gItem.level,gItem);
+							itemlist.Add(indexitem,gItem);
                         }
                         indexitem++;
                     }
 				}
+        }
+        for (int k = indexitem; k < grid.transform.childCount; k++)
+        {
+            Transform spare = grid.transform.FindChild((k < 10 ? "item0" : "item") + k);
+            if (spare != null)
+            {
+                spare.gameObject.SetActive(false);
+            }
         }
         // Lets UIGrid lay out the newly shown rows on its next update.
         grid.repositionNow = true;
