@@ -369,5 +369,7 @@ public class HUDText : MonoBehaviour
     public void ClearAll()
     {
         OnDisable();
+        for (int i = mList.Count; i > 0; )
+            Delete(mList[--i]);
     }
 }
