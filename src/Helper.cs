@@ -185,7 +185,7 @@ public class Helper : MySingleton<Helper>
         {
             flag = false;
             flag2 = false;
-            if (actiOCTimeDatas[i].OpenTime.Year == -1 || (long)actiOCTimeDatas[i].OpenTime.Year == (long)((ulong)((uint)(uTCTimeNow.Year + 1969))))
+            if (actiOCTimeDatas[i].OpenTime.Year == -1 || (long)actiOCTimeDatas[i].OpenTime.Year == (long)((ulong)((uint)uTCTimeNow.Year)))
             {
                 if (actiOCTimeDatas[i].OpenTime.Month == -1 || (long)actiOCTimeDatas[i].OpenTime.Month == (long)((ulong)((uint)uTCTimeNow.Month)))
                 {
@@ -216,13 +216,13 @@ public class Helper : MySingleton<Helper>
                     flag = true;
                 }
             }
-            else if ((long)actiOCTimeDatas[i].OpenTime.Year < (long)((ulong)((uint)(uTCTimeNow.Year + 1969))))
+            else if ((long)actiOCTimeDatas[i].OpenTime.Year < (long)((ulong)((uint)uTCTimeNow.Year)))
             {
                 flag = true;
             }
             if (flag)
             {
-                if (actiOCTimeDatas[i].CloseTime.Year == -1 || (long)actiOCTimeDatas[i].CloseTime.Year == (long)((ulong)((uint)(uTCTimeNow.Year + 1969))))
+                if (actiOCTimeDatas[i].CloseTime.Year == -1 || (long)actiOCTimeDatas[i].CloseTime.Year == (long)((ulong)((uint)uTCTimeNow.Year)))
                 {
                     if (actiOCTimeDatas[i].CloseTime.Month == -1 || (long)actiOCTimeDatas[i].CloseTime.Month == (long)((ulong)((uint)uTCTimeNow.Month)))
                     {
@@ -254,7 +254,7 @@ public class Helper : MySingleton<Helper>
                         return flag && flag2;
                     }
                 }
-                else if ((long)actiOCTimeDatas[i].CloseTime.Year > (long)((ulong)((uint)(uTCTimeNow.Year + 1969))))
+                else if ((long)actiOCTimeDatas[i].CloseTime.Year > (long)((ulong)((uint)uTCTimeNow.Year)))
                 {
                     flag2 = true;
                     return flag && flag2;
@@ -2086,6 +2086,7 @@ public class Helper : MySingleton<Helper>
                 if (array4.Length < 2)
                 {
                     Helper.LogError.Invoke("错误:" + array2[j]);
+                    continue;
                 }
                 rewardData.rewardModelId = array4[0];
                 rewardData.rewardNum = array4[1];
@@ -2705,7 +2706,7 @@ public class Helper : MySingleton<Helper>
                     {
                         Helper.LogError.Invoke("任务信息转换错误 Index  " + array2[0]);
                     }
-                    if (!int.TryParse(array2[0], out questTraget.Index))
+                    if (!int.TryParse(array2[1], out questTraget.Index))
                     {
                         Helper.LogError.Invoke(string.Concat(new string[]
                         {
@@ -2958,7 +2959,7 @@ public class Helper : MySingleton<Helper>
         }
         string[] array = null;
         int num = str.IndexOf(';');
-        if (num == 0)
+        if (num == -1)
         {
             array = str.Split(new char[]
             {
@@ -3626,7 +3627,16 @@ public class Helper : MySingleton<Helper>
                 else if (input.IndexOf("-") == -1)
                 {
                     int num = 0;
-                    if (int.TryParse(input, out num))
+                    if (j == 4 && input.IndexOf(":") != -1)
+                    {
+                        int[] array7 = Helper.StringsToInts(input.Split(new char[]
+                        {
+                            ':'
+                        }));
+                        this.SetTimeValue(4, array7[0], array7[0], ref result);
+                        this.SetTimeValue(5, array7[1], array7[1], ref result);
+                    }
+                    else if (int.TryParse(input, out num))
                     {
                         this.SetTimeValue(j, num, num, ref result);
                     }
@@ -4210,6 +4220,10 @@ public class Helper : MySingleton<Helper>
 
     public string ShowActivityTime(List<ActivityOpenCloseTime> atime, bool onlyday)
     {
+        if (atime.Count == 0)
+        {
+            return string.Empty;
+        }
         if (atime.Count == 1)
         {
             if (atime[0].OpenTime.Week != -1)
