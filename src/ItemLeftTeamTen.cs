@@ -58,8 +58,8 @@ public class ItemLeftTeamTen : MonoBehaviour
     //销毁，更新的时候都会销毁
     public void DestoryMe()
     {
-        // Only this component is destroyed, not its GameObject.
-        GameObject.Destroy(this);
+        // The whole item GameObject is destroyed, not just this component.
+        GameObject.Destroy(gameObject);
 
 
     }
