@@ -265,6 +265,7 @@ public class Item_PackageBox : MonoBehaviour
 			// LevelShow reads GoodsBaseInfo without a null check, so it is only safe inside this
 			// branch.
 			LevelShow();
+			ShowJing();
             SetCDTime();
             int tempLevel;
 
@@ -485,7 +486,7 @@ public class Item_PackageBox : MonoBehaviour
 	/// <param name="cdtype"></param>
 	public void SetCoolTimeByType(long usetime, int cdtype)
 	{
-		if(goodsItem == null)
+		if(goodsItem == null || goodsItem.GoodsBaseInfo == null)
 		{
 			return;
 		}
