@@ -113,11 +113,12 @@ public class Item_Skill : MonoBehaviour
         InitCompnent();
         sprIcon.gameObject.SetActive(true);
 
-        // An empty slot, id or level of zero or less, hides the icon and keeps the previous
+        // An empty slot, id or level of zero or less, hides the icon and drops the previous
         // skillInfo.
         if (ski == null || ski.skillID <= 0 || ski.skillLv <= 0)
         {
             sprIcon.gameObject.SetActive(false);
+            skillInfo = null;
             return;
         }
 
