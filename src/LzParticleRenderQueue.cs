@@ -38,6 +38,8 @@ public class LzParticleRenderQueue : MonoBehaviour {
             foreach (Transform tran in this.transform.GetComponentsInChildren<Transform>()) {
                 trans.Add(tran);
             }
+        } else {
+            trans.Add(this.transform);
         }
 
         int l = trans.Count;
