@@ -146,9 +146,8 @@ public class Monster : Role
             }
            
             UnitySingleton<BuffManager>.Instance.AddBuff(this,nbuff);
-            // Baseinfo is used here without a null check, although other code handles a null
-            // Baseinfo; any buff on a creature with no static data would throw here.
-            if (Baseinfo.BirthActionTime != 0)
+            // The birth action check is skipped for a creature with no static data.
+            if (Baseinfo != null && Baseinfo.BirthActionTime != 0)
             {//播放出生动作
                 BuffData buffdata = UnitySingleton<DataManager>.Instance.GetBuffDataByLv(nbuff.ModelID, nbuff.Level);
                 // Birth effect plays only for a birth buff whose end time is still ahead of server
@@ -256,6 +255,8 @@ public class Monster : Role
         bAutoMove = true;
         endPoint = tragetpos;
         bUpdatePos = false;
+        PathPoint = null;
+        NextPath = 0;
     }
     /// <summary>
     /// 怪物按照路径点走
@@ -468,7 +469,7 @@ public class Monster : Role
 
     public IEnumerator SetBirthActionTime()
     {
-        if (Baseinfo.BirthActionTime == 0 || !bCanPlayBirth&&ID>1000)
+        if (Baseinfo == null || Baseinfo.BirthActionTime == 0 || !bCanPlayBirth&&ID>1000)
             yield break;
         BBirthActhion = true;
         PlayAction(3002);
@@ -516,9 +517,9 @@ public class Monster : Role
 
     public void SetMonsterOwner(string ownerName,long ownerID)
     {
-        // Baseinfo must be set before this is called. An empty owner name clears the title after
-        // any formatted title is set.
-        if (Baseinfo.ClientType == 2)
+        // A creature with no static data gets no formatted title. An empty owner name clears the
+        // title after any formatted title is set.
+        if (Baseinfo != null && Baseinfo.ClientType == 2)
         {
             UpdateTittleShow(string.Format(UnitySingleton<DataManager>.Instance.GetString(720279), ownerName));
         }
