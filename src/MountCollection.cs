@@ -155,6 +155,7 @@ public class MountCollection : UIWindow
                         g.SetActive(true);
                     }
                 }
+                _UIGrid.repositionNow = true;
             }
         }
     }
