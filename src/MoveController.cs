@@ -106,17 +106,19 @@ public class MoveController : MonoBehaviour
 			}
 		}
 		// The main player with bUpdatePos set gets no downward pull.
+		Vector3 step = moveDir;
 		if (bHaveDown)
 		{
-			moveDir += Vector3.down * 100f;
+			step += Vector3.down * 100f;
 		}
 		// Example: Speed 6000 with a unit direction moves 0.12 per fixed step.
-		moveDir = moveDir * 0.12f * (role.Speed / 6000f);
-		characterController.Move(moveDir);
+		step = step * 0.12f * (role.Speed / 6000f);
+		characterController.Move(step);
 	}
 
 	public void FixedUpdate()
 	{
+		UpdatePos();
 		if (MoveState)
 		{
 			Move();
