@@ -33,7 +33,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
     {
         com.game.proto.ReqOutZoneMessage data = new com.game.proto.ReqOutZoneMessage();
 
-        GetGameNet().Send(ProtobufSerializer.GetInstance().ProtobufSerToBytes<com.game.proto.ReqEnterZoneMessage>(data, (int)data.msgID));
+        GetGameNet().Send(ProtobufSerializer.GetInstance().ProtobufSerToBytes<com.game.proto.ReqOutZoneMessage>(data, (int)data.msgID));
     }
 
     //-------------------Zone
