@@ -316,12 +316,12 @@ public partial class NetManager : UnitySingleton<NetManager>,IManager
             Player player = UnitySingleton<PlayerManager>.Instance.GetPlayer(message.infolist[i].playerid);
             if (player == null)
             {
-                return;
+                continue;
             }
 
             if (player.myTrade == null)
             {
-                return;
+                continue;
             }
             if (player != null)
             {
@@ -618,8 +618,11 @@ public partial class NetManager : UnitySingleton<NetManager>,IManager
         UnitySingleton<DataManager>.Instance.MyTradeInfo.notice = message.baseInfo.guildNotice;
         UnitySingleton<DataManager>.Instance.MyTradeInfo.money = message.baseInfo.moneyValue;
         UnitySingleton<DataManager>.Instance.MyTradeInfo.Contributestone = message.baseInfo.goldValue;
-        int buildLv = message.baseInfo.Building[0].BuildingCurLv;
-        UnitySingleton<UIManager>.Instance.SendBuildLv(buildLv);
+        if (message.baseInfo.Building.Count != 0)
+        {
+            int buildLv = message.baseInfo.Building[0].BuildingCurLv;
+            UnitySingleton<UIManager>.Instance.SendBuildLv(buildLv);
+        }
         TestLog.LogError("是否在参加工会战");
         // Only the value 1 counts as signed up for the war.
         if (message.baseInfo.joinTradeWar == 1)
