@@ -633,7 +633,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
 		com.game.proto.ReqCollectHorseMessage message = new com.game.proto.ReqCollectHorseMessage();
 		message.collectID = id;
 		UnitySingleton<NetManager>.Instance.GetGameNet ().Send (
-			ProtobufSerializer.GetInstance ().ProtobufSerToBytes<com.game.proto.ReqSetpositionMessage> (message, (int)message.msgID));
+			ProtobufSerializer.GetInstance ().ProtobufSerToBytes<com.game.proto.ReqCollectHorseMessage> (message, (int)message.msgID));
 		Helper.LogError.Invoke ("请求该id组合激活");
 	}
 
@@ -645,10 +645,9 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
 		// again by the matching pass below.
 		int Count = MountCollectList.Count;
 		for (int i = 0; i < num; i++) {
-			// New entries are appended only while the local list is shorter than the reply. Once
-			// it is at least as long, each reply entry is matched to an existing entry by collect
-			// id instead.
-			if (Count == 0 || Count < num) {
+			// A reply entry is appended only when no existing entry has its collect id. Otherwise
+			// it is matched to the existing entry by collect id instead.
+			if (!MountCollectList.Take (Count).Any (c => c.q_id == res.collectList [i].collectID)) {
 				MountCollectionItem mSCItem = new MountCollectionItem();
 				mSCItem.q_id=res.collectList[i].collectID;
 				int num1 = res.collectList [i].infos.Count;
@@ -669,7 +668,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
 
 				MountCollectList.Add (mSCItem);
 			}
-			if(Count >= num)
+			if(Count > 0)
 			{
 				for (int n = 0; n < Count; n++) {
 					if (MountCollectList [n].q_id == res.collectList [i].collectID) {
