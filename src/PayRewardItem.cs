@@ -148,7 +148,7 @@ public class PayRewardItem : UIController
         }
         // List 0 holds rewards common to all occupations and is shown first; the occupation's own
         // list follows in the remaining slots.
-        if (byOccupation < item.ShowNormalRewardList.Count)
+        if (item.ShowNormalRewardList.Count > 0)
         {
             num2 = item.ShowNormalRewardList[0].Count;
         }
@@ -159,9 +159,8 @@ public class PayRewardItem : UIController
             SetReward(num, item.ShowNormalRewardList[0][j].rewardModelId, item.ShowNormalRewardList[0][j].rewardNum);
             num++;
         }
-        // This index is not range-checked, so an occupation id at or past the list count throws
-        // here and the description below is never set.
-        num2 = item.ShowNormalRewardList[byOccupation].Count;
+        // An occupation id at or past the list count adds no occupation rewards.
+        num2 = (byOccupation < item.ShowNormalRewardList.Count) ? item.ShowNormalRewardList[byOccupation].Count : 0;
         for (int k = 0; k < num2; k++)
         {
             SetReward(num, item.ShowNormalRewardList[byOccupation][k].rewardModelId, item.ShowNormalRewardList[byOccupation][k].rewardNum);
