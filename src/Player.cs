@@ -4259,7 +4259,7 @@ public partial class Player : Role
             {
                 continue;
             }
-            int skillLv = info.skillID + 1;
+            int skillLv = info.skillLv + 1;
             if (UnitySingleton<DataManager>.Instance.GetSkillLvNumByID(info.skillID) >= skillLv && model.NeedGradeLv <= byLevel && model.CostGold <= pMoney && model.NeedNg <= LifeExp)//技能升级
             {
                 UnitySingleton<UIManager>.Instance.CanUpSkillID = info.skillID;
