@@ -69,10 +69,10 @@ public class PlayerController : BaseController
 		Vector3 movement = moveDirection * moveSpeed + new Vector3 (0, verticalSpeed,0);
 		movement *= Time.deltaTime;
 		
-		// flags is never assigned from Move, so grounded stays false and the grounded branch of
-		// ApplyGravity is not reached.
+		// flags is assigned from Move, so grounded is true when the controller touches ground
+		// below.
 		CollisionFlags flags = 0;
-        controller.Move(movement);
+        flags = controller.Move(movement);
 
 		
 		grounded = ((flags & CollisionFlags.CollidedBelow) != 0);
