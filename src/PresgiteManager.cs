@@ -211,11 +211,10 @@ public class PresgiteManager : UIWindow
             // Clones are only created after FirstIncrete has run once.
             if (FirstInsta == true)
             {
-                // Counts down while clones are parented, because childCount grows each pass; with
-                // 2 children and 5 characters, passes run at 3 < 5, 4 < 5 and stop at 5 < 5,
-                // giving 3 clones. The list is indexed from 0, so the clones take the names of the
-                // first characters, not the missing ones.
-                for (int l = 0; l < nobj.mitem.NpcList.Count - GridTable.transform.childCount; l++)
+                // The child count is read once before cloning, because childCount grows as clones
+                // are parented; clones take the characters from that index onwards.
+                int start = GridTable.transform.childCount;
+                for (int l = start; l < nobj.mitem.NpcList.Count; l++)
                 {
                     if (WayBtn != null)
                     {
