@@ -255,7 +255,7 @@ public class Quest
                     str = UnitySingleton<GoodsManager>.Instance.GetGoods(bin.taskAttribute.permise[i].model).GoodsName;  
                 }
             }
-            else if (m_ntaskType == ETaskType.Quest_CheckObject)
+            else if (m_ntaskType == ETaskType.Quest_CheckObject || m_ntaskType == ETaskType.Quest_GetObject)
             {
                 if (UnitySingleton<GoodsManager>.Instance.GetGoods(bin.taskAttribute.permise[i].model) != null)
                 {
@@ -404,8 +404,8 @@ public class Quest
         }
 
         List<QuestTraget> daishaquest = new List<QuestTraget>();
-        // The count is taken before entries with DescIndex 0 are removed, so the loop below can go
-        // past the shortened list and throw when any entry was removed.
+        // The count is taken again after entries with DescIndex 0 are removed, so the loop below
+        // stays within the shortened list.
         int daishacount = 0;
         if (type == 1 || type == 2)
         {
@@ -461,6 +461,7 @@ public class Quest
         {
             return false;
         }
+        daishacount = daishaquest.Count;
 
         //卡任务的主要问题，因为理解本意不够，里面有坑
 		for (int i=0;i<daishacount;i++)
@@ -629,8 +630,7 @@ public class CQuestCompletePay
         List<QuestTraget> temp = new List<QuestTraget>();
         CQuestCompletePay rtn = new CQuestCompletePay();
         // The reward table is read for the main player's occupation, or for the manager's stored
-        // occupation while no main player exists; a missing occupation key throws from the
-        // dictionary indexer.
+        // occupation while no main player exists; a missing occupation key gives no rewards.
         int owneroccu = 0;
         if (UnitySingleton<PlayerManager>.Instance.GetMainPlayer() == null)
         {
@@ -641,7 +641,7 @@ public class CQuestCompletePay
             owneroccu= UnitySingleton<PlayerManager>.Instance.GetMainPlayer().byOccupation;
         }
 
-        if (tempDic[owneroccu] != null)
+        if (tempDic.ContainsKey(owneroccu) && tempDic[owneroccu] != null)
         {
             for (int i = 0; i < tempDic[owneroccu].Count; i++)
             {
