@@ -713,11 +713,16 @@ public class Role : ShapObject
     }
 
     /// <summary>
-    /// This overload has no null check on the skill, unlike the one that takes a target ID.
+    /// This overload checks the skill for null, like the one that takes a target ID.
     /// </summary>
     public void PlaySkill(int skillID, int lv, Vector3 targetPos)
     {
         SkillModel skill = DataManager.Instance.GetSkillByID(skillID, lv);
+        if (skill == null)
+        {
+            Helper.LogError("技能空ID:" + skillID + "等级:" + lv);
+            return;
+        }
         bool playEff = false;
 
         if (Type == BaseObject.OBJECT_TYPE.NTYPE_PLAYER)
@@ -1252,9 +1257,8 @@ public class Role : ShapObject
                     skillindex = 0;
                 }
                 skillActionIndex = skillindex;
-                // This cast to Player has no type check, so a multi-action skill cast at a
-                // position by a monster would throw.
-                if (((Player)this).byOccupation == 1)
+                // The cast to Player is made only after the type check, so monsters skip this.
+                if (Type == BaseObject.OBJECT_TYPE.NTYPE_PLAYER && ((Player)this).byOccupation == 1)
                 {
                     if (IsMain || SceneManager.Instance.InFightShow)
                     {
