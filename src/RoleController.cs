@@ -38,11 +38,11 @@ public class RoleController : MonoBehaviour
 		if(!moveDir.Equals(Vector3.zero)){
 			transform.rotation = Quaternion.LookRotation(moveDir);//让物体朝向运动的方向
 		}
-		// Adds a large constant downward push each frame to keep the controller on the ground.
+		// Adds a large constant downward push to keep the controller on the ground.
 		moveDir += Vector3.down * 100;
-		// This is a fixed per-frame step that is not scaled by deltaTime, so movement speed
-		// depends on the frame rate.
-		characterController.Move((moveDir)* 0.09f);
+		// The step is scaled by deltaTime, so movement speed does not depend on the frame rate;
+		// 2.7 a second is the old 0.09 a frame at the game's 30 frames a second.
+		characterController.Move((moveDir)* 2.7f * Time.deltaTime);
 	}
 	
 }
