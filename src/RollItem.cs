@@ -77,7 +77,7 @@ public class RollItem : UIController
         goodKuang.spriteName = UnitySingleton<GoodsManager>.Instance.GetLevelIconName(good.GoodsBaseInfo.Quality);
         //是否可以使用的
         canuseSpr.gameObject.SetActive(false);
-        if (good.GoodsBaseInfo.OccLimit != UnitySingleton<PlayerManager>.Instance.GetMainPlayer().byOccupation || good.GoodsBaseInfo.OccLimit!=0)
+        if (good.GoodsBaseInfo.OccLimit != UnitySingleton<PlayerManager>.Instance.GetMainPlayer().byOccupation && good.GoodsBaseInfo.OccLimit!=0)
         {
             canuseSpr.gameObject.SetActive(true);
         }
