@@ -91,15 +91,14 @@ public class SceneInfo
 	
 	public int GetI(Vector3 pos)
 	{
-		// No division by guidSize, so the index matches GetPosX only when the grid size is 1.
-		return Helper.DoubleToInt((pos.x - topLeft.x));
+		// Divides by guidSize so the index matches GetPosX for any grid size.
+		return Helper.DoubleToInt((pos.x - topLeft.x) / guidSize);
 	}
 
 	public int GetJ(Vector3 pos)
 	{
-		// Uses pos.z - topLeft.z unnegated, while GetPosZ places row j at -j; the two agree only
-		// at j = 0.
-		return Helper.DoubleToInt((pos.z - topLeft.z));
+		// Uses topLeft.z - pos.z, matching GetPosZ which places row j at -j.
+		return Helper.DoubleToInt((topLeft.z - pos.z) / guidSize);
 	}
 
 	/// <summary>
