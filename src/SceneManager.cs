@@ -360,6 +360,7 @@ public class SceneManager : UnitySingleton<SceneManager>, IManager
         else
         {
             Helper.LogError("Not found this mapinfo: nMapResID="+msgScene.MapModelID);
+            isLoadingScene = false;
         }
     }
 
@@ -498,6 +499,8 @@ public class SceneManager : UnitySingleton<SceneManager>, IManager
             if (map_www.error != null)
             {
                 Helper.LogError(map_www.error);    //输出错误信息
+                if (isRealScene)
+                    isLoadingScene = false;
                 yield break;
             }
             AssetBundle bundle = map_www.assetBundle;
