@@ -54,7 +54,7 @@ public class SoundManager : UnitySingleton<SoundManager>, IManager
 		AudioSource[] soundlist = objCamera.GetComponents<AudioSource>();
 		for(int i = 0;i < soundlist.Length;++i)
 		{
-			if(soundlist[i] != null && soundlist[i].name.Equals(soundname) )
+			if(soundlist[i] != null && soundlist[i].clip != null && soundlist[i].clip.name.Equals(soundname) )
 			{
 				if(soundlist[i].isPlaying)
 				{
