@@ -176,13 +176,13 @@ public class SpritLabel : MonoBehaviour {
                     if ((IconIndexList[IconsIndex] - fronindex + 1) < strs[i].Length)
                     {
                         // The two-char placeholder becomes six spaces to leave room for the icon,
-                        // so later positions shift by 3.
+                        // so later positions shift by 4.
                         strs[i] = strs[i].Remove(IconIndexList[IconsIndex] - fronindex, 2);
                         strs[i] = strs[i].Insert((IconIndexList[IconsIndex] - fronindex), "      ");
 
                         for (int j = IconsIndex + 1; j < IconIndexList.Count; j++)
                         {
-                            IconIndexList[j] += 3;
+                            IconIndexList[j] += 4;
                         }
                     }
                     else
