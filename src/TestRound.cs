@@ -143,10 +143,11 @@ public class TestRound : MonoBehaviour
                     return;
                 }
                 isbegin = false;
-                // A zero start point means no Began was seen for this finger, so a move with no
-                // start point is ignored.
-                if (Input.GetTouch(0).phase == TouchPhase.Moved && lastpos.x == 0 && lastpos.y == 0)
+                // A zero start point means no Began was seen for this finger, so the first frame
+                // with no start point only records it.
+                if (lastpos.x == 0 && lastpos.y == 0)
                 {
+                    lastpos = Input.GetTouch(0).position;
                     return;
                 }
                 if (Input.GetTouch(0).phase == TouchPhase.Ended)
@@ -181,8 +182,9 @@ public class TestRound : MonoBehaviour
                     return;
                 }
                 isbegin = false;
-                if (ipoint.phase == TouchPhase.Moved && lastpos.x == 0 && lastpos.y == 0)
+                if (lastpos.x == 0 && lastpos.y == 0)
                 {
+                    lastpos = ipoint.position;
                     return;
                 }
                 if (ipoint.phase == TouchPhase.Ended)
@@ -195,6 +197,7 @@ public class TestRound : MonoBehaviour
             else
             {
                 UnitySingleton<SceneManager>.Instance.b2pointtouch = false;
+                lastpos = Vector2.zero;
             }
         }
         CameraMovement();
@@ -294,7 +297,7 @@ public class TestRound : MonoBehaviour
                 desiredCameraPos = desiredCameraPos - currentState.minDistance;
                 desiredCameraPos = desiredCameraPos / (Distance - currentState.minDistance);
                 targetHeight = Mathf.Lerp(cullingHeight, targetHeight, Mathf.Clamp(desiredCameraPos, 0f, 1f));
-                cullingPos = target.position + new Vector3(0f, targetHeight, 0f);
+                cullingPos = targetPos + new Vector3(0f, targetHeight, 0f);
             }
             // Second cast, from the adjusted origin: stop 0.1 short of any hit so the near plane
             // does not clip into the wall.
