@@ -138,6 +138,10 @@ public class TradeQuestItem : UIController
 
         float v = 0;
         GoodsData data;
+        for (int i = 0; i < earnlist.Count; i++)
+        {
+            earnlist[i].gameObject.SetActive(false);
+        }
         for (int i = 0; i < questinfo.m_pQuestPay.questReward.Count; i++)
         {
             data = UnitySingleton<GoodsManager>.Instance.GetGoods(questinfo.m_pQuestPay.questReward[i].index);
@@ -145,7 +149,7 @@ public class TradeQuestItem : UIController
             // value of 150 with Multiple 1.5 shows 225.
             v = questinfo.m_pQuestPay.questReward[i].Value * questinfo.Multiple;
             // A reward whose goods entry is missing, or whose type is not 1 to 3, leaves its slot
-            // as it was.
+            // hidden.
             if (data != null)
             {
                 if (questinfo.m_pQuestPay.questReward[i].type == 1)  //金币
