@@ -126,7 +126,8 @@ public class UIAchevement : UIWindow
         AchLeftIDList.Clear();
         for (int i = 0; i < UnitySingleton<PushTimerManager>.Instance.achLestPushList.Count; i++)
         {
-            if (UnitySingleton<DataManager>.Instance.AchTypeByIDs.ContainsKey(UnitySingleton<PushTimerManager>.Instance.achLestPushList[i]))
+            if (UnitySingleton<DataManager>.Instance.AchTypeByIDs.ContainsKey(UnitySingleton<PushTimerManager>.Instance.achLestPushList[i])
+                && !AchLeftIDList.Contains(UnitySingleton<DataManager>.Instance.AchTypeByIDs[UnitySingleton<PushTimerManager>.Instance.achLestPushList[i]]))
             {
                 AchLeftIDList.Add(UnitySingleton<DataManager>.Instance.AchTypeByIDs[UnitySingleton<PushTimerManager>.Instance.achLestPushList[i]]);
             }
@@ -198,14 +199,9 @@ public class UIAchevement : UIWindow
     }
     int CompareAchiRight(com.game.proto.AchInfo left, com.game.proto.AchInfo right)
     {
-        if (left.awardTime > 0 && right.awardTime <= 0)
-        {
-            return 1;
-        }
-        else
-        {
-            return -1;
-        }
+        bool leftAwarded = left.awardTime > 0;
+        bool rightAwarded = right.awardTime > 0;
+        return leftAwarded.CompareTo(rightAwarded);
     }
     /// <summary>
     /// Clears the right list, then refills it with achievements of the given type that pass both
