@@ -151,7 +151,7 @@ public class UIActivity :UIWindow
 			activityItemList[0].Settog(true);
 		}
 		// Selection goes back to the first entry; if no activity passes the filters, currentItem
-		// still points at 0 into an empty list.
+		// still points at 0 into an empty list, and Join does nothing.
 		currentItem = 0;
 		uiGrid.Reposition();
 		if(gridSP != null)
@@ -360,6 +360,9 @@ public class UIActivity :UIWindow
 				UnitySingleton<UIManager>.Instance.ShowTip(0,UnitySingleton<DataManager>.Instance.GetString(720307));
 				return;
 			}
+
+			if (currentItem >= activityDataList.Count)
+				return;
 
 			// Level check against the selected activity; on failure it returns without showing
 			// anything.
