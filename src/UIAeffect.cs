@@ -56,11 +56,11 @@ public class UIAeffect : UIWindow
     void FixedUpdate()
     {
         showtime += Time.fixedDeltaTime;
-        if ( showtime <= maxtime)
+        if ( showtime - Time.fixedDeltaTime < maxtime)
         {
             for (int i = 0; i < 4; i++)
             {
-                uiSlider[i].value = showtime / maxtime;
+                uiSlider[i].value = Mathf.Min(showtime / maxtime, 1f);
             }
             // Draining starts once the bar is almost full. A later fill step that is still within
             // maxtime can restart the drain.
