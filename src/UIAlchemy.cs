@@ -129,6 +129,7 @@ public class UIAlchemy : UIWindow {
         base.Hide();
         ShowGoldEffect(false);
         getGold.SetActive(false);
+        CanClick = true;
     }
 
     #endregion
@@ -164,6 +165,7 @@ public class UIAlchemy : UIWindow {
                     // Below ActiveLv a tip with the required level is shown and nothing is sent.
                     if (UnitySingleton<PlayerManager>.Instance.GetMainPlayer().byLevel >= myActivity.ActiveLv)
 					{
+                    	CanClick = false;
                     	UnitySingleton<NetManager>.Instance.SendJoinActive(myActivity.ActiveID);
 				    }
 				    else
