@@ -555,7 +555,7 @@ public class UIAuction : UIWindow
                 {
                     break;
                 }
-                if (gitem.aid == aid)
+                if (i < len && gitem.aid == aid && goodlist[i].goodAuction.id == aid)
                 {
                     // Uses goodlist[i] for grid row i, relying on rows and list sharing the same
                     // order.
@@ -662,11 +662,12 @@ public class UIAuction : UIWindow
     {
         if (UnitySingleton<DataManager>.Instance.AuctionTypeDate.ContainsKey(big))
         {
-            // Placeholder text is the big category name plus a hint string; writing it clears the
-            // search flag, so it is not sent as a keyword.
+            // Placeholder text is the big category name plus a hint string; it is shown as the
+            // input's default text and the value is emptied, so it is not sent as a keyword.
             string str = UnitySingleton<DataManager>.Instance.AuctionTypeDate[big][0].BigTypeName + UnitySingleton<DataManager>.Instance.GetString(710624);
             isCheck = false;
-            checkinput.value = str;
+            checkinput.defaultText = str;
+            checkinput.value = "";
         }
     }
 

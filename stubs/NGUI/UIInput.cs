@@ -9,6 +9,7 @@ public class UIInput : MonoBehaviour
     public List<EventDelegate> onChange = new List<EventDelegate>();
     public List<EventDelegate> onSubmit = new List<EventDelegate>();
     string mValue = "";
+    string mDefaultText = "";
 
     public string value
     {
@@ -19,8 +20,20 @@ public class UIInput : MonoBehaviour
             if (mValue == value) return;
             mValue = value;
             FindLabel();
-            if (label != null) label.text = mValue;
+            if (label != null) label.text = mValue == "" ? mDefaultText : mValue;
             EventDelegate.Execute(onChange);
+        }
+    }
+
+    /// <summary>The hint the label shows while the value is empty.</summary>
+    public string defaultText
+    {
+        get { return mDefaultText; }
+        set
+        {
+            mDefaultText = value ?? "";
+            FindLabel();
+            if (label != null && mValue == "") label.text = mDefaultText;
         }
     }
 
