@@ -160,14 +160,20 @@ public class UIBlack : UIWindow {
                 // name. The tip index passed here picks the OnMessageBox branch: 1 delete, 2
                 // befriend, 3 enemy.
                 RelationBaseData temp = UnitySingleton<DataManager>.Instance.GetBlack(CurChosePlayerID);
+                if (temp == null)
+                    break;
                 UnitySingleton<UIManager>.Instance.CreateTip(false, 2, UnitySingleton<DataManager>.Instance.GetString(700161, temp.playerName), this);
                 break;
             case "Btn_BeFoe":
                 RelationBaseData temp1 = UnitySingleton<DataManager>.Instance.GetBlack(CurChosePlayerID);
+                if (temp1 == null)
+                    break;
                 UnitySingleton<UIManager>.Instance.CreateTip(false, 3, UnitySingleton<DataManager>.Instance.GetString(700245, temp1.playerName), this);
                 break;
             case "Btn_Delete":
                 RelationBaseData temp2 = UnitySingleton<DataManager>.Instance.GetBlack(CurChosePlayerID);
+                if (temp2 == null)
+                    break;
                 UnitySingleton<UIManager>.Instance.CreateTip(false, 1, UnitySingleton<DataManager>.Instance.GetString(700250, temp2.playerName), this);
                 break;
             case "Btn_CloseBtn":
