@@ -653,10 +653,9 @@ public class UIBottom : UIWindow
 
     void ShowNextCheckeQuipment()
     {
-        // This dereferences curshowequimentgood, so it must not be null here; after one slot is
-        // handled it is set to null, and a second call before another suggestion is shown would
-        // fail.
-        if (ChangeEquipmentList[curshowequimentgood.pos] != null)
+        // This reads curshowequimentgood only while a suggestion is current; after one slot is
+        // handled it is set to null, and a later call just moves on to the remaining slots.
+        if (curshowequimentgood != null && ChangeEquipmentList[curshowequimentgood.pos] != null)
         {
             ChangeEquipmentList[curshowequimentgood.pos] = null;
             curshowequimentgood = null;
