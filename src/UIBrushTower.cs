@@ -367,7 +367,7 @@ public class UIBrushTower : UIWindow
         // instead.
         if (msg.passNum <= UnitySingleton<DataManager>.Instance.BrushTowerInfo.BrushList.Count && msg.passNum > 0)
         {
-            SetSweepDepth(msg.passNum - 1);
+            SetSweepDepth(msg.passNum);
             ItemList[msg.passNum - 1].value = true;
         }
         else
