@@ -93,6 +93,6 @@ public class UIBuyBuff : UIWindow
         msg.towerFloor = CurInfo.Index;
         UnitySingleton<NetManager>.Instance.GetGameNet().
         Send(ProtobufSerializer.Instance.
-        ProtobufSerToBytes<ReqNpcClickMessage>(msg, (int)msg.msgID));
+        ProtobufSerToBytes<ReqSweepTowerBuffMessage>(msg, (int)msg.msgID));
     }
 }
