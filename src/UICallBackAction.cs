@@ -184,6 +184,7 @@ public class UICallBackAction : UIWindow
                     {
                         StartCoroutine(Helper.SetTexture(UnitySingleton<DataManager>.Instance.ActivityDatas[id].ActiveIcon, t.FindChild("ActivePanel/eventbg").GetComponent<UITexture>()));
                         uiGrid.transform.GetChild(i).gameObject.SetActive(true);
+                        count++;
                         if (UnitySingleton<DataManager>.Instance.UICallBackActionInfoList.ContainsKey(id))
                         {
                             t.FindChild("ActivePanel/eventtimes").GetComponent<UILabel>().text = string.Format(UnitySingleton<DataManager>.Instance.GetString(710478), UnitySingleton<DataManager>.Instance.UICallBackActionInfoList[id].activeTimes.ToString());
@@ -223,8 +224,8 @@ public class UICallBackAction : UIWindow
         for (int i = 0; i < childrenCount; i++)
         {
             // Colliders, which let a row drag the scroll view, are turned on only when more than
-            // four rows exist. count is reset to 0 on every call and increases only while
-            // building, so after a refresh it stays 0 and scrolling stays off.
+            // four rows exist. count is reset to 0 on every call and increases for each listed
+            // row, whether it is built or refreshed.
             if (count > 4)
             {
                 uiGrid.transform.GetChild(i).GetComponent<BoxCollider>().enabled = true;
@@ -368,12 +369,16 @@ public class UICallBackAction : UIWindow
             if (UnitySingleton<DataManager>.Instance.UICallBackActionInfoList.ContainsKey(actid))
             {
                 // Rewardlist index 0 holds the preview rewards and indexes 1 and 2 hold the cost
-                // for gem (flag 1) and diamond (flag 2) reclaim, so the list needs at least three
-                // entries or this index throws.
-                if (UnitySingleton<DataManager>.Instance.UICallBackActionInfoList[actid].Rewardlist[flag].Count > 0)
+                // for gem (flag 1) and diamond (flag 2) reclaim; a shorter list leaves the click
+                // with no effect.
+                if (UnitySingleton<DataManager>.Instance.UICallBackActionInfoList[actid].Rewardlist.Count > flag && UnitySingleton<DataManager>.Instance.UICallBackActionInfoList[actid].Rewardlist[flag].Count > 0)
                 {
                     int V = UnitySingleton<DataManager>.Instance.UICallBackActionInfoList[actid].Rewardlist[flag][0].rewardModelId;
                     GoodsData gd = UnitySingleton<GoodsManager>.Instance.GetGoods(V);
+                    if (gd == null)
+                    {
+                        return;
+                    }
                     string str1 = UnitySingleton<DataManager>.Instance.GetString(710479);
                     // Cost scales with the remaining count, e.g. 3 remaining times a cost of 20
                     // gives 60; with 0 remaining the prompt shows 0.
