@@ -743,7 +743,10 @@ public class UIChargeAction : UIWindow
         switch ((eActionType)item.type)
         {
             case eActionType.FristPay:
-                ShowFristPanel();
+                if (curtype == (int)eActionType.FristPay && FristPanel.gameObject.activeSelf)
+                {
+                    ShowFristPanel();
+                }
                 break;
             case eActionType.PayEveryday:
             case eActionType.PayTotal:
