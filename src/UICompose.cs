@@ -169,6 +169,12 @@ public class UICompose : UIWindow
         // '+', LastIndexOf returns -1 and Substring throws.
         string name = BoxItem[4].GoodsName.text;
 
+        if (null == goods && goodsdata != null && UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetGoodsNum(goodsdata.GoodsName) >= 4)
+        {
+            goodsId = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetGoods(goodsdata.GoodsName).ID;
+            goods = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetPlayerGoods(goodsId);
+        }
+
         if (null == goods)
         {
             goodsId = 0;
