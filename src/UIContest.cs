@@ -348,7 +348,7 @@ public class UIContest : UIWindow
             MaxRankLabel.text = DataManager.Instance.GetString(700055);
 
         // All four slots are cleared first, so slots beyond a short PlayerList stay blank. Clear
-        // leaves CurInfo set, so a blank slot can still hold the previous opponent.
+        // also drops CurInfo, so a blank slot holds no opponent.
         for (int i = 0; i < ItemInfo.Length; i++)
         {
             ItemInfo[i].Clear();
@@ -410,7 +410,7 @@ public class UIContest : UIWindow
                         break;
                     case 700328:
                         //挑战
-                        if (CurIndex != -1)
+                        if (CurIndex != -1 && ItemInfo[CurIndex].CurInfo != null)
                         {
 
 
@@ -571,6 +571,7 @@ public class ConrestItem
     public void Clear()
     {
         RankLabel.text = ATVLabel.text = NameLabel.text = string.Empty;
+        CurInfo = null;
     }
 
 
