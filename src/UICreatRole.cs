@@ -72,7 +72,8 @@ public class UICreatRole : UIWindow
         IntroductionLabel = transform.FindChild("RightAera/Introduction/label").GetComponent<UILabel>();
         IntroductionOcc = transform.FindChild("TopRight/ArributePic/bg1").GetComponent<UISprite>();
 
-        if (transform.GetComponent<AudioSource>() == null)
+        CheckSound = transform.GetComponent<AudioSource>();
+        if (CheckSound == null)
         {
             CheckSound = ((Component)transform).gameObject.AddComponent<AudioSource>();
         }
