@@ -510,7 +510,7 @@ public class UIDayAction : UIWindow
     #region message
     /// <summary>
     /// Refreshes the points label and every reward button from the claimed flags. Awardid is not
-    /// read, and the cost check is not repeated here.
+    /// read; unclaimed rewards costing more than the current points show their cost instead.
     /// </summary>
     public void upData(int Awardid)
     {
@@ -528,6 +528,12 @@ public class UIDayAction : UIWindow
                 {
                     target.FindChild("btn_choose/label").GetComponent<UILabel>().text = UnitySingleton<DataManager>.Instance.GetString(710483);
                     target.FindChild("btn_choose/bg").gameObject.SetActive(true);
+                    target.FindChild("btn_choose").GetComponent<BoxCollider>().enabled = false;
+                }
+                else if (UnitySingleton<DataManager>.Instance.curLivenessVaule < UnitySingleton<DataManager>.Instance.LivenessawardData[id].Cost)
+                {
+                    target.FindChild("btn_choose/label").GetComponent<UILabel>().text = string.Format(UnitySingleton<DataManager>.Instance.GetString(710481), UnitySingleton<DataManager>.Instance.LivenessawardData[id].Cost.ToString());
+                    target.FindChild("btn_choose/bg").gameObject.SetActive(false);
                     target.FindChild("btn_choose").GetComponent<BoxCollider>().enabled = false;
                 }
                 else
