@@ -37,6 +37,8 @@ public class UIEffect : MonoBehaviour {
             foreach (Transform tran in this.transform.GetComponentsInChildren<Transform>()) {
                 trans.Add(tran);
             }
+        } else {
+            trans.Add(this.transform);
         }
         
         int l = trans.Count;
@@ -60,6 +62,12 @@ public class UIEffect : MonoBehaviour {
     }
     private void DisEnabled() {
         this.ChangeRenderQueue(3000);
+    }
+    private void OnEnable() {
+        this.OnEnabled();
+    }
+    private void OnDisable() {
+        this.DisEnabled();
     }
     
 }
