@@ -97,36 +97,29 @@ public class UIFindTeam : UIWindow
     }
 
     /// <summary>
-    /// When bzone is false this returns 1 for every pair, so the sort gets no consistent order.
-    /// Equal names return -1 in both directions, so they have no stable order either.
+    /// Orders by name ascending when bzone is true, and descending when it is false.
+    /// Equal names compare as 0.
     /// </summary>
     int CompareString(com.game.proto.TeamZoneInfo a,com.game.proto.TeamZoneInfo b)
     {
         if (bzone)
         {
-            if (string.Compare(a.activeName, b.activeName) > 0)
-            {
-                return 1;
-            }
-            return -1;
+            return string.Compare(a.activeName, b.activeName);
         }
-        return 1;
+        return string.Compare(b.activeName, a.activeName);
     }
 
     /// <summary>
-    /// Only a strictly smaller levelMin returns -1. For example, levelMin 10 against 10 gives 1
-    /// both ways, so ties come out in an arbitrary order. When blevel is off, every pair returns 1.
+    /// Orders by levelMin ascending when blevel is on, and descending when it is off.
+    /// Equal values compare as 0.
     /// </summary>
     int CompareLevel(com.game.proto.TeamZoneInfo a, com.game.proto.TeamZoneInfo b)
     {
         if (blevel)
         {
-            if (a.levelMin < b.levelMin)
-            {
-                return -1;
-            }
+            return a.levelMin.CompareTo(b.levelMin);
         }
-        return 1;
+        return b.levelMin.CompareTo(a.levelMin);
     }
 
     /// <summary>
@@ -136,12 +129,9 @@ public class UIFindTeam : UIWindow
     {
         if (bpower)
         {
-            if (a.fightMin < b.fightMin)
-            {
-                return -1;
-            }
+            return a.fightMin.CompareTo(b.fightMin);
         }
-        return 1;
+        return b.fightMin.CompareTo(a.fightMin);
     }
 
     void _OnClick(string btnName)
@@ -164,8 +154,8 @@ public class UIFindTeam : UIWindow
         switch (btnName)
         {
             case "btn_zone":
-                // The flag is flipped before the sort, so each click switches between sorting by
-                // name and the comparer that always returns 1.
+                // The flag is flipped before the sort, so each click switches between ascending
+                // and descending name order.
                 bzone = !bzone;
                 myTeamZoneList.Sort(new Comparison<com.game.proto.TeamZoneInfo>(CompareString));
                 ShowTeamZone(myTeamZoneList);
@@ -312,7 +302,7 @@ public class UIFindTeam : UIWindow
         uigrid.repositionNow = true;
         if (myTeamZoneList.Count > 0)
         {
-            chooseTeanZoneInfo = myTeamZoneList[0];
+            chooseTeanZoneInfo = myTeamZoneList.Find(t => t.playerName.Equals(name) || name.Equals(string.Empty));
         }
     }
 
