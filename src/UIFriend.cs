@@ -203,9 +203,8 @@ public class UIFriend : UIWindow
 		}
 		NumLabel.text = UnitySingleton<DataManager>.Instance.FriendList.Count.ToString()+"/50";
 		Grid.repositionNow = true;
-		// The drag control is given the unfiltered friend count even when ShowList is filtered to
-		// online friends only.
-		DrageControl.Init(UnitySingleton<DataManager>.Instance.FriendList.Count, PageItemNum, 0);
+		// The drag control is given the count of ShowList, so it follows the online-only filter.
+		DrageControl.Init(ShowList.Count, PageItemNum, 0);
 		DrageControl.ReSetItem();
 	}
 
