@@ -270,6 +270,10 @@ public class UIGoodsComper : UIWindow
 			Label_Desc.transform.localPosition = new Vector3(Label_Desc.transform.localPosition.x, vector.y - 5f, Label_Desc.transform.localPosition.z);
 			Label_Desc.gameObject.SetActive(true);
 			Lable_AckValue.gameObject.SetActive(false);
+			BaseAttributeTran.gameObject.SetActive(false);
+			AddAttributeTran.gameObject.SetActive(false);
+			InlayAttributeTran.gameObject.SetActive(false);
+			SuitAttributeTran.gameObject.SetActive(false);
 		}
 		else
 		{
@@ -350,6 +354,7 @@ public class UIGoodsComper : UIWindow
 			empty = UnitySingleton<DataManager>.Instance.GetString(700164) + "\n";
 			string arg2 = string.Empty;
 			int num5 = 0;
+			StrateGroup.SetActive(false);
 			// Entries of type 144 set the upgrade stars rather than add a text line. Only the
 			// other entries count toward showing the refine section.
 			using (Dictionary<int, AddonInfo>.ValueCollection.Enumerator enumerator = showgoods.ExUpAttribute.Values.GetEnumerator())
@@ -524,6 +529,7 @@ public class UIGoodsComper : UIWindow
 		// The bottom block has its own stack, starting at its "startline" child: origin first,
 		// then price 10 units lower.
 		Vector3 localPosition2 = Bottom.transform.FindChild("startline").localPosition;
+		Bottom.SetActive(true);
 		if (goodsdata.From > 0)
 		{
 			if (goodsdata.From != 0)
@@ -544,6 +550,7 @@ public class UIGoodsComper : UIWindow
 			Label_Sale.text = goodsdata.Price + empty;
 			Price.transform.localPosition = new Vector3(localPosition2.x, localPosition2.y - 10f, 0f);
 			Price.gameObject.SetActive(true);
+			Label_Sale.gameObject.SetActive(true);
 			localPosition2 = MySingleton<Helper>.Instance.DynamicPos(localPosition2, Price.transform);
 		}
 		else
