@@ -52,6 +52,7 @@ public class UIGuide : UIWindow
         }
 
         //兼容临时保存的引导
+        index = data.Index;
         if (data.Pos.IndexOf("Box_Equip_Weapon") != -1)
         {
             if (UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetEquipment(EquipPosition.WEAPON) == null)
