@@ -70,8 +70,8 @@ public class UIGuideSp : UIWindow
                 {
                     TalkObj.transform.localPosition = new Vector3(data.FairyPosX, data.FairyPosY);
                 }
-                SpObj.transform.localRotation = new Quaternion(0, 0, 0, 0);
-                TalkBg.transform.localRotation = new Quaternion(0, 0, 0, 0);
+                SpObj.transform.localRotation = Quaternion.identity;
+                TalkBg.transform.localRotation = Quaternion.identity;
                 break;
         }
         TalkLabel.text = UnitySingleton<DataManager>.Instance.GetString(data.FairyStrID);
