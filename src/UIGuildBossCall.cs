@@ -183,6 +183,12 @@ public class UIGuildBossCall : UIWindow
         label_rewardExp.text = "0";
         label_rewardGold.text = "0";
         label_rewardLilian.text = "0";
+        for (int k = 0; k < rewardNum; k++)
+        {
+            rewardIcons[k].spriteName = string.Empty;
+            rewardbgs[k].spriteName = string.Empty;
+            rewardLabels[k].text = string.Empty;
+        }
 
 
         goodList = new List<GoodsData>();
@@ -212,14 +218,13 @@ public class UIGuildBossCall : UIWindow
                 if (goods == null)
                 {
                     Helper.LogError.Invoke("物品为空啊");
-                    // An unknown item stops the fill. Slots after it keep the previous boss's
-                    // icons.
+                    // An unknown item stops the fill. Slots after it stay empty.
                     return;
                 }
 
 
-                // Items beyond the fourth are ignored. Slots that are not reached this time also
-                // keep their old icons.
+                // Items beyond the fourth are ignored. Slots that are not reached this time stay
+                // empty.
                 if (j < rewardNum)
                 {
                     rewardIcons[j].spriteName = goods.IconName;
