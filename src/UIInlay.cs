@@ -846,7 +846,7 @@ public class UIInlay : UIWindow
                 string _curoptr = "Btn_" + (curOpenHole - 1);
 
                 Transform boxitem = this.transform.FindChild(_curoptr);
-                if (boxitem != null)
+                if (boxitem != null && effectobj != null)
                 {
                     effectobj.transform.localPosition = boxitem.transform.localPosition;
                 }
