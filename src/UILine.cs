@@ -38,9 +38,8 @@ public class UILine : MonoBehaviour
         lr.SetVertexCount(vs.Length - index);
         for (int i = index; i < vs.Length; i++)
         {
-            // Point 0 is never set, so with index 0 the line's first vertex keeps whatever
-            // position it already had.
-            if (i > 0)
+            // Every point from index onward is set, including point 0 when index is 0.
+            if (i >= 0)
             {
                 Vector3 v1 = new Vector3();
                 v1.x = vs[i].x;
