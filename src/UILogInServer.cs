@@ -138,9 +138,6 @@ public class UILoginServer : UIWindow
         this.RecommendServer = new com.game.proto.ServerInfo[3];
         CleanBigGridInfo();
         bigServerObjs = new List<GameObject>();
-        int zoneid = 0;
-
-        int itra = 0;
         foreach (int zoneinex in keys)
         {
 
@@ -148,8 +145,7 @@ public class UILoginServer : UIWindow
             {
                 com.game.proto.ServerInfo item = UnitySingleton<GameApp>.Instance.ServerList[zoneinex][i];
                 // A server whose id is at position j of the recommended list goes into slot j;
-                // only positions 0 to 2 have labels, and a longer list would index past
-                // RecommendServer.
+                // only positions 0 to 2 have labels, and later positions are skipped.
                 List<int> lst = UnitySingleton<GameApp>.Instance.Gameconfigure.recommendServer.GetRecommendServerList();
                 for (int j = 0; j < lst.Count; j++)
                 {
@@ -170,25 +166,25 @@ public class UILoginServer : UIWindow
                                 break;
                         }
 
-                        RecommendServer[j] = item;
+                        if (j < RecommendServer.Length)
+                        {
+                            RecommendServer[j] = item;
+                        }
                     }
                 }
 
-                // A zone item is made only when zoneid changes from the previous server. Each
-                // zone's servers share one zoneid, so this gives one item per zone, but a zone
-                // whose zoneid is 0 gets no item.
-                if (zoneid != item.zoneid)
+                // A zone item is made for the first server of each zone, and is named after the
+                // zone's position in keys, so a zone with no servers gets no item.
+                if (i == 0)
                 {
 
                     GameObject bigMax = GameObject.Instantiate(MaxZone) as GameObject;
-                    bigMax.transform.name = "BigServer" + itra.ToString();
+                    bigMax.transform.name = "BigServer" + keys.IndexOf(zoneinex).ToString();
                     bigMax.transform.parent = bigZoneTable.transform;
                     bigMax.transform.localScale = Vector3.one;
                     bigMax.transform.localPosition = Vector3.zero;
                     bigMax.transform.FindChild("label_setver").GetComponent<UILabel>().text = item.zonename;
                     bigMax.SetActive(true);
-                    zoneid = item.zoneid;
-                    itra++;
                     bigServerObjs.Add(bigMax);
                 }
                 else
