@@ -368,7 +368,7 @@ public class UILogin : UIWindow
             yield return new WaitForSeconds(1f);
             if (ReConnectNum > 0)
             {
-                SendLoginServer(strUserName, strUserPassWord);
+                UnitySingleton<GameApp>.Instance.StartCoroutine(SendHttpReginRequest(strUserName, strUserPassWord));
             }
             else
             {
