@@ -126,6 +126,7 @@ public class UILotteryCard : UIWindow
         if (www.error != null)
         {
             Helper.LogError("ERROE:" + www.error);
+            UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         }
         else
         {
