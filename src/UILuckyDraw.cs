@@ -290,6 +290,7 @@ public class UILuckyDraw : UIWindow
         // Showing the window always switches to the own-wins tab, matching the SetRewardsList(0)
         // that SetData runs.
         uitoggle.value = true;
+        curcheckcannel = 0;
 
         // The effect is loaded once and reused afterwards, and it is hidden again at each opening.
         // The coroutine runs on NetManager, so it is not tied to this window's lifetime.
@@ -353,10 +354,14 @@ public class UILuckyDraw : UIWindow
         if (sname.StartsWith("Item"))
         {
             int itemNum = 0;
-            if (int.TryParse(sname.Substring(4), out itemNum))
+            if (UnitySingleton<DataManager>.Instance.myLuckDrawTable != null && int.TryParse(sname.Substring(4), out itemNum))
             {
                 if (itemNum < 10)
                 {
+                    if (itemNum >= UnitySingleton<DataManager>.Instance.myLuckDrawTable.goodsInfos2.Count)
+                    {
+                        return;
+                    }
                     GoodsData itemdb = UnitySingleton<GoodsManager>.Instance.GetGoods(UnitySingleton<DataManager>.Instance.myLuckDrawTable.goodsInfos2[itemNum].goodsmodelid);
                     if (itemdb != null)
                     {
@@ -366,6 +371,10 @@ public class UILuckyDraw : UIWindow
                 else
                 {
                     itemNum -= 10;
+                    if (itemNum >= UnitySingleton<DataManager>.Instance.myLuckDrawTable.goodsInfos1.Count)
+                    {
+                        return;
+                    }
                     GoodsData itemdb = UnitySingleton<GoodsManager>.Instance.GetGoods(UnitySingleton<DataManager>.Instance.myLuckDrawTable.goodsInfos1[itemNum].goodsmodelid);
                     if (itemdb != null)
                     {
@@ -503,7 +512,10 @@ public class UILuckyDraw : UIWindow
                     if (ti.goodsInfos1[j].goodsmodelid == tranitemlist[i].index)
                     {
                         tranitemlist[i].setbgcheck(true);
-                        effectobj.SetActive(true);
+                        if (effectobj != null)
+                        {
+                            effectobj.SetActive(true);
+                        }
                     }
                 }
             }
