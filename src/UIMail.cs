@@ -1042,8 +1042,8 @@ public class UIMail : UIWindow
             }
         }
 
-        // Opens the first mail of the current type. Row i equals list index i, and the loop's
-        // index may reach past 30 only when the list is longer than the pool.
+        // Opens the first mail of the current type. Row i equals list index i; a mail past the
+        // pool is opened with no row checked.
         if (bchose && UnitySingleton<DataManager>.Instance.MyMailList.Count != 0)
         {
             for (int i = 0; i < UnitySingleton<DataManager>.Instance.MyMailList.Count; i++)
@@ -1051,7 +1051,10 @@ public class UIMail : UIWindow
                 if (UnitySingleton<DataManager>.Instance.MyMailList[i].mailType == MailCurType)
                 {
                     CheckMail(UnitySingleton<DataManager>.Instance.MyMailList[i].mailID);
-                    MailList[i].Check.value = true;
+                    if (i < MailList.Count)
+                    {
+                        MailList[i].Check.value = true;
+                    }
                     break;
                 }
             }
@@ -1098,12 +1101,16 @@ public class UIMail : UIWindow
         }
         ShowEmailPage(MailBeginIndex);
 
-        // After a delete the first row is opened again, and that re-sends a read request if it is
-        // unread.
-        if (MailList.Count > 0 && MailList[0].MailID != 0)
+        // After a delete the first visible row is opened again, and that re-sends a read request if
+        // it is unread.
+        for (int i = 0; i < MailList.Count; i++)
         {
-            CheckMail(MailList[0].MailID);
-            MailList[0].Check.value = true;
+            if (MailList[i].MailID != 0 && MailList[i].Check.gameObject.activeSelf)
+            {
+                CheckMail(MailList[i].MailID);
+                MailList[i].Check.value = true;
+                break;
+            }
         }
     }
 
