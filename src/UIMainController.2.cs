@@ -1042,16 +1042,16 @@ public partial class UIMainController : UIController
 
         if (preValue == 0)
         {
-            // With preValue 0, Remove is given pos, while the map is keyed by skill id elsewhere.
-            // This call therefore removes whatever skill id happens to equal pos.
-            itemSkillIndex.Remove(pos);
+            // With preValue 0, every skill id mapped to pos is removed from the map.
+            RemoveSkillIndexForSlot(pos);
             skillItems[pos].Clear();
         }
         else
         {
             // The indexer would also insert a new key, so both branches leave the map with
-            // preValue pointing to pos. A stale entry for another skill on the same slot is not
-            // removed.
+            // preValue pointing to pos. Any entry for another skill on the same slot is removed
+            // first.
+            RemoveSkillIndexForSlot(pos);
             if (itemSkillIndex.ContainsKey(preValue))
             {
                 itemSkillIndex[preValue] = pos;
@@ -1062,6 +1062,14 @@ public partial class UIMainController : UIController
             }
             skillItems[pos].SetData(UnitySingleton<DataManager>.Instance.GetMainPlayerSkill(preValue));
 
+        }
+    }
+
+    private void RemoveSkillIndexForSlot(int pos)
+    {
+        foreach (int key in itemSkillIndex.Where(kv => kv.Value == pos).Select(kv => kv.Key).ToList())
+        {
+            itemSkillIndex.Remove(key);
         }
     }
 
