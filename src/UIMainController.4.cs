@@ -334,7 +334,7 @@ public partial class UIMainController : UIController
             InitCompnent();
         }
         // Colosseum mode shows the arena versions of the three bars and hides the other HUD
-        // groups; ShowNormalUI does not turn those groups back on.
+        // groups; ShowNormalUI turns those groups back on.
         uiTopRight.ShowColosseum();
         uiBottom.ShowColosseum();
         uiTop.ShowColosseum();
@@ -355,6 +355,11 @@ public partial class UIMainController : UIController
         uiTopRight.ShowNormal();
         uiBottom.ShowNormal();
         uiTop.ShowNormal();
+        objBottomLeft.SetActive(true);
+        movRoot.gameObject.SetActive(true);
+        objBottomRight.SetActive(true);
+        uiLeft.gameObject.SetActive(true);
+        objRight.SetActive(true);
         // The auto-fight button and drug button are shown only while their feature IDs are
         // unlocked.
         if (UnitySingleton<DataManager>.Instance._FunctionCanUse(14, false))
