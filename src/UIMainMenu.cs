@@ -472,6 +472,13 @@ public class UIMainMenu : UIWindow
             case MainMenuType.UIOPTION:
                 break;
             case MainMenuType.UISHOP:
+            case MainMenuType.UIGuildShop:
+            case MainMenuType.UIEssence:
+            case MainMenuType.IntegralShop:
+            case MainMenuType.ExploitShop:
+            case MainMenuType.Honor:
+            case MainMenuType.LuckyStar:
+            case MainMenuType.MagicStone:
                 this.uiShop.Hide();
                 break;
             // Storage is shown inside the character panel, so hiding storage hides the character
