@@ -231,8 +231,11 @@ public class UIMall : UIWindow
         }
         else if (CurShowType == (int)goodtype.MALL_Sercet)
         {
-            // Only the bind-currency panel is toggled here; the other panels keep whatever state
-            // they already had.
+            // The main grid and frames are shown, and the fashion and bind-currency panels hidden.
+            MainObj.SetActive(true);
+            bgFrameObj.SetActive(true);
+            FrameObj.SetActive(true);
+            FashionObj.SetActive(false);
             BindObj.SetActive(false);
             if (ShowMallGoods.Count <= ItemList.Count)
             {
