@@ -303,7 +303,7 @@ public class UIManager : UnitySingleton<UIManager>, IManager
     {
         if (uiMainController.GetMenBtnState())
         {
-            uiMainController.MenBtnShow(true);
+            uiMainController.MenBtnShow(false);
         }
     }
 
@@ -457,7 +457,10 @@ public class UIManager : UnitySingleton<UIManager>, IManager
                 GameObject ChildObj = Obj.transform.GetChild(0).gameObject;
                 if (ChildObj != null)
                 {
-                    ChildObj.AddComponent<AnimatorController>();
+                    if (ChildObj.GetComponent<AnimatorController>() == null)
+                    {
+                        ChildObj.AddComponent<AnimatorController>();
+                    }
 
                     ChildObj.SetActive(true);
                 }
