@@ -108,7 +108,7 @@ public class UIMap : UIWindow
         // of 1 makes every later click fly at once.
         if (LocalSetting.GetOnlineSetting("MapFly") != 1)
             UnitySingleton<UIManager>.Instance.CreatCheckTips(1, str, this);
-        else
+        else if (CurCheckTarget != null)
             mapfly();
     }
 
@@ -807,7 +807,7 @@ public class UIMap : UIWindow
     {
         if (teamflagDic.ContainsKey(playerID))
         {
-            Destroy(teamflagDic[playerID].gameObject);
+            teamflagDic[playerID].gameObject.SetActive(false);
             teamflagDic.Remove(playerID);
         }
     }
@@ -827,7 +827,7 @@ public class UIMap : UIWindow
 
             for (int i = 0; i < cleanPlayerIDList.Count; i++)
             {
-                Destroy(teamflagDic[cleanPlayerIDList[i]].gameObject);
+                teamflagDic[cleanPlayerIDList[i]].gameObject.SetActive(false);
             }
             teamflagDic.Clear();
         }
