@@ -36,9 +36,9 @@ public class UIMeditation : UIWindow
         }
         else
         {
-            // Integer division runs left to right, so exp values under 1440 give 0 before Minute
-            // is applied.
-            return (int)(UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetNextLvNeedExp() * 5 / 100 / 720 * Minute);
+            // Division runs in floating point, so small exp values still give a share before
+            // Minute is applied.
+            return (int)(UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetNextLvNeedExp() * 5 / 100.0 / 720 * Minute);
         }
     }
     private int GetLiLianReward(float Minute)
