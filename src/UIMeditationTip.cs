@@ -81,7 +81,10 @@ public class UIMeditationTip : UIWindow
         switch (name)
         {
             case "btn_Close":
+                // Only the panel and its refresh stop; effect 274 stays on the player until
+                // meditation ends and Hide is called.
                 base.Hide();
+                CancelInvoke("SetMeditationInfo");
                 break;
             default:
                 break;
