@@ -210,6 +210,8 @@ public class UIMessageTip : UIWindow
         // Hides the waiting-for-server overlay so it does not sit over the message box.
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         uiRoot = root;
+        bResServer = false;
+        myFuncValues = null;
 
         // In tip mode only Close is shown; otherwise OK and Cancel are shown.
         if (bTip)
@@ -272,6 +274,8 @@ public class UIMessageTip : UIWindow
         InitCompnet();
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         uiRoot = root;
+        bResServer = false;
+        myFuncValues = null;
 
         if (bTip)
         {
@@ -414,6 +418,7 @@ public class UIMessageTip : UIWindow
 
     private void SendInviteOK(bool type)
     {
+        FunctionType = 0;
         ReqGuildInviteAnswerMessage ri = new ReqGuildInviteAnswerMessage();
         ri.answer = type;
         ri.guildid = tradeID;
