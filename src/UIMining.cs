@@ -218,6 +218,7 @@ public class UIMining : UIWindow
         // Rewards of the previous selection are destroyed before the new ones are built.
         ClearRewardItemList();
         currentItem = index;
+        SetDreamTogg(index);
 
         StartCoroutine(Helper.SetTexture(m_MiningDataList[index].Picture2, m_MainTexture));
         m_IntroduceLabel.text = UnitySingleton<DataManager>.Instance.GetString(m_MiningDataList[index].Introduce);
