@@ -286,10 +286,14 @@ public class UINPCTalk : UIWindow
 		mosterlongid = infos.npcId;
 		int dialogue = 0;
 		// The greeting comes from the monster table only when the server sends no talk id.
-		// Otherwise dialogue stays 0.
+		// Otherwise the server's talk id is used.
 		if (infos.talkId == 0)
 		{
 			dialogue = DataManager.Instance.GetMonster(orgMonsterID).Dialog;
+		}
+		else
+		{
+			dialogue = (int)infos.talkId;
 		}
 
         //清理
