@@ -92,9 +92,14 @@ public class UINewFunction : UIWindow
         tp.ResetToBeginning();
         Show();
 
-        // A new UIGuideClick is added on every call to Init, so reusing the window leaves one
-        // component per call on BtnAction.
-        UIGuideClick uIGuideClick = BtnAction.gameObject.AddComponent<UIGuideClick>();
+        // A UIGuideClick left from an earlier call is destroyed before the new one is added, so
+        // only the current step answers a click on BtnAction.
+        UIGuideClick uIGuideClick = BtnAction.gameObject.GetComponent<UIGuideClick>();
+        if (uIGuideClick != null)
+        {
+            Destroy(uIGuideClick);
+        }
+        uIGuideClick = BtnAction.gameObject.AddComponent<UIGuideClick>();
         uIGuideClick.SetGuide(index, gData.Next);
 
     }
