@@ -10,6 +10,7 @@ public class UINumSprite : MonoBehaviour
     private int numCount;
     private int mValue;
     private bool bInit;
+    private bool bDrawn;
     private UISprite[] nums = new UISprite[10];
     private char[] cNums = new char[10];
     /// <summary>
@@ -41,10 +42,11 @@ public class UINumSprite : MonoBehaviour
         }
         set
         {
-            // Setting the same value again does not redraw.
-            if (mValue != value)
+            // Setting the same value again does not redraw, once a value has been drawn.
+            if (mValue != value || !bDrawn)
             {
                 mValue = value;
+                bDrawn = true;
                 SetValue();
             }
         }
