@@ -170,19 +170,19 @@ public class UIPlayerInfo : MonoBehaviour
         InitCompent();
 
         //初始化Buff List
+        uiBuffList.Clear();
         for (int i = 0; i < 5; i++)
         {
             // Expects exactly five children, named Buff0 to Buff4, under Slider/BuffList. A
             // missing child throws here.
             uiBuffList.Add(transform.Find("Slider/BuffList/Buff" + i).GetComponent<UIFill>());
         }
-        UpdateBuffCount();
-
         curPlayer = UnitySingleton<PlayerManager>.Instance.GetMainPlayer();
         if (curPlayer == null)
         {
             return;
         }
+        UpdateBuffCount();
 
         //战斗中显示战斗值最大值
         if (UnitySingleton<SceneManager>.Instance.InFightShow)
