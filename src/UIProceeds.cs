@@ -31,17 +31,26 @@ public class UIProceeds : UIWindow
     }
 
     /// <summary>
-    /// Until three notices exist each new one takes the next slot; after that older texts move down
-    /// and the oldest is lost.
+    /// Until three notices exist each new one takes the first slot whose fade has ended; after
+    /// that older texts move down and the oldest is lost.
     /// </summary>
     public void SetInfo(string str)
     {
         InitCompent();
         if (Count < 3)
         {
-            label[Count].text = str;
-            Ta[Count].ResetToBeginning();
-            Ta[Count].enabled = true;
+            int slot = Count;
+            for (int i = 0; i < 3; i++)
+            {
+                if (!Ta[i].enabled)
+                {
+                    slot = i;
+                    break;
+                }
+            }
+            label[slot].text = str;
+            Ta[slot].ResetToBeginning();
+            Ta[slot].enabled = true;
             Count++;
         }
         else
