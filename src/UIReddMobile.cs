@@ -56,9 +56,9 @@ public class UIReddMobile : UIWindow {
 				// which the catch below logs.
 				string[] array = childTran.name.Split('_');
 				int id = int.Parse(array[1]);
-				// GetComponentInChildren searches the object itself first, so this can return the
-				// same sprite as the quality frame.
-				GoodsItem goodsItem = new GoodsItem(id, childTran.GetComponent<UISprite>(),childTran.GetComponentInChildren<UISprite>());
+				// The icon is taken from the children only, so it is never the same sprite as the
+				// quality frame.
+				GoodsItem goodsItem = new GoodsItem(id, childTran.GetComponent<UISprite>(),FindChildSprite(childTran));
 				m_GoodsItemList.Add(goodsItem);
 			}
 
@@ -76,6 +76,19 @@ public class UIReddMobile : UIWindow {
 		{
 			Helper.LogError(e.Message);
 		}
+	}
+
+	private static UISprite FindChildSprite(Transform tran)
+	{
+		UISprite[] sprites = tran.GetComponentsInChildren<UISprite>();
+		for(int i=0; i<sprites.Length; ++i)
+		{
+			if(sprites[i].transform != tran)
+			{
+				return sprites[i];
+			}
+		}
+		return null;
 	}
 
 	public override void OnUIEvent(GameObject obj,EUIEvent envent)
