@@ -376,6 +376,7 @@ public class UIRefine : UIWindow {
                     Strat [obj.nRandMaxVal - 1].GetComponent<TweenPosition> ().enabled = true;
                 }
 
+                CurStart = obj.nRandMaxVal;
                 if (obj.nRandMaxVal < 5) {
                     UpBtn.SetActive (true);
                 } else {
@@ -402,11 +403,11 @@ public class UIRefine : UIWindow {
 
 	/// <summary>
 	/// Searches for the two characters backslash-n, not a newline. The cut happens only when the
-	/// text is not found, and then pos + 2 is 1, so the first character is removed.
+	/// text is not found and not empty, and then pos + 2 is 1, so the first character is removed.
 	/// </summary>
 	string ClearHeadReline (string str) {
         int pos = str.IndexOf ("\\n");
-        if (pos == -1) {
+        if (pos == -1 && str.Length > 0) {
             str = str.Substring (pos + 2);
         }
         return str;
