@@ -359,8 +359,8 @@ public class UIRoleInfo : UIWindow
     /// </summary>
     private void InitBaseInfo()
     {
-        Label_Hit.text = MySingleton<Helper>.Instance.ShowAttributeString(ShowPlayer.BattleProperty.HitValueMax, ShowPlayer.BattleProperty.HitValueMin,false);
-        Label_Dodge.text = MySingleton<Helper>.Instance.ShowAttributeString(ShowPlayer.BattleProperty.DodgeValueMax, ShowPlayer.BattleProperty.DodgeValueMin,false);
+        Label_Hit.text = MySingleton<Helper>.Instance.ShowAttributeString(ShowPlayer.BattleProperty.HitValueMin, ShowPlayer.BattleProperty.HitValueMax,false);
+        Label_Dodge.text = MySingleton<Helper>.Instance.ShowAttributeString(ShowPlayer.BattleProperty.DodgeValueMin, ShowPlayer.BattleProperty.DodgeValueMax,false);
         Label_Crit.text = MySingleton<Helper>.Instance.ShowAttributeString(ShowPlayer.BattleProperty.CtValueMin, ShowPlayer.BattleProperty.CtValueMax,false);
         Label_Toughness.text = MySingleton<Helper>.Instance.ShowAttributeString(ShowPlayer.BattleProperty.ToughnessMin, ShowPlayer.BattleProperty.ToughnessMax,false);
         Label_PhyPierce.text = MySingleton<Helper>.Instance.ShowAttributeString(ShowPlayer.BattleProperty.PhyPenMin, ShowPlayer.BattleProperty.PhyPenMax,false);
