@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Keeps only the first main UI alive across scene loads. Any later copy destroys the one held by
-/// UIManager, and this helper always removes itself.
+/// Keeps only the first main UI alive across scene loads. Any later copy is destroyed,
+/// and this helper always removes itself.
 /// </summary>
 public class UISetting : MonoBehaviour
 {
@@ -18,7 +18,7 @@ public class UISetting : MonoBehaviour
         }
         else
         {
-            UnityEngine.Object.Destroy(UnitySingleton<UIManager>.Instance.uiMainController.gameObject);
+            UnityEngine.Object.Destroy(MainUI);
         }
 
         Destroy(this.gameObject);
