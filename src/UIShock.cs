@@ -61,6 +61,7 @@ public class UIShock : MonoBehaviour
                 shocktime = 0f;
                 bShock = false;
                 tweenpos.enabled = false;
+                transform.localPosition = tweenpos.from;
             }
         }
     }
