@@ -886,6 +886,13 @@ public class UIShop : UIWindow
 
         for (int i = 0; i < infocount; i++)
         {
+            for (int k = 0; k < GoodsList.Count; k++)
+            {
+                if (GoodsList[k] != null && GoodsList[k].index == goodlist[i].shopIndex)
+                {
+                    GoodsList[k].CostNum = goodlist[i].costNumber;
+                }
+            }
             for (int j = 0; j < itemcount; j++)
             {
                 if (ItemList[j].ShowGoods != null && ItemList[j].ShowGoods.index == goodlist[i].shopIndex)
