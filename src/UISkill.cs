@@ -76,8 +76,8 @@ public class UISkill : UIWindow
         else
         {
             Helper.LogError.Invoke("没有当前技能的位置信息");
-            // Callers index skillShowList with this result without checking it, so a skill missing
-            // from the current tab ends up indexing with -1.
+            // Callers other than _Show index skillShowList with this result without checking it,
+            // so a skill missing from the current tab ends up indexing with -1.
             return -1;
         }
     }
@@ -283,11 +283,14 @@ public class UISkill : UIWindow
             curSelectSkill = InitSkillID;
         }
 
-        if (curSelectSkill != 0)
+        if (curSelectSkill != 0 && skillPoint != null)
         {
             //指引的技能
             int pos = GetSkillPointByID(curSelectSkill);
-            uiDetail.ShowSkillInfo(curSelectSkill, skillShowList[pos].GetSkillState(), showT);
+            if (pos >= 0)
+            {
+                uiDetail.ShowSkillInfo(curSelectSkill, skillShowList[pos].GetSkillState(), showT);
+            }
         }
 
         this.gameObject.SetActive(true);
@@ -362,8 +365,15 @@ public class UISkill : UIWindow
                 SendEquipPos(t, 0);
             }
         }
-        // pos is the list row index from the caller, not a slot index.
-        equipPos[pos] = 0;
+        // pos is the list row index from the caller, not a slot index, so slots are found by
+        // skill ID.
+        for (int slot = 0; slot < equipSkillNum; slot++)
+        {
+            if (equipPos[slot] == skillID)
+            {
+                equipPos[slot] = 0;
+            }
+        }
     }
 
     /// <summary>
