@@ -78,8 +78,8 @@ public class UISkillDetail : MonoBehaviour {
                 label_nextneedgoods.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(720375), UnitySingleton<DataManager>.Instance.GetString(goodsdata.TextName), skillnextmode.NeedGoodNum());
             }
         }
-        // Level-up is hidden at max level, but SetCamNeedStudySkill runs after this and may turn
-        // it back on.
+        // Level-up is hidden at max level; SetCamNeedStudySkill runs after this and turns it back
+        // on for a learned skill, so a learned skill at max level hides it again after that call.
         if (lv >= skillmode.Max_Level)
         {
             btn_leveUp.gameObject.SetActive(false);
@@ -93,6 +93,10 @@ public class UISkillDetail : MonoBehaviour {
         }
 
         SetCamNeedStudySkill(skillID);
+        if (lv >= skillmode.Max_Level && UnitySingleton<DataManager>.Instance.mianPlayerSkillIndex.ContainsKey(skillID))
+        {
+            btn_leveUp.gameObject.SetActive(false);
+        }
         if (bEquip)
         {
             btn_equipLab.text = UnitySingleton<DataManager>.Instance.GetString(700144);
