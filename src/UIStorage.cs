@@ -160,7 +160,8 @@ public class UIStorage : UIWindow
             BoxNumLabel.text = UnitySingleton<DataManager>.Instance.StorageGoods.Count.ToString() + "/" + UnitySingleton<DataManager>.Instance.MaxStorageNum.ToString();
         }
         isunlocking = false;
-        SetUnlockInfo();
+        if (bInit)
+            SetUnlockInfo();
     }
 
     private void AddGoods(Goods goods)
@@ -269,7 +270,8 @@ public class UIStorage : UIWindow
             int index = maxpos - (CurPage - 1) * 16;
             // Remaining seconds = stored end time minus current server seconds.
             int ltime = UnitySingleton<DataManager>.Instance.nUnlockRemainTime - (int)(UnitySingleton<GameApp>.Instance.ServerTime / 1000);
-            GoodsItem[index].SetGridTime(ltime);
+            if (index >= 0 && index < 16)
+                GoodsItem[index].SetGridTime(ltime);
 
             UnLockTips.SetActive(false);
             isunlocking = true;
@@ -533,7 +535,10 @@ public class UIStorage : UIWindow
                     //解锁格子
                     ReqUnlockBoxMessage msg = new ReqUnlockBoxMessage();
                     msg.ExpandType = 2;
-                    msg.bagType = (int)BackpackType.BackpackType_NPCGuard;
+                    if (UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetNPCid() == 0)
+                        msg.bagType = (int)BackpackType.BackpackType_General;
+                    else
+                        msg.bagType = (int)BackpackType.BackpackType_NPCGuard;
 
                     msg.ExpandPosIndex = UnitySingleton<DataManager>.Instance.MaxStorageNum;
                     if (index == 1)
