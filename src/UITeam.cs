@@ -86,7 +86,7 @@ public class UITeam : UIWindow
         itemTeamNowList = new List<ItemTeam>();
 
         // Rows are reused by index and made only when the team is larger than any team before.
-        // Rows past the current count are not deactivated here.
+        // Rows past the current count are deactivated after the loop.
         for (int i = 0; i < UnitySingleton<DataManager>.Instance.teamMember.Count; i++)
         {
             ItemTeam item;
@@ -112,6 +112,9 @@ public class UITeam : UIWindow
             itemTeamNowList.Add(item);
 
         }
+
+        for (int i = itemTeamNowList.Count; i < itemTeamList.Count; i++)
+            itemTeamList[i].gameObject.SetActive(false);
 
         // Asks NGUI to lay out the grid again, since rows were turned on or added.
         grid.repositionNow = true;
