@@ -105,10 +105,11 @@ public class UITittleMent : UIWindow
         {
             return 1;
         }
-        else
+        else if (left.Type < right.Type)
         {
             return -1;
         }
+        return 0;
     }
     /// <summary>
     /// Allocates new lists on every call, pairing each config title with its server info by ID.
