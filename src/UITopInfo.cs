@@ -278,8 +278,8 @@ public class UITopInfo : UIWindow
     }
 
     /// <summary>
-    /// Hides all ten slots, then lights one per effect up to the count BuffManager reports. An
-    /// effect dictionary longer than the slot list would index past the tenth slot.
+    /// Hides all ten slots, then lights one per effect up to the count BuffManager reports.
+    /// Effects beyond the last slot are not shown.
     /// </summary>
     public void UpdateBuffCount()
     {
@@ -305,7 +305,7 @@ public class UITopInfo : UIWindow
             // GetBuffCountByRoleID reports.
             foreach (BasicBuff basicBuff in UnitySingleton<BuffManager>.Instance.GetBuffDicByRoleID(roleId).Values)
             {
-                if (index >= count)
+                if (index >= count || index >= pointLenth)
                 {
                     break;
                 }
