@@ -315,7 +315,7 @@ public class UITopRight : UIWindow
     {
         InitComponent();   //初始化各个对象
         minimap.gameObject.SetActive(false);
-        this.transform.FindChild("Function").gameObject.SetActive(false);
+        this.transform.FindChild("RightButtonGroup/MainBtn/Function").gameObject.SetActive(false);
     }
 
     /// <summary>
