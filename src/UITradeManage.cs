@@ -1626,7 +1626,9 @@ public class UITradeManage : UIController
                 break;
             case "Btn_AddFriend":
                 {
-                    // Reads MyTradeMenber[curMemberID]; curMemberID must be a current member.
+                    // Does nothing unless curMemberID is a current member; the own row leaves it at 0.
+                    if (!DataManager.Instance.MyTradeMenber.ContainsKey(curMemberID))
+                        break;
                     if (UnitySingleton<DataManager>.Instance.GetFriend(DataManager.Instance.MyTradeMenber[curMemberID].szCharName) == null)
                     {
                         string nameText = UnitySingleton<DataManager>.Instance.GetString(700161, DataManager.Instance.MyTradeMenber[curMemberID].szCharName);
