@@ -246,8 +246,8 @@ public class UIVip : UIWindow
             }
             for (int i = 0; i < msg.rewards.Count; i++)
             {
-                // At level 15 only reward entries 1–10 are marked as claimed.
-                if (msg.rewards[i] <= 10)
+                // At level 15 every reward entry within the built items is marked as claimed.
+                if (msg.rewards[i] <= ItemList.Count)
                 {
                     if (msg.rewards[i] > 0)
                     {
@@ -451,11 +451,12 @@ public class VipLevelItem
                 }
             }
         }
-        // Slots past the table reward count are cleared. This also clears any slot an occupation
-        // reward was just written into at that index.
+        // Slots past the table reward count are cleared, except a slot an occupation reward was
+        // just written into at that index.
         for (int j = Info.RewardGoodsList.Count; j < 4; j++)
         {
-            goodsitem[j].Clear();
+            if (goodsitem[j].goodsdata == null)
+                goodsitem[j].Clear();
         }
         string rieD = string.Empty;
         for (int i = 0; i < Info.RiviegeList.Count; i++)
