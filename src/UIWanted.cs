@@ -102,7 +102,7 @@ public class UIWanted : UIWindow
         else if (name.Equals("btn_addMoney"))
         {
             // Both the money and diamond pickers open. The diamond list runs second, so its
-            // min/max values win.
+            // min/max values hold until an amount is picked.
             ShowWantedMoneyPanel();
             ShowWantedDiamondPanel();
         }
@@ -116,7 +116,7 @@ public class UIWanted : UIWindow
             }
             int wantMoney = 0;
             int.TryParse(input_money.value,out wantMoney);
-            if(wantMoney <minWantConst&&wantMoney>maxWantConst)
+            if(wantMoney <minWantConst||wantMoney>maxWantConst)
             {
                 UnitySingleton<UIManager>.Instance.ShowTip(0, string.Format(DataManager.Instance.GetString(720365),minWantConst,maxWantConst));
                 return;
@@ -291,12 +291,16 @@ public class UIWanted : UIWindow
         input_person.value = name;
     }
     /// <summary>
-    /// Called when an amount is picked. This is what sets the currency for the bounty.
+    /// Called when an amount is picked. This is what sets the currency for the bounty and the
+    /// min/max of that currency's list.
     /// </summary>
     public void SetInputMoney(int money,int moneyType)
     {
         input_money.value = money.ToString();
         wantedMoneyType = moneyType;
+        List<WantedMoneyInfo> list = moneyType == (int)Helper.MoneyType.Dimond ? DataManager.Instance.wantcon.wantedInfo.wanteddiamondList : DataManager.Instance.wantcon.wantedInfo.wantedmoneyList;
+        minWantConst = list[0].goodnum;
+        maxWantConst = list[list.Count - 1].goodnum;
     }
     public void HideFoeMoneyPanel()
     {
