@@ -208,11 +208,12 @@ public class UIZoneQueuing : UIWindow
         leaderEnterPanel.gameObject.SetActive(boo);
         if (boo)
         {
-            // Resets to 5 on every show, but a second call starts another InvokeRepeating without
-            // cancelling the first, so the ticks stack.
+            // Resets to 5 on every show, and a second call replaces the running countdown so only
+            // one tick repeats.
             LeaderOutTime = 5;
             str_Leader = UnitySingleton<DataManager>.Instance.GetString(720012);
             leaderLabel.text = string.Format(str_Leader, LeaderOutTime);
+            CancelInvoke("SetLeaderOutTime");
             InvokeRepeating("SetLeaderOutTime", 0, 1);
         }
     }
@@ -224,6 +225,7 @@ public class UIZoneQueuing : UIWindow
             TeamerOutTime = 5;
             str_Team = UnitySingleton<DataManager>.Instance.GetString(720013);
             label_teamOutTime.text = string.Format(str_Team, TeamerOutTime);
+            CancelInvoke("SetTeamerOutTime");
             InvokeRepeating("SetTeamerOutTime", 0, 1);
         }
     }
