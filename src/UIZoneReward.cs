@@ -225,11 +225,19 @@ public class UIZoneReward : UIWindow
         if (btnName.StartsWith("RewardItem_"))
         {
             string[] turnName = btnName.Split('_');
-            if (int.TryParse(turnName[1],out currentItemID))
+            int clickID;
+            if (int.TryParse(turnName[1],out clickID))
             {
                 // Blocks repeat requests for the same card until CleanCardInfo resets the flags.
-                if (bTuranNotClick[currentItemID])
+                if (bTuranNotClick[clickID])
                     return;
+                // Waits for the reply to the previous card before another card can be requested.
+                for (int j = 0; j < itemNum; j++)
+                {
+                    if (bTuranNotClick[j] && !isShows[j])
+                        return;
+                }
+                currentItemID = clickID;
                 bTuranNotClick[currentItemID] = true;
                 UnitySingleton<NetManager>.Instance.SendReqZoneLottery(currentItemID);
             }
@@ -269,7 +277,8 @@ public class UIZoneReward : UIWindow
         label_basicLilian.text = experience.ToString();
         label_basicExp.text = exp.ToString();
         // Remaining draws is the total allowed minus the draws already used, e.g. 3 - 1 = 2.
-        labelChance.text = (GetRewardNum - currentRewardNum).ToString();
+        canLotteryNum = GetRewardNum - currentRewardNum;
+        labelChance.text = canLotteryNum.ToString();
         RefTime = 60;
         SetRefTime();
         // SetRefTime is called once directly and again by the repeat at delay 0, so the first
