@@ -69,8 +69,16 @@ public class UI_ChangePasswrod : UIWindow
                 return;
             }
 
+            // A confirmation that differs from the new password gets its own tip, and the request
+            // is not sent.
+            if (!string.Equals(newpw.value, secondpw.value))
+            {
+                UnitySingleton<UIManager>.Instance.CreateTip(true, 700458);
+                return;
+            }
+
             // The tip is shown when the helper returns true for the new password, and the request
-            // is not sent. secondpw is not compared here.
+            // is not sent.
             if (MySingleton<Helper>.Instance.CheckStrOnlyHaveNumAndEn(newpw.value))
             {
                 UnitySingleton<UIManager>.Instance.CreateTip(true, 700464);
