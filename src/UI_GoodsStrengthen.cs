@@ -209,6 +209,11 @@ public class UI_GoodsStrengthen : UIWindow {
         proto.ReqStrengthenUpMessage reqGDUp = new proto.ReqStrengthenUpMessage();
         reqGDUp.ID = curUpID;
         CurStoneIsHave();
+        Goods gd = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetGoodsbyIndex(StoneId);
+        if(gd != null)
+        {
+            reqGDUp.oddsgoodid = gd.ID;
+        }
         reqGDUp.type = 2;
         UnitySingleton<NetManager>.Instance.GetGameNet().Send(ProtobufSerializer.GetInstance().ProtobufSerToBytes(reqGDUp, (int)reqGDUp.msgID));
     }
@@ -505,8 +510,8 @@ public class UI_GoodsStrengthen : UIWindow {
                 int num = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetGoodsNum(StoneGoods.OrgName);
                 if (num > 0)
                 {
-                    StoneId = StoneGoods.goodindex;
                     StoneGoods = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetGoods(StoneGoods.OrgName);
+                    StoneId = StoneGoods.goodindex;
                 }
             }
         }
