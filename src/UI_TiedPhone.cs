@@ -143,6 +143,7 @@ public class UI_TiedPhone : UIWindow
                     // The cooldown starts as soon as the request is sent. It does not wait for
                     // delivery.
                     bGet = true;
+                    lasttime = 60;
                     // Ticks are 100 ns units, so dividing by 10000 gives milliseconds.
                     starttime = DateTime.Now.Ticks / 10000;
                 }
@@ -196,8 +197,8 @@ public class UI_TiedPhone : UIWindow
     }
 
 	/// <summary>
-	/// Counts down once per real second while a code request is pending. lasttime is not reset
-	/// here, so it continues from whatever InitCompent last computed, starting at 60.
+	/// Counts down once per real second while a code request is pending, from the 60 set when the
+	/// code was requested.
 	/// </summary>
 	private void Update()
 	{
