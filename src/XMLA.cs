@@ -329,6 +329,7 @@ public class AssetsXml
     /// <param name="data"></param>
     public void SetUpdate(AssetsData data)
     {
+        vesions.Clear();
         for (int i = 0; i < AssetsList.Count; ++i)
         {
             if (data.Name == AssetsList[i].Name)
@@ -363,6 +364,7 @@ public class AssetsXml
     /// <param name="data"></param>
     public void SetForUpdate(AssetsData data)
     {
+        vesions.Clear();
         for (int i = 0; i < AssetsList.Count; ++i)
         {
             if (data.Name == AssetsList[i].Name)
@@ -395,6 +397,7 @@ public class AssetsXml
     /// <param name="upVersion"></param>
     public void SetForUpdate(string aname, string upVersion)
     {
+        vesions.Clear();
         for (int i = 0; i < AssetsList.Count; ++i)
         {
             if (aname == AssetsList[i].Name)
@@ -667,11 +670,12 @@ public class BossMoveInfo
     [XmlAttribute("bshock")]
     public int _BShock
     {
+        get { return _bshock; }
         set
         {
             _bshock = value;
             // Only the value 1 means true, and every other number gives false. The raw int is kept
-            // but cannot be read back through this property.
+            // and can be read back through this property.
             bShock = _bshock == 1 ? true : false;
         }
     }
@@ -738,6 +742,7 @@ public class BossMoveInfo
     [XmlAttribute("camerabmove")]
     public int _CameraBMove
     {
+        get { return _camerabmove; }
         set
         {
             _camerabmove = value;
