@@ -154,6 +154,9 @@ namespace com.game
                 if (lightweapon != null && lightweapon.isuse)
                 {
                     lightweapon.isuse = false;
+                    if (!string.IsNullOrEmpty(lightweapon.iName))
+                        DestoryEffect(lightweapon.iName, lightweapon.obj);
+                    lightweapon.iName = string.Empty;
                 }
             }
             if (type == 2)
@@ -161,6 +164,9 @@ namespace com.game
                 if (lightequipment != null && lightequipment.isuse)
                 {
                     lightequipment.isuse = false;
+                    if (!string.IsNullOrEmpty(lightequipment.iName))
+                        DestoryEffect(lightequipment.iName, lightequipment.obj);
+                    lightequipment.iName = string.Empty;
                 }
             }
         }
