@@ -380,6 +380,11 @@ namespace Game.Tests
                 run.Click(Hud + "/Anchor(Top)/FountionBtnList/Btn_UIAuction");
                 string screen = run.WaitFor("number  label \"1/1\"");
                 Assert.Contains("Label_Name  label \"Healing Potion\"", screen);
+                // A category's hint is no keyword: a search with the box left empty keeps the lots.
+                run.Click(Auction + "/Left/Grid/Item20");
+                run.Click(Auction + "/Buttons/Btn_Sereach");
+                run.Wait(1);
+                Assert.Contains("Label_Name  label \"Healing Potion\"", run.Screen());
                 // A search by name finds the lot; one for something nobody sells finds nothing.
                 run.Type(Auction + "/Buttons/Input_Name", "sword");
                 run.Click(Auction + "/Buttons/Btn_Sereach");
