@@ -482,6 +482,18 @@ namespace Game.Tests
                 run.WaitFor("Name: Ruby");
                 run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
                 run.WaitFor("You need at least 4 of these to merge them.");
+                // Seven more in a second (bound) stack: a merge uses up the held ruby and goes on with the other stack.
+                lock (run.Server.State)
+                {
+                    role.Money = 500;
+                    run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new List<(int, int)> { (40001, 7) }, true);
+                }
+                run.Click(Grid + "/Box_PackageItem0");
+                run.WaitFor("Name: Ruby");
+                run.Click(Tips + "/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.WaitFor("lable  label \"Flawless Ruby+2\"");
+                run.Click(Compose + "/Btn_ComposeOne");
+                run.WaitFor("lable  label \"Flawless Ruby+1\"");
             }
         }
 
