@@ -71,6 +71,8 @@ namespace Game.Tests
                 var role = run.RoleOf("chr20");
                 run.Click(Hud + "/Anchor(Bottom)/Btn_Package");
                 run.WaitFor("Icon_Sword");
+                // The pet level badge (level2) shows on pet goods only, not on the sword.
+                Assert.DoesNotContain("level2", Block(run, "PackageGrid/Box_PackageItem0"));
                 run.Click(Grid + "/Box_PackageItem0");
                 run.WaitFor("Iron Sword");
                 run.WaitFor("\"Put on\"");
