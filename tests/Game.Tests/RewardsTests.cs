@@ -264,6 +264,13 @@ namespace Game.Tests
                 run.WaitFor("Lucky draw");
                 run.Click(Center + "/UIChargeAction/Left/ActivePanel/Grid/Activeitem18");
                 run.WaitFor("Turn the wheel once for 20 diamonds");
+                // Left on the world tab, the wheel opens again on the own wins, which the draw fills.
+                run.Click(Center + "/UIChargeAction/Right/LuckyDraw/Right/Btn_world");
+                run.Click(Center + "/UIChargeAction/Btn_Close");
+                run.Click(TopRight + "/Bnt_Group/Btn_002");
+                run.WaitFor("Lucky draw");
+                run.Click(Center + "/UIChargeAction/Left/ActivePanel/Grid/Activeitem18");
+                run.WaitFor("Turn the wheel once for 20 diamonds");
                 run.Click(Center + "/UIChargeAction/Right/LuckyDraw/Point/Btn_one");
                 run.WaitFor("You won ");
                 Assert.Equal(10, run.RoleOf("luck1").Gold);
