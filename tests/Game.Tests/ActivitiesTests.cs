@@ -371,6 +371,8 @@ namespace Game.Tests
                 run.Click(Calendar + "/Right/btn_Join");
                 string screen = run.WaitFor("MyNumLabel  label \"Floor 2\"");
                 Assert.Contains("SweepNum  label \"0/2\"", screen);
+                // Floor 3, the next to challenge, is selected and its advised power shown.
+                Assert.Contains("AttackLabel  label \"4500\"", screen);
                 run.Click(HUD + "/Anchor(Center)/UIBrushTower(Clone)/Btn_Sweep");
                 run.WaitFor("SweepNum  label \"2/2\"");
                 Assert.Equal(2, role.Activities.TowerSwept);
