@@ -192,7 +192,9 @@ namespace Game.Tests
                 Assert.Contains("progress  label \"1/2\"", screen);
                 Assert.Contains("label  label \"Needs 50\"", screen);
                 run.Click(DayAction + "/RewardPancel/UIGrid/ActionReward1/btn_choose");
-                run.WaitFor("label  label \"Claimed\"");
+                screen = run.WaitFor("label  label \"Claimed\"");
+                // The chest still out of reach keeps its cost after the other is claimed.
+                Assert.Contains("label  label \"Needs 50\"", screen);
                 Assert.Contains(1, role.Activities.LivenessClaimed);
                 Assert.Equal(2000, role.Money);
             }
