@@ -77,6 +77,9 @@ namespace Game.Tests
                 // The wolf's drop shows on the ground with its name, then the client picks it up (it
                 // asks within 20 units once a second) into the bag and it leaves the ground.
                 run.WaitFor("Label1  label \"Healing Potion\"");
+                // A second after its death the wolf's damage numbers are cleared, before they fade.
+                run.Wait(2);
+                Assert.DoesNotContain("label \"-30\"", run.Screen());
                 Assert.True(EngineDriver.RunUntil(() => Potions(role) == 6 && !run.Screen().Contains("Label1  label \"Healing Potion\""), 30f));
                 lock (run.Server.State)
                 {
