@@ -194,9 +194,8 @@ public class DayGift : UIWindow
 				}
 				loadImgNum++;
 			}
-			// This line indexes by class without the bounds check used above, so the reward list
-			// must have an entry for every class value.
-			count = item.ShowNormalRewardList[occupation].Count;
+			// An occupation past the list adds no class rewards.
+			count = occupation < item.ShowNormalRewardList.Count ? item.ShowNormalRewardList[occupation].Count : 0;
 			for (int j = 0; j < count; j++)
 			{
 				if (loadImgNum < goodsNumbertemp)

@@ -268,8 +268,8 @@ public class FristPayXM : UIWindow
 
                 count++;
             }
-            // ShowNormalRewardList must have an entry at mainocc.
-            rgoodnum = curitem.ShowNormalRewardList[mainocc].Count;//特殊奖励
+            // An occupation past the list adds no class rewards.
+            rgoodnum = mainocc < curitem.ShowNormalRewardList.Count ? curitem.ShowNormalRewardList[mainocc].Count : 0;//特殊奖励
             for (int i = 0; i < rgoodnum; i++)
             {
 
