@@ -1700,7 +1700,7 @@ public class Role : ShapObject
             }
             else if (Type == BaseObject.OBJECT_TYPE.NTYPE_MONSTER)
             {
-                if (((Monster)this).Baseinfo.BThreeactions == 1)
+                if (((Monster)this).Baseinfo != null && ((Monster)this).Baseinfo.BThreeactions == 1)
                 {
                     animator.SetMonsertThreeDeath();
                 }
@@ -1716,7 +1716,7 @@ public class Role : ShapObject
         }
         if (Type == BaseObject.OBJECT_TYPE.NTYPE_MONSTER)
         {
-            if (((Monster)this).Baseinfo.ClientType == 2)
+            if (((Monster)this).Baseinfo != null && ((Monster)this).Baseinfo.ClientType == 2)
             {
                 if (SceneManager.Instance.CurSceneType == SCENETYPE.ROOM_USAGE_ONEPLAYE ||
                     SceneManager.Instance.CurSceneType == SCENETYPE.ROOM_EXPMORE_ZONE ||
@@ -1735,7 +1735,7 @@ public class Role : ShapObject
 
             // Restores normal speed only if this death changed it. A scale that some other code
             // has set is put back to 1 all the same.
-            if (((Monster)this).Baseinfo.ClientType == 2 && Time.timeScale != 1.0f)
+            if (((Monster)this).Baseinfo != null && ((Monster)this).Baseinfo.ClientType == 2 && Time.timeScale != 1.0f)
             {
                 Time.timeScale = 1.0f;
             }
