@@ -227,6 +227,7 @@ public class UIDrugItem : MonoBehaviour
 			{
 				sprit_Level.gameObject.SetActive(false);
 			}
+			ShowJing();
             SetCDTime();
             int tempLevel;
 
