@@ -29,7 +29,7 @@ public class UIMeditationTip : UIWindow
         }
         else
         {
-            return (int)(UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetNextLvNeedExp() * 5 / 100 / 720 * Minute);
+            return (int)(UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetNextLvNeedExp() * 5 / 100.0 / 720 * Minute);
         }
     }
     private int GetLiLianReward(float Minute)

@@ -1099,7 +1099,7 @@ namespace ServerStandIn
         /// <summary>
         /// Exp for MINUTES of meditation, the client's rule (UIMeditation.GetExpReward): with the peak-level
         /// function (58) open, from its functionuselimit level on, 1790 a minute below peak level 40, else peak
-        /// level x 50; before that the next level's exp x 5 / 100 / 720 a minute, in whole numbers as the client.
+        /// level x 50; before that the next level's exp x 5 / 100 / 720 a minute.
         /// </summary>
         private static long MeditationExp(Role role, int minutes)
         {
@@ -1108,7 +1108,7 @@ namespace ServerStandIn
             {
                 long need;
                 LevelExp().TryGetValue(role.Level + 1, out need);
-                return need * 5 / 100 / 720 * minutes;
+                return (long)(need * 5 / 100.0 / 720 * minutes);
             }
             int peak = role.Items.PeakLevel;
             return (long)(peak < 40 ? 1790 : peak * 50) * minutes;
