@@ -278,9 +278,8 @@ public class UIFindTeam : UIWindow
         uigrid.repositionNow = true;
         if (myTeamZoneList.Count > 0)
         {
-            // The selection resets to the first entry of the full list, even when that entry was
-            // filtered out of view.
-            chooseTeanZoneInfo = myTeamZoneList[0];
+            // The selection moves to the first entry left in view.
+            chooseTeanZoneInfo = myTeamZoneList.Find(t => t.activeName.Equals(name) || name.Equals("所有"));
         }
     }
     public void ChooseZoneAtLeader(string name)
