@@ -246,6 +246,11 @@ namespace Game.Tests
                 run.Wait(1);
                 Assert.Equal(2, role.Skills[skill]);
                 Assert.Contains("label_lv  label \"2/3\"", run.Screen());
+                // At role level 2 it reaches its top level 3, and Level up goes.
+                lock (run.Server.State) role.Level = 2;
+                run.Click(Skill + "/Skill_Detail/Btn_LevelUp");
+                run.WaitFor("label_lv  label \"3/3\"");
+                Assert.DoesNotContain("Btn_LevelUp", Block(run, "Skill_Detail"));
             }
         }
             // J19: the strengthen-level box of the character window lists the full-strengthen bonuses; none is reached with bare slots.
