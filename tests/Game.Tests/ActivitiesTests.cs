@@ -122,6 +122,11 @@ namespace Game.Tests
                 run.Click(Wanted + "/left/btn_addMoney");
                 run.WaitFor("Most Wanted");
                 run.Click(Wanted + "/right/FoeMoneyPanel/uiPanel/grid/WantedMoneyItem(Clone)");
+                // A typed amount below the gold list's lowest is refused by the client.
+                run.Type(Wanted + "/left/wantedMoney/input", "5000");
+                run.Click(Wanted + "/left/btn_sendWanted");
+                run.WaitFor("The reward must be between 10000 and 50000.");
+                run.Type(Wanted + "/left/wantedMoney/input", "10000");
                 run.Click(Wanted + "/left/btn_sendWanted");
                 string screen = run.WaitFor("Grimtooth  Lv1");
                 Assert.Contains("Reward : 10000", screen);
