@@ -399,6 +399,9 @@ namespace Game.Tests
                 run.Click(Auction + "/Right/Grid/item0");
                 run.Click(Center + "/UI_GoodsTips/UIGoodsInfo/Btn_SellAuction");
                 run.WaitFor("pricelabel  label \"3\"");
+                // An amount of 0 is raised to 1, so the total stays the unit price.
+                run.Type(Center + "/BuyAuctionPanel/Input", "0");
+                Assert.DoesNotContain("pricelabel  label \"0\"", run.Screen());
                 run.Type(Center + "/BuyAuctionPanel/Input", "2");
                 run.WaitFor("pricelabel  label \"6\"");
                 run.Click(Center + "/BuyAuctionPanel/Btn_Ok");
