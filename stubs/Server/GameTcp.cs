@@ -88,7 +88,7 @@ namespace ServerStandIn
 
     /// <summary>
     /// Frames both ways: [u32 BE length = 4 + payload][i32 BE msgID][protobuf payload]
-    /// (ProtobufSerializer in Quest.2.cs, BaseNet.ReadData).
+    /// (ProtobufSerializer in QuestVariable.cs, BaseNet.ReadData).
     /// </summary>
     public partial class GameTcp
     {
