@@ -792,11 +792,11 @@ public class UICharacter : UIWindow
 		{
 			// SetEquipPos records the slot the tip was opened from, so later actions in the tip
 			// know the source slot.
-			Goods iSelected = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetEquipment(13);
+			Goods iSelected = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetEquipment((int)EQUIPMENT_COLUMN.ECN_FASHION);
 			if (iSelected != null)
 			{
 				UnitySingleton<UIManager>.Instance.ShowGoodsTips(iSelected, ShowType.SHOW_EQUIP);
-				UnitySingleton<DataManager>.Instance.SetEquipPos((int)13);
+				UnitySingleton<DataManager>.Instance.SetEquipPos((int)EQUIPMENT_COLUMN.ECN_FASHION);
 		    }
 			return;
 		}
