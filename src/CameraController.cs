@@ -28,7 +28,7 @@ public class CameraController : MonoBehaviour
 
 	public float snapSmoothLag = 0.2f;
 
-	public float snapMaxSpeed = (float)720;
+	public float snapMaxSpeed = 720f;
 
 	public float clampHeadPositionScreenSpace = 0.75f;
 

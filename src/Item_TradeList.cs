@@ -111,7 +111,7 @@ public class Item_TradeList : MonoBehaviour
     }
     public void Clear()
     {
-        TradeID = (long)0;
+        TradeID = 0;
     }
 
     public long GetTradeID()

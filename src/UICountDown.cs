@@ -54,7 +54,7 @@ public class UICountDown : MonoBehaviour
 
         str = DataManager.Instance.GetString(stID);
 
-        labShowText.text = str + MySingleton<Helper>.Instance.SetLastTimeShow((long)(int)useTime);
+        labShowText.text = str + MySingleton<Helper>.Instance.SetLastTimeShow((int)useTime);
 
         if (SceneManager.Instance.CurSceneType == SCENETYPE.ROOM_USAGE_ONEPLAYE
             ||SceneManager.Instance.CurSceneType == SCENETYPE.ROOM_TEAM_ZONE)
@@ -89,7 +89,7 @@ public class UICountDown : MonoBehaviour
 
             if (useTime >= 0.01f)
             {
-                labShowText.text = str + MySingleton<Helper>.Instance.SetLastTimeShow((long)(int)useTime);
+                labShowText.text = str + MySingleton<Helper>.Instance.SetLastTimeShow((int)useTime);
                 if(bInDuplicate == true && useTime <=5.0f)
                 {
                     bInDuplicate = false;
