@@ -595,8 +595,7 @@ class QuestManager : UnitySingleton<QuestManager>, IManager
 	
 	public Quest  RebackQuest (int qID, int gID)
 	{
-		Quest temp = GetQuestByID( qID, gID );
-		return temp;
+		return GetQuestByID( qID, gID );
 	}
 	
 	void AddQuestLog(int qID, int gID, QuestLogItem log)

@@ -288,8 +288,7 @@ public class UIQuestDetail : MonoBehaviour {
 
     public string getReciveNpcName()
     {
-        string str = UnitySingleton<QuestManager>.Instance.FindQuestNpcGet(questID, groupID);
-        return str;
+        return UnitySingleton<QuestManager>.Instance.FindQuestNpcGet(questID, groupID);
     }
 
     public void ShowGoods(int itemPos)
