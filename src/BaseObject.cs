@@ -917,7 +917,7 @@ public class BaseObject : MonoBehaviour {
                     break;
                 case OBJECT_TYPE.NTYPE_PLAYER:
                     if (this is Player) {
-                        scale = (float)(((Player)this).byStature) / 100f;
+                        scale = ((Player)this).byStature / 100f;
                         genderOffset = ((Player)this).byGender == 1 ? 0.1f : 0f;
                         high *= scale;
                     }

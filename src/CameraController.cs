@@ -8,9 +8,9 @@ public class CameraController : MonoBehaviour
 
 	private bool cameracanmove = true;
 
-	private float w = (float)Screen.width;
+	private float w = Screen.width;
 
-	private float h = (float)Screen.height;
+	private float h = Screen.height;
 
 	public float distance = 8f;
 
@@ -124,8 +124,8 @@ public class CameraController : MonoBehaviour
 		Camera.main.fieldOfView = 45f;
 		Apply(transform);
 		// Reread the screen size so the pinch bounds in Update match the current resolution.
-		w = (float)Screen.width;
-		h = (float)Screen.height;
+		w = Screen.width;
+		h = Screen.height;
 		cameraTransform.rotation = Quaternion.LookRotation(transform.position - cameraTransform.position);
 		bInit = true;
 	}

@@ -582,7 +582,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
 				// passed on to ChangeGoodsNum for count changes.
 				if (resAddBackpackMessage.NotShow != 1)
 				{
-					UnitySingleton<UIManager>.Instance.ShowHitTip(goods.goodindex, (long)goods.Amount);
+					UnitySingleton<UIManager>.Instance.ShowHitTip(goods.goodindex, goods.Amount);
 				}
 				goods.isShowNewIcon = true;
 				UnitySingleton<PlayerManager>.Instance.GetMainPlayer().AddPackegGoods(goods);
@@ -775,14 +775,14 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
 			{
 				if (player.ChangeEuqipQuick(resChangeOtherEquimentMessage.EquipmentSnapshot.EuipPOS, resChangeOtherEquimentMessage.EquipmentSnapshot.CharEuipID, resChangeOtherEquimentMessage.EquipmentSnapshot.CharQuipLevel, resChangeOtherEquimentMessage.EquipmentSnapshot))
 				{
-					player.ChangeEquipmentShow((long)resChangeOtherEquimentMessage.EquipmentSnapshot.CharEuipID, true);
+					player.ChangeEquipmentShow(resChangeOtherEquimentMessage.EquipmentSnapshot.CharEuipID, true);
 				}
 			}
 			else
 			{
 				// When mount is not 1, the slot is cleared by passing 0 ids and a null snapshot.
 				player.ChangeEuqipQuick(resChangeOtherEquimentMessage.EquipmentSnapshot.EuipPOS, 0, 0, null);
-				player.ChangeEquipmentShow((long)resChangeOtherEquimentMessage.EquipmentSnapshot.CharEuipID, false);
+				player.ChangeEquipmentShow(resChangeOtherEquimentMessage.EquipmentSnapshot.CharEuipID, false);
 			}
 		}
 		player = null;

@@ -67,7 +67,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
     {
         com.game.proto.ResRideMountStatusMessage body = ProtobufSerializer.GetInstance().protobufDeserToObject<com.game.proto.ResRideMountStatusMessage>(cmd.body);
 
-        Player rideplayer = UnitySingleton<PlayerManager>.Instance.GetPlayer((long)body.playerid);
+        Player rideplayer = UnitySingleton<PlayerManager>.Instance.GetPlayer(body.playerid);
         if (null != rideplayer)
         {
             // UsedType 1 is a mount: only the main player's UI gets the mounted feedback. UsedType
@@ -549,7 +549,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         MonsterBase mb = UnitySingleton<DataManager>.Instance.GetMonster(resultinfo.boss.bossID);
         string str = UnitySingleton<DataManager>.Instance.GetString(720259);
 
-        str = string.Format(str, resultinfo.playerName, (UnitySingleton<DataManager>.Instance.GetString((int)mb.nDisName)));
+        str = string.Format(str, resultinfo.playerName, (UnitySingleton<DataManager>.Instance.GetString(mb.nDisName)));
         UnitySingleton<UIManager>.Instance.ShowTip((int)TIPS_TYPE.TIP_BOTTOM_MIDDLE, str);
     }
 
@@ -563,7 +563,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         UnitySingleton<DataManager>.Instance.UpdateOutSideBossRefushInfo(info);
         MonsterBase mb = UnitySingleton<DataManager>.Instance.GetMonster(resultinfo.RefushBossID);
         string str = UnitySingleton<DataManager>.Instance.GetString(720260);
-        str = string.Format(str, UnitySingleton<DataManager>.Instance.GetString((int)mb.nDisName));
+        str = string.Format(str, UnitySingleton<DataManager>.Instance.GetString(mb.nDisName));
         UnitySingleton<UIManager>.Instance.ShowTip((int)TIPS_TYPE.TIP_BOTTOM_MIDDLE, str);
     }
 

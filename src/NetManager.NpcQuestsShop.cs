@@ -620,7 +620,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         int state = msg.state;
         // The tip id is derived from the reply state: state 1 shows text 720124, state 0 shows
         // 720123.
-        UnitySingleton<UIManager>.Instance.CreateTip(true, (int)(720123 + state));
+        UnitySingleton<UIManager>.Instance.CreateTip(true, 720123 + state);
         if (state == 1)
         {
             // Walks forward and removes by index, so if two entries share this CharID the one

@@ -889,7 +889,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         }
         else if (ForceMove.targetType == 2)
         {
-            Monster monster = UnitySingleton<MonsterManager>.Instance.GetMonster((long)ForceMove.targetID);
+            Monster monster = UnitySingleton<MonsterManager>.Instance.GetMonster(ForceMove.targetID);
             if (null != monster)
             {
                 Vector3 pos = UnitySingleton<SceneManager>.Instance.GetCurSceneInfo().GetRealVec(ForceMove.destX, ForceMove.destZ);

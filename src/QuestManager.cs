@@ -581,12 +581,12 @@ class QuestManager : UnitySingleton<QuestManager>, IManager
 			// The first completion creates a log with count 1, and later ones increment it. The
 			// time is ServerTime / 1000, so 125000 is stored as 125.
 			log.nAlreadyDoneTimes++;
-			log.n64LastFinishTime = (long)(UnitySingleton<GameApp>.Instance.ServerTime /1000) ;
+			log.n64LastFinishTime = UnitySingleton<GameApp>.Instance.ServerTime /1000 ;
 			UpdateQuestLog( qID, gID, log );
 		} else {
 			log = new QuestLogItem();
 			log.nAlreadyDoneTimes = 1;
-			log.n64LastFinishTime = (long)(UnitySingleton<GameApp>.Instance.ServerTime / 1000);
+			log.n64LastFinishTime = UnitySingleton<GameApp>.Instance.ServerTime / 1000;
 			AddQuestLog( qID, gID, log );
 		}
 		updateIcon( qID, gID );

@@ -335,7 +335,7 @@ public class ItemQuestRewardGoods : MonoBehaviour
     public void Init(RewardInfo info)
     {
         // Rewards whose item is unknown leave the slot untouched.
-        GoodsData rewardGoods = UnitySingleton<GoodsManager>.Instance.GetGoods((long)info.index);
+        GoodsData rewardGoods = UnitySingleton<GoodsManager>.Instance.GetGoods(info.index);
         if (rewardGoods != null)
         {
             Init(rewardGoods.GoodIndex, (int)info.num);

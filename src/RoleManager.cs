@@ -147,15 +147,15 @@ public class RoleManager : MySingleton<RoleManager>
         bool bState = false;
         if (type == 1)    //玩家
         {
-            bState = UnitySingleton<PlayerManager>.Instance.InPlayerList((Int64)ID);
+            bState = UnitySingleton<PlayerManager>.Instance.InPlayerList(ID);
         }
         else if (type == 2)  //怪物
         {
-            bState = UnitySingleton<MonsterManager>.Instance.InMonsterList((Int64)ID);
+            bState = UnitySingleton<MonsterManager>.Instance.InMonsterList(ID);
         }
         else if (type == 500)  //掉落物品
         {
-            bState = UnitySingleton<GoodsManager>.Instance.InGoodsList((Int64)ID);
+            bState = UnitySingleton<GoodsManager>.Instance.InGoodsList(ID);
         }
         return bState;
     }

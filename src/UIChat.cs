@@ -902,7 +902,7 @@ public class UIChat : UIWindow
 		string value = UnitySingleton<DataManager>.Instance.GetString(700121);
 		uiInputPrivateName.value = string.Empty;
 		labPrivateName.text = string.Format(value, _name);
-		uiInputChat.label.transform.localPosition = new Vector3(labPrivateName.GetSizeX() + (float)labPrivateName.fontSize, 0f, -20f);
+		uiInputChat.label.transform.localPosition = new Vector3(labPrivateName.GetSizeX() + labPrivateName.fontSize, 0f, -20f);
 		uiInputChat.label.width = uilabelWight - (int)labPrivateName.GetSizeX();
 		HidePrivatePanel();
 	}

@@ -92,10 +92,10 @@ public class UIEnterGame : UIWindow
         Occsp.MakePixelPerfect();
         uiLabName.text = info.CharName;
         PlayerDisplay pd = new PlayerDisplay();
-        pd.Sex = (int)info.Gender;
+        pd.Sex = info.Gender;
         pd.Occupation = info.Occupation;
-        pd.Head = (int)info.nHead;
-        pd.Stature = (int)info.nStature;
+        pd.Head = info.nHead;
+        pd.Stature = info.nStature;
         pd.UnWings = info.UnWings;
         pd.Wings = info.Wings;
         pd.Fashion = info.Fashion;

@@ -875,7 +875,7 @@ public class UIGoodsTips : UIWindow
                 break;
             }
             // The class limit is drawn red when the player's occupation differs from it.
-            if (this.goodsdata.OccLimit == (int)UnitySingleton<PlayerManager>.Instance.GetMainPlayer().byOccupation)
+            if (this.goodsdata.OccLimit == UnitySingleton<PlayerManager>.Instance.GetMainPlayer().byOccupation)
             {
                 this.OccLabel.text = text2 + UnitySingleton<DataManager>.Instance.GetString(num2);
             }

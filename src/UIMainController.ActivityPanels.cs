@@ -413,7 +413,7 @@ public partial class UIMainController : UIController
                 // the increment, multiplied by 100.
                 i = index++;
                 i = i * 100;
-                obj.transform.localPosition = new Vector3(512, (float)i, 0);
+                obj.transform.localPosition = new Vector3(512, i, 0);
                 obj.transform.localScale = Vector3.one;
 
                 UILabel label = obj.GetComponent<UILabel>();

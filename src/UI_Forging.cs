@@ -435,7 +435,7 @@ public class UI_Forging : UIWindow
 		// it was.
 		ResPunchHoleMessage msg = ProtobufSerializer.Instance.protobufDeserToObject<ResPunchHoleMessage>(cmd.body);
 		Helper.LogError("type::" + msg.type);
-		int type = (int)msg.type;
+		int type = msg.type;
 		switch (type)
         {
             case 1:   //开孔
