@@ -866,7 +866,7 @@ public class PushTimerManager : UnitySingleton<PushTimerManager>, IManager
 		BOnlinePush = false;
 		foreach (var item in UnitySingleton<DataManager>.Instance.onlineRewardDic.Values)
 		{
-			reward=item as OnlineReward;
+			reward=item;
 			// OnlineTime is in seconds. A reward counts once that time is reached and its day
 			// value is not 2.
 			if (OnlineTime>= reward.DayTime)
@@ -885,7 +885,7 @@ public class PushTimerManager : UnitySingleton<PushTimerManager>, IManager
         BSevenPush = false;
         foreach (var item in UnitySingleton<DataManager>.Instance.sevenRewardDic.Values)
         {
-            reward = item as WelfareSevenReward;
+            reward = item;
             // A day value of 1 means the reward is ready, which sets the badge.
             if (UnitySingleton<DataManager>.Instance.GetSevenRewardDayValue(reward.DayID)==1)
             {
@@ -901,7 +901,7 @@ public class PushTimerManager : UnitySingleton<PushTimerManager>, IManager
 		BThirtyPush = false;
 		foreach (var item in UnitySingleton<DataManager>.Instance.thirtyRewardDic.Values)
 		{
-			reward=item as ThirtyReward;
+			reward=item;
 			if (UnitySingleton<DataManager>.Instance.GetThirtyRewardDayValue(reward.DayID)==1)
 			{
 				BThirtyPush = true;
@@ -919,7 +919,7 @@ public class PushTimerManager : UnitySingleton<PushTimerManager>, IManager
         com.game.proto.AchInfo info;
 		foreach (var item in UnitySingleton<DataManager>.Instance.achInfoDic.Values)
 		{
-			info=item as com.game.proto.AchInfo;
+			info=item;
 			AchievementInfo achinfo = UnitySingleton<DataManager>.Instance.GetAchievementByID(info.id);
 			// An achievement is finished but unclaimed when finishTime is positive and awardTime
 			// is not. Each type is listed once, for the tip badge.
@@ -992,7 +992,7 @@ public class PushTimerManager : UnitySingleton<PushTimerManager>, IManager
         // early as true.
         foreach (var data in UnitySingleton<DataManager>.Instance.ActivityDatas.Values)
         {
-            ActivityData adata = data as ActivityData;
+            ActivityData adata = data;
             if (adata.ActiveType == 10)
             {
                 continue;
@@ -1054,7 +1054,7 @@ public class PushTimerManager : UnitySingleton<PushTimerManager>, IManager
         
         foreach (var item in UnitySingleton<DataManager>.Instance.mianPlayerSkillIndex.Values)
         {
-            com.game.proto.SkillInfo skillInfo = item as com.game.proto.SkillInfo;
+            com.game.proto.SkillInfo skillInfo = item;
             // Checks the next level of each skill. The first skill whose level, gold and LifeExp
             // are met decides the badge from its item count.
             SkillModel model = UnitySingleton<DataManager>.Instance.GetSkillByID(skillInfo.skillID, skillInfo.skillLv + 1);

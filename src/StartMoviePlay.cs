@@ -173,7 +173,7 @@ public class StartMoviePlay : MonoBehaviour {
         UnitySingleton<PlayerManager>.Instance.AddPlayer(play.ID, play);
         play.CreateModel();
 
-        MovieItem Item = ((Component)play).gameObject.AddComponent<MovieItem>();
+        MovieItem Item = play.gameObject.AddComponent<MovieItem>();
         if (Item != null) {
             Item.InitInfo(Info, bmain);
         }
@@ -210,7 +210,7 @@ public class StartMoviePlay : MonoBehaviour {
 
             UnitySingleton<MonsterManager>.Instance.AddMonster(monster.ID, monster);
 
-            MovieItem Item = ((Component)monster).gameObject.AddComponent<MovieItem>();
+            MovieItem Item = monster.gameObject.AddComponent<MovieItem>();
             if (Item != null) {
                 Item.InitInfo(Info, false);
             }

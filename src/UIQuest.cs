@@ -153,11 +153,11 @@ public class UIQuest : UIWindow
  				// counts rows that are actually shown.
  				if (cnt < 9)
 				{
-					(questitem.transform.GetComponent<UIDragObject>() as UIDragObject).enabled = false;
+					questitem.transform.GetComponent<UIDragObject>().enabled = false;
 				}
 				else
 				{
-					(questitem.transform.GetComponent<UIDragObject>() as UIDragObject).enabled = true;
+					questitem.transform.GetComponent<UIDragObject>().enabled = true;
 				}
 				
 				questitem.gameObject.SetActive(true);
@@ -262,11 +262,11 @@ public class UIQuest : UIWindow
 		{
 			if (cnt < 9)
 			{
-				(ShowObject[i].transform.GetComponent<UIDragObject>() as UIDragObject).enabled = false;
+				ShowObject[i].transform.GetComponent<UIDragObject>().enabled = false;
 			}
 			else
 			{
-				(ShowObject[i].transform.GetComponent<UIDragObject>() as UIDragObject).enabled = true;
+				ShowObject[i].transform.GetComponent<UIDragObject>().enabled = true;
 			}
 		}
 		ResposAll();

@@ -145,14 +145,14 @@ public class UITransmit : UIWindow
             case "ObjectLeft":
                 if (leftgoodid != 0)
                 {
-                    UIManager.Instance.ShowGoodsTips(PlayerManager.Instance.GetMainPlayer().GetPlayerGoods(leftgoodid) as Goods, ShowType.SHOW_Transmit);
+                    UIManager.Instance.ShowGoodsTips(PlayerManager.Instance.GetMainPlayer().GetPlayerGoods(leftgoodid), ShowType.SHOW_Transmit);
                 }
                 break;
             //显示右边装备物品的信息
             case "ObjectRight":
                 if (rightgoodid != 0)
                 {
-                    UIManager.Instance.ShowGoodsTips(PlayerManager.Instance.GetMainPlayer().GetPlayerGoods(rightgoodid) as Goods, ShowType.SHOW_Transmit);
+                    UIManager.Instance.ShowGoodsTips(PlayerManager.Instance.GetMainPlayer().GetPlayerGoods(rightgoodid), ShowType.SHOW_Transmit);
                 }
                 break;
             //按下转移按钮，执行转移动作

@@ -63,7 +63,7 @@ public class UIWindow : UIController, IUIWindow
         showWindow = true;
 
         // Registered after activation, so the manager sees the window as active.
-        UIManager.Instance.OnShow(this as UIWindow, GetUIType());
+        UIManager.Instance.OnShow(this, GetUIType());
     }
     public virtual void DragObject(bool isLeft)
     {
