@@ -3,5 +3,5 @@
 /// </summary>
 public static class LocalTextType
 {
-    public const int Value_1 = 1;
+    public const int SystemNotice = 1;
 }

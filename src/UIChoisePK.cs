@@ -92,7 +92,7 @@ public class UIChoisePK : UIWindow
         }
         if (name.Equals("Btn_petUp"))
         {
-            UnitySingleton<UIManager>.Instance.ShowTip(LocalTextType.Value_1, UnitySingleton<DataManager>.Instance.GetString(720148));
+            UnitySingleton<UIManager>.Instance.ShowTip(LocalTextType.SystemNotice, UnitySingleton<DataManager>.Instance.GetString(720148));
         }
         if (name.Equals("Btn_cj"))
         {
@@ -101,7 +101,7 @@ public class UIChoisePK : UIWindow
         }
         if(name.Equals("Btn_ttUp"))
         {
-            UnitySingleton<UIManager>.Instance.ShowTip(LocalTextType.Value_1, UnitySingleton<DataManager>.Instance.GetString(720148));
+            UnitySingleton<UIManager>.Instance.ShowTip(LocalTextType.SystemNotice, UnitySingleton<DataManager>.Instance.GetString(720148));
         }
         if (name.Equals("Btn_zqUp"))
         {
