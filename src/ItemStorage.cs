@@ -32,8 +32,8 @@ public class ItemStorage : UIWindow {
 
     private bool bInit = false;
     /// <summary>
-    /// The first call finds child widgets and hides the lock; later calls only reset the display
-    /// and keep the lock state as it was.
+    /// Finds the child widgets and resets the display with the lock hidden (bInit is never set, so
+    /// every call takes that branch).
     /// </summary>
     public void InitCompent()
     {

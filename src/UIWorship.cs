@@ -59,8 +59,8 @@ public class UIWorship : UIWindow
         LevelLabel.text = "Lv." + msg.playerlevel.ToString();
         OccLabel.text = UnitySingleton<DataManager>.Instance.GetOccString((byte)msg.playerjob);
         AttackLabel.text = msg.playerPowerVale.ToString();
-        // Shows remaining count as maxnum - costnum out of maxnum, e.g. max 5, used 2 gives 3 of
-        // 5.
+        // costnum counts the worships left, so maxnum - costnum of maxnum are the ones done today,
+        // e.g. max 5 with 3 left gives 2 of 5.
         WorshipNum.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(700397), msg.maxnum - msg.costnum, msg.maxnum);
 
         Monster monster = UnitySingleton<MonsterManager>.Instance.GetMonster(msg.npcId);
