@@ -1014,10 +1014,9 @@ public class PushTimerManager : UnitySingleton<PushTimerManager>, IManager
             {
               
                 
-                            int refreshmax = 0;
+                            int refreshmax = adata.MaxNum;
                             int max = adata.MaxNum;
-                            // refreshmax is set only when MaxNum is 0. Otherwise it stays 0 and
-                            // overplus goes negative, so that activity gives false.
+                            // A MaxNum above 0 is the whole allowance, as UIActivity.ShowDesc counts it.
                             if (adata.MaxNum == 0)
                             {
                                 max = (int)UnitySingleton<DataManager>.Instance.GetVipRivilege(
