@@ -3776,7 +3776,7 @@ public partial class Player : Role
             float mprate = (float)wMp * 1f / (float)MaxMP;
             if (mprate < HotKey[9] * 1f / 100f && bAutoFight)
             {
-                UseGoods(1);
+                UseGoods(2);
             }
         }
     }
