@@ -446,6 +446,22 @@ public class UIBottom : UIWindow
             ShowTeamQuest();
         }
 
+        if (index == 700241)
+        {
+            // The head guild applicant is answered as Item_TradeAudit does: OK agrees, Cancel refuses.
+            if (UnitySingleton<DataManager>.Instance.auditTrade.Count > 0 && (btnType == EBtnType.OK || btnType == EBtnType.Cancel))
+            {
+                ReqGuildReplyJoinMessage msg = new ReqGuildReplyJoinMessage();
+                msg.playerId = UnitySingleton<DataManager>.Instance.auditTrade[0].playerid;
+                msg.Agreed = btnType == EBtnType.OK;
+                UnitySingleton<NetManager>.Instance.GetGameNet().Send(ProtobufSerializer.GetInstance().ProtobufSerToBytes(msg, msg.msgID));
+                UnitySingleton<DataManager>.Instance.TradeJoinCount--;
+            }
+            if (UnitySingleton<DataManager>.Instance.auditTrade.Count > 0)
+                UnitySingleton<DataManager>.Instance.auditTrade.RemoveAt(0);
+            ShowTreadQuest();
+        }
+
         if (index == 720373) // 穿装备 换装备
         {
             if (btnType == EBtnType.OK)
