@@ -382,9 +382,13 @@ public class UIChatItem : UIWindow
             else
             {
                 int index = uilab.text.IndexOf(info.strSenderName);
-                string linestr = uilab.text.Substring(0, index);
-                leftPos = uilab.GetSizeX(linestr);
-                nameWidth = uilab.GetSizeX(info.strSenderName);
+                // A line without the sender's name (a system, treasure or bottom line) gets no name button.
+                if (index >= 0)
+                {
+                    string linestr = uilab.text.Substring(0, index);
+                    leftPos = uilab.GetSizeX(linestr);
+                    nameWidth = uilab.GetSizeX(info.strSenderName);
+                }
             }
 
             // Our own non-private messages leave leftPos at -1, so no button is made for them; a
