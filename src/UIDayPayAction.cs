@@ -374,28 +374,28 @@ public class UIDayPayAction : UIWindow
 				TodayPay.gameObject.SetActive(true);
 				TodayPayTitle.text = UnitySingleton<DataManager>.Instance.GetString(710520);
 				TodayPayValue.text = "$" + UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber(3);
-				StartCoroutine(Helper.SetTexture("Chongzhi09", tp0));
+				StartCoroutine(Helper.SetTexture("Chongzhi08", tp0));
 				break;
 			case eActionType.PayTotal:
 				Btn_GoPay.gameObject.SetActive(true);
 				TodayPay.gameObject.SetActive(true);
 				TodayPayTitle.text = UnitySingleton<DataManager>.Instance.GetString(710521);
 				TodayPayValue.text = "$" + UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber(4);
-				StartCoroutine(Helper.SetTexture("Chongzhi08", tp0));
+				StartCoroutine(Helper.SetTexture("Chongzhi09", tp0));
 				break;
 			case eActionType.NewHorseDayPay:
 				Btn_GoPay.gameObject.SetActive(true);
 				TodayPay.gameObject.SetActive(true);
 				TodayPayTitle.text = UnitySingleton<DataManager>.Instance.GetString(710520);
 				TodayPayValue.text = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber(25).ToString();
-				StartCoroutine(Helper.SetTexture("Chongzhi09", tp0));
+				StartCoroutine(Helper.SetTexture("Chongzhi08", tp0));
 				break;
 			case eActionType.NewhorseAddUpPay:
 				Btn_GoPay.gameObject.SetActive(true);
 				TodayPay.gameObject.SetActive(true);
 				TodayPayTitle.text = UnitySingleton<DataManager>.Instance.GetString(710521);
 				TodayPayValue.text = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber(26).ToString();
-				StartCoroutine(Helper.SetTexture("Chongzhi08", tp0));
+				StartCoroutine(Helper.SetTexture("Chongzhi09", tp0));
 				break;
 			}
 		}
