@@ -215,14 +215,14 @@ namespace com.game.proto
         private long _sendFrom;
         private long _sendTo;
         private IExtension extensionObject;
-        private Protos_Agents _msgID = Protos_Agents.ReqCdkReward;
+        private Protos_Agents _msgID = Protos_Agents.ResCdkReward;
 
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {
             return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
         }
 
-        [ProtoBuf.ProtoMember(1, IsRequired = false, Name = "msgID", DataFormat = DataFormat.TwosComplement), DefaultValue(Protos_Agents.ReqCdkReward)]
+        [ProtoBuf.ProtoMember(1, IsRequired = false, Name = "msgID", DataFormat = DataFormat.TwosComplement), DefaultValue(Protos_Agents.ResCdkReward)]
         public Protos_Agents msgID
         {
             get
