@@ -159,7 +159,8 @@ public class UILotteryCard : UIWindow
                 labelText.text = UnitySingleton<DataManager>.Instance.GetString(720276);
             }
 
-            if (UnitySingleton<DataManager>.Instance.lotteryGoods != null)
+            // Only a prize drawn spends the card; a refused draw keeps it.
+            if (code == 0 && UnitySingleton<DataManager>.Instance.lotteryGoods != null)
             {
                 ReqUseGoodBackpackMessage msg = new ReqUseGoodBackpackMessage();
                 msg.UseType = 1;
