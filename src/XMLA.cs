@@ -516,9 +516,8 @@ public class AssetsData
 
     public void SetVersion(System.DateTime date)
     {
-        // The format comes from DateTime.ToString with the current culture, and the comparison
-        // operators parse it back the same way.
-        Vesion = date.ToString();
+        // Written and parsed back with the invariant culture, so a version reads the same on any device.
+        Vesion = date.ToString(System.Globalization.CultureInfo.InvariantCulture);
     }
 
     /// <summary>
@@ -542,9 +541,9 @@ public class AssetsData
         {
             return false;
         }
-        // Both sides are parsed with the current culture. With a null operand both > and < return
+        // Both sides are parsed with the invariant culture. With a null operand both > and < return
         // false, so null is never older or newer than anything.
-        return System.DateTime.Parse(opeLeft.Vesion) > System.DateTime.Parse(opeRight.Vesion);
+        return System.DateTime.Parse(opeLeft.Vesion, System.Globalization.CultureInfo.InvariantCulture) > System.DateTime.Parse(opeRight.Vesion, System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public static bool operator <(AssetsData opeLeft, AssetsData opeRight)
@@ -553,7 +552,7 @@ public class AssetsData
         {
             return false;
         }
-        return System.DateTime.Parse(opeLeft.Vesion) < System.DateTime.Parse(opeRight.Vesion);
+        return System.DateTime.Parse(opeLeft.Vesion, System.Globalization.CultureInfo.InvariantCulture) < System.DateTime.Parse(opeRight.Vesion, System.Globalization.CultureInfo.InvariantCulture);
     }
 }
 
