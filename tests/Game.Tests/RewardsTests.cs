@@ -322,6 +322,20 @@ namespace Game.Tests
                 run.WaitFor("iLucky prize for lucky42: code ");
                 run.Wait(1);
                 Assert.Equal(0, Count(run, "lot1", 34105));
+
+                // A second card and the same id: the refused draw keeps the card.
+                var role = run.RoleOf("lot1");
+                lock (run.Server.State) run.Server.Tcp.AddGoods(run.Server.Tcp.SessionOf(role), role, new() { (34105, 1) });
+                run.Click(Center + "/LotteryCard/btnClose");
+                run.Click("MainUI/Camera/Anchor/Panel/Anchor(Bottom)/Btn_Package");
+                run.WaitFor("Icon_LotteryCard");
+                run.Click(Center + "/UIMainMenu/UI_Package/PackageBox/PackageGrid/Box_PackageItem3");
+                run.Click(Center + "/UI_GoodsTips/UIGoodsInfo/Bottom/Buttons/Btn_2");
+                run.Type(Center + "/LotteryCard/BeginGet/Input", "lucky42");
+                run.Click(Center + "/LotteryCard/BeginGet/btnStartReward");
+                run.WaitFor("This iLucky id has already drawn");
+                run.Wait(1);
+                Assert.Equal(1, Count(run, "lot1", 34105));
             }
         }
 
