@@ -122,6 +122,24 @@ namespace Game.Tests
             }
         }
 
+        // J11: with only the MP box ticked (75%) and MP at 20/50, auto-fight drinks no healing
+        // potion: the potions heal HP only (on map 2, no wolves).
+        [Fact]
+        public void AutoFightWithLowMpKeepsTheHealingPotions()
+        {
+            using (var run = ClientRun.EnterWithRoleOn("fgt11m", "Hero", 2, 2, r => { ClientRun.Arm(r); r.Mp = 20; }))
+            {
+                var role = run.RoleOf("fgt11m");
+                run.Click(Hud + "/Anchor(TopRight)/RightButtonGroup/MainBtn/Function/Btn_AutoFightSet");
+                run.Click(Center + "/UIAutoFight/CheckMp");
+                run.Click(Center + "/UIAutoFight/Btn_OK");
+                run.WaitFor("Label  label \"Stop\"");
+                run.Wait(3);
+                Assert.Equal(1, role.HotKeys[8]);
+                Assert.Equal(5, Potions(role));
+            }
+        }
+
         // J13: a weak role walking among the wolves is slain, sees the death window and revives
         // where it fell for its gems; it runs back to town with a wolf after it, is slain again
         // there and the wolves walk back home; its window runs out after its 25 s and the server
