@@ -416,6 +416,8 @@ public class UIChatItem : UIWindow
                     leftnamebtnobj.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
                     leftnamebtnobj.transform.localPosition = new Vector3(leftPos, 0, -20);
                     leftnamebtnobj.name = "NameBtn";
+                    // BtnLine is a hidden template, so its copy is shown as the reused button is.
+                    leftnamebtnobj.SetActive(true);
                 }
                 UILabel lable = leftnamebtnobj.GetComponent<UILabel>();
                 if (null != lable)

@@ -28,6 +28,25 @@ namespace Game.Tests
                 run.Click(Chat + "/Btn_SendMess");
                 string screen = run.WaitFor("hello world");
                 Assert.Contains("World", screen);
+
+                // Another player's line: its name button opens the menu, whose Chat starts a private chat.
+                Account bob;
+                lock (run.Server.State)
+                {
+                    bob = run.Server.State.AddAccount("chatpeer", "pw");
+                    bob.Token = "chatpeer-token";
+                    run.Server.State.AddRole(bob, "Bobby", 1, 1, 1);
+                }
+                using (var other = new BattleTests.SecondPlayer(run.Server.Tcp.Port))
+                {
+                    other.Send((int)com.game.proto.Protos_Login.ReqTokenLogin, new com.game.proto.ReqTokenLoginMessage { token = bob.Token, userID = bob.UserID, username = bob.Name });
+                    other.Send((int)com.game.proto.Protos_Login.ReqSelectPlayer, new com.game.proto.ReqSelectPlayerMessage { playerid = bob.Roles[0].Id });
+                    other.Send((int)com.game.proto.Protos_Chat.ReqChat, new com.game.proto.ReqChatMessage { chatType = 0, content = "hi from bobby" });
+                    run.WaitFor("hi from bobby");
+                    run.Click(Chat + "/ChatList/Tabel/00/NameBtn");
+                    run.Click(Chat + "/BtnList/Btn_Chat");
+                    Assert.Matches("Label_privateName  label \"[^\"]*Bobby", run.Screen());
+                }
             }
         }
         [Fact]
