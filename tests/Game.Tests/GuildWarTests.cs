@@ -76,6 +76,8 @@ namespace Game.Tests
                     other.Send((int)com.game.proto.Protos_Chat.ReqEnterGuildBattle, new com.game.proto.ReqEnterGuildBattleMessage());
                     other.Send((int)com.game.proto.Protos_Login.ReqLoadFinish, new com.game.proto.ReqLoadFinishMessage());
                     run.WaitFor("Label1  label \"Rook\"");
+                    // The board is filled when it opens, so it opens once the snapshot with Rook's row is in.
+                    Assert.True(EngineDriver.RunUntil(() => UnitySingleton<DataManager>.Instance.WarInfoList.Exists(r => r.playerID == rook.Id), 30f));
                     run.Click(Hud + "/Anchor(Left)/TradeWar/Btn_WarInfo");
                     run.WaitFor("name  label \"Rook\"");
                     run.Click(Center + "/TradeWarBroad/Btn_Close");
